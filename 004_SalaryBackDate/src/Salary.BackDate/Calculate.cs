@@ -1,0 +1,9 @@
+namespace Salary.BackDate
+{
+	public class Calculate
+	{
+		public Calculate()
+		{
+		}
+	}
+}

@@ -1,0 +1,44 @@
+using Salary.DataAccess;
+using Salary.DataAccess.Search;
+using Salary.Rule.Code;
+using Salary.Common.Time;
+using Salary.Common.Field;
+using Salary.Common.FormulaParse;
+using Salary.Common.Context;
+
+using Fetch.Common;
+
+using Salary.SystemFramework;
+using Salary.DataAccess.Access.SqlServer;
+
+using Special.Tfgz;
+
+namespace Salary.CodeRule
+{
+	public class SYLTXChuFenChuFa : CodeEntry
+	{
+		private int[][] ids = null;
+
+		public override void Init(Salary.Rule.Code.CodeRule code
+			, TimeScope time
+			, DataAccess.RuntimeInfo info
+			, Rule.RuleExecutor executor)
+		{
+			base.Init(code,time,info,executor);
+			ids = info.QuickIDs(DataTable._EmployeeFix, Context);
+        }
+
+		public override long Execute()
+		{
+			for (int i = 0; i<ids.Length; i++)
+			{
+
+
+				Special.Tfgz.ChuFenChuFaTo4 cf=new ChuFenChuFaTo4(new Employee(ids[i][0]), this.Context);
+				cf.Execute();
+			}
+			return ids.Length;
+		}
+
+	}
+}
