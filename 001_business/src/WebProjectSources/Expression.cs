@@ -4,6 +4,7 @@ using Salary.Common;
 using Salary.Common.Field;
 using Salary.Common.Context;
 using Salary.SystemFramework;
+using ApplicationException = Salary.SystemFramework.ApplicationException;
 using System.Data;
 using System.Collections;
 using System.Text.RegularExpressions;
@@ -301,7 +302,7 @@ namespace Salary.Common.Expression
 			}
 			return temp;
 		}
-		public string ToDisp(Salary.Common.Translater translater)
+		public string ToDisp(Translater translater)
 		{
 			return translater.Translate( this.Exp);
 		}

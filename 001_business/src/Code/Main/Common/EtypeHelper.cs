@@ -615,7 +615,7 @@ namespace Salary.Common.Etype
 		public static DataSet dsDic;
 		private static int _MaxID;
 
-		public static DataTable EtypeTable
+		public static System.Data.DataTable EtypeTable
 		{
 			get{
 				if(dsDic==null || dsDic.Tables[0]==null) Reset();

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using Salary.Common;
 using Fetch.Common;
-using Fetch.Common.DatabaseAccess;
 using Salary.Common.Context;
 
 namespace Salary.Common.Time

@@ -1,0 +1,43 @@
+using System;
+using System.Globalization;
+
+namespace Fetch.Common
+{
+	/// <summary>
+	/// 日期与字符串的相互转换；无法识别的日期串转换为 ErrorDate()
+	/// </summary>
+	public class DateFormat
+	{
+		private DateFormat() { }
+
+		/// <summary>无法识别的日期</summary>
+		public static DateTime ErrorDate()
+		{
+			return new DateTime(1900, 1, 1);
+		}
+
+		public static string Format(DateTime date, string format)
+		{
+			return date.ToString(format, CultureInfo.InvariantCulture);
+		}
+
+		/// <summary>按常规格式识别日期串</summary>
+		public static DateTime Format(string date)
+		{
+			DateTime d;
+			if (date != null && (DateTime.TryParse(date, CultureInfo.CurrentCulture, DateTimeStyles.None, out d)
+				|| DateTime.TryParse(date, CultureInfo.InvariantCulture, DateTimeStyles.None, out d)))
+				return d;
+			return ErrorDate();
+		}
+
+		/// <summary>按给定格式（如 yyyyMMdd、yyyy-MM-dd）识别日期串</summary>
+		public static DateTime Format(string date, string format)
+		{
+			DateTime d;
+			if (date != null && DateTime.TryParseExact(date.Trim(), format, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
+				return d;
+			return ErrorDate();
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Data;
+
+namespace Salary.Common.Expression
+{
+	/// <summary>
+	/// 预定义条件（基本配置\预定义条件.xml）：表 Condition，列 Name、Expression
+	/// </summary>
+	public class PreDefineCondition : DataSet
+	{
+		public PreDefineCondition() : base("PreDefineCondition")
+		{
+			DataTable t = Tables.Add("Condition");
+			t.Columns.Add("Name", typeof(string));
+			t.Columns.Add("Expression", typeof(string));
+		}
+
+		public DataTable Condition
+		{
+			get { return Tables["Condition"]; }
+		}
+	}
+}
