@@ -7,7 +7,7 @@ using Salary.Common.Field;
 namespace Salary.DataConfig.Field
 {
 	/// <summary>
-	/// 扩展属性表：定义在 SubTblCfg/SubFldCfg 中，数据在同名的数据库表里（emp_id 加各项目列）
+	/// 扩展属性表：定义在 ExtProperty/SubFldCfg 中，数据在表 ext_表名 里（emp_id、implement_date、disable_date 加各项目列）
 	/// </summary>
 	[Serializable]
 	public class ExtTable
@@ -48,7 +48,7 @@ namespace Salary.DataConfig.Field
 			_TableName = tableName == null ? "" : tableName.Trim();
 			if (_TableName != "")
 			{
-				context.ExecuteReader("select * from SubTblCfg where tbl_name=" + context.db.DBString(_TableName));
+				context.ExecuteReader("select * from ExtProperty where ext_name=" + context.db.DBString(_TableName));
 				try
 				{
 					if (context.Reader.Read())
@@ -89,7 +89,7 @@ namespace Salary.DataConfig.Field
 		public static string[] TableList(Context context, int editable)
 		{
 			ArrayList al = new ArrayList();
-			context.ExecuteReader("select tbl_name from SubTblCfg where editable>=" + editable + " order by tbl_name");
+			context.ExecuteReader("select ext_name from ExtProperty where editable>=" + editable + " order by ext_name");
 			try
 			{
 				while (context.Reader.Read())
@@ -157,8 +157,8 @@ namespace Salary.DataConfig.Field
 		/// </summary>
 		public void Save(Context context)
 		{
-			context.ExecuteNonQuery("delete from SubTblCfg where tbl_name=" + context.db.DBString(_TableName));
-			context.ExecuteNonQuery(string.Format("insert into SubTblCfg (tbl_name,key_field,key_mode,editable,order_by_key) values({0},{1},{2},{3},'{4}')",
+			context.ExecuteNonQuery("delete from ExtProperty where ext_name=" + context.db.DBString(_TableName));
+			context.ExecuteNonQuery(string.Format("insert into ExtProperty (ext_name,key_field,key_mode,editable,order_by_key) values({0},{1},{2},{3},'{4}')",
 				context.db.DBString(_TableName), context.db.DBString(_KeyField), (int)_KeyMode, _Editable, _OrderByKey ? "y" : "n"));
 			ExtTableFieldDataAccess.SaveToDB(this, context);
 			if (Exists(context))
@@ -168,19 +168,19 @@ namespace Salary.DataConfig.Field
 		}
 
 		/// <summary>
-		/// 数据库表现有的列（emp_id 除外）
+		/// 数据库表现有的项目列（emp_id、implement_date、disable_date 除外）
 		/// </summary>
 		public UnSchemedFieldCollection LoadSchema(Context context)
 		{
 			UnSchemedFieldCollection ufc = new UnSchemedFieldCollection();
-			context.ExecuteReader("select * from " + _TableName + " where 1=0");
+			context.ExecuteReader("select * from " + DBTableName + " where 1=0");
 			try
 			{
 				System.Data.DataTable schema = context.Reader.GetSchemaTable();
 				foreach (DataRow dr in schema.Rows)
 				{
 					string name = (string)dr["ColumnName"];
-					if (string.Compare(name, "emp_id", true) == 0)
+					if (Array.IndexOf(KeyColumns, name.ToLower()) >= 0)
 						continue;
 					SupportedType type = new SupportedType((Type)dr["DataType"]);
 					string len = "";
@@ -206,7 +206,7 @@ namespace Salary.DataConfig.Field
 		public void BuildTable(Context context)
 		{
 			System.Text.StringBuilder sb = new System.Text.StringBuilder();
-			sb.Append("create table " + _TableName + " (emp_id int not null");
+			sb.Append("create table " + DBTableName + " (emp_id int not null,implement_date datetime,disable_date datetime");
 			for (int i = 0; i < _Fields.Count; i++)
 			{
 				sb.Append("," + _Fields[i].Name + " " + _Fields[i].BuildSql(context));
@@ -232,17 +232,27 @@ namespace Salary.DataConfig.Field
 					if (string.Compare(schema[j].Name, _Fields[i].Name, true) == 0)
 						exist = true;
 				}
-				context.ExecuteNonQuery("alter table " + _TableName + (exist ? " modify " : " add ") + _Fields[i].Name + " " + _Fields[i].BuildSql(context));
+				context.ExecuteNonQuery("alter table " + DBTableName + (exist ? " modify " : " add ") + _Fields[i].Name + " " + _Fields[i].BuildSql(context));
 				_Fields[i].TableState = ExtTableField.State.Real;
 			}
 			_TableExist = true;
+		}
+
+		private static readonly string[] KeyColumns = new string[] { "emp_id", "implement_date", "disable_date" };
+
+		/// <summary>
+		/// 存放数据的数据库表
+		/// </summary>
+		private string DBTableName
+		{
+			get { return "ext_" + _TableName; }
 		}
 
 		private bool Exists(Context context)
 		{
 			if (_TableName == "")
 				return false;
-			object n = context.ExecuteScalar("select count(*) from information_schema.tables where table_schema=database() and table_name=" + context.db.DBString(_TableName.ToLower()));
+			object n = context.ExecuteScalar("select count(*) from information_schema.tables where table_schema=database() and table_name=" + context.db.DBString(DBTableName.ToLower()));
 			return Convert.ToInt32(n) > 0;
 		}
 	}
