@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.Data;
+using System.Data.Common;
 using System.Globalization;
 using MySqlConnector;
 
@@ -15,6 +16,43 @@ namespace Fetch.DatabaseAccess
 	{
 		public const string DefaultDataSource = "Default";
 		private string _DataSource;
+		private string _ConnectString;
+		[NonSerialized]
+		private DbProviderFactory _Factory;
+
+		/// <summary>
+		/// 指定驱动和连接串。"oleDb"（Access 文件，Provider=Microsoft.Jet.OLEDB.4.0;Data source=文件）：
+		/// 这里没有 Jet 引擎，由 SQLite（Mono.Data.Sqlite）代替它打开该文件。
+		/// </summary>
+		public DB(string provider, string connectString)
+		{
+			_DataSource = provider;
+			_ConnectString = connectString;
+			if (string.Compare(provider, "oleDb", true) == 0)
+			{
+				string file = connectString.Substring(connectString.ToLower().IndexOf("data source=") + "data source=".Length).Split(';')[0];
+				_ConnectString = "Data Source=" + file.Replace('\\', System.IO.Path.DirectorySeparatorChar);
+			}
+		}
+
+		private DbProviderFactory Factory
+		{
+			get
+			{
+				if (_Factory == null)
+					_Factory = string.Compare(_DataSource, "oleDb", true) == 0
+						? (DbProviderFactory)Type.GetType("Mono.Data.Sqlite.SqliteFactory, Mono.Data.Sqlite, Version=4.0.0.0, Culture=neutral, PublicKeyToken=0738eb9f132ed756", true).GetField("Instance").GetValue(null)
+						: MySqlConnectorFactory.Instance;
+				return _Factory;
+			}
+		}
+
+		private DbDataAdapter Adapter(IDbCommand select)
+		{
+			DbDataAdapter adapter = Factory.CreateDataAdapter();
+			adapter.SelectCommand = (DbCommand)select;
+			return adapter;
+		}
 
 		public DB() : this(DefaultDataSource)
 		{
@@ -36,6 +74,8 @@ namespace Fetch.DatabaseAccess
 		{
 			get
 			{
+				if (_ConnectString != null)
+					return _ConnectString;
 				ConnectionStringSettings cs = ConfigurationManager.ConnectionStrings[_DataSource];
 				if (cs == null)
 					cs = ConfigurationManager.ConnectionStrings[DefaultDataSource];
@@ -47,12 +87,14 @@ namespace Fetch.DatabaseAccess
 
 		public IDbConnection getConnection()
 		{
-			return new MySqlConnection(DbConnectString);
+			IDbConnection connection = Factory.CreateConnection();
+			connection.ConnectionString = DbConnectString;
+			return connection;
 		}
 
 		public IDbCommand getCommand()
 		{
-			return new MySqlCommand();
+			return Factory.CreateCommand();
 		}
 
 		/// <summary>把值写成SQL常量</summary>
@@ -84,7 +126,7 @@ namespace Fetch.DatabaseAccess
 
 		public int Fill(IDbCommand command, DataSet dataSet)
 		{
-			return new MySqlDataAdapter((MySqlCommand)Prepare(command, null)).Fill(dataSet);
+			return Adapter(Prepare(command, null)).Fill(dataSet);
 		}
 
 		/// <summary>填充数据集中的指定表；命令文本为空时读取整个同名表</summary>
@@ -96,15 +138,29 @@ namespace Fetch.DatabaseAccess
 		/// <summary>withKey：同时取得主键等架构信息</summary>
 		public int Fill(IDbCommand command, DataSet dataSet, string tableName, bool withKey)
 		{
-			MySqlDataAdapter adapter = new MySqlDataAdapter((MySqlCommand)Prepare(command, tableName));
+			DbDataAdapter adapter = Adapter(Prepare(command, tableName));
 			if (withKey)
 				adapter.MissingSchemaAction = MissingSchemaAction.AddWithKey;
 			return adapter.Fill(dataSet, tableName);
 		}
 
+		/// <summary>从第 from 条起取 count 条填入指定表（分页）</summary>
+		public int Fill(IDbCommand command, DataSet dataSet, int from, int count, string tableName)
+		{
+			return Adapter(Prepare(command, tableName)).Fill(dataSet, from, count, tableName);
+		}
+
+		/// <summary>删除语句；给了关联表时只删除与关联表满足关联条件的行</summary>
+		public string DeleteStatment(string table, string relateTable, string relation, string where)
+		{
+			if (string.IsNullOrEmpty(relateTable))
+				return "delete from " + table + " where " + where;
+			return "delete " + table + " from " + table + "," + relateTable + " where (" + relation + ") and " + where;
+		}
+
 		public DataTable FillSchema(IDbCommand command, SchemaType schemaType, DataSet dataSet, string tableName)
 		{
-			MySqlDataAdapter adapter = new MySqlDataAdapter((MySqlCommand)Prepare(command, tableName));
+			DbDataAdapter adapter = Adapter(Prepare(command, tableName));
 			DataTable[] tables = adapter.FillSchema(dataSet, schemaType, tableName);
 			return tables.Length > 0 ? tables[0] : dataSet.Tables[tableName];
 		}
@@ -112,15 +168,40 @@ namespace Fetch.DatabaseAccess
 		/// <summary>把数据表的改动写回同名的数据库表</summary>
 		public int Update(IDbConnection connection, DataTable table, IDbTransaction transaction)
 		{
-			MySqlCommand select = new MySqlCommand("select * from " + table.TableName, (MySqlConnection)connection, (MySqlTransaction)transaction);
-			MySqlDataAdapter adapter = new MySqlDataAdapter(select);
-			MySqlCommandBuilder builder = new MySqlCommandBuilder(adapter);
+			return UpdateAdapter(connection, table.TableName, transaction).Update(table);
+		}
+
+		/// <summary>把这些行的改动写回它们所在表的同名数据库表</summary>
+		public int Update(IDbConnection connection, DataRow[] rows)
+		{
+			if (rows.Length == 0)
+				return 0;
+			return UpdateAdapter(connection, rows[0].Table.TableName, null).Update(rows);
+		}
+
+		private DbDataAdapter UpdateAdapter(IDbConnection connection, string tableName, IDbTransaction transaction)
+		{
+			IDbCommand select = getCommand();
+			select.CommandText = "select * from " + tableName;
+			select.Connection = connection;
+			select.Transaction = transaction;
+			DbDataAdapter adapter = Adapter(select);
+			DbCommandBuilder builder = Factory.CreateCommandBuilder();
+			builder.DataAdapter = adapter;
 			adapter.InsertCommand = builder.GetInsertCommand();
-			adapter.UpdateCommand = builder.GetUpdateCommand();
-			adapter.DeleteCommand = builder.GetDeleteCommand();
-			foreach (MySqlCommand c in new MySqlCommand[] { adapter.InsertCommand, adapter.UpdateCommand, adapter.DeleteCommand })
-				c.Transaction = (MySqlTransaction)transaction;
-			return adapter.Update(table);
+			try
+			{
+				adapter.UpdateCommand = builder.GetUpdateCommand();
+				adapter.DeleteCommand = builder.GetDeleteCommand();
+			}
+			catch (InvalidOperationException)
+			{
+				// 没有主键的表只能插入
+			}
+			foreach (DbCommand c in new DbCommand[] { adapter.InsertCommand, adapter.UpdateCommand, adapter.DeleteCommand })
+				if (c != null)
+					c.Transaction = (DbTransaction)transaction;
+			return adapter;
 		}
 
 		public int Update(IDbConnection connection, DataTable table)
