@@ -1,0 +1,46 @@
+-- Reference rows and seed data. Helpers: append your rows, each block headed by the job that needs them.
+
+-- One administrator (admin/admin) with every purview
+INSERT INTO LoginClass VALUES ('DefaultLogin', '系统用户'), ('FsWebLogin', '网络用户');
+INSERT INTO Logon VALUES ('admin', 'DefaultLogin', '系统管理员', 'admin', '');
+INSERT INTO Role VALUES (1, '系统管理员', '拥有全部权限');
+INSERT INTO Purview VALUES (0, '系统管理', '系统级管理权限');
+INSERT INTO RolePurview SELECT 1, seq FROM seq_0_to_247;
+INSERT INTO LogonRole VALUES ('admin', 1);
+INSERT INTO LoginClassRole VALUES ('DefaultLogin', 1, 'y');
+
+-- Site parameters
+INSERT INTO ApplicationParameter VALUES ('工作日期', '20261201', 'string'), ('站点名称', '工资管理中心', 'string'),
+  ('版本', '6.0', 'string'), ('系统级别', '1', 'int');
+
+-- Employee types, departments, a section, employees
+INSERT INTO etypes VALUES (0, '全部人员', -1, 0, NULL), (1, '在职人员', 0, 0, NULL), (2, '离退休人员', 0, 0, NULL);
+INSERT INTO DepartmentFix VALUES ('01', '财务处', '', '', '001', '', 0, 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
+  ('02', '人事处', '', '', '002', '', 0, 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
+INSERT INTO DepartmentUnFix VALUES ('01', NULL, NULL, 0, 0, 0, 0, NULL, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
+  ('02', NULL, NULL, 0, 0, 0, 0, NULL, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
+INSERT INTO Section VALUES ('0101', '会计科', '01', '', '', 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
+INSERT INTO EmployeeFix VALUES
+  ('0001', '张三', '01', '0101', 1, '', '', '', '', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
+  ('0002', '李四', '01', '0101', 1, '', '', '', '', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
+  ('0003', '王五', '02', '', 2, '', '', '', '', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
+INSERT INTO EmployeeUnFix VALUES ('0001', '', 0, 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
+  ('0002', '', 0, 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
+  ('0003', '', 0, 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
+
+-- TFGZ web users
+INSERT INTO WebLogin VALUES (1, '张三', '财务处', '', '', '');
+
+-- Menu tree: one INSERT per page, under its group (parent_id). Top groups are 1-9; each helper takes a menu_id range:
+-- start 10-99, purview 100-199, web 200-299, data 300-399, rule 400-499, query 500-599, feedback 600-699, core 700-799.
+INSERT INTO Menu VALUES (1, 0, 1, '系统管理', '', '', '', '', NULL);
+INSERT INTO Menu VALUES (2, 0, 2, '权限管理', '', '', '', '', NULL);
+INSERT INTO Menu VALUES (3, 0, 3, '数据维护', '', '', '', '', NULL);
+INSERT INTO Menu VALUES (4, 0, 4, '规则', '', '', '', '', NULL);
+INSERT INTO Menu VALUES (5, 0, 5, '查询', '', '', '', '', NULL);
+INSERT INTO Menu VALUES (6, 0, 6, '上报与接收', '', '', '', '', NULL);
+INSERT INTO Menu VALUES (7, 0, 7, '专项', '', '', '', '', NULL);
+INSERT INTO Menu VALUES (8, 0, 8, '公共', '', '', '', '', NULL);
+INSERT INTO Menu VALUES (10, 1, 1, '菜单管理', '编辑菜单树', '/Menu/MenuManagerForm.aspx', '', '', 0);
+INSERT INTO Menu VALUES (11, 1, 2, '修改密码', '修改自己的登录密码', '/Purview/ChangeUserPwdForm.aspx', '', '', NULL);
+INSERT INTO Menu VALUES (12, 1, 3, '退出系统', '', '/secure/logoff.aspx', '', '', NULL);

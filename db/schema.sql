@@ -1,0 +1,49 @@
+-- Tables the code reads and writes, in their plainest working form (MariaDB, lower_case_table_names=1).
+-- Helpers: add your tables below, each block headed by the job or class that needs it.
+
+-- Logons (Salary.Login), roles and purviews (Salary.Purview)
+CREATE TABLE LoginClass (login_class VARCHAR(50) PRIMARY KEY, login_class_desc VARCHAR(100));
+CREATE TABLE Logon (login_name VARCHAR(50) PRIMARY KEY, login_class VARCHAR(50) NOT NULL, real_name VARCHAR(50),
+  password VARCHAR(50) NOT NULL DEFAULT '', ext_props TEXT);
+CREATE TABLE Role (role_id INT PRIMARY KEY, role_name VARCHAR(50), role_desc VARCHAR(200));
+CREATE TABLE Purview (purview_id INT PRIMARY KEY, purview_name VARCHAR(50), purview_desc VARCHAR(200));
+CREATE TABLE RolePurview (role_id INT, purview_id INT);
+CREATE TABLE LogonRole (login_name VARCHAR(50), role_id INT);
+CREATE TABLE LoginClassRole (login_class VARCHAR(50), role_id INT, is_basic CHAR(1) DEFAULT 'n');
+
+-- Menu tree (Salary.Menu): parent_id 0 = top level; purview_id NULL = everyone
+CREATE TABLE Menu (menu_id INT PRIMARY KEY, parent_id INT NOT NULL DEFAULT 0, sort_no INT NOT NULL DEFAULT 0,
+  title VARCHAR(100), hint VARCHAR(200), url VARCHAR(300), client_script VARCHAR(300), target VARCHAR(50), purview_id INT);
+
+-- Site parameters, error log, execution log, TFGZ web users
+CREATE TABLE ApplicationParameter (parameter_name VARCHAR(50) PRIMARY KEY, parameter_value VARCHAR(200), parameter_datatype VARCHAR(20));
+CREATE TABLE ErrorMessage (error_id BIGINT AUTO_INCREMENT PRIMARY KEY, login_name VARCHAR(50), login_real_name VARCHAR(50),
+  error_message TEXT, error_date DATETIME, error_title VARCHAR(200));
+CREATE TABLE ExecuteInfo (uid INT, exeinfo_date DATETIME, exeinfo_name VARCHAR(200));
+CREATE TABLE WebLogin (uid INT PRIMARY KEY, emp_name VARCHAR(50), dept_name VARCHAR(100), phone VARCHAR(50), email VARCHAR(100), cellphone VARCHAR(50));
+CREATE TABLE WebLogin_Log (uid INT, login_date DATETIME, login_ip VARCHAR(50));
+
+-- Employee types and the data dictionary
+CREATE TABLE etypes (etype_id INT PRIMARY KEY, etype_name VARCHAR(50), etype_parent INT, stoped INT DEFAULT 0, style VARCHAR(50));
+CREATE TABLE FldConfig (fld_name VARCHAR(50), fld_stitle VARCHAR(100), fld_inuse INT DEFAULT 1, fld_table VARCHAR(50), fld_type VARCHAR(20),
+  etype VARCHAR(200), bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
+
+-- Employees, departments, sections (and their history copies)
+CREATE TABLE EmployeeFix (emp_id VARCHAR(20), emp_name VARCHAR(50), dept_id VARCHAR(20), sec_id VARCHAR(20), etype_id INT,
+  emp_password VARCHAR(50), efa01 VARCHAR(50), efc02 VARCHAR(50), efc05 VARCHAR(50),
+  bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
+CREATE TABLE EmployeeUnFix (emp_id VARCHAR(20), euc00 VARCHAR(50), eun16 DECIMAL(18,2), eun22 DECIMAL(18,2),
+  bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
+CREATE TABLE DepartmentFix (dept_id VARCHAR(20), dept_name VARCHAR(100), dept_super VARCHAR(20), dept_password VARCHAR(50),
+  dfc00 VARCHAR(50), dfa01 VARCHAR(50), dfn04 DECIMAL(18,2), dfn07 DECIMAL(18,2),
+  bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
+CREATE TABLE DepartmentUnFix (dept_id VARCHAR(20), dud02 DATETIME, dud03 DATETIME, dun01 DECIMAL(18,2), dun02 DECIMAL(18,2),
+  dun03 DECIMAL(18,2), dun06 DECIMAL(18,2), TimeStamp DATETIME,
+  bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
+CREATE TABLE Section (sec_id VARCHAR(20), sec_name VARCHAR(100), dept_id VARCHAR(20), sec_super VARCHAR(20), sec_password VARCHAR(50),
+  sfn01 DECIMAL(18,2), bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
+CREATE TABLE EmployeeFixHis LIKE EmployeeFix;
+CREATE TABLE EmployeeUnFixHis LIKE EmployeeUnFix;
+CREATE TABLE DepartmentFixHis LIKE DepartmentFix;
+CREATE TABLE DepartmentUnFixHis LIKE DepartmentUnFix;
+CREATE TABLE SectionHis LIKE Section;

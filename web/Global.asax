@@ -1,0 +1,1 @@
+<%@ Application Inherits="Salary.Web.Global" Language="C#" %>
