@@ -116,7 +116,7 @@ namespace Salary.Rule
 					Salary.Rule.Line.LineRule line = (Salary.Rule.Line.LineRule)Version(typeof(Salary.Rule.Line.LineRule), rule);
 					return ExecuteList((RuleData[])line.Items.ToArray(typeof(RuleData)), deep);
 				case RuleType.CODE:
-					return ExecuteCode((CodeRule)Version(typeof(CodeRule), rule));
+					return ExecuteCode((Code.CodeRule)Version(typeof(Code.CodeRule), rule));
 				case RuleType.FORMULA:
 					return ((Salary.Rule.Formula.FormulaRule)Version(typeof(Salary.Rule.Formula.FormulaRule), rule)).Execute(IDCondition(), _Context);
 				default:
@@ -147,7 +147,7 @@ namespace Salary.Rule
 			return v;
 		}
 
-		private long ExecuteCode(CodeRule code)
+		private long ExecuteCode(Code.CodeRule code)
 		{
 			Type type = FindType(code);
 			if (type == null || !typeof(CodeEntry).IsAssignableFrom(type))
@@ -157,7 +157,7 @@ namespace Salary.Rule
 			return entry.Execute();
 		}
 
-		private static Type FindType(CodeRule code)
+		private static Type FindType(Code.CodeRule code)
 		{
 			string name = code.ClassName.Trim();
 			if (code.DllFile.Trim() != "")
@@ -229,9 +229,9 @@ namespace Salary.Rule
 						}
 					break;
 				case RuleType.CODE:
-					v = RuleVersion.SearchAt(typeof(CodeRule), rule, _WorkingDate, _Context);
+					v = RuleVersion.SearchAt(typeof(Code.CodeRule), rule, _WorkingDate, _Context);
 					if (v != null)
-						list.Add(new DescriptionItem("执行类 " + ((CodeRule)v).ClassName + " " + ((CodeRule)v).DllFile, deep + 1));
+						list.Add(new DescriptionItem("执行类 " + ((Code.CodeRule)v).ClassName + " " + ((Code.CodeRule)v).DllFile, deep + 1));
 					break;
 				case RuleType.FORMULA:
 					v = RuleVersion.SearchAt(typeof(Salary.Rule.Formula.FormulaRule), rule, _WorkingDate, _Context);

@@ -23,7 +23,7 @@ namespace Salary.Rule
 		private Guid _ID;
 		private string _RuleName = "";
 		private string _RuleDesc = "";
-		private int _RuleType = RuleType.NULL;
+		private int _RuleType = Salary.Rule.RuleType.NULL;
 		private RuleData _RuleAgent;
 		private int _RunYear;
 		private string _RuleRunMonth = "";

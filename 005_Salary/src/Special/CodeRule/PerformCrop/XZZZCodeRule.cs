@@ -1,17 +1,14 @@
 using System;
 
 using Salary.DataAccess;
-using Salary.DataAccess.Search;
 using Salary.Rule.Code;
 using Salary.Common.Time;
 using Salary.Common.Field;
-using Salary.Common.FormulaParse;
 using Salary.Common.Context;
 
 using Fetch.Common;
 
 using Salary.SystemFramework;
-using Salary.DataAccess.Access.SqlServer;
 
 using Special.Tfgz;
 
