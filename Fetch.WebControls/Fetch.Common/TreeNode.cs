@@ -84,14 +84,20 @@ namespace Fetch.Common
 			return t;
 		}
 
-		public virtual TreeNode AddNode(TreeNode node)
+		/// <summary>子节点层，没有时建一个空层。</summary>
+		protected Tree GetOrCreateBranch()
 		{
 			if (_branch == null)
 			{
 				_branch = CreateBranch();
 				_branch.Root = this;
 			}
-			return _branch.AddNode(node);
+			return _branch;
+		}
+
+		public virtual TreeNode AddNode(TreeNode node)
+		{
+			return GetOrCreateBranch().AddNode(node);
 		}
 
 		public virtual void RemoveNode(TreeNode node)

@@ -7,71 +7,70 @@ namespace Fetch.Common
 	/// <summary>
 	/// 数据库树的一个节点，值为数据表的一行
 	/// </summary>
-	public class DbTreeNode
+	public class DbTreeNode : TreeNode
 	{
-		private DataRow _Row;
-		private DbTreeNodeCollection _Branch = new DbTreeNodeCollection();
-
-		public DbTreeNode(DataRow row)
+		public DbTreeNode(DataRow row) : base(row)
 		{
-			_Row = row;
 		}
 
 		/// <summary>节点对应的数据行</summary>
-		public DataRow valObject
+		public new DataRow valObject
 		{
-			get { return _Row; }
+			get { return (DataRow)base.valObject; }
 		}
 
 		/// <summary>下级节点</summary>
-		public DbTreeNodeCollection Branch
+		public new DbTreeNodeCollection Branch
 		{
-			get { return _Branch; }
+			get { return (DbTreeNodeCollection)GetOrCreateBranch(); }
 		}
 
-		public object this[string field]
+		protected override Tree CreateBranch()
 		{
-			get { return _Row[field]; }
-			set { _Row[field] = value; }
+			return new DbTreeNodeCollection();
+		}
+
+		public override object this[string field]
+		{
+			get { return valObject[field]; }
+			set { valObject[field] = value; }
 		}
 
 		/// <summary>在下级各层中查找键值为 key 的节点，没有则返回 null</summary>
-		public DbTreeNode HasChild(string key)
+		public new DbTreeNode HasChild(string key)
 		{
-			return _Branch.Find(key);
+			return (DbTreeNode)base.HasChild(key);
 		}
 
 		internal string KeyField;
 
+		public override object KEY()
+		{
+			return KeyField == null || KeyField == "" ? base.KEY() : valObject[KeyField];
+		}
+
 		internal string Key
 		{
-			get { return _Row[KeyField].ToString(); }
+			get { return valObject[KeyField].ToString(); }
 		}
 	}
 
-	public class DbTreeNodeCollection : CollectionBase
+	public class DbTreeNodeCollection : Tree
 	{
-		public DbTreeNode this[int index]
+		public new DbTreeNode this[int index]
 		{
-			get { return (DbTreeNode)List[index]; }
+			get { return (DbTreeNode)base[index]; }
 		}
 
 		public int Add(DbTreeNode node)
 		{
-			return List.Add(node);
+			AddNode(node);
+			return Count - 1;
 		}
 
 		internal DbTreeNode Find(string key)
 		{
-			foreach (DbTreeNode node in List)
-			{
-				if (node.Key == key)
-					return node;
-				DbTreeNode found = node.HasChild(key);
-				if (found != null)
-					return found;
-			}
-			return null;
+			return (DbTreeNode)base.HasChild(key);
 		}
 	}
 }
