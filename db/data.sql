@@ -14,7 +14,7 @@ INSERT INTO ApplicationParameter VALUES ('工作日期', '20261201', 'string'), 
   ('版本', '6.0', 'string'), ('系统级别', '1', 'int');
 
 -- Employee types, departments, a section, employees
-INSERT INTO etypes VALUES (0, '全部人员', -1, 0, NULL), (1, '在职人员', 0, 0, NULL), (2, '离退休人员', 0, 0, NULL);
+INSERT INTO etypes VALUES (0, '全部人员', -1, 'n', NULL), (1, '在职人员', 0, 'n', NULL), (2, '离退休人员', 0, 'n', NULL);
 INSERT INTO DepartmentFix VALUES ('01', '财务处', '', '', '001', '', 0, 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
   ('02', '人事处', '', '', '002', '', 0, 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
 INSERT INTO DepartmentUnFix VALUES ('01', NULL, NULL, 0, 0, 0, 0, NULL, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
@@ -44,3 +44,20 @@ INSERT INTO Menu VALUES (8, 0, 8, '公共', '', '', '', '', NULL);
 INSERT INTO Menu VALUES (10, 1, 1, '菜单管理', '编辑菜单树', '/Menu/MenuManagerForm.aspx', '', '', 0);
 INSERT INTO Menu VALUES (11, 1, 2, '修改密码', '修改自己的登录密码', '/Purview/ChangeUserPwdForm.aspx', '', '', NULL);
 INSERT INTO Menu VALUES (12, 1, 3, '退出系统', '', '/secure/logoff.aspx', '', '', NULL);
+
+-- Data configuration and data entry (data helper): menu entries 300-399 under 数据维护
+INSERT INTO Menu VALUES (300, 3, 1, '人员类型管理', '人员类型树：增加、改名、停用', '/DataConfig/EtypeManagerForm.aspx', '', '', NULL);
+INSERT INTO Menu VALUES (301, 3, 2, '项目管理', '按人员类型定义项目', '/DataConfig/FieldManagerForm.aspx', '', '', NULL);
+INSERT INTO Menu VALUES (302, 3, 3, '扩展属性表', '扩展属性表及其项目', '/DataConfig/ExtTableListForm.aspx', '', '', NULL);
+INSERT INTO Menu VALUES (303, 3, 4, '信息代码', '通用代码表', '/_Enum/EnumListForm.aspx', '', '', NULL);
+INSERT INTO Menu VALUES (304, 8, 1, '备忘录', '', '/Memo/MemoManager.aspx', '', '', NULL);
+INSERT INTO Menu VALUES (305, 1, 10, '错误日志', '', '/Common/ErrorMessage/ErrorMessageForm.aspx', '', '', NULL);
+-- A code table, an extension table, field definitions (in use and free) for both employee types
+INSERT INTO enum VALUES (1, '性别', 'xb', '人员', '');
+INSERT INTO Enum_xb VALUES ('1', '男', 0), ('2', '女', 1);
+INSERT INTO ExtProperty VALUES ('学历', '', 1, 1, 'n');
+INSERT INTO SubFldCfg VALUES ('学历', 'xl', 'c', '50', '学历', '学历', 0, '', 0, 'y', 'y', 0);
+INSERT INTO FldConfig (fld_name, fld_stitle, fld_inuse, fld_table, fld_type, etype, bgn_date, end_date, implement_date, disable_date)
+  SELECT f.n, f.t, f.u, 'ef', f.y, e.etype_id, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'
+  FROM etypes e, (SELECT 'efc02' n, '身份证号' t, 'y' u, 'c' y UNION SELECT 'efc05', '职务', 'y', 'c' UNION SELECT 'efa01', NULL, 'n', 'a') f
+  WHERE e.etype_id > 0;

@@ -24,9 +24,11 @@ CREATE TABLE WebLogin (uid INT PRIMARY KEY, emp_name VARCHAR(50), dept_name VARC
 CREATE TABLE WebLogin_Log (uid INT, login_date DATETIME, login_ip VARCHAR(50));
 
 -- Employee types and the data dictionary
-CREATE TABLE etypes (etype_id INT PRIMARY KEY, etype_name VARCHAR(50), etype_parent INT, stoped INT DEFAULT 0, style VARCHAR(50));
-CREATE TABLE FldConfig (fld_name VARCHAR(50), fld_stitle VARCHAR(100), fld_inuse INT DEFAULT 1, fld_table VARCHAR(50), fld_type VARCHAR(20),
-  etype VARCHAR(200), bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
+CREATE TABLE etypes (etype_id INT PRIMARY KEY, etype_name VARCHAR(50), etype_parent INT, stoped CHAR(1) DEFAULT 'n', style VARCHAR(50));
+CREATE TABLE FldConfig (fld_name VARCHAR(50), fld_stitle VARCHAR(100), fld_ltitle VARCHAR(100), fld_inuse CHAR(1) DEFAULT 'y',
+  fld_table VARCHAR(50), fld_type VARCHAR(20), etype INT, fld_can_be_null CHAR(1) DEFAULT 'y', fld_compare CHAR(1) DEFAULT 'y',
+  fld_is_unique INT DEFAULT 2, fld_enum INT DEFAULT 0, fld_enum_field VARCHAR(50) DEFAULT '', fld_transfer VARCHAR(50) DEFAULT '',
+  fld_same_parent CHAR(1) DEFAULT 'n', bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
 
 -- Employees, departments, sections (and their history copies)
 CREATE TABLE EmployeeFix (emp_id VARCHAR(20), emp_name VARCHAR(50), dept_id VARCHAR(20), sec_id VARCHAR(20), etype_id INT,
@@ -47,3 +49,15 @@ CREATE TABLE EmployeeUnFixHis LIKE EmployeeUnFix;
 CREATE TABLE DepartmentFixHis LIKE DepartmentFix;
 CREATE TABLE DepartmentUnFixHis LIKE DepartmentUnFix;
 CREATE TABLE SectionHis LIKE Section;
+
+-- Data configuration (Salary.DataConfig): extension tables and their fields; data goes in ext_<ext_name>
+CREATE TABLE ExtProperty (ext_name VARCHAR(50) PRIMARY KEY, key_field VARCHAR(200), key_mode INT DEFAULT 1, editable INT DEFAULT 1,
+  order_by_key CHAR(1) DEFAULT 'n');
+CREATE TABLE SubFldCfg (fld_table_name VARCHAR(50), fld_name VARCHAR(50), fld_type VARCHAR(20), fld_len VARCHAR(20), fld_stitle VARCHAR(100),
+  fld_ltitle VARCHAR(100), fld_enum INT DEFAULT 0, fld_enum_field VARCHAR(50), fld_is_unique INT DEFAULT 0, fld_inuse CHAR(1) DEFAULT 'y',
+  fld_can_be_null CHAR(1) DEFAULT 'y', fld_sort_index INT);
+-- Code tables (Salary.Common.Enum): one row per table, items in Enum_<enum_table>
+CREATE TABLE enum (enum_id INT PRIMARY KEY, enum_name VARCHAR(50), enum_table VARCHAR(50), enum_category VARCHAR(50), enum_proxy VARCHAR(200));
+CREATE TABLE Enum_xb (Code VARCHAR(50), Text VARCHAR(50), Sort INT);
+-- the seeded extension table 学历
+CREATE TABLE ext_学历 (emp_id INT NOT NULL, implement_date DATETIME, disable_date DATETIME, xl VARCHAR(50) NULL);
