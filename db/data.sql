@@ -61,3 +61,38 @@ INSERT INTO FldConfig (fld_name, fld_stitle, fld_inuse, fld_table, fld_type, ety
   SELECT f.n, f.t, f.u, 'ef', f.y, e.etype_id, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'
   FROM etypes e, (SELECT 'efc02' n, '身份证号' t, 'y' u, 'c' y UNION SELECT 'efc05', '职务', 'y', 'c' UNION SELECT 'efa01', NULL, 'n', 'a') f
   WHERE e.etype_id > 0;
+-- Salary rules: a month-end code rule, a formula rule on 在职人员, a queue of both, a code rule calling a customer rule
+INSERT INTO rules VALUES ('00000000-0000-0000-0000-000000000401', '月末结转', '结转到下月', 1, NULL, 0, '', 1),
+  ('00000000-0000-0000-0000-000000000402', '岗位津贴', '在职人员岗位津贴', 3, NULL, 0, '', 1),
+  ('00000000-0000-0000-0000-000000000403', '月度计算', '按顺序执行', 4, NULL, 0, '', 1),
+  ('00000000-0000-0000-0000-000000000404', '新事业在职核定工资', '', 1, NULL, 0, '', 1);
+INSERT INTO RuleEtype VALUES ('00000000-0000-0000-0000-000000000402', 1, '+');
+INSERT INTO RuleEtypeDetail VALUES ('00000000-0000-0000-0000-000000000402', 1);
+INSERT INTO RuleVersion VALUES
+  ('00000000-0000-0000-0001-000000000401', '00000000-0000-0000-0000-000000000401', '月末结转', '<Detail class="MonthEnd" dll="" parameters="" condition="" />', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
+  ('00000000-0000-0000-0001-000000000402', '00000000-0000-0000-0000-000000000402', '岗位津贴', '<Detail field="eun16" condition=""><Item exp="eun22 + 100" condition="eun22 &gt; 0" description="有基数时加100" /><Item exp="50" condition="" description="否则50" /></Detail>', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
+  ('00000000-0000-0000-0001-000000000403', '00000000-0000-0000-0000-000000000403', '月度计算', '<Detail condition=""><Item rule="00000000-0000-0000-0000-000000000402" /></Detail>', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
+  ('00000000-0000-0000-0001-000000000404', '00000000-0000-0000-0000-000000000404', '新事业在职核定工资', '<Detail class="NewSYZZCodeRule" dll="" parameters="" condition="" />', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
+INSERT INTO Keyword VALUES (1, '津贴', '各类津贴补贴');
+INSERT INTO RuleKeyword VALUES (1, '00000000-0000-0000-0000-000000000402');
+INSERT INTO RuleFile VALUES ('00000000-0000-0000-0002-000000000401', '工资调整通知', '人发〔2026〕1号', '人事处', '财务处', '2026-11-30 0:00:00', '', '调整');
+
+-- Rule pages (menu 400-499)
+INSERT INTO Menu VALUES (400, 4, 1, '计算方法', '全部计算方法', '/Rule/RuleManagerForm.aspx', '', '', NULL),
+  (401, 4, 2, '代码计算方法', '新建代码计算方法', '/Rule/Code/CodeRuleForm.aspx', '', '', NULL),
+  (402, 4, 3, '公式计算方法', '新建公式计算方法', '/Rule/Formula/FormulaRuleForm.aspx', '', '', NULL),
+  (403, 4, 4, '队列计算方法', '新建队列计算方法', '/Rule/Line/LineRuleForm.aspx', '', '', NULL),
+  (404, 4, 5, '复合参数计算方法', '新建复合参数计算方法', '/Rule/Complex/ComplexRuleForm.aspx', '', '', NULL),
+  (405, 4, 6, '扩展属性计算方法', '新建扩展属性计算方法', '/Rule/ExtProperty/ExtPropertyRuleForm.aspx', '', '', NULL),
+  (406, 4, 7, '参数计算方法', '新建参数计算方法', '/Rule/Param/ParamRuleForm.aspx', '', '', NULL),
+  (407, 4, 8, '参数表定义', '', '/Rule/Param/ParamDefine.aspx', '', '', NULL),
+  (408, 4, 9, '参数表数据', '', '/Rule/Param/ParamData.aspx', '', '', NULL),
+  (409, 4, 10, '参数表标题', '', '/Rule/Param/ParamDiv.aspx', '', '', NULL),
+  (410, 4, 11, '参数表列表', '', '/Rule/Param/ParamListForm.aspx', '', '', NULL),
+  (411, 4, 12, '关键字', '关键字与计算方法', '/Rule/KeywordManager.aspx', '', '', NULL),
+  (412, 4, 13, '政策文件', '', '/Rule/FileManagerForm.aspx', '', '', NULL),
+  (413, 4, 14, '数据校验', '', '/Rule/ValidateExecuteForm.aspx', '', '', NULL),
+  (414, 4, 15, 'T表生成', '', '/Special/TFGZ/TMakerForm.aspx', '', '', NULL),
+  (415, 4, 16, '执行：月度计算', '执行队列计算方法 月度计算', '/Common/RuleExecuteForm.aspx?RuleID=00000000-0000-0000-0000-000000000403', '', '', NULL),
+  (416, 4, 17, '执行：月末结转', '执行代码计算方法 月末结转', '/Common/RuleExecuteForm.aspx?RuleID=00000000-0000-0000-0000-000000000401', '', '', NULL),
+  (417, 4, 18, '说明：月度计算', '计算方法说明', '/Rule/RuleDescripForm.aspx?RuleID=00000000-0000-0000-0000-000000000403', '', '', NULL);

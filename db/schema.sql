@@ -61,3 +61,14 @@ CREATE TABLE enum (enum_id INT PRIMARY KEY, enum_name VARCHAR(50), enum_table VA
 CREATE TABLE Enum_xb (Code VARCHAR(50), Text VARCHAR(50), Sort INT);
 -- the seeded extension table 学历
 CREATE TABLE ext_学历 (emp_id INT NOT NULL, implement_date DATETIME, disable_date DATETIME, xl VARCHAR(50) NULL);
+-- Salary rules (Salary.Rule): rule headers, their employee types, time versions of their details (xml), keywords, policy files
+CREATE TABLE rules (rule_id CHAR(36) PRIMARY KEY, rule_name VARCHAR(100), rule_desc VARCHAR(500), rule_type INT,
+  rule_agent CHAR(36), run_year INT DEFAULT 0, run_month VARCHAR(50) DEFAULT '', run_time_mode INT DEFAULT 1);
+CREATE TABLE RuleEtype (rule_id CHAR(36), etype_id INT, style VARCHAR(10));
+CREATE TABLE RuleEtypeDetail (rule_id CHAR(36), etype_id INT);
+CREATE TABLE RuleVersion (version_id CHAR(36) PRIMARY KEY, rule_id CHAR(36), version_name VARCHAR(100), detail TEXT,
+  bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
+CREATE TABLE Keyword (keyword_id INT PRIMARY KEY, keyword VARCHAR(100), message VARCHAR(500));
+CREATE TABLE RuleKeyword (keyword_id INT, rule_id CHAR(36));
+CREATE TABLE RuleFile (file_id CHAR(36) PRIMARY KEY, file_name VARCHAR(200), file_num VARCHAR(100), file_dept VARCHAR(100),
+  file_accepter VARCHAR(100), file_date VARCHAR(50), file_dir VARCHAR(500), keyword VARCHAR(200));
