@@ -9,7 +9,6 @@ namespace Salary.Web.Rule
     using Salary.Common.Etype;
     using Fetch.Common;
     using Salary.Common;
-    using Salary.WorkFlow;
     using System.Collections;
     using Fetch.WebControls;
     using Salary.Rule;

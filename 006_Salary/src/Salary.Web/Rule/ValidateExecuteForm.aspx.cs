@@ -7,7 +7,6 @@ using Salary.UIP;
 using Salary.Web.Common;
 using Fetch.Common;
 using System.Data;
-using Salary.Query.DataAccess;
 
 
 namespace Salary.Web.Rule

@@ -12,7 +12,6 @@ namespace Salary.Web.Rule
     using Salary.Common.Context;
     using Salary.Rule;
     using Salary.Rule.Common;
-    using Salary.WorkFlow;
     using Salary.SystemFramework;
     using System.IO;
 

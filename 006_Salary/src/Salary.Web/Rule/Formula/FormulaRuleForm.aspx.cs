@@ -10,9 +10,6 @@ using System.IO;
 
 using Salary.Common;
 using Salary.Common.Context;
-using Salary.Common.Cache;
-using Salary.Common.DBAccess;
-using Salary.Common.Exceptions;
 using Salary.Common.Etype;
 using Salary.Common.Time;
 using Salary.Common.Field;
@@ -22,7 +19,6 @@ using Salary.Web.Common.Expression;
 using Salary.Web.Common.Field;
 
 using Salary.SystemFramework;
-using Salary.SystemFramework.Context;
 
 using Salary.DataConfig;
 using Salary.DataAccess;
@@ -30,15 +26,12 @@ using Salary.DataAccess;
 using Salary.Rule;
 using Salary.Rule.Formula;
 using Salary.Rule.Common;
-using Salary.Rule.Criteria;
-using Salary.Rule.Moment;
 
 using Fetch.Common;
 using Fetch.WebControls;
 using Fetch.DatabaseAccess;
 
 using Salary.Web.Common.Etype;
-using Salary.Web.Common.Rule;
 
 using Salary.Feedback;
 

@@ -13,7 +13,6 @@ using Salary.Common.Time;
 using Salary.Common.ExecuteInfo;
 using Fetch.Common;
 using Fetch.WebControls;
-using Fetch.Query;
 using Salary.Rule;
 using Salary.Rule.Common;
 

@@ -10,9 +10,6 @@ using Salary.DataAccess;
 using Salary.Common.Time;
 using Salary.Common.ExecuteInfo;
 using Fetch.Common;
-using Fetch.Query;
-using Fetch.QueryValue;
-using Salary.QuerySchema;
 using Salary.Rule.Common;
 
 namespace Salary.Web.Common

@@ -3,7 +3,6 @@ using System.Data;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using com.infragistics.Components;
 using Salary.Rule;
 using Salary.Rule.Line;
 using Salary.Common;
