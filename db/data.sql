@@ -2,11 +2,11 @@
 
 -- One administrator (admin/admin) with every purview
 INSERT INTO LoginClass VALUES ('DefaultLogin', '系统用户'), ('FsWebLogin', '网络用户');
-INSERT INTO Logon VALUES ('admin', 'DefaultLogin', '系统管理员', 'admin', '');
+INSERT INTO Logon VALUES ('admin', 'DefaultLogin', '系统管理员', 'admin', ''), ('user1', 'DefaultLogin', '操作员一', '1234', '');
 INSERT INTO Role VALUES (1, '系统管理员', '拥有全部权限');
 INSERT INTO Purview VALUES (0, '系统管理', '系统级管理权限');
 INSERT INTO RolePurview SELECT 1, seq FROM seq_0_to_247;
-INSERT INTO LogonRole VALUES ('admin', 1);
+INSERT INTO LogonRole VALUES ('admin', 1), ('user1', 1);
 INSERT INTO LoginClassRole VALUES ('DefaultLogin', 1, 'y');
 
 -- Site parameters

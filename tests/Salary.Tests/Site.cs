@@ -37,7 +37,7 @@ http {{ access_log off; client_body_temp_path {run};
   server {{ listen 127.0.0.1:{port}; root {root}/web;
     location / {{ include /etc/nginx/fastcgi_params; fastcgi_param SCRIPT_FILENAME $document_root$fastcgi_script_name;
       fastcgi_param PATH_INFO """"; fastcgi_pass 127.0.0.1:{fcgi}; fastcgi_read_timeout 300; }} }} }}");
-            Start("fastcgi-mono-server4", $"/applications=/:{root}/web /socket=tcp:127.0.0.1:{fcgi}", run);
+            Start("fastcgi-mono-server4", $"/applications=/:{root}/web /socket=tcp:127.0.0.1:{fcgi}", root + "/web");
             Start("nginx", $"-c {run}/nginx.conf", run);
             // The start-up task loads logons, etypes and menus: wait until the administrator can log on.
             for (int i = 0; !new Browser(Url).LogOn("admin", "admin"); i++)
@@ -88,11 +88,12 @@ http {{ access_log off; client_body_temp_path {run};
 
         public string Get(string path) => Send(new HttpRequestMessage(HttpMethod.Get, new Uri(Location ?? new Uri(site), path)));
 
-        /// <summary>Posts the current page's form: its fields as parsed, changed by <paramref name="fields"/> (a button is clicked by naming it).</summary>
+        /// <summary>Posts the current page's form: its fields as parsed, changed by <paramref name="fields"/> (name, value, …;
+        /// a name may be a control's ID, which stands for the field whose name ends in it; a button is clicked by naming it).</summary>
         public string Post(params string[] fields)
         {
             var form = Fields();
-            for (int i = 0; i + 1 < fields.Length; i += 2) form[fields[i]] = fields[i + 1];
+            for (int i = 0; i + 1 < fields.Length; i += 2) form[Name(fields[i], form.Keys)] = fields[i + 1];
             var action = Regex.Match(Html, @"<form[^>]*action=""([^""]*)""", RegexOptions.IgnoreCase).Groups[1].Value;
             return Send(new HttpRequestMessage(HttpMethod.Post, new Uri(Location, WebUtility.HtmlDecode(action)))
                 { Content = new FormUrlEncodedContent(form) });
@@ -100,7 +101,11 @@ http {{ access_log off; client_body_temp_path {run};
 
         /// <summary>Raises a control's postback event (__doPostBack(target, argument)).</summary>
         public string PostBack(string target, string argument = "", params string[] fields) =>
-            Post(new[] { "__EVENTTARGET", target, "__EVENTARGUMENT", argument }.Concat(fields).ToArray());
+            Post(new[] { "__EVENTTARGET", Name(target, Regex.Matches(Html, @"__doPostBack\((?:'|&#39;)([^'&]+)").Cast<Match>().Select(m => m.Groups[1].Value)),
+                "__EVENTARGUMENT", argument }.Concat(fields).ToArray());
+
+        static string Name(string id, IEnumerable<string> names) =>
+            names.FirstOrDefault(n => n == id) ?? names.FirstOrDefault(n => n.EndsWith("$" + id) || n.EndsWith(":" + id) || n.EndsWith("_" + id)) ?? id;
 
         public bool LogOn(string user, string password)
         {

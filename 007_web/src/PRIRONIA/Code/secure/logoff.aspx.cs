@@ -12,7 +12,6 @@ namespace ASPX.secure
 	using Salary.DataModi;
 	using Salary.Common;
 	using Salary.Rule;
-	using Salary.RuleAnaly;
 
 	using WebApp.Web.Compilation.Runtime;
 

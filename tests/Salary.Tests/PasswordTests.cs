@@ -1,0 +1,25 @@
+using Xunit;
+
+namespace Salary.Tests
+{
+    [Collection("Site")]
+    public class PasswordTests
+    {
+        readonly Site site;
+        public PasswordTests(Site site) { this.site = site; }
+
+        [Fact]
+        public void ChangedPasswordIsTheOneThatLogsOn()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("user1", "1234"));
+            b.Get("/Purview/ChangeUserPwdForm.aspx");
+            b.PostBack("BtnOk", "", "TxtPwd", "wrong", "TxtNewPwd", "5678", "TxtConfirmPwd", "5678");
+            Assert.Contains("密码输入错误", b.Html);
+            b.PostBack("BtnOk", "", "TxtPwd", "1234", "TxtNewPwd", "5678", "TxtConfirmPwd", "5678");
+            Assert.Contains("密码更新成功", b.Html);
+            Assert.True(site.NewBrowser().LogOn("user1", "5678"));
+            Assert.False(site.NewBrowser().LogOn("user1", "1234"));
+        }
+    }
+}
