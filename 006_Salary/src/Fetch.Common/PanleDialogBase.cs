@@ -1,0 +1,84 @@
+using System;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+
+namespace Fetch.Common
+{
+	/// <summary>
+	/// 页内弹出面板（用户控件）的基类：MainPanel() 给出面板的各部分，Show/Hide 显示或收起（跨回发保持），
+	/// ZIndex/Left/Top 为面板的浮动位置；确定、取消时子类调用 OnOK/OnCANCEL 引发 OK/CANCEL。
+	/// </summary>
+	public abstract class PanleDialogBase : UserControl
+	{
+		public event EventHandler OK;
+		public event EventHandler CANCEL;
+
+		protected abstract Control[] MainPanel();
+
+		public string ZIndex
+		{
+			get { object o = ViewState["ZIndex"]; return o == null ? "100" : (string)o; }
+			set { ViewState["ZIndex"] = value; }
+		}
+
+		public string Left
+		{
+			get { return (string)ViewState["Left"]; }
+			set { ViewState["Left"] = value; }
+		}
+
+		public string Top
+		{
+			get { return (string)ViewState["Top"]; }
+			set { ViewState["Top"] = value; }
+		}
+
+		/// <summary>面板是否显示。</summary>
+		public bool Shown
+		{
+			get { object o = ViewState["__Shown"]; return o != null && (bool)o; }
+		}
+
+		public virtual void Show()
+		{
+			ViewState["__Shown"] = true;
+		}
+
+		public virtual void Hide()
+		{
+			ViewState["__Shown"] = false;
+		}
+
+		protected virtual void OnOK(EventArgs e)
+		{
+			if (OK != null) OK(this, e);
+		}
+
+		protected virtual void OnCANCEL(EventArgs e)
+		{
+			if (CANCEL != null) CANCEL(this, e);
+		}
+
+		protected override void OnPreRender(EventArgs e)
+		{
+			base.OnPreRender(e);
+			Control[] panels = MainPanel();
+			if (panels == null) return;
+			for (int i = 0; i < panels.Length; i++)
+			{
+				Control c = panels[i];
+				if (c == null) continue;
+				CssStyleCollection style = c is WebControl ? ((WebControl)c).Style : c is HtmlControl ? ((HtmlControl)c).Style : null;
+				if (style == null) { c.Visible = Shown; continue; }
+				style["display"] = Shown ? "block" : "none";
+				if (i == 0)
+				{
+					style["z-index"] = ZIndex;
+					if (Left != null) { style["position"] = "absolute"; style["left"] = Left.EndsWith("px") ? Left : Left + "px"; }
+					if (Top != null) { style["position"] = "absolute"; style["top"] = Top.EndsWith("px") ? Top : Top + "px"; }
+				}
+			}
+		}
+	}
+}
