@@ -21,7 +21,7 @@ namespace Fetch.Common
 		string FileDownloadUrl(string srcfile, string fname);
 		void Write(string xml);
 		Cache GetCache();
-		NameValueCollection GetCommandParam();
+		System.Collections.Specialized.NameValueCollection GetCommandParam();
 		void SetCommand(string cmd);
 	}
 
@@ -59,7 +59,7 @@ namespace Fetch.Common
 		{
 			_caller = caller;
 			_tempDir = tempDir;
-			NameValueCollection p = caller.GetCommandParam();
+			System.Collections.Specialized.NameValueCollection p = caller.GetCommandParam();
 			string key = p == null ? null : p[KeyParam];
 			if (key == null || key == "")
 				key = caller is IMyAjaxBeginCaller ? ((IMyAjaxBeginCaller)caller).AjaxKey.ToString() : Guid.NewGuid().ToString();
@@ -105,7 +105,7 @@ namespace Fetch.Common
 		/// <summary>本次命令的参数。</summary>
 		public string GetCommandParam()
 		{
-			NameValueCollection p = _caller.GetCommandParam();
+			System.Collections.Specialized.NameValueCollection p = _caller.GetCommandParam();
 			return p == null ? null : p[ParamParam];
 		}
 

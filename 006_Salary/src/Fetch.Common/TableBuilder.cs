@@ -21,7 +21,7 @@ namespace Fetch.Common
 		public int DispLen;
 		/// <summary>客户端编辑控件的名称（如 EnumSelect），写到格子的 EditControl 属性上。</summary>
 		public string EditControl = "";
-		public NameValueCollection Attributes = new NameValueCollection();
+		public System.Collections.Specialized.NameValueCollection Attributes = new System.Collections.Specialized.NameValueCollection();
 	}
 
 	/// <summary>

@@ -185,7 +185,7 @@ namespace Salary.Common.Enum
    catch
    {
    }
-   TableBuilder builder=new TableBuilder(TableName(_enum));
+   DataSqlHelper.TableBuilder builder=new DataSqlHelper.TableBuilder(TableName(_enum));
    builder.AddColumn("Code",SupportedType.String,"50",true);
    builder.AddColumn("Text",SupportedType.String,"50",true);
    builder.AddColumn("Sort",SupportedType.Int,"9",true);
@@ -217,7 +217,7 @@ namespace Salary.Common.Enum
      try
      {
       context.ExecuteNonQuery("Drop table "+TableName(oldenum));
-      TableBuilder builder = new TableBuilder(TableName(_enum));
+      DataSqlHelper.TableBuilder builder = new DataSqlHelper.TableBuilder(TableName(_enum));
       builder.AddColumn("Code", SupportedType.String, "50", true);
       builder.AddColumn("Text", SupportedType.String, "50", true);
       builder.AddColumn("Sort",SupportedType.Int,"9",true);
