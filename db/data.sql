@@ -96,3 +96,13 @@ INSERT INTO Menu VALUES (400, 4, 1, '计算方法', '全部计算方法', '/Rule
   (415, 4, 16, '执行：月度计算', '执行队列计算方法 月度计算', '/Common/RuleExecuteForm.aspx?RuleID=00000000-0000-0000-0000-000000000403', '', '', NULL),
   (416, 4, 17, '执行：月末结转', '执行代码计算方法 月末结转', '/Common/RuleExecuteForm.aspx?RuleID=00000000-0000-0000-0000-000000000401', '', '', NULL),
   (417, 4, 18, '说明：月度计算', '计算方法说明', '/Rule/RuleDescripForm.aspx?RuleID=00000000-0000-0000-0000-000000000403', '', '', NULL);
+
+-- A parameter table: 岗位津贴标准 by 人员类型 (one title, one value), version from 2000
+INSERT INTO ParamDiv VALUES (1, '人员类型', 'c', 'n', '');
+INSERT INTO ParamDivScale VALUES (1, 1, '1', 1, '在职人员', 0, 0), (1, 2, '2', 2, '离退休人员', 0, 0);
+INSERT INTO Parameter VALUES (1, '岗位津贴标准', '津贴');
+INSERT INTO ParameterDiv VALUES (1, 1, 1);
+INSERT INTO ParameterVal VALUES (1, 1, '标准', 'a', '', 0);
+INSERT INTO ParameterInstance VALUES (1, 1, '2000-01-01', 'ParamInst1', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
+CREATE TABLE ParamInst1 (div_1 VARCHAR(100), val_1 DECIMAL(18,2));
+INSERT INTO ParamInst1 VALUES ('1', 300), ('2', 120);

@@ -72,3 +72,14 @@ CREATE TABLE Keyword (keyword_id INT PRIMARY KEY, keyword VARCHAR(100), message 
 CREATE TABLE RuleKeyword (keyword_id INT, rule_id CHAR(36));
 CREATE TABLE RuleFile (file_id CHAR(36) PRIMARY KEY, file_name VARCHAR(200), file_num VARCHAR(100), file_dept VARCHAR(100),
   file_accepter VARCHAR(100), file_date VARCHAR(50), file_dir VARCHAR(500), keyword VARCHAR(200));
+
+-- Parameter tables (Salary.Rule.Parameter): divisions (titles) with scales, definitions, time versions; each version's data in its own table ParamInst<instance_id>
+CREATE TABLE ParamDiv (param_div_id INT PRIMARY KEY, param_div_name VARCHAR(100), data_type VARCHAR(5) DEFAULT 'c',
+  input_type VARCHAR(5) DEFAULT 'c', match_expression TEXT);
+CREATE TABLE ParamDivScale (param_div_id INT, scale_sort INT, scale_C VARCHAR(100), scale_N DECIMAL(18,2), scale_disp VARCHAR(100),
+  param_expression_value1 INT DEFAULT 0, param_expression_value2 INT DEFAULT 0);
+CREATE TABLE Parameter (parameter_id INT PRIMARY KEY, parameter_name VARCHAR(100), category VARCHAR(100) DEFAULT '');
+CREATE TABLE ParameterDiv (parameter_id INT, div_index INT, param_div_id INT);
+CREATE TABLE ParameterVal (parameter_id INT, val_index INT, val_name VARCHAR(100), data_type VARCHAR(5), val_len VARCHAR(20), enum_id INT DEFAULT 0);
+CREATE TABLE ParameterInstance (instance_id INT PRIMARY KEY, parameter_id INT, instance_name VARCHAR(100), instance_table VARCHAR(50),
+  bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
