@@ -48,6 +48,11 @@ namespace Salary.Rule
 		public string RuleRunMonth { get { return _RuleRunMonth; } }
 		public RuleRunTimeModeEnum RuleRunTimeMode { get { return _RuleRunTimeMode; } set { _RuleRunTimeMode = value; } }
 
+		public Guid RuleAgentID
+		{
+			get { return _RuleAgent == null ? Guid.Empty : _RuleAgent.ID; }
+		}
+
 		public string RuleAgentName
 		{
 			get { return _RuleAgent == null ? "" : _RuleAgent.RuleName; }

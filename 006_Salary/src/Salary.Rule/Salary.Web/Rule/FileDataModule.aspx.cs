@@ -8,7 +8,6 @@ namespace Salary.Web.Rule
     using System.Web.UI.WebControls;
     using System.Web.UI.HtmlControls;
     using Jordao.MasterPages;
-    using Salary.DataModi;
     using Salary.Common;
     using Salary.Common.Context;
     using Salary.Rule;

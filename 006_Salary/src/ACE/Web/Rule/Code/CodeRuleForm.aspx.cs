@@ -5,7 +5,6 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using Microsoft.ApplicationBlocks.UIProcess;
 using Salary.Common;
 using Salary.Common.Context;
 using Salary.Common.Time;
@@ -17,7 +16,6 @@ using Salary.Rule.Code;
 using Salary.Rule.Common;
 using Salary.Common.Etype;
 using Fetch.WebControls;
-using AjaxPro;
 using Jordao.MasterPages;
 using Salary.Web.Common;
 using Salary.Web.Common.Field;
@@ -32,7 +30,7 @@ namespace Salary.Web.Rule.Code
     {
         #region Web 窗体设计器生成的代码
 
-        protected CodeRule _Code = null;
+        protected Salary.Rule.Code.CodeRule _Code = null;
 
         protected Fetch.WebControls.TextButton TextButton1;
         private WebCommonDialog Dialog;
@@ -126,7 +124,7 @@ namespace Salary.Web.Rule.Code
 
                         if (_Code == null)
                         {                     
-                            _Code = new CodeRule();
+                            _Code = new Salary.Rule.Code.CodeRule();
                             _Code.Rule = rule;
                             TimeController.InitObject(_Code,context);
                         }
@@ -137,7 +135,7 @@ namespace Salary.Web.Rule.Code
                 { //直接进入
                     RuleData rules = new RuleData(Guid.Empty);
                     rules.RuleType = RuleType.工资计算方法;
-                    _Code = new CodeRule();
+                    _Code = new Salary.Rule.Code.CodeRule();
                     _Code.Rule = rules;
                     Salary.Common.Time.TimeController.InitObject(_Code, context);
                     RuleDataModule1.Show();
@@ -194,7 +192,7 @@ namespace Salary.Web.Rule.Code
             }
             else
             {
-                _Code = (CodeRule)ViewState["Code"];
+                _Code = (Salary.Rule.Code.CodeRule)ViewState["Code"];
 
                 TimeModule1.TimeObject = _Code;
 
