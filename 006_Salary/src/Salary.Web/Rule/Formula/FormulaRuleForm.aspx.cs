@@ -47,7 +47,7 @@ namespace Salary.Web.Rule.Formula
 		protected TextButton TextButton1;
 		protected Salary.Web.Common.Expression.ExpressionEditor ExpressionEditor1;
 		protected Salary.Web.Common.Field.FieldSelect2 FieldSelect;
-		protected Salary.Web.Rule.Formula.RuleDataModule RuleDataModule1;
+		protected Salary.Web.Rule.RuleDataModule RuleDataModule1;
 		protected System.Web.UI.WebControls.Panel Panel1;
 		protected System.Web.UI.WebControls.Label LblRuleName;
 		protected Fetch.WebControls.ImageTextButton BtnSave;

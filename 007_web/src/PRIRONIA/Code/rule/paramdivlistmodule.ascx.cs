@@ -12,10 +12,8 @@ namespace ASPX.rule.param
 	using Fetch.WebControls;
 
 	using Salary.Purview;
-	using Salary.DataModi;
 	using Salary.Common;
 	using Salary.Rule;
-	using Salary.RuleAnaly;
 
 	using WebApp.Web.Compilation.Runtime;
 

@@ -8,7 +8,6 @@ namespace ASPX.rule.param
 	using Salary.Common;
 	using Salary.Web;
 	using Jordao.MasterPages;
-	using Salary.DataModi;
 
 	/// <summary>
 	/// 参数数据页面。

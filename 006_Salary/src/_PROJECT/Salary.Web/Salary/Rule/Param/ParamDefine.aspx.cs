@@ -47,7 +47,7 @@ namespace Salary.Web.Rule.Param {
 
                 }
                 if(pg==null) {
-                    pg=new Parameter();
+                    pg=new Salary.Rule.Parameter.Parameter();
                 }
                 context.Close();
 
@@ -62,7 +62,7 @@ namespace Salary.Web.Rule.Param {
 
             } else {
                 if(this.ViewState["Parameter"]!=null) {
-                    pg=(Parameter)this.ViewState["Parameter"];
+                    pg=(Salary.Rule.Parameter.Parameter)this.ViewState["Parameter"];
                 }
             }
 
