@@ -31,18 +31,18 @@ CREATE TABLE FldConfig (fld_name VARCHAR(50), fld_stitle VARCHAR(100), fld_ltitl
   fld_same_parent CHAR(1) DEFAULT 'n', bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
 
 -- Employees, departments, sections (and their history copies)
-CREATE TABLE EmployeeFix (emp_id VARCHAR(20), emp_name VARCHAR(50), dept_id VARCHAR(20), sec_id VARCHAR(20), etype_id INT,
+CREATE TABLE EmployeeFix (emp_id INT, emp_name VARCHAR(50), dept_id INT, sec_id INT, etype_id INT,
   emp_password VARCHAR(50), efa01 VARCHAR(50), efc02 VARCHAR(50), efc05 VARCHAR(50),
   bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
-CREATE TABLE EmployeeUnFix (emp_id VARCHAR(20), euc00 VARCHAR(50), eun16 DECIMAL(18,2), eun22 DECIMAL(18,2),
+CREATE TABLE EmployeeUnFix (emp_id INT, euc00 VARCHAR(50), eun16 DECIMAL(18,2), eun22 DECIMAL(18,2),
   bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
-CREATE TABLE DepartmentFix (dept_id VARCHAR(20), dept_name VARCHAR(100), dept_super VARCHAR(20), dept_password VARCHAR(50),
+CREATE TABLE DepartmentFix (dept_id INT, dept_name VARCHAR(100), dept_super INT, dept_password VARCHAR(50),
   dfc00 VARCHAR(50), dfa01 VARCHAR(50), dfn04 DECIMAL(18,2), dfn07 DECIMAL(18,2),
   bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
-CREATE TABLE DepartmentUnFix (dept_id VARCHAR(20), dud02 DATETIME, dud03 DATETIME, dun01 DECIMAL(18,2), dun02 DECIMAL(18,2),
+CREATE TABLE DepartmentUnFix (dept_id INT, dud02 DATETIME, dud03 DATETIME, dun01 DECIMAL(18,2), dun02 DECIMAL(18,2),
   dun03 DECIMAL(18,2), dun06 DECIMAL(18,2), TimeStamp DATETIME,
   bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
-CREATE TABLE Section (sec_id VARCHAR(20), sec_name VARCHAR(100), dept_id VARCHAR(20), sec_super VARCHAR(20), sec_password VARCHAR(50),
+CREATE TABLE Section (sec_id INT, sec_name VARCHAR(100), dept_id INT, sec_super INT, sec_password VARCHAR(50),
   sfn01 DECIMAL(18,2), bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
 CREATE TABLE EmployeeFixHis LIKE EmployeeFix;
 CREATE TABLE EmployeeUnFixHis LIKE EmployeeUnFix;
