@@ -19,6 +19,11 @@ namespace Fetch.Common
 			return List.Add(nv);
 		}
 
+		public void Insert(int index, NameValue nv)
+		{
+			List.Insert(index, nv);
+		}
+
 		/// <summary>是否已有相同值的项</summary>
 		public bool Contains(NameValue nv)
 		{

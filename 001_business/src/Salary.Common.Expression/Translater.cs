@@ -16,6 +16,32 @@ namespace Salary.Common.Expression
 		private Hashtable _Fields = new Hashtable();
 		private Context.Context _Context;
 
+		/// <summary>表达式的类型（决定编辑器提供的函数）</summary>
+		public ExpressionStyle expressionStyle = ExpressionStyle.SqlWhere;
+		private NameValueCollection _Keywords = new NameValueCollection();
+
+		public Translater(ExpressionStyle style, Context.Context context) : this(context)
+		{
+			expressionStyle = style;
+		}
+
+		/// <summary>加入一个关键字（文字，值），翻译时值显示为文字</summary>
+		public void AttechKeyword(NameValue keyword)
+		{
+			_Keywords.Add(keyword);
+		}
+
+		public void AttechKeywords(NameValueCollection keywords)
+		{
+			for (int i = 0; i < keywords.Count; i++)
+				_Keywords.Add(keywords[i]);
+		}
+
+		public void ClearKeywords()
+		{
+			_Keywords.Clear();
+		}
+
 		public Translater(Context.Context context)
 		{
 			_Context = context;
@@ -78,7 +104,7 @@ namespace Salary.Common.Expression
 
 		private string Word(string word)
 		{
-			string text = Find(FixKeywords, word);
+			string text = Find(_Keywords, word) ?? Find(FixKeywords, word);
 			if (text == null && word.StartsWith("Function:"))
 				text = Find(SqlFunctions, word) ?? Find(JsFunctions, word) ?? word.Substring("Function:".Length);
 			if (text == null && word.StartsWith("PreCondition:"))

@@ -6,9 +6,7 @@ namespace ASPX.common.expression {
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
     using Fetch.WebControls;
-    using Salary.Web.Common.TreeView;
     using Salary.Web.Common;
-    using Jordao.MasterPages.Panels.TreeViewPanel;
     using System.Runtime.CompilerServices;
     
     

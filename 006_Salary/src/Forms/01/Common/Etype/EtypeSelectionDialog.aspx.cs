@@ -9,7 +9,6 @@ namespace Salary.Web.Common.Etype
 	using Fetch.Common;
 
 	using Salary.Common;
-	using Salary.Common.Quary;
 	using Salary.Common.Etype;
 
 	/// <summary>

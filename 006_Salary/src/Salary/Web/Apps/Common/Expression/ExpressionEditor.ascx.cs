@@ -16,13 +16,10 @@ using Fetch.WebControls ;
 using Salary.Common.Field;
 
 using Fetch;
-using Fetch.Reflect;
 using Fetch.Common;
 using Fetch.WebControls;
 using Salary.DataAccess;
-using Salary.Common.Patch;
 using Salary.Common;
-using Salary.Common.Exceptions;
 
 
 
