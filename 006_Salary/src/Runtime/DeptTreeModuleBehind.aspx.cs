@@ -11,7 +11,6 @@ using Salary.Common;
 using Salary.Common.Context;
 
 using Fetch.WebControls;
-using Fetch.WebControls.CommonControl;
 using Salary.UIP;
 using Jordao.MasterPages;
 

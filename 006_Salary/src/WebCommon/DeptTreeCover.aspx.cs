@@ -12,8 +12,6 @@ using Salary.Common.Time;
 using Salary.DataAccess;
 using Salary.Query;
 using Salary.Rule;
-using Salary.Web.Apply;
-using Salary.Web.Calendar;
 
 namespace Salary.Web.Common.Etype
 {

@@ -15,13 +15,10 @@ using Salary.Common.Context;
 using Salary.Common.Field;
 using Salary.Common.Time;
 using Salary.Rule;
-using Salary.Web.Apply;
-using Salary.Web.Calendar;
 using System.Xml;
 using System.IO;
 
 using Fetch.WebControls;
-using Fetch.WebControls.CommonControl;
 using Fetch.Common;
 using Salary.UIP;
 using Microsoft.ApplicationBlocks.UIProcess;

@@ -4,7 +4,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using Fetch.WebControls;
-using Fetch.WebControls.CommonControl;
 using Fetch.Common;
 
 using Salary.UIP;

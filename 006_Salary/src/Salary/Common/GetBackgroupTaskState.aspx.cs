@@ -13,7 +13,6 @@ using Salary.DataAccess;
 
 using Fetch.Common;
 
-using Salary.Web.Masters;
 using Salary.UIP;
 using Salary;
 

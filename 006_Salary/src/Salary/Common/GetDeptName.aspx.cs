@@ -14,7 +14,6 @@ using Salary.DataAccess;
 
 using Fetch.Common;
 
-using Salary.Web.Masters;
 using Salary.UIP;
 using Salary;
 

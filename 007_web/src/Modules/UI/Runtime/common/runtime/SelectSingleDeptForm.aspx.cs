@@ -6,14 +6,11 @@ namespace ASPX.common.runtime
     using Salary.Rule;
     using Salary.Common;
     using Salary.DataModi;
-    using Salary.Web.DeptSelect;
     using Salary.Purview;
-    using Special.TFGZ.ZS;
     using Salary.Web.Common.Runtime;
 	using Salary.Web.Common;
 	using WebApp.Web.Compilation.Runtime;
 	
-	using Jordao.Data;
 	
 	///<summary>
 	///SelectSingleDeptForm

@@ -9,11 +9,9 @@ namespace ASPX.common.runtime
     using Salary.Common;
     using Salary.DataModi;
     using Salary.Purview;
-    using Special.TFGZ.ZS;
     using Salary.Web.Common.Runtime;
 	using WebApp.Web.Compilation.Runtime;
 	
-	using Jordao.Data;
 	
 	///<summary>
 	///SimpleRuntimeInfoForm

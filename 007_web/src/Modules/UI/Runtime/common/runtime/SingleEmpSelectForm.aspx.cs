@@ -8,7 +8,6 @@ namespace ASPX.common.runtime
     using Salary.Web.Common.Runtime;
 	using WebApp.Web.Compilation.Runtime;
 	
-	using Jordao.Data;
 	
 	///<summary>
 	///SingleEmpSelectForm

@@ -11,8 +11,6 @@ namespace ASPX.common.runtime
     using Salary.Web;
     using Salary.Purview;
     using Salary.Common;
-    using Special.TFGZ.ZS;
-    using Salary.Web.Organize;
     using Salary.Web.Common.Runtime;
 	using WebApp.Web.Compilation.Runtime;
 	
