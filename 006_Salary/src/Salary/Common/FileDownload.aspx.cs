@@ -8,7 +8,6 @@ using System.IO;
 
 using Fetch.Common;
 
-using Salary.Web.Masters;
 using Salary;
 
 namespace Salary.Web.Common

@@ -11,7 +11,6 @@ using System.IO;
 using System.Xml;
 
 using Salary.UIP;
-using Salary.Common.ManuItem;
 using Salary;
 
 using Salary.Common.Context;

@@ -10,9 +10,7 @@ using System.Data.Odbc;
 using System.IO;
 
 using Salary.UIP;
-using Salary.Common.ManuItem;
 using Salary;
-using Salary.WorkFlow;
 
 using Salary.Common.Context;
 using Fetch.Common;

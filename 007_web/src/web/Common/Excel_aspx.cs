@@ -16,7 +16,6 @@ namespace ASPX.common
     using System.Web.UI.HtmlControls;
     using System.Runtime.CompilerServices;
     using Fetch.WebControls;
-    using Fetch.Framework.Common;
 
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
     public class excel_aspx : Salary.Web.Common.Excel, System.Web.SessionState.IRequiresSessionState {
