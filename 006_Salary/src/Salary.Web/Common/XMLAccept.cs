@@ -10,7 +10,6 @@ using System.IO;
 
 using Salary.Common.Context;
 
-using Salary.Web.Process;
 
 using Fetch.Common;
 namespace Salary.Web.Common

@@ -17,7 +17,6 @@ namespace ASPX.common
     using System.Web.UI.HtmlControls;
     using System.Runtime.CompilerServices;
     using Fetch.WebControls;
-    using Fetch.Framework.Common;
 
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
     public class exceptiondisplay_aspx : Salary.Web.Common.ExceptionDisplay, System.Web.SessionState.IRequiresSessionState {
