@@ -13,7 +13,6 @@ using Salary.UIP;
 using Salary.Common.Context;
 using Salary.Common.Etype;
 using Salary.Common.Field;
-using Salary.Common.Indicator;
 using Salary.Common.Time;
 using Salary.Login;
 using Salary.Common.ExecuteInfo;

@@ -47,7 +47,12 @@ namespace Salary.Common.Field
 		/// 枚举表
 		/// </summary>
 		Etype           = 7,
-		Else            = 8
+		Else            = 8,
+		// 字段选择中这几张表的另一种叫法
+		Employee = EmployeeFix,
+		UnCommonUseForEmployee = EmployeeUnFix,
+		Department = DepartmentFix,
+		UnCommonUseForDepartMent = DepartmentUnFix
 	}
 
 	/// <summary>
