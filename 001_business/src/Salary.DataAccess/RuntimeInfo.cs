@@ -1,104 +1,229 @@
 using System;
-using System.Collections;
-using System.Collections.Specialized;
-using System.Data;
+using NameValueCollection = System.Collections.Specialized.NameValueCollection;
+using System.Text;
+using Fetch.Common;
 using Salary.Common.Context;
+using Salary.Common.DataSqlHelper;
+using Salary.Common.Etype;
+using Salary.Common.Field;
 using Salary.Common.Time;
 
 namespace Salary.DataAccess
 {
 	/// <summary>
-	/// 运行信息：一次操作选定的时间和范围（单位 DeptID、人员 EmpID、人员类型 EtypeID，逗号分隔；不给即全部）。
-	/// QuickIDs 按范围读出某表当前记录的主键。
+	/// 运行时信息：操作所针对的时间范围、人员类型、单位（部门）、科室、人员和附加条件。
+	/// 可与参数集合（fromdate、todate、viewpoint、deptid、deptids、secid、empid、empids、etype、empname、condition）互相转换。
 	/// </summary>
 	[Serializable]
 	public class RuntimeInfo
 	{
-		private TimeScope _Time;
-		private NameValueCollection _Args = new NameValueCollection();
+		public TimeScope Time;
+		public EtypeCollection EC = new EtypeCollection();
+		public int DeptID;
+		public int[] DeptIDs = new int[0];
+		public int SecID;
+		public int EmpID;
+		public int[] EmpIDs = new int[0];
+		public string EmpNameLike = "";
+		public Salary.Common.Expression.Expression AddtionalCondition = new Salary.Common.Expression.Expression();
 
 		public RuntimeInfo()
 		{
 		}
 
+		/// <summary>当前工作月，用户默认的人员类型和单位</summary>
 		public RuntimeInfo(Context context)
 		{
-			_Time = new TimeScope(context);
+			Time = new TimeScope(context);
+			if (context.Logon != null)
+			{
+				EC = new EtypeSelection(context).AllEtypes;
+				if (context.Logon["DefaultDepartment"] is int)
+					DeptID = (int)context.Logon["DefaultDepartment"];
+			}
 		}
 
-		public RuntimeInfo(NameValueCollection args, Context context)
+		/// <summary>由参数集合（如页面参数）生成，时间缺省为当前工作月</summary>
+		public RuntimeInfo(NameValueCollection nvc, Context context)
 		{
-			_Time = new TimeScope(context);
-			if (args != null)
-				foreach (string key in args.AllKeys)
-					if (key != null)
-						_Args[key] = args[key];
+			Time = new TimeScope(context);
+			FromNameValueCollection(nvc, context);
 		}
 
-		public TimeScope Time
+		private static int[] ToIDs(string s)
 		{
-			get { return _Time; }
-			set { _Time = value; }
-		}
-
-		/// <summary>
-		/// 范围内某表（人员、单位、人员类型）当前记录的主键，每行一个主键数组
-		/// </summary>
-		public int[][] QuickIDs(Salary.Common.Field.DataTable table, Context context)
-		{
-			string key, sql;
-			if (table == Salary.Common.Field.DataTable.Etype)
-			{
-				key = "etype_id";
-				sql = "select distinct etype_id from employeefix where " + Where(context);
-			}
-			else if (table == Salary.Common.Field.DataTable.DepartmentFix)
-			{
-				key = "dept_id";
-				sql = "select distinct dept_id from employeefix where " + Where(context);
-				if (Arg("EmpID") == "" && Arg("EtypeID") == "")
-					sql = "select dept_id from departmentfix" + (Arg("DeptID") == "" ? "" : " where dept_id in (" + Ints(Arg("DeptID")) + ")");
-			}
-			else
-			{
-				key = "emp_id";
-				sql = "select emp_id from employeefix where " + Where(context);
-			}
-			IDbCommand cmd = context.GetCommand();
-			cmd.CommandText = sql + " order by " + key;
-			DataSet ds = new DataSet();
-			context.db.Fill(cmd, ds, "ids");
-			System.Data.DataTable dt = ds.Tables["ids"];
-			int[][] ids = new int[dt.Rows.Count][];
-			for (int i = 0; i < ids.Length; i++)
-				ids[i] = new int[] { Convert.ToInt32(dt.Rows[i][0]) };
+			if (s == null || s.Trim() == "")
+				return new int[0];
+			string[] parts = s.Split(',');
+			int[] ids = new int[parts.Length];
+			for (int i = 0; i < parts.Length; i++)
+				ids[i] = int.Parse(parts[i]);
 			return ids;
 		}
 
-		private string Arg(string key)
+		private static string ToString(int[] ids)
 		{
-			string v = _Args[key];
-			return v == null ? "" : v.Trim();
+			return string.Join(",", Array.ConvertAll(ids, delegate(int i) { return i.ToString(); }));
 		}
 
-		private string Where(Context context)
+		public void FromNameValueCollection(NameValueCollection nvc, Context context)
 		{
-			string where = "1=1";
-			if (Arg("EmpID") != "")
-				where += " and emp_id in (" + Ints(Arg("EmpID")) + ")";
-			if (Arg("DeptID") != "")
-				where += " and dept_id in (" + Ints(Arg("DeptID")) + ")";
-			if (Arg("EtypeID") != "")
-				where += " and etype_id in (" + Ints(Arg("EtypeID")) + ")";
-			return where;
+			if (nvc == null)
+				return;
+			if (nvc["fromdate"] != null)
+			{
+				DateTime from = DateFormat.Format(nvc["fromdate"], nvc["fromdate"].Length == 6 ? "yyyyMM" : "yyyyMMdd");
+				DateTime to = nvc["todate"] == null ? PowerTools.LastDayOfMonth(from)
+					: nvc["todate"].Length == 6 ? PowerTools.LastDayOfMonth(DateFormat.Format(nvc["todate"], "yyyyMM")) : DateFormat.Format(nvc["todate"], "yyyyMMdd");
+				Time = nvc["viewpoint"] == null ? new TimeScope(from, to, context) : new TimeScope(from, to, DateFormat.Format(nvc["viewpoint"], "yyyyMMdd"));
+			}
+			if (PowerTools.IsInteger(nvc["deptid"]))
+				DeptID = int.Parse(nvc["deptid"]);
+			if (nvc["deptids"] != null)
+				DeptIDs = ToIDs(nvc["deptids"]);
+			if (PowerTools.IsInteger(nvc["secid"]))
+				SecID = int.Parse(nvc["secid"]);
+			if (PowerTools.IsInteger(nvc["empid"]))
+				EmpID = int.Parse(nvc["empid"]);
+			if (nvc["empids"] != null)
+				EmpIDs = ToIDs(nvc["empids"]);
+			if (nvc["etype"] != null)
+				EC = new EtypeSelection(nvc["etype"]).AllEtypes;
+			if (nvc["empname"] != null)
+				EmpNameLike = nvc["empname"];
+			if (nvc["condition"] != null)
+				AddtionalCondition = new Salary.Common.Expression.Expression(nvc["condition"]);
 		}
 
-		private static string Ints(string list)
+		public NameValueCollection ToNameValueCollection()
 		{
-			ArrayList ints = new ArrayList();
-			foreach (string s in list.Split(','))
-				ints.Add(int.Parse(s.Trim()).ToString());
-			return string.Join(",", (string[])ints.ToArray(typeof(string)));
+			NameValueCollection nvc = new NameValueCollection();
+			if (Time != null)
+			{
+				nvc["fromdate"] = DateFormat.Format(Time.FromDate, "yyyyMMdd");
+				nvc["todate"] = DateFormat.Format(Time.ToDate, "yyyyMMdd");
+				nvc["viewpoint"] = DateFormat.Format(Time.ViewPoint, "yyyyMMdd");
+			}
+			nvc["deptid"] = DeptID.ToString();
+			nvc["deptids"] = ToString(DeptIDs);
+			nvc["secid"] = SecID.ToString();
+			nvc["empid"] = EmpID.ToString();
+			nvc["empids"] = ToString(EmpIDs);
+			nvc["etype"] = EC.GetES().ToString();
+			nvc["empname"] = EmpNameLike;
+			nvc["condition"] = AddtionalCondition == null ? "" : AddtionalCondition.Exp;
+			return nvc;
+		}
+
+		/// <summary>写成 键=值&amp;… 的形式，可由 FromString 读回</summary>
+		public override string ToString()
+		{
+			NameValueCollection nvc = ToNameValueCollection();
+			StringBuilder sb = new StringBuilder();
+			foreach (string key in nvc.Keys)
+				sb.Append(sb.Length == 0 ? "" : "&").Append(key).Append('=').Append(Uri.EscapeDataString(nvc[key]));
+			return sb.ToString();
+		}
+
+		public void FromString(string s)
+		{
+			NameValueCollection nvc = new NameValueCollection();
+			foreach (string pair in (s ?? "").Split('&'))
+			{
+				int i = pair.IndexOf('=');
+				if (i > 0)
+					nvc[pair.Substring(0, i)] = Uri.UnescapeDataString(pair.Substring(i + 1));
+			}
+			FromNameValueCollection(nvc, null);
+		}
+
+		public RuntimeInfo Clone()
+		{
+			RuntimeInfo info = (RuntimeInfo)MemberwiseClone();
+			info.EC = EC.GetES().AllEtypes;
+			info.DeptIDs = (int[])DeptIDs.Clone();
+			info.EmpIDs = (int[])EmpIDs.Clone();
+			info.AddtionalCondition = new Salary.Common.Expression.Expression(AddtionalCondition == null ? "" : AddtionalCondition.Exp);
+			return info;
+		}
+
+		/// <summary>全部条件</summary>
+		public string Clause(Context context)
+		{
+			return Clause(context, true, true);
+		}
+
+		/// <summary>
+		/// 选择条件（字段不带表名，由 TableClause 补上）；没有任何选择时为空串。
+		/// employee：人员、人员类型、姓名和附加条件；department：单位和科室。
+		/// </summary>
+		public string Clause(Context context, bool employee, bool department)
+		{
+			WhereBuilder wb = new WhereBuilder();
+			if (department)
+			{
+				if (DeptID != 0)
+					wb.AddAnd(DataField.DeptID.FieldName + "=" + DeptID);
+				else if (DeptIDs.Length > 0)
+					wb.AddAnd(DataField.DeptID.FieldName + " in (" + ToString(DeptIDs) + ")");
+				if (SecID != 0)
+					wb.AddAnd(DataField.SecID.FieldName + "=" + SecID);
+			}
+			if (employee)
+			{
+				if (EmpID != 0)
+					wb.AddAnd(DataField.EmpID.FieldName + "=" + EmpID);
+				else if (EmpIDs.Length > 0)
+					wb.AddAnd(DataField.EmpID.FieldName + " in (" + ToString(EmpIDs) + ")");
+				if (EC.Count > 0)
+					wb.AddAnd(EC.ToConditionString());
+				if (EmpNameLike != null && EmpNameLike != "")
+					wb.AddAnd(DataField.EmpName.FieldName + " like " + context.db.DBString("%" + EmpNameLike + "%"));
+				if (AddtionalCondition != null && AddtionalCondition.Exp != "")
+					wb.AddAnd(AddtionalCondition.ToSql(context));
+			}
+			return wb.ToString();
+		}
+
+		/// <summary>取得满足条件的对象在 table 中的键值的查询语句</summary>
+		public string QuickIDsSQL(Salary.Common.Field.DataTable table, Context context, bool distinct)
+		{
+			TimeScope time = Time ?? new TimeScope(context);
+			string clause = Clause(context, table.Category != DataTableCategoryEnum.Department, true);
+			TableClause tc = new TableClause();
+			tc.AddTable(table);
+			tc.AddTable(clause);
+			StringBuilder fields = new StringBuilder();
+			foreach (DataField f in table.KeyFields)
+				fields.Append(fields.Length == 0 ? "" : ",").Append(table.TableName).Append('.').Append(f.FieldName);
+			WhereBuilder wb = new WhereBuilder();
+			wb.AddAnd(tc.BuildRelationSql());
+			wb.AddAnd(tc.BuildTimeSql(time, context));
+			wb.AddAnd(tc.BuildVersionSql(time, context));
+			wb.AddAnd(tc.AttechFieldPrefix(clause));
+			return "select " + (distinct ? "distinct " : "") + fields + " from " + tc.FromTableString(time, context) + wb.EndString() + "order by " + fields;
+		}
+
+		/// <summary>满足条件的对象在 table 中的键值，每个对象一组</summary>
+		public int[][] QuickIDs(Salary.Common.Field.DataTable table, Context context)
+		{
+			System.Collections.ArrayList list = new System.Collections.ArrayList();
+			context.ExecuteReader(QuickIDsSQL(table, context, true));
+			try
+			{
+				while (context.Reader.Read())
+				{
+					int[] ids = new int[context.Reader.FieldCount];
+					for (int i = 0; i < ids.Length; i++)
+						ids[i] = Convert.ToInt32(context.Reader.GetValue(i));
+					list.Add(ids);
+				}
+			}
+			finally
+			{
+				context.Reader.Close();
+			}
+			return (int[][])list.ToArray(typeof(int[]));
 		}
 	}
 }
