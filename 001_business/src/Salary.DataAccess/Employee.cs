@@ -1,39 +1,36 @@
 using System;
-using Salary.Common.Context;
 using Salary.Common.Etype;
-using Salary.Common.Time;
 
 namespace Salary.DataAccess
 {
 	/// <summary>
-	/// 一个人员：SetEnv 后从 employeefix 读出其人员类型
+	/// 人员：employeefix 与 employeeunfix 中的当前版本
 	/// </summary>
-	public class Employee
+	public class Employee : DataObject
 	{
-		private readonly int _EmpID;
-		private EtypeData _Etype;
-
-		public Employee(int empId)
+		public Employee(int empId) : base(empId)
 		{
-			_EmpID = empId;
+		}
+
+		protected override Salary.Common.Field.DataTable[] ObjectTables
+		{
+			get { return new Salary.Common.Field.DataTable[] { Salary.Common.Field.DataTable.EmployeeFix, Salary.Common.Field.DataTable.EmployeeUnFix }; }
+		}
+
+		protected override string KeyField
+		{
+			get { return "emp_id"; }
 		}
 
 		public int EmpID
 		{
-			get { return _EmpID; }
+			get { return ID; }
 		}
 
+		/// <summary>人员类型</summary>
 		public EtypeData Etype
 		{
-			get { return _Etype; }
-		}
-
-		public void SetEnv(Context context, TimeScope time)
-		{
-			object etype = context.ExecuteScalar("select etype_id from employeefix where emp_id=" + _EmpID);
-			if (etype == null || etype == DBNull.Value)
-				throw new Salary.SystemFramework.ApplicationException("人员" + _EmpID + "不存在。");
-			_Etype = EtypeHelper.GetEtypeData(Convert.ToInt32(etype));
+			get { return EtypeHelper.GetEtypeData(Convert.ToInt32(this["etype_id"])); }
 		}
 	}
 }

@@ -362,7 +362,7 @@ namespace Salary.Common.Field
 			}
 			if(table==DataTableEnum.Section)
 			{
-				return "[Section]";
+				return "Section";
 			}
             if (table == DataTableEnum.Etype)
             {
@@ -396,7 +396,7 @@ namespace Salary.Common.Field
 			}
 			if(table==DataTableEnum.Section)
 			{
-				return "[SectionHis]";
+				return "SectionHis";
 			}
             if (table == DataTableEnum.Etype)
             {
@@ -426,7 +426,7 @@ namespace Salary.Common.Field
 			{
 				return DataTableEnum.DepartmentUnFix;
 			}
-			if(tableName=="[Section]")
+			if(tableName=="Section" || tableName=="[Section]")
 			{
 				return DataTableEnum.Section;
 			}

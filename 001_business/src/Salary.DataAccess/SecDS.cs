@@ -1,0 +1,37 @@
+using System;
+using System.Data;
+using Salary.Common.Context;
+using Salary.Common.Time;
+
+namespace Salary.DataAccess
+{
+	/// <summary>
+	/// 一个单位在当前工作月有效的科室（section）列表：表 0 的列为 sec_id、sec_name、sec_super
+	/// </summary>
+	public class SecDS : DataSet
+	{
+		public const string FLD_ID = "sec_id";
+		public const string FLD_NAME = "sec_name";
+
+		public static SecDS GenerateSecDS(int deptId, Context context)
+		{
+			TimeScope scope = new TimeScope(context);
+			string table = Salary.Common.Field.DataTable.Section.TableName;
+			string sql = "select " + FLD_ID + "," + FLD_NAME + ",sec_super from " + table + " where dept_id=" + deptId
+				+ " and " + scope.TableTimeString(table, context) + " and " + scope.TableVersionString(table, context)
+				+ " order by " + FLD_ID;
+			SecDS ds = new SecDS();
+			IDbCommand cmd = context.GetCommand();
+			cmd.CommandText = sql;
+			context.db.Fill(cmd, ds, "Section");
+			return ds;
+		}
+
+		/// <summary>科室名称，没有时为空串</summary>
+		public string GetNameByID(int id)
+		{
+			DataRow[] rows = Tables[0].Select(FLD_ID + "=" + id);
+			return rows.Length == 0 ? "" : rows[0][FLD_NAME].ToString();
+		}
+	}
+}
