@@ -5,7 +5,7 @@ using System.IO;
 namespace Salary.SystemFramework
 {
 	/// <summary>
-	/// 应用的目录配置：站点根目录、应用文件目录（配置项 ApplicationFilePath，
+	/// 应用的目录配置：站点根目录、应用文件目录（配置节 ApplicationFilePath 的 root 项，
 	/// 缺省为站点根目录旁的 SalaryApplicationFiles）以及其中的资源文件
 	/// </summary>
 	public class ApplicationConfiguration
@@ -32,7 +32,8 @@ namespace Salary.SystemFramework
 		{
 			get
 			{
-				string path = ConfigurationManager.AppSettings["ApplicationFilePath"];
+				System.Collections.IDictionary section = ConfigurationManager.GetSection("ApplicationFilePath") as System.Collections.IDictionary;
+				string path = section == null ? null : (string)section["root"];
 				if (string.IsNullOrEmpty(path))
 					path = Path.Combine("..", "SalaryApplicationFiles");
 				return Path.GetFullPath(Path.Combine(AppRoot, ToLocal(path)));
