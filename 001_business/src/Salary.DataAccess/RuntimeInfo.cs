@@ -140,6 +140,8 @@ namespace Salary.DataAccess
 		public RuntimeInfo Clone()
 		{
 			RuntimeInfo info = (RuntimeInfo)MemberwiseClone();
+			if (Time != null)
+				info.Time = Time.IsRaw() ? new RawVersionTimeScope(Time.FromDate, Time.ToDate) : new TimeScope(Time.FromDate, Time.ToDate, Time.ViewPoint);
 			info.EC = EC.GetES().AllEtypes;
 			info.DeptIDs = (int[])DeptIDs.Clone();
 			info.EmpIDs = (int[])EmpIDs.Clone();
