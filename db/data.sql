@@ -2,7 +2,8 @@
 
 -- One administrator (admin/admin) with every purview
 INSERT INTO LoginClass VALUES ('DefaultLogin', '系统用户'), ('FsWebLogin', '网络用户');
-INSERT INTO Logon VALUES ('admin', 'DefaultLogin', '系统管理员', 'admin', ''), ('user1', 'DefaultLogin', '操作员一', '1234', '');
+INSERT INTO Logon VALUES ('admin', 'DefaultLogin', '系统管理员', 'admin', ''), ('user1', 'DefaultLogin', '操作员一', '1234', ''),
+  ('1', 'FsWebLogin', '张三', '1234', 'EmpID|n|1~NetLogin|c|y');
 INSERT INTO Role VALUES (1, '系统管理员', '拥有全部权限');
 INSERT INTO Purview VALUES (0, '系统管理', '系统级管理权限');
 INSERT INTO RolePurview SELECT 1, seq FROM seq_0_to_247;

@@ -40,9 +40,16 @@ http {{ access_log off; client_body_temp_path {run};
             Start("fastcgi-mono-server4", $"/applications=/:{root}/web /socket=tcp:127.0.0.1:{fcgi}", root + "/web");
             Start("nginx", $"-c {run}/nginx.conf", run);
             // The start-up task loads logons, etypes and menus: wait until the administrator can log on.
-            for (int i = 0; !new Browser(Url).LogOn("admin", "admin"); i++)
+            for (int i = 0; ; i++)
             {
-                if (i > 30) { Dispose(); throw new Exception("the site did not let admin log on; see " + run); }
+                var b = new Browser(Url);
+                if (b.LogOn("admin", "admin")) break;
+                if (i > 30 || (i > 2 && b.Status == HttpStatusCode.InternalServerError))
+                {
+                    Dispose();
+                    throw new Exception("the site did not let admin log on: " + Regex.Match(b.Html, "<title>(.*?)</title>").Groups[1].Value
+                        + " " + Regex.Match(b.Html, "exceptionMessage\">(.*?)<").Groups[1].Value);
+                }
                 Thread.Sleep(2000);
             }
         }
@@ -79,6 +86,7 @@ http {{ access_log off; client_body_temp_path {run};
         readonly string site;
         public string Html = "";
         public Uri Location;
+        public HttpStatusCode Status;
 
         public Browser(string site)
         {
@@ -118,6 +126,7 @@ http {{ access_log off; client_body_temp_path {run};
         {
             var r = http.SendAsync(m).Result;
             Location = r.RequestMessage.RequestUri;
+            Status = r.StatusCode;
             Html = r.Content.ReadAsStringAsync().Result;
             return Html;
         }

@@ -42,6 +42,7 @@ namespace Fetch.Common
 
 		public virtual void Show()
 		{
+			Visible = true;
 			ViewState["__Shown"] = true;
 		}
 

@@ -31,7 +31,7 @@ namespace Salary.Menu
 				foreach(MenuTreeNode node in layer)
 				{
 					if(!node.VisibleTo(_Logon.Purview)) continue;
-					if(node.Branch != null && node.Branch.Count > 0 && Items(node.Branch).Length == 0 && node.Url == "") continue;
+					if(node.Url == "" && node.ClientScript == "" && Items(node.Branch).Length == 0) continue;
 					list.Add(node);
 				}
 			}

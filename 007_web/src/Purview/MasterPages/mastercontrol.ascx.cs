@@ -8,7 +8,6 @@ namespace ASPX.masterpages {
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
     using System.Web.Security;
-    using Salary.Web.Security;
     using System.Runtime.CompilerServices;
 
 
