@@ -83,13 +83,11 @@ namespace Salary.Query
 			IDbCommand cmd=context.GetCommand();
 			cmd.CommandText=BuildSql(context);
 			DataSet ds=new DataSet();
-			context.db.Fill(cmd,ds);
-			System.Data.DataTable dt=ds.Tables[0];
 			if(from>=0 && count>0)
-			{
-				for(int i=dt.Rows.Count-1;i>=from+count;i--) dt.Rows.RemoveAt(i);
-				for(int i=Math.Min(from,dt.Rows.Count)-1;i>=0;i--) dt.Rows.RemoveAt(i);
-			}
+				context.db.Fill(cmd,ds,from,count,"Result");
+			else
+				context.db.Fill(cmd,ds,"Result");
+			System.Data.DataTable dt=ds.Tables[0];
 			QueryItem[] items=_Instance.Items.ToArray();
 			for(int i=0;i<items.Length && i<dt.Columns.Count;i++)
 			{
