@@ -3,16 +3,14 @@ namespace Fetch.Report
 	using System;
 	using System.Web;
 	using System.Data;
-	using QuerySchema;
 	using System.Xml;
 	using Salary.Common.Context;
-	using Fetch.Common.Context;
 	using System.Windows.Forms;
 	using Salary.DataAccess;
 	using Salary.Query;
 	using Salary.Common;
 	using System.IO;
-	using Salary.Common.Time.TimeScope;
+	using static Salary.Common.Time.TimeScope;
     using Salary.Common.Time;
 
 	public class NewReportProviderManager

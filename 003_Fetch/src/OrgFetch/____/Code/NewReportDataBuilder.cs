@@ -6,8 +6,6 @@ using Salary.DataAccess;
 using Salary.Common.Context;
 using Fetch.Common;
 using Fetch.DatabaseAccess;
-using ExcelFun;
-using ReportFrame3.TxtReportFrame;
 
 
 /*
