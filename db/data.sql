@@ -107,3 +107,10 @@ INSERT INTO ParameterVal VALUES (1, 1, '标准', 'a', '', 0);
 INSERT INTO ParameterInstance VALUES (1, 1, '2000-01-01', 'ParamInst1', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
 CREATE TABLE ParamInst1 (div_1 VARCHAR(100), val_1 DECIMAL(18,2));
 INSERT INTO ParamInst1 VALUES ('1', 300), ('2', 120);
+
+-- Feedback and exchange (menu 600-699): build, receive and approve feedback; generate and accept exchange bags
+INSERT INTO Menu VALUES (600, 6, 1, '生成上报', '按上报格式生成上报数据并下载', '/UIP/Task.aspx?task=生成上报&FeedbackType=生成上报&frame=工资上报', '', '', NULL);
+INSERT INTO Menu VALUES (601, 6, 2, '接收上报', '读取上报文件，比较、审批并接收', '/UIP/Task.aspx?task=接收上报&FeedbackType=审批', '', '', NULL);
+INSERT INTO Menu VALUES (602, 6, 3, '生成交换包', '选择要交换的配置、程序和文件，生成交换包', '/Feedback/ConfigExchangeForm.aspx', '', '', NULL);
+INSERT INTO Menu VALUES (603, 6, 4, '接收交换包', '读取并接收交换包', '/Feedback/ConfigExchangeForm.aspx?Mode=Accept', '', '', NULL);
+INSERT INTO Menu VALUES (604, 7, 60, '自动生成上报盘', '按默认格式生成上报盘并下载', '/UIP/Task.aspx?task=自动生成上报盘&frame=工资上报', '', '', NULL);

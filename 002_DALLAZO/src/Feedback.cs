@@ -9,25 +9,22 @@ using System.Xml.Serialization;
 using Fetch.Common;
 using Fetch.DatabaseAccess;
 using Microsoft.ApplicationBlocks.UIProcess;
-using Salary.Common.CSpace;
 using Salary.Common.Context;
 using Salary.Common.Enum;
 using Salary.Common.Etype;
 using Salary.Common.Field;
-using Salary.Common.Result;
 using Salary.DataAccess;
 using Salary.DataConfig;
-using Salary.DataConfig.DataSource;
 using Salary.DataConfig.Field;
-using Salary.DataModi;
-using Salary.Exceptions;
 using Salary.Menu;
 using Salary.Query;
 using Salary.Query.DataAccess;
 using Salary.Rule;
 using Salary.Rule.Parameter;
 using Salary.SystemFramework;
+using File = System.IO.File;
 using NameValueCollection = Fetch.Common.NameValueCollection;
+using DataTable = System.Data.DataTable;
 
 namespace Salary.Feedback
 {
@@ -56,7 +53,7 @@ namespace Salary.Feedback
 			obj=header.Rows[0][6];
 			if(!(obj is DBNull))
 			{
-				param.Vals = new UnSchemedFieldCollection();
+				param.Vals.Clear();
 				param.Vals.FromString(((string)obj).Trim());
 			}
 
@@ -84,8 +81,8 @@ namespace Salary.Feedback
 				{
 				}
 
-				inst.TblName = tblnameOld;
-				inst.CreateDataTable(context);
+				inst.TableName = tblnameOld;
+				inst.CreateTable(context);
 
 				foreach (DataRow sour in source.Tables[tblnameOld].Rows)
 				{

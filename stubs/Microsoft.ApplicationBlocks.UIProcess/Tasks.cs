@@ -176,6 +176,23 @@ namespace Microsoft.ApplicationBlocks.UIProcess
 		{
 		}
 
+		private Guid _taskId;
+
+		/// <summary>A navigator of one running task of the graph.</summary>
+		public GraphNavigator(string navigationGraph, Guid taskId) : base(navigationGraph)
+		{
+			_taskId = taskId;
+		}
+
+		public Guid TaskId { get { return _taskId; } }
+
+		/// <summary>Moves the task along navigateValue; returns the url the client goes to, or null when the graph ends there.</summary>
+		public string NavigateFromClientUrl(string navigateValue)
+		{
+			State s = StateFactory.Load(NavigationGraph, _taskId);
+			return s == null ? null : Navigate(navigateValue, s);
+		}
+
 		/// <summary>Starts a task of the graph: a new state at the start view, recorded in the session.</summary>
 		public State StartTask()
 		{

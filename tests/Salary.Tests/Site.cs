@@ -115,6 +115,29 @@ http {{ access_log off; client_body_temp_path {run};
         static string Name(string id, IEnumerable<string> names) =>
             names.FirstOrDefault(n => n == id) ?? names.FirstOrDefault(n => n.EndsWith("$" + id) || n.EndsWith(":" + id) || n.EndsWith("_" + id)) ?? id;
 
+        /// <summary>Posts the current page's form with a file chosen in <paramref name="fileField"/>, clicking the submit button <paramref name="button"/>.</summary>
+        public string PostFile(string button, string fileField, string fileName, byte[] data)
+        {
+            var content = new MultipartFormDataContent();
+            foreach (var kv in Fields()) content.Add(new StringContent(kv.Value), kv.Key);
+            content.Add(new StringContent(button), button);
+            content.Add(new ByteArrayContent(data), fileField, fileName);
+            return Send(new HttpRequestMessage(HttpMethod.Post, FormAction()) { Content = content });
+        }
+
+        /// <summary>Posts the current page's form like <see cref="Post"/> and returns the answer's bytes (a download).</summary>
+        public byte[] PostBytes(params string[] fields)
+        {
+            var form = Fields();
+            for (int i = 0; i + 1 < fields.Length; i += 2) form[fields[i]] = fields[i + 1];
+            var r = http.SendAsync(new HttpRequestMessage(HttpMethod.Post, FormAction()) { Content = new FormUrlEncodedContent(form) }).Result;
+            Location = r.RequestMessage.RequestUri;
+            return r.Content.ReadAsByteArrayAsync().Result;
+        }
+
+        Uri FormAction() =>
+            new Uri(Location, WebUtility.HtmlDecode(Regex.Match(Html, @"<form[^>]*action=""([^""]*)""", RegexOptions.IgnoreCase).Groups[1].Value));
+
         public bool LogOn(string user, string password)
         {
             Get("/secure/logon.aspx");

@@ -30,7 +30,7 @@ namespace Fetch.Common
 		}
 
 		/// <summary>以给定参数创建配置的类型的对象；没有配置时返回 null</summary>
-		public object Create(object[] args)
+		public object Create(params object[] args)
 		{
 			Type t = GetObjectType();
 			return t == null ? null : Activator.CreateInstance(t, args);

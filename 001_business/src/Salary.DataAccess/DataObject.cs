@@ -38,6 +38,17 @@ namespace Salary.DataAccess
 		{
 		}
 
+		/// <summary>对象的编号（新建的对象在 EndUpdate 之后才有）</summary>
+		public virtual int[] IDS
+		{
+			get { return new int[] { _ID }; }
+		}
+
+		/// <summary>数据配置改动（如接收扩展信息）之后调用；对象的列在每次 SetEnv 时重新读取，没有缓存要清除</summary>
+		public static void Reset()
+		{
+		}
+
 		public int ID
 		{
 			get { return _ID; }

@@ -6,12 +6,11 @@ using Fetch.Common;
 
 using Salary.Common;
 using Salary.Common.Context;
-using Salary.Common.Data;
 using Salary.Common.DataSqlHelper;
 using Salary.Common.Field;
-using Salary.Common.Schema;
 using Salary.DataAccess;
 using Salary.Menu;
+using DataTable = System.Data.DataTable;
 
 
 namespace Salary.Feedback

@@ -36,5 +36,16 @@ namespace Fetch.Common
 				return ms.ToArray();
 			}
 		}
+
+		/// <summary>Compress 的逆运算：Base64 形式的 gzip 数据解压成字节。</summary>
+		public static byte[] DeCompress(string data)
+		{
+			using (GZipStream gz = new GZipStream(new MemoryStream(Convert.FromBase64String(data)), CompressionMode.Decompress))
+			using (MemoryStream ms = new MemoryStream())
+			{
+				gz.CopyTo(ms);
+				return ms.ToArray();
+			}
+		}
 	}
 }

@@ -14,6 +14,7 @@ namespace Fetch.Common
 		private string _zipname;
 		private string _unzipdir;
 		private ArrayList _folders = new ArrayList();
+		private ArrayList _files = new ArrayList();
 		private Guid _taskId;
 
 		public string Zipname
@@ -39,6 +40,12 @@ namespace Fetch.Common
 			_folders.Add(folder);
 		}
 
+		/// <summary>加入一个文件，条目以文件名命名。</summary>
+		public void AddFile(string file)
+		{
+			_files.Add(file);
+		}
+
 		/// <summary>把加入的各文件夹（含子文件夹）压进 Zipname，条目以文件夹内的相对路径命名。</summary>
 		public void Zip()
 		{
@@ -59,6 +66,14 @@ namespace Fetch.Common
 						using (FileStream fs = File.OpenRead(file)) fs.CopyTo(zs);
 						zs.CloseEntry();
 					}
+				}
+				foreach (string file in _files)
+				{
+					ZipEntry entry = new ZipEntry(ZipEntry.CleanName(Path.GetFileName(file)));
+					entry.DateTime = File.GetLastWriteTime(file);
+					zs.PutNextEntry(entry);
+					using (FileStream fs = File.OpenRead(file)) fs.CopyTo(zs);
+					zs.CloseEntry();
 				}
 			}
 		}

@@ -18,6 +18,12 @@ namespace Salary.Menu
 			_Tree = tree;
 		}
 
+		/// <summary>菜单改动（如接收交换包）后重新加载</summary>
+		public static void Reset()
+		{
+			Init();
+		}
+
 		public static MenuTree Tree
 		{
 			get{ return _Tree; }

@@ -26,7 +26,7 @@ namespace Salary.Rule.Parameter
 		public string Name { get { return _Name; } set { _Name = value; } }
 		public int ParameterID { get { return _Parameter != null ? _Parameter.ID : _ParameterID; } set { _ParameterID = value; } }
 		/// <summary>存放数据的表</summary>
-		public string TableName { get { return _Table; } }
+		public string TableName { get { return _Table; } set { _Table = value; } }
 		public ArrayList Divs { get { return _Parameter.Divs; } }
 		public ParameterValList Vals { get { return _Parameter.Vals; } }
 
@@ -92,7 +92,7 @@ namespace Salary.Rule.Parameter
 					context.ExecuteNonQuery("alter table " + _Table + " add val_" + i + " " + p.Vals[i - 1].DataType.CreateTableString(p.Vals[i - 1].Len, true, context));
 		}
 
-		private void CreateTable(Context context)
+		public void CreateTable(Context context)
 		{
 			string sql = "create table " + _Table + " (";
 			for (int i = 1; i <= _Parameter.Divs.Count; i++)

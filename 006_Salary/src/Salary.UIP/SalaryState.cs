@@ -79,6 +79,43 @@ namespace Salary.UIP
 		{
 			get { return base.State as SalaryState; }
 		}
+
+		/// <summary>调用者的上下文</summary>
+		public Salary.Common.Context.Context Context;
+
+		/// <summary>结束任务（控制器由任务的导航器建立时，结束该任务）</summary>
+		public void CompleteTask(object result)
+		{
+			LoadState();
+			CompleteTask();
+		}
+
+		/// <summary>结束任务，返回浏览器应转到的地址（首页）</summary>
+		public string CompleteTaskUrl()
+		{
+			CompleteTask(null);
+			return HomeUrl();
+		}
+
+		/// <summary>挂起任务，返回浏览器应转到的地址（首页）</summary>
+		public string SuspendTaskUrl()
+		{
+			LoadState();
+			SuspendTask();
+			return HomeUrl();
+		}
+
+		private void LoadState()
+		{
+			GraphNavigator nav = Navigator as GraphNavigator;
+			if (base.State == null && nav != null && nav.TaskId != Guid.Empty)
+				base.State = StateFactory.Load(nav.NavigationGraph, nav.TaskId);
+		}
+
+		private static string HomeUrl()
+		{
+			return System.Web.HttpContext.Current.Request.ApplicationPath.TrimEnd('/') + "/";
+		}
 	}
 
 	/// <summary>按键取对象（如按 ID 取表单）。</summary>

@@ -1,13 +1,9 @@
 namespace Salary.Web.Feedback
 {
     using Fetch.Common;
-    using Fetch.DataBinding;
-    using Fetch.DataBinding.Query;
     using Fetch.DatabaseAccess;
-    using Fetch.DatabaseAccess.Util;
     using Fetch.WebControls;
     using Jordao.MasterPages;
-    using MS.WSKernel.DataConvert;
     using System;
     using System.Collections;
     using System.Collections.Specialized;
@@ -25,6 +21,7 @@ namespace Salary.Web.Feedback
     using System.Xml.Serialization;
     using System.Xml.XPath;
     using System.Xml.Xsl;
+    using NameValueCollection = System.Collections.Specialized.NameValueCollection;
 
     [NotMastered]
     public partial class SanctionFormBehind : Page

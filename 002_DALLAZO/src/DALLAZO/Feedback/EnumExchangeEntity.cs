@@ -7,6 +7,8 @@ using System.Data;
 using System.IO;
 using Salary.Common.Context;
 using Salary.Common.DataSqlHelper;
+using TableBuilder = Salary.Common.DataSqlHelper.TableBuilder;
+using DataTable = System.Data.DataTable;
 
 namespace Salary.Feedback
 {

@@ -7,6 +7,7 @@ using System.Data;
 using Salary.Common.Context;
 using Salary.Common.DataSqlHelper;
 using Salary.DataConfig.Field;
+using DataTable = System.Data.DataTable;
 
 namespace Salary.Feedback
 {

@@ -11,7 +11,8 @@ using Salary.Common.Field;
 using Salary.Common.Expression;
 using Salary.Common.Etype;
 using Salary.Common.Time;
-using Salary.Feedback.DataAccess.FeedbackFrame;
+using DataTable = System.Data.DataTable;
+using static Salary.Feedback.DataAccess.FeedbackFrame;
 
 namespace Salary.Feedback
 {

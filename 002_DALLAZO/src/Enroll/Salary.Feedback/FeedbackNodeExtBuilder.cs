@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using Salary.DataAccess;
-using Salary.Feedback.DataAccess.FeedbackFrame;
+using static Salary.Feedback.DataAccess.FeedbackFrame;
 using Salary.Common.Context;
 using Salary.Common.Etype;
 using Salary.Common.DataSqlHelper;

@@ -5,13 +5,14 @@ using Salary.Query;
 using Salary.DataAccess;
 using Salary.Common.Context;
 using Salary.Common;
-using Salary.Feedback.DataAccess.FeedbackFrame;
+using static Salary.Feedback.DataAccess.FeedbackFrame;
 using Fetch.Common;
 using Salary.Common.DataSqlHelper;
 using Salary.Common.Field;
 using Salary.Common.Expression;
 using Salary.Common.Time;
 using Salary.Common.Etype;
+using DataTable = System.Data.DataTable;
 
 namespace Salary.Feedback
 {

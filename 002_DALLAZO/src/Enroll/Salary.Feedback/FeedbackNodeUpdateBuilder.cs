@@ -9,8 +9,9 @@ using Salary.Common.Field;
 using Salary.Common.Expression;
 using Salary.Common.Etype;
 using Salary.Common.Time;
-using Salary.Feedback.DataAccess.FeedbackFrame;
+using static Salary.Feedback.DataAccess.FeedbackFrame;
 using Fetch.Common;
+using DataTable = System.Data.DataTable;
 
 namespace Salary.Feedback
 {

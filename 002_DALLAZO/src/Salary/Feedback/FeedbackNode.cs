@@ -4,23 +4,12 @@ using System.Data.SqlClient;
 
 using Salary.Common;
 using Salary.Common.Context;
-using Salary.Common.Util;
-using Salary.Common.Struct;
-using Salary.Common.Operator;
-using Salary.Common.Exception;
 
 using Salary.DataAccess;
-using Salary.DataAccess.RuleBuilder;
-using Salary.DataAccess.RuleFilter;
-using Salary.DataAccess.RulePara;
-using Salary.Data.Struct;
 
-using Salary.Data.Core.NodeBuilder;
 
-using Salary.Data.Extend.FileConfig;
 
 using Salary.Feedback.DataAccess;
-using Salary.Feedback.DataAccess.FeedbackFrameTableAdapters;
 
 namespace Salary.Feedback
 {

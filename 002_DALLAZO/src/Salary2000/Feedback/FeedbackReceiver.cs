@@ -10,7 +10,6 @@ using Salary.Common.Field;
 using Fetch.Common;
 using System.Data;
 using Salary.Common.Expression;
-using Salary.Common.Filter;
 using Salary.Common.Etype;
 using Salary.Common.Time;
 using Salary.DataConfig.Field;
@@ -74,7 +73,7 @@ namespace Salary.Feedback
 					dept_ids+=dept_id;
 				}
 				string date=context.db.DBString(TimeController.CurrentDate(context));
-				string sql="update departmentunfix set dud03=dateadd(day,-1,dud03) where dept_id in ("+ dept_ids+")  and departmentunfix.bgn_date="+
+				string sql="update departmentunfix set dud03=adddate(dud03,-1) where dept_id in ("+ dept_ids+")  and departmentunfix.bgn_date="+
 					date+" and departmentunfix.implement_date<="+date+" and departmentunfix.disable_date>="+date
 					+ " and dud03 is not null";
 				context.ExecuteNonQuery(sql);
@@ -127,7 +126,7 @@ namespace Salary.Feedback
 						dept_ids+=dept_id;
 					}
 					string date=context.db.DBString(TimeController.CurrentDate(context));
-					string sql="update departmentunfix set dud03=dateadd(day,1,dud03) where dept_id in ("+ dept_ids+")  and departmentunfix.bgn_date="+
+					string sql="update departmentunfix set dud03=adddate(dud03,1) where dept_id in ("+ dept_ids+")  and departmentunfix.bgn_date="+
 						date+" and departmentunfix.implement_date<="+date+" and departmentunfix.disable_date>="+date
 						+ " and dud03 is not null";
 					context.ExecuteNonQuery(sql);
@@ -233,7 +232,7 @@ namespace Salary.Feedback
 			#region 生成导入配置信息
 			if(string.Compare(node.FrameNode.FeedbackObjectRow.ObjectName,"department",true)==0)
 			{
-				import.Target=DataTableCategoryEnum.DTC_DEPARTMENT;
+				import.Target=DataTableCategoryEnum.Department;
 				condition="dept_id={0}";
 				reCondition="dept_id_match<>0";
 				reObjects=new object[1];
@@ -244,7 +243,7 @@ namespace Salary.Feedback
 			}
 			if(string.Compare(node.FrameNode.FeedbackObjectRow.ObjectName,"section",true)==0)
 			{
-				import.Target=DataTableCategoryEnum.DTC_SECTION;
+				import.Target=DataTableCategoryEnum.Section;
 				condition="dept_id={0} and sec_id={1}";
 				reCondition="dept_id_match<>0 and sec_id_match<>0";
 				keys=new string[2];
@@ -256,7 +255,7 @@ namespace Salary.Feedback
 			}
 			if(string.Compare(node.FrameNode.FeedbackObjectRow.ObjectName,"employee",true)==0)
 			{
-				import.Target=DataTableCategoryEnum.DTC_EMPLOYEE;
+				import.Target=DataTableCategoryEnum.Employee;
 				condition="emp_id={0}";
 				reCondition="emp_id_match<>0";
 				keys=new string[1];
@@ -607,7 +606,7 @@ namespace Salary.Feedback
 			if(outDated.Count>0)
 			{
 				int[] empIDs=(int[])outDated.ToArray(typeof(int));
-				ObjectRestore.Restore(DataTableCategoryEnum.DTC_EMPLOYEE, empIDs, date, date, this.update.Context);
+				ObjectRestore.Restore(DataTableCategoryEnum.Employee, empIDs, date, date, this.update.Context);
 			}
 			
 		}

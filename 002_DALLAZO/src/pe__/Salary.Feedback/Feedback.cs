@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Data;
-using QuerySchema;
 using Salary.DataAccess ;
 using Salary.Common ;
 using Salary.Common.Context ;

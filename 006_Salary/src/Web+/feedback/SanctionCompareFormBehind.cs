@@ -14,7 +14,7 @@ namespace Salary.Web.Feedback
     using Salary.DataAccess;
     using Salary.DataConfig.Field;
     using Salary.Feedback;
-    using Salary.Feedback.DataAccess.FeedbackFrame;
+    using static Salary.Feedback.DataAccess.FeedbackFrame;
     using Salary.Query;
     using Salary.SystemFramework;
     using Salary.UIP;
@@ -31,6 +31,9 @@ namespace Salary.Web.Feedback
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
     using System.Xml;
+    using NameValueCollection = System.Collections.Specialized.NameValueCollection;
+    using TableBuilder = Fetch.Common.TableBuilder;
+    using DataTable = System.Data.DataTable;
 
     [NotMastered]
     public class SanctionCompareFormBehind : Page
@@ -2582,7 +2585,7 @@ namespace Salary.Web.Feedback
                     {
                         runtime = new RuntimeInfo();
                         RuntimeInfo success = new RuntimeInfo(context1);
-                        runtime.Scope = success.Scope;
+                        runtime.Time = success.Time;
                     }
                     if (this.FeedbackType != "审批")
                     {
@@ -3014,7 +3017,7 @@ namespace Salary.Web.Feedback
                 this["needReturn"] = true;
             }
             DataRow[] rows = this.GetRows(nodeName);
-            if ((index < rows.Length) && (index >= 0) && this.feedback.CanAccess(rows[index], nodeName, FeedbackPur.Check, context))
+            if ((index < rows.Length) && (index >= 0) && this.feedback.CanAccess(rows[index], nodeName, FeedbackPur.Slct_pur, context))
             {
                 if (select)
                 {

@@ -7,10 +7,8 @@ namespace ASPX.feedback {
     using System.Collections;
     using System.Drawing;
     using Salary.Web;
-    using Salary.Web.Utility;
     using Salary.Web.Feedback;
     using Salary.Common;
-    using Salary.DataModi;
     using Fetch.WebControls;
     
     

@@ -6,7 +6,6 @@ namespace ASPX.feedback {
     using System.Web.UI.HtmlControls;
     using System.Collections;
     using Salary.Web;
-    using Salary.Web.Utility;
     using Salary.Web.Feedback;
     using Salary.Common;
     using Salary.DataModi;

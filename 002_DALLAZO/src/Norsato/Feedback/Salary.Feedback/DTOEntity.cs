@@ -4,7 +4,6 @@ using Fetch.Common;
 using Salary.SystemFramework;
 using Salary.DataAccess;
 using Salary.Rule;
-using Fetch.Common.IO;
 using System.Data.SqlTypes;
 
 namespace Salary.Feedback

@@ -6,7 +6,6 @@ using Fetch.Common;
 using Salary.SystemFramework;
 using Salary.DataAccess;
 using Salary.Rule;
-using Fetch.Common.IO;
 using System.Data.SqlTypes;
 using System.Collections;
 using System.Collections.Specialized;

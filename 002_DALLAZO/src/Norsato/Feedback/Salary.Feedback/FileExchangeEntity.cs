@@ -6,7 +6,6 @@ using Fetch.Common;
 using Salary.SystemFramework;
 using Salary.DataAccess;
 using Salary.Rule;
-using Fetch.Common.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 

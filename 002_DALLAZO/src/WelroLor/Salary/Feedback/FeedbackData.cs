@@ -6,6 +6,7 @@ using System.IO;
 using Salary.DataAccess;
 using Salary.Common.Field;
 using ApplicationConfiguration = Salary.SystemFramework.ApplicationConfiguration;
+using DataTable = System.Data.DataTable;
 
 namespace Salary.Feedback
 {
@@ -942,7 +943,7 @@ namespace Salary.Feedback
 				object o = AccessCmd.ExecuteScalar();
 				if (o == null || o is DBNull)
 					return 0;
-				return (int)o;
+				return Convert.ToInt32(o);
 			}
 			catch
 			{

@@ -12,10 +12,7 @@ using Fetch.Common;
 using Salary.Feedback;
 using Salary.CodeRule;
 using Salary.Common;
-using Salary.WorkFlow;
 using Salary.UIP;
-using Salary.DataModi;
-using Salary.BackDate;
 namespace Salary.Web.Feedback
 {
 	public partial class SanctionForm : Salary.UIP.WebViewBase

@@ -4,9 +4,6 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 
-using WebApp.Portal;
-using WebApp.Portal.ApplicationBlocks.UIProcess;
-using Salary.Common.Theme;
 using Jordao.MasterPages;
 using System.Collections;
 
@@ -17,7 +14,6 @@ using Salary.DataAccess;
 using Salary.Common.DataSqlHelper;
 using Salary.Common.Time;
 using Salary.Common.Context;
-using Salary.Web.Vuco;
 using Salary.SystemFramework;
 
 using Fetch.Common;
@@ -351,7 +347,7 @@ namespace Salary.Web.Feedback
                 {
                     ri = new RuntimeInfo();
                     RuntimeInfo ri1 = new RuntimeInfo(web);
-                    ri.Scope = ri1.Scope;
+                    ri.Time = ri1.Time;
                 }
                 if (FeedbackType != "审批")
                 {
@@ -377,7 +373,7 @@ namespace Salary.Web.Feedback
                 {
                     ri = new RuntimeInfo();
                     RuntimeInfo ri1 = new RuntimeInfo(web);
-                    ri.Scope = ri1.Scope;
+                    ri.Time = ri1.Time;
                 }
                 foreach (DataRow dr in matchret.Tables["Dept"].Rows)
                     empids.Add(dr["dept_id_match"]);

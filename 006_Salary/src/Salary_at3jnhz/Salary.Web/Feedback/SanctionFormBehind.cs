@@ -12,14 +12,10 @@ namespace Salary.Web.Feedback
 	using Fetch.Common;
 	using Salary.DataAccess;
 	using Salary.DataModi ; 
-	using Fetch.Plugin.Report ;
 	using Salary.Common.Context;
 	using Salary.Rule;
 	using Salary.DataConfig ;
 	using Salary.Feedback;
-	using Salary.PayIndependence ;
-	using Salary.PayIndependence.Loader ;
-	using Salary.PowerManager;
 
     public partial class SanctionFormBehind : System.Web.UI.Page
     {

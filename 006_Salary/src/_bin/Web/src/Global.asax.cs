@@ -123,7 +123,7 @@ namespace Salary.Web
 						string usercode = exchangefiles[i].Replace(tempdir,"").Replace(".exchange","");
 						try
 						{
-							Feedback.Exchange exchange1 = new Exchange(exchangefiles[i]);
+							Salary.Feedback.Exchange exchange1 = new Exchange(exchangefiles[i]);
 							exchange1.bktaskId = BeginTaskID;
 							exchange1.Accept(sysContext1,true);
 							if(exchange1.ErrorMessage.Length>0)MailManager.SendRichMessage(usercode,"升级出现错误",String.Join( "<br>",exchange1.ErrorMessage));

@@ -11,13 +11,11 @@ namespace Salary.Web.Feedback
 	using Salary.Common.Context;
 	using Salary.Common.ExecuteInfo;
 	using Salary.Common.Time;
-	using Salary.Common.Computing;
 	using Salary.Common.Etype;
 	using Salary.UIP;
 	using Salary.Purview;
 	using Salary.Menu;
 	using Salary.Feedback;
-	using Salary.WorkFlow;
 	using Jordao.MasterPages;
 	using Microsoft.ApplicationBlocks.UIProcess;
 	using System.Text;
@@ -27,6 +25,7 @@ namespace Salary.Web.Feedback
 	using Salary.Login;
 	using Salary.DataAccess;
 	using Fetch.Common;
+	using NameValueCollection = System.Collections.Specialized.NameValueCollection;
 
 
 	/// <summary>
@@ -137,7 +136,7 @@ namespace Salary.Web.Feedback
 				FeedbackNode[] fnodes = this.feedback.ListNode();
 				foreach(FeedbackNode fn in fnodes)
 				{
-					if(!this.feedback.CanAccess(fn.FrameNode.Name,FeedbackPur.EDIT,context))
+					if(!this.feedback.CanAccess(fn.FrameNode.Name,FeedbackPur.Reci_pur,context))
 					{
 						canaccess = false;
 						break;
@@ -469,7 +468,7 @@ namespace Salary.Web.Feedback
 			for(int i = 0;i<Nodes.Length;i++)
 			{
 				FeedbackNode fn = Nodes[i];
-				if (this.feedback.CanAccess(fn.FrameNode.Name,FeedbackPur.Sel,Context))
+				if (this.feedback.CanAccess(fn.FrameNode.Name,FeedbackPur.Slct_pur,Context))
 				{
 					if (this.feedback.GetNodeRowCount(fn,Context)> 0)
 					{

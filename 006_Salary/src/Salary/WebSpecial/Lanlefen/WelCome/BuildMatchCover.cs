@@ -31,24 +31,24 @@ namespace Salary.Web.Feedback
                 {
                     case "生成上报":
                     case "财政接收":
-                        global::Special.Lanlefen.EmployeeMatch matcher = new global::Special.Lanlefen.EmployeeMatch();
+                        Salary.Feedback.EmployeeMatch matcher = new Salary.Feedback.EmployeeMatch();
                         matcher.SetBackgroundTaskID(taskid);
                         matchdata = matcher.SelfMatch(context, feedback.EmpInfo, feedback.DeptInfo, feedback.SecInfo);
                         break;
                     case "接收返回":
-                        global::Special.Lanlefen.EmployeeMatch matcher1 = new global::Special.Lanlefen.EmployeeMatch();
+                        Salary.Feedback.EmployeeMatch matcher1 = new Salary.Feedback.EmployeeMatch();
                         matcher1.SetBackgroundTaskID(taskid);
                         matchdata = matcher1.Match(context, feedback.EmpInfo, feedback.DeptInfo, feedback.SecInfo);
                         feedback.FeedbackData.AcceptNodeData(feedback.EmpInfo.Select());
                         feedback.FeedbackData.AcceptNodeData(feedback.SecInfo.Select());
                         break;
                     case "接收人员":
-                        global::Special.Lanlefen.EmployeeMatchForNew matcher2 = new global::Special.Lanlefen.EmployeeMatchForNew(deptid);
+                        Salary.Feedback.EmployeeMatchForNew matcher2 = new Salary.Feedback.EmployeeMatchForNew(deptid);
                         matcher2.SetBackgroundTaskID(taskid);
                         matchdata = matcher2.Match(context, feedback.EmpInfo, feedback.DeptInfo, feedback.SecInfo);
                         break;
                     case "审批":
-                        global::Special.Lanlefen.EmployeeMatch matcher3 = new global::Special.Lanlefen.EmployeeMatch();
+                        Salary.Feedback.EmployeeMatch matcher3 = new Salary.Feedback.EmployeeMatch();
                         matcher3.SetBackgroundTaskID(taskid);
                         try
                         {

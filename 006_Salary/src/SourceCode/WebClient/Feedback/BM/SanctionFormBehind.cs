@@ -18,9 +18,7 @@ using Salary.Common.Expression;
 using Fetch.Common;
 using Fetch.DatabaseAccess;
 using Salary.DataAccess;
-using Salary.Depend;
 using Salary.UIP;
-using Salary.Web.Compilation;
 using Salary.SystemFramework;
 using Salary.Common.Etype;
 using Salary.Feedback;
@@ -29,8 +27,6 @@ using Salary.DataConfig;
 using Fetch.Report;
 using Salary.Query;
 using Jordao.MasterPages;
-using Salary.WorkFlow;
-using Salary.WorkFlow.Web;
 
 
 namespace Salary.Web.Feedback
@@ -61,7 +57,7 @@ namespace Salary.Web.Feedback
 				foreach (FeedbackNode node in nodes)
 				{
 					if (feedback.CanAccess(node.FrameNode.Name,
-							FeedbackPur.Read,context))
+							FeedbackPur.Disp_pur,context))
 					{
 						if (select_emp_id>0)
 						{
@@ -580,7 +576,7 @@ namespace Salary.Web.Feedback
 			rows =GetRows(nodeName);
 
 			if (index<rows.Length && index>=0
-				&& feedback.CanAccess(rows[index],nodeName ,FeedbackPur.UpdateAny,context))
+				&& feedback.CanAccess(rows[index],nodeName ,FeedbackPur.Slct_pur,context))
 			{
 				if (select)
 				{

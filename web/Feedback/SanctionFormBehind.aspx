@@ -1,0 +1,1 @@
+<%@ Page language="c#" AutoEventWireup="false" Inherits="Salary.Web.Feedback.SanctionFormBehind" %>
