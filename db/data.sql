@@ -5,13 +5,13 @@ INSERT INTO LoginClass VALUES ('DefaultLogin', '系统用户'), ('FsWebLogin', '
 INSERT INTO Logon VALUES ('admin', 'DefaultLogin', '系统管理员', 'admin', ''), ('user1', 'DefaultLogin', '操作员一', '1234', ''),
   ('1', 'FsWebLogin', '张三', '1234', 'EmpID|n|1~NetLogin|c|y');
 INSERT INTO Role VALUES (1, '系统管理员', '拥有全部权限');
-INSERT INTO Purview VALUES (0, '系统管理', '系统级管理权限');
+INSERT INTO Purview VALUES (1, '系统管理', '系统级管理权限');
 INSERT INTO RolePurview SELECT 1, seq FROM seq_0_to_247;
 INSERT INTO LogonRole VALUES ('admin', 1), ('user1', 1);
-INSERT INTO LoginClassRole VALUES ('DefaultLogin', 1, 'y');
+INSERT INTO LoginClassRole VALUES ('DefaultLogin', 1, 'n');
 
 -- Site parameters
-INSERT INTO ApplicationParameter VALUES ('工作日期', '20261201', 'string'), ('站点名称', '工资管理中心', 'string'),
+INSERT INTO ApplicationParameter (parameter_name, parameter_value, parameter_datatype) VALUES ('工作日期', '20261201', 'string'), ('站点名称', '工资管理中心', 'string'),
   ('版本', '6.0', 'string'), ('系统级别', '1', 'int');
 
 -- Employee types, departments, a section, employees
@@ -42,7 +42,7 @@ INSERT INTO Menu VALUES (5, 0, 5, '查询', '', '', '', '', NULL);
 INSERT INTO Menu VALUES (6, 0, 6, '上报与接收', '', '', '', '', NULL);
 INSERT INTO Menu VALUES (7, 0, 7, '专项', '', '', '', '', NULL);
 INSERT INTO Menu VALUES (8, 0, 8, '公共', '', '', '', '', NULL);
-INSERT INTO Menu VALUES (10, 1, 1, '菜单管理', '编辑菜单树', '/Menu/MenuManagerForm.aspx', '', '', 0);
+INSERT INTO Menu VALUES (10, 1, 1, '菜单管理', '编辑菜单树', '/Menu/MenuManagerForm.aspx', '', '', 1);
 INSERT INTO Menu VALUES (11, 1, 2, '修改密码', '修改自己的登录密码', '/Purview/ChangeUserPwdForm.aspx', '', '', NULL);
 INSERT INTO Menu VALUES (12, 1, 3, '退出系统', '', '/secure/logoff.aspx', '', '', NULL);
 
@@ -114,3 +114,26 @@ INSERT INTO Menu VALUES (601, 6, 2, '接收上报', '读取上报文件，比较
 INSERT INTO Menu VALUES (602, 6, 3, '生成交换包', '选择要交换的配置、程序和文件，生成交换包', '/Feedback/ConfigExchangeForm.aspx', '', '', NULL);
 INSERT INTO Menu VALUES (603, 6, 4, '接收交换包', '读取并接收交换包', '/Feedback/ConfigExchangeForm.aspx?Mode=Accept', '', '', NULL);
 INSERT INTO Menu VALUES (604, 7, 60, '自动生成上报盘', '按默认格式生成上报盘并下载', '/UIP/Task.aspx?task=自动生成上报盘&frame=工资上报', '', '', NULL);
+-- Purview jobs: the system purviews the code checks by name, mapped to 系统管理; a clerk whose role lacks it;
+-- a scope over all employees with a field purview and an object purview
+INSERT INTO RawPurview VALUES (1, '权限修改', 1), (2, '删除人员', 1);
+INSERT INTO Purview VALUES (2, '数据录入', '录入和修改人员数据');
+INSERT INTO Role VALUES (2, '录入员', '录入数据');
+INSERT INTO RolePurview VALUES (2, 2);
+INSERT INTO LoginClassRole VALUES ('DefaultLogin', 2, 'n');
+INSERT INTO Logon VALUES ('clerk', 'DefaultLogin', '录入员甲', 'clerk', '');
+INSERT INTO LogonRole VALUES ('clerk', 2);
+INSERT INTO Scope VALUES (1, '全部人员', '所有人员类型', '', '');
+INSERT INTO ScopeEtype VALUES (1, 0, '*');
+INSERT INTO ScopeEtypeDetail VALUES (1, 0), (1, 1), (1, 2);
+INSERT INTO FieldPurview VALUES (1, 1, 'efc02', 2, 1);
+INSERT INTO ObjectPurview VALUES (1, 'DeleteEmployee', 'DeleteEmployee', '删除人员', '删除人员', 1);
+INSERT INTO Menu VALUES (100, 2, 1, '用户', '用户列表与编辑', '/Purview/UserListForm.aspx', '', '', 1);
+INSERT INTO Menu VALUES (101, 2, 2, '登录类', '登录类允许和基本的角色', '/Purview/LoginClassListForm.aspx', '', '', 1);
+INSERT INTO Menu VALUES (102, 2, 3, '角色', '角色列表与编辑', '/Purview/RoleListForm.aspx', '', '', 1);
+INSERT INTO Menu VALUES (103, 2, 4, '权限', '权限列表与编辑', '/Purview/PurviewListForm.aspx', '', '', 1);
+INSERT INTO Menu VALUES (104, 2, 5, '系统权限', '系统权限映射到权限', '/Purview/RawPurviewListForm.aspx', '', '', 1);
+INSERT INTO Menu VALUES (105, 2, 6, '范围', '范围列表与编辑', '/Purview/ScopeListForm.aspx', '', '', 1);
+INSERT INTO Menu VALUES (106, 2, 7, '项目权限', '按范围和人员类型设置项目读写权限', '/Purview/FieldPurviewForm.aspx', '', '', 1);
+INSERT INTO Menu VALUES (107, 2, 8, '项目权限(Ajax)', '按范围和人员类型设置项目读写权限', '/AjaxNet/FieldPurviewForm.aspx', '', '', 1);
+INSERT INTO Menu VALUES (108, 1, 10, '站点参数', '站点名称、级别和版本', '/Common/ApplicationParameter.aspx', '', '', NULL);

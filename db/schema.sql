@@ -16,7 +16,8 @@ CREATE TABLE Menu (menu_id INT PRIMARY KEY, parent_id INT NOT NULL DEFAULT 0, so
   title VARCHAR(100), hint VARCHAR(200), url VARCHAR(300), client_script VARCHAR(300), target VARCHAR(50), purview_id INT);
 
 -- Site parameters, error log, execution log, TFGZ web users
-CREATE TABLE ApplicationParameter (parameter_name VARCHAR(50) PRIMARY KEY, parameter_value VARCHAR(200), parameter_datatype VARCHAR(20));
+CREATE TABLE ApplicationParameter (parameter_name VARCHAR(50) PRIMARY KEY, parameter_value VARCHAR(200), parameter_datatype VARCHAR(20),
+  parameter_desc VARCHAR(200) DEFAULT '');
 CREATE TABLE ErrorMessage (error_id BIGINT AUTO_INCREMENT PRIMARY KEY, login_name VARCHAR(50), login_real_name VARCHAR(50),
   error_message TEXT, error_date DATETIME, error_title VARCHAR(200));
 CREATE TABLE ExecuteInfo (uid INT, exeinfo_date DATETIME, exeinfo_name VARCHAR(200));
@@ -83,3 +84,10 @@ CREATE TABLE ParameterDiv (parameter_id INT, div_index INT, param_div_id INT);
 CREATE TABLE ParameterVal (parameter_id INT, val_index INT, val_name VARCHAR(100), data_type VARCHAR(5), val_len VARCHAR(20), enum_id INT DEFAULT 0);
 CREATE TABLE ParameterInstance (instance_id INT PRIMARY KEY, parameter_id INT, instance_name VARCHAR(100), instance_table VARCHAR(50),
   bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
+-- Purview jobs (Salary.Purview): system purviews, scopes with their etypes, field and object purviews
+CREATE TABLE RawPurview (raw_purview_id INT PRIMARY KEY, raw_purview_name VARCHAR(50), purview_id INT NOT NULL DEFAULT 0);
+CREATE TABLE Scope (scope_id INT PRIMARY KEY, scope_name VARCHAR(50), scope_desc VARCHAR(200), scope_exp TEXT, scope_var TEXT);
+CREATE TABLE ScopeEtype (scope_id INT, etype_id INT, style CHAR(1));
+CREATE TABLE ScopeEtypeDetail (scope_id INT, etype_id INT);
+CREATE TABLE FieldPurview (scope_id INT, etype_id INT, field_name VARCHAR(50), read_purview INT NOT NULL DEFAULT 0, write_purview INT NOT NULL DEFAULT 0);
+CREATE TABLE ObjectPurview (scope_id INT, object_type VARCHAR(50), object_id VARCHAR(50), object_disp VARCHAR(100), attribute VARCHAR(50), purview_id INT);

@@ -330,7 +330,7 @@ namespace ASPX.ajaxnet
             __ctrl = new Fetch.WebControls.TextButton();
             this.__control24 = __ctrl;
             __ctrl.ID = "Textbutton1";
-            __ctrl.SetAttribute("style", "MARGIN-TOP: 3px; FONT-WEIGHT: normal; FONT-SIZE: 14pt; Z-INDEX: 110; LEFT: 85px; FONT-FAMILY: \'Wingdings 3\'; TEXT-ALIGN: center");
+            ((System.Web.UI.IAttributeAccessor)__ctrl).SetAttribute("style", "MARGIN-TOP: 3px; FONT-WEIGHT: normal; FONT-SIZE: 14pt; Z-INDEX: 110; LEFT: 85px; FONT-FAMILY: \'Wingdings 3\'; TEXT-ALIGN: center");
             __ctrl.Height = System.Web.UI.WebControls.Unit.Parse("22px", System.Globalization.CultureInfo.InvariantCulture);
             __ctrl.Width = System.Web.UI.WebControls.Unit.Parse("40px", System.Globalization.CultureInfo.InvariantCulture);
             __ctrl.CssClass = "buttonInTableHeader";
@@ -444,7 +444,7 @@ namespace ASPX.ajaxnet
             __ctrl = new Fetch.WebControls.TextButton();
             this.__control32 = __ctrl;
             __ctrl.ID = "Textbutton7";
-            __ctrl.SetAttribute("style", "MARGIN-TOP: 3px; FONT-WEIGHT: normal; FONT-SIZE: 14pt; Z-INDEX: 110; LEFT: 85px; FONT-FAMILY: \'Wingdings 3\'; TEXT-ALIGN: center");
+            ((System.Web.UI.IAttributeAccessor)__ctrl).SetAttribute("style", "MARGIN-TOP: 3px; FONT-WEIGHT: normal; FONT-SIZE: 14pt; Z-INDEX: 110; LEFT: 85px; FONT-FAMILY: \'Wingdings 3\'; TEXT-ALIGN: center");
             __ctrl.Width = System.Web.UI.WebControls.Unit.Parse("40px", System.Globalization.CultureInfo.InvariantCulture);
             __ctrl.CssClass = "buttonInTableHeader";
             __ctrl.ToolTip = "批量修改写权限";
@@ -558,7 +558,7 @@ namespace ASPX.ajaxnet
             __ctrl = new Fetch.WebControls.TextButton();
             this.__control40 = __ctrl;
             __ctrl.ID = "Textbutton8";
-            __ctrl.SetAttribute("style", "FONT-SIZE: 12pt; Z-INDEX: 104; FONT-FAMILY: \'Wingdings 2\'; TEXT-ALIGN: center");
+            ((System.Web.UI.IAttributeAccessor)__ctrl).SetAttribute("style", "FONT-SIZE: 12pt; Z-INDEX: 104; FONT-FAMILY: \'Wingdings 2\'; TEXT-ALIGN: center");
             __ctrl.CssClass = "button";
             __ctrl.Height = System.Web.UI.WebControls.Unit.Parse("22px", System.Globalization.CultureInfo.InvariantCulture);
             __ctrl.Width = System.Web.UI.WebControls.Unit.Parse("100%", System.Globalization.CultureInfo.InvariantCulture);

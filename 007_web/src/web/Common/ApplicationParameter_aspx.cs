@@ -16,7 +16,6 @@ namespace ASPX.common
     using System.Web.UI.HtmlControls;
     using System.Runtime.CompilerServices;
     using Fetch.WebControls;
-    using Fetch.Framework.Common;
 
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
     public class applicationparameter_aspx : Salary.Web.Common.ApplicationParameter, System.Web.SessionState.IRequiresSessionState {
