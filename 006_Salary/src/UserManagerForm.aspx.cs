@@ -436,8 +436,8 @@ namespace Salary.Web.Purview
 					{
 						if(nt == SupportedType.DateTime)
 						{
-							string tmp = DateFormat.Format(NewValue,"yyyyMMdd");
-							obj = DateFormat.Format(tmp,"yyyyMMdd");
+							string tmp = DateFormat.Format(DateFormat.Format(NewValue,"yyyyMMdd"),"yyyyMMdd");
+							obj = tmp;
 							_Logon.ExtProps.Add(NewName, nt.FromString((string)obj));
 						}
 						else

@@ -7,7 +7,7 @@ namespace Salary.Rule
 	/// 计算方法（规则）的头信息：名称、类型、代理、执行时间。存于表 rules，适用人员类型存于 RuleEtype。
 	/// </summary>
 	[Serializable]
-	public class RuleData : IEtypeObject
+	public partial class RuleData : IEtypeObject
 	{
 		public enum RuleRunTimeModeEnum
 		{

@@ -13,7 +13,6 @@ namespace Salary.Web.Purview
 	using Salary.Common.Context;
 	using Salary.Common.Etype;
 	using Salary.Purview;
-	using Salary.Workflow;
 	using Salary.Common.Time;
 
 

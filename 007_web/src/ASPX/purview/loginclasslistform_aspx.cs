@@ -12,7 +12,6 @@ namespace ASPX.purview {
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
-    using Fetch.UIControls;
     using Fetch.WebControls;
     using Infragistics.WebUI.UltraWebListbar;
     using WebApp.Web.Compilation.Runtime;

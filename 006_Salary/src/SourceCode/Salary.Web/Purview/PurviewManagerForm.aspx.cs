@@ -7,10 +7,8 @@ using Salary.Common.Time;
 using Salary.Common.Field;
 using Salary.Common.Etype;
 using Salary.Purview;
-using Salary.DataModi;
 using Salary.Web.Common;
 using Salary.Rule;
-using Salary.DataConfig.Rule;
 
 namespace Salary.Web.Purview
 {

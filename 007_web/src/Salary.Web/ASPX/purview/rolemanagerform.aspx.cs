@@ -10,38 +10,15 @@ namespace ASPX.purview {
     using System.Security.Cryptography; 
     using System.Runtime.CompilerServices;
      
-    using Fetch.Core.Iterator;
-    using Fetch.Core.Query;
-    using Fetch.Core.SqlModel;
     using Fetch.WebControls;
-    using Fetch.WebControls.Bars.ToolTip;
      
      
-    using Fetch.WebControls.Form.Data;
-    using Fetch.WebControls.Form;
-    using Fetch.Form.Data;
-    using Fetch.Export;
      
-    using Infragistics.WebUI.UltraWebTab;
     using Jordao.MasterPages;
     using Salary.Common;
     using Salary.Purview;
     using Salary.Rule;
     using Infragistics.WebUI.UltraWebListbar;
-    using Salary.Rule.FormModel;
-    using Salary.Rule.QueryModel;
-    using Fetch.WebControls.Form;
-    using Salary.Rule.Form;
-    using Fetch.Core.SqlModel.Sql;
-    using Fetch.Core.DataModel;
-    using Fetch.Server.Data.Model;
-    using Fetch.Core.Condition;
-    using Fetch.Core.System.BaseInfo;
-    using Fetch.Core.System.BaseModel;
-    using Fetch.Core.System.Metadata;
-    using Fetch.WebControls.Click;
-    using Fetch.WebControls.Request;
-    using Special.TFGZ.ZS;
     
     
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute]

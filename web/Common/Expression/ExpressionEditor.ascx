@@ -1,0 +1,1 @@
+<%@ Control Language="c#" AutoEventWireup="false" Inherits="ASPX.common.expression.expressioneditor_ascx" %>
