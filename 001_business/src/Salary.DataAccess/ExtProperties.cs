@@ -1,0 +1,171 @@
+using System;
+using System.Collections;
+using System.Collections.Specialized;
+using System.Data;
+using System.Xml;
+using Salary.Common.Context;
+using Salary.Common.Time;
+using Salary.DataConfig.Field;
+using Salary.DataModi.Import;
+
+namespace Salary.DataAccess
+{
+	/// <summary>一个人员在某时间范围中的扩展属性</summary>
+	public class ExtProperties
+	{
+		public int EmpID;
+		public TimeScope Time;
+
+		public ExtProperties(int empId, TimeScope time, Context context)
+		{
+			EmpID = empId;
+			Time = time;
+		}
+	}
+
+	/// <summary>
+	/// 人员在一张扩展属性表（ext_表名）中的记录：现行的记录按 sort_index 编号，
+	/// 可删除、追加、整体替换，SaveDirect 写回（删除的记录失效，追加的记录自当日起生效），修改记入执行信息。
+	/// </summary>
+	public class ExtProperty
+	{
+		private ExtProperties props;
+		private ExtTable et;
+		private System.Data.DataTable rows;
+		private XmlElement exeInfo;
+
+		public ExtProperty(ExtProperties props, ExtTable et, Context context)
+		{
+			this.props = props;
+			this.et = et;
+			IDbCommand cmd = context.GetCommand();
+			cmd.CommandText = "select * from " + Table + " where emp_id=" + props.EmpID + " and disable_date>" + context.db.DBString(props.Time.FromDate) + " order by implement_date";
+			DataSet ds = new DataSet();
+			context.db.Fill(cmd, ds, Table);
+			rows = ds.Tables[0];
+			if (!rows.Columns.Contains("sort_index"))
+			{
+				rows.Columns.Add("sort_index", typeof(int));
+				for (int i = 0; i < rows.Rows.Count; i++)
+					rows.Rows[i]["sort_index"] = i + 1;
+				rows.AcceptChanges();
+			}
+		}
+
+		private string Table
+		{
+			get { return "ext_" + et.TableName; }
+		}
+
+		public ExtTable ExtTable
+		{
+			get { return et; }
+		}
+
+		public void SetExeInfo(XmlElement exeInfo)
+		{
+			this.exeInfo = exeInfo;
+		}
+
+		/// <summary>扩展属性表定义为可编辑时才可写</summary>
+		public bool CanWrite(Context context)
+		{
+			return et.Editable != 0;
+		}
+
+		/// <summary>与某行（接收来的数据）对应的现行记录的编号；没有时为 -1</summary>
+		public int getSortIndex(DataRow row)
+		{
+			if (row.Table.Columns.Contains("sort_index") && !(row["sort_index"] is DBNull))
+				return Convert.ToInt32(row["sort_index"]);
+			foreach (DataRow r in rows.Select())
+			{
+				bool same = true;
+				for (int i = 0; i < et.Fields.Count && same; i++)
+				{
+					string name = et.Fields[i].Name;
+					same = !row.Table.Columns.Contains(name) || Convert.ToString(r[name]) == Convert.ToString(row[name]);
+				}
+				if (same)
+					return (int)r["sort_index"];
+			}
+			return -1;
+		}
+
+		public void Delete(int sortIndex)
+		{
+			foreach (DataRow r in rows.Select("sort_index=" + sortIndex))
+				r.Delete();
+		}
+
+		/// <summary>追加一条记录，键为项目的描述</summary>
+		public void AcceptSingleListDictionary(ListDictionary values, Context context)
+		{
+			DataRow r = NewRow();
+			for (int i = 0; i < et.Fields.Count; i++)
+				if (values.Contains(et.Fields[i].Desc))
+					r[et.Fields[i].Name] = values[et.Fields[i].Desc] ?? DBNull.Value;
+			rows.Rows.Add(r);
+		}
+
+		/// <summary>以矩阵中的记录（列为项目名）替换现行的全部记录并写回</summary>
+		public void AcceptMatrix(IMatrix matrix, Context context)
+		{
+			foreach (DataRow r in rows.Select())
+				r.Delete();
+			for (int k = 0; k < matrix.RowCount; k++)
+			{
+				DataRow r = NewRow();
+				for (int i = 0; i < et.Fields.Count; i++)
+					if (matrix.HasColumn(et.Fields[i].Name))
+						r[et.Fields[i].Name] = matrix[k, et.Fields[i].Name];
+				rows.Rows.Add(r);
+			}
+			SaveDirect(context);
+		}
+
+		private DataRow NewRow()
+		{
+			DataRow r = rows.NewRow();
+			object max = rows.Compute("max(sort_index)", "");
+			r["sort_index"] = (max is DBNull ? 0 : Convert.ToInt32(max)) + 1;
+			r["emp_id"] = props.EmpID;
+			return r;
+		}
+
+		/// <summary>写回：删除的记录自当日失效，追加的记录自当日生效</summary>
+		public void SaveDirect(Context context)
+		{
+			DateTime today = TimeController.CurrentDate(context).Date;
+			foreach (DataRow r in rows.Select(null, null, DataViewRowState.Deleted))
+				context.ExecuteNonQuery("update " + Table + " set disable_date=" + context.db.DBString(today.AddDays(-1)) + " where emp_id=" + props.EmpID
+					+ " and implement_date=" + context.db.DBString(r["implement_date", DataRowVersion.Original]));
+			foreach (DataRow r in rows.Select(null, null, DataViewRowState.Added))
+			{
+				string names = "emp_id,implement_date,disable_date", values = props.EmpID + "," + context.db.DBString(today) + "," + context.db.DBString(TimeController.MaxDate());
+				for (int i = 0; i < et.Fields.Count; i++)
+				{
+					names += "," + et.Fields[i].Name;
+					values += "," + context.db.DBString(r[et.Fields[i].Name]);
+				}
+				context.ExecuteNonQuery("insert into " + Table + "(" + names + ") values(" + values + ")");
+			}
+			AppendExeInfo();
+			rows.AcceptChanges();
+		}
+
+		/// <summary>把未写回的修改记入执行信息</summary>
+		public void AppendExeInfo()
+		{
+			if (exeInfo == null)
+				return;
+			foreach (DataRow r in rows.Select(null, null, DataViewRowState.Deleted | DataViewRowState.Added))
+			{
+				XmlElement e = exeInfo.OwnerDocument.CreateElement(r.RowState == DataRowState.Deleted ? "Delete" : "Insert");
+				e.SetAttribute("Object", Table);
+				e.SetAttribute("ID", props.EmpID.ToString());
+				exeInfo.AppendChild(e);
+			}
+		}
+	}
+}
