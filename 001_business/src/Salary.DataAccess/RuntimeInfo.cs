@@ -1,6 +1,8 @@
 using System;
 using NameValueCollection = System.Collections.Specialized.NameValueCollection;
 using System.Text;
+using System.Collections;
+using System.Data;
 using Fetch.Common;
 using Salary.Common.Context;
 using Salary.Common.DataSqlHelper;
@@ -135,6 +137,32 @@ namespace Salary.DataAccess
 					nvc[pair.Substring(0, i)] = Uri.UnescapeDataString(pair.Substring(i + 1));
 			}
 			FromNameValueCollection(nvc, null);
+		}
+
+		/// <summary>数据范围（权限范围）</summary>
+		public Salary.Purview.Scope Scope;
+
+		/// <summary>
+		/// 运行范围加上所选的预定义条件（其表达式与人员类型）和所选的人员（inlist 为人员 ID）后的结果
+		/// </summary>
+		public static RuntimeInfo Compress(RuntimeInfo info, string preCondition, ArrayList inlist, Context context)
+		{
+			RuntimeInfo result = info.Clone();
+			if (preCondition != null)
+			{
+				DataRow[] rows = Salary.Common.Expression.Expression.PreCondition.Condition.Select("Name='" + preCondition.Replace("'", "''") + "'");
+				if (rows.Length >= 1)
+				{
+					WhereBuilder wb = new WhereBuilder();
+					wb.AddAnd(result.AddtionalCondition.Exp);
+					wb.AddAnd((string)rows[0]["Expression"]);
+					result.AddtionalCondition = new Salary.Common.Expression.Expression(wb.ToString());
+					result.EC = result.EC.And(new EtypeSelection((string)rows[0]["Etype"]).AllEtypes);
+				}
+			}
+			if (inlist != null && inlist.Count > 0)
+				result.EmpIDs = (int[])inlist.ToArray(typeof(int));
+			return result;
 		}
 
 		public RuntimeInfo Clone()

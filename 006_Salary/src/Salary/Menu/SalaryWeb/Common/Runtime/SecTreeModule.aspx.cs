@@ -8,7 +8,7 @@ using Fetch.WebControls;
 
 using Salary.DataAccess;
 using Salary.Common.Context;
-using Salary.Common.Field;
+using static Salary.Common.Field.DataField;
 using Jordao.MasterPages;
 namespace Salary.Web.Common.Runtime
 {
