@@ -111,9 +111,9 @@ namespace Salary.Web.Common.Runtime
 			LogonBase lb = (LogonBase) this.Session["Logon"];
 			string LoginName = lb.LoginName;
 			string appPath = HttpContext.Current.Request.PhysicalApplicationPath;
-			string userFile = appPath + @"..\SalaryApplicationFiles\Documents_and_Settings\"+LoginName;
-			usrPath = userFile + @"\KeyWord.xml";
-			string sysPath = appPath + @"..\SalaryApplicationFiles\Documents_and_Settings\All_Users\KeyWord.xml";
+			string userFile = appPath + @"../SalaryApplicationFiles/Documents_and_Settings/"+LoginName;
+			usrPath = userFile + @"/KeyWord.xml";
+			string sysPath = appPath + @"../SalaryApplicationFiles/Documents_and_Settings/All_Users/KeyWord.xml";
 			
 			FileInfo usrFile = new System.IO.FileInfo(usrPath);
 			sysDoc = new XmlDocument();

@@ -5,10 +5,8 @@ using Microsoft.ApplicationBlocks.UIProcess;
 
 using Fetch.Common;
 using Fetch.DatabaseAccess;
-using ValdaVel.Common.QuerySchema;
 
 using Salary.Rule;
-using Salary.Rule.Parser;
 using Ajax;
 
 using Salary.DataAccess;
@@ -17,13 +15,10 @@ using Salary.Common;
 using Salary.Purview;
 using Salary.UIP;
 using Salary.Common.Field;
-using Salary.Common.Query;
 using Salary.Common.Expression;
 using Salary.Common.Time;
-using Salary.Common.I18n;
 using Salary.Common.Context;
 using Salary.Common.Etype;
-using Salary.Data;
 
 using System.Web;
 using System.Web.UI;
