@@ -115,12 +115,13 @@ http {{ access_log off; client_body_temp_path {run};
         static string Name(string id, IEnumerable<string> names) =>
             names.FirstOrDefault(n => n == id) ?? names.FirstOrDefault(n => n.EndsWith("$" + id) || n.EndsWith(":" + id) || n.EndsWith("_" + id)) ?? id;
 
-        /// <summary>Posts the current page's form with a file chosen in <paramref name="fileField"/>, clicking the submit button <paramref name="button"/>.</summary>
-        public string PostFile(string button, string fileField, string fileName, byte[] data)
+        /// <summary>Posts the current page's form as multipart with a file chosen in <paramref name="fileField"/>, its fields changed by <paramref name="fields"/>.</summary>
+        public string PostFile(string fileField, string fileName, byte[] data, params string[] fields)
         {
+            var form = Fields();
+            for (int i = 0; i + 1 < fields.Length; i += 2) form[fields[i]] = fields[i + 1];
             var content = new MultipartFormDataContent();
-            foreach (var kv in Fields()) content.Add(new StringContent(kv.Value), kv.Key);
-            content.Add(new StringContent(button), button);
+            foreach (var kv in form) content.Add(new StringContent(kv.Value), kv.Key);
             content.Add(new ByteArrayContent(data), fileField, fileName);
             return Send(new HttpRequestMessage(HttpMethod.Post, FormAction()) { Content = content });
         }
