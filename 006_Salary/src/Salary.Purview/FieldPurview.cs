@@ -94,5 +94,15 @@ namespace Salary.Purview
 			get{ return _Write; }
 			set{ _Write = value; }
 		}
+
+		public string ReadPurviewName
+		{
+			get{ return _Read == null ? "" : _Read.Name; }
+		}
+
+		public string WritePurviewName
+		{
+			get{ return _Write == null ? "" : _Write.Name; }
+		}
 	}
 }

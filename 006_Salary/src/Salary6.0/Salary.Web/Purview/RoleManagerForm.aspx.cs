@@ -106,7 +106,7 @@ namespace Salary.Web.Purview
 				ILogin[] LoginClasss=(ILogin[])LoginManager.logins.ToArray(typeof(ILogin));
 				for(int i=0;i<LoginClasss.Length;i++)
 				{
-					_LoginClasses.Add(ToNV(LoginClasss[i]));
+					if(Array.Exists(RoleDataAccess.SearchByLoginClass(LoginClasss[i],false,context),r=>r.ID==_Role.ID)) _LoginClasses.Add(ToNV(LoginClasss[i]));
 				}
 				ViewState["LoginClasses"]=_LoginClasses;
 				context.Close();
