@@ -34,6 +34,13 @@ namespace Fetch.Common
 			set { ViewState["Top"] = value; }
 		}
 
+		/// <summary>没有给出 Left/Top 时，面板是否浮在页面中部。</summary>
+		public bool NeedCenter
+		{
+			get { object o = ViewState["NeedCenter"]; return o == null || (bool)o; }
+			set { ViewState["NeedCenter"] = value; }
+		}
+
 		/// <summary>面板是否显示。</summary>
 		public bool Shown
 		{
@@ -76,6 +83,7 @@ namespace Fetch.Common
 				if (i == 0)
 				{
 					style["z-index"] = ZIndex;
+					if (NeedCenter && Left == null && Top == null) { style["position"] = "absolute"; style["left"] = "25%"; style["top"] = "15%"; }
 					if (Left != null) { style["position"] = "absolute"; style["left"] = Left.EndsWith("px") ? Left : Left + "px"; }
 					if (Top != null) { style["position"] = "absolute"; style["top"] = Top.EndsWith("px") ? Top : Top + "px"; }
 				}

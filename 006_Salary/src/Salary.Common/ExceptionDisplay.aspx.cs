@@ -65,7 +65,7 @@ namespace Salary.Web.Common
 
 		private void BtnSend_Click(object sender, System.EventArgs e)
 		{
-			ErrorMessage message=new ErrorMessage(this.ErrorTitle,this.TxtError.Text,(Logon)this.Session["Logon"]);
+			Salary.Common.ErrorMessage.ErrorMessage message=new Salary.Common.ErrorMessage.ErrorMessage(this.ErrorTitle,this.TxtError.Text,(Logon)this.Session["Logon"]);
 			ErrorMessageDataAccess.AddError(message,new WebContext(this));
 			BtnSend.Enabled=false;
 			BtnRetry.Enabled=false;

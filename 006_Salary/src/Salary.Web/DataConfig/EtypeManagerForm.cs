@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 
 using Salary.Common.Context;
 
-using Salary.Web.Process;
 
 using Fetch.Common;
 

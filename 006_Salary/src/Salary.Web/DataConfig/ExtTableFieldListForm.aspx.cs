@@ -8,9 +8,7 @@ using Salary.Common.Context;
 
 using Salary.Common.Field;
 
-using Salary.Web.Process;
 
-using Salary.Web.CommonPage;
 
 using Fetch.Common;
 

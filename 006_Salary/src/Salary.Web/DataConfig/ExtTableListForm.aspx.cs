@@ -5,7 +5,6 @@ using System.Web.UI.HtmlControls;
 
 using Salary.Common.Context;
 
-using Salary.Web.Process;
 
 using Fetch.Common;
 namespace Salary.Web.DataConfig

@@ -9,7 +9,6 @@ namespace ASPX.dataconfig
 	using Salary.DataModi;
 	using Salary.Purview;
 	using Salary.Rule;
-	using Salary.Rule.Config;
 	using Salary.Web.DataConfig;
 
 	/// <summary>

@@ -39,7 +39,7 @@ namespace Salary.Web.Enum
 			if (!IsPostBack)
 			{
 				String ID = Request.QueryString["Enum_Id"];
-				Salary.Common.Context.WebContext Context = new Common.Context.WebContext(this.Page);
+				Salary.Common.Context.WebContext Context = new Salary.Common.Context.WebContext(this.Page);
 				if(Fetch.Common.PowerTools.IsInteger(ID))
 				{
 					_enum = Salary.Common.Enum.EnumDataAccess.GetEnumByID(int.Parse(ID),Context);

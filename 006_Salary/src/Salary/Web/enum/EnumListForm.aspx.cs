@@ -62,7 +62,7 @@ namespace Salary.Web.Enum
 					String Name = ((TextBox)dgrEnum.Items[e.Item.ItemIndex].FindControl("txtEnum_Name")).Text;
 					String tablename = ((TextBox)dgrEnum.Items[e.Item.ItemIndex].FindControl("txtEnum_Table")).Text;
 					String Category = ((TextBox)dgrEnum.Items[e.Item.ItemIndex].FindControl("txtEnum_Category")).Text;
-					Salary.Common.Context.WebContext context = new Common.Context.WebContext(this.Page);
+					Salary.Common.Context.WebContext context = new Salary.Common.Context.WebContext(this.Page);
 					context.BeginTrans();
 					try
 					{
@@ -117,7 +117,7 @@ namespace Salary.Web.Enum
 					this.dgrEnum.EditItemIndex =-1;
 					int Enum_ID = System.Convert.ToInt32(((Label)e.Item.FindControl("lblEnum_Id")).Text);	
 					Salary.Common.Enum.Enum _enum = Salary.Common.Enum.EnumDataAccess.GetEnumByID(Enum_ID,new Salary.Common.Context.WebContext(this));
-					Salary.Common.Context.WebContext context = new Common.Context.WebContext(this.Page);
+					Salary.Common.Context.WebContext context = new Salary.Common.Context.WebContext(this.Page);
 					context.BeginTrans();
 					try
 					{

@@ -10,8 +10,6 @@ namespace Salary.Web.DataConfig
 	using Salary.Common.Context;
 	using Salary.DataConfig.Field;
 	using Salary.DataConfig.Etype;
-	using Salary.DataConfig.BasicData;
-	using Salary.DataConfig.Table;
 	using Salary.Common.Field;
 
 	using Fetch.Common;
