@@ -391,7 +391,7 @@ namespace Salary.Common.Time
                         end=new DateTime(this.FromDate.Year,6,30);
                         count=2;
                     }
-                    if(this.ToDate.Month<6)
+                    if(this.ToDate.Month<7)
                     {
                         count++;
                     }
@@ -399,7 +399,7 @@ namespace Salary.Common.Time
                     {
                         count+=2;
                     }
-                    ret =new TimeScope[2*(this.FromDate.Year-this.ToDate.Year)+count];
+                    ret =new TimeScope[2*(this.ToDate.Year-this.FromDate.Year)+count-2];
                     for (int i = 0; i < ret.Length; i++)
                     {
                         if(!IsRaw())
@@ -426,14 +426,14 @@ namespace Salary.Common.Time
                     count = 0;
                     if(this.FromDate.Month>9)
                     {
-                        bgn=new DateTime(this.FromDate.Year,9,1);
+                        bgn=new DateTime(this.FromDate.Year,10,1);
                         end=new DateTime(this.FromDate.Year,12,31);
                         count=1;
                     }
                     else if(this.FromDate.Month>6)
                     {
                         bgn=new DateTime(this.FromDate.Year,7,1);
-                        end=new DateTime(this.FromDate.Year,8,31);
+                        end=new DateTime(this.FromDate.Year,9,30);
                         count=2;
                     }
                     else if(this.FromDate.Month>3)
@@ -464,7 +464,7 @@ namespace Salary.Common.Time
                     {
                         count++;
                     }
-                    ret =new TimeScope[4*(this.FromDate.Year-this.ToDate.Year)+count];
+                    ret =new TimeScope[4*(this.ToDate.Year-this.FromDate.Year)+count-4];
                     for (int i = 0; i < ret.Length; i++)
                     {
                         if(!IsRaw())
@@ -481,15 +481,15 @@ namespace Salary.Common.Time
                                 bgn=new DateTime(bgn.Year,4,1);
                                 end=new DateTime(end.Year,6,30);
                                 break;
-                            case 2:
+                            case 4:
                                 bgn=new DateTime(bgn.Year,7,1);
-                                end=new DateTime(end.Year,8,31);
+                                end=new DateTime(end.Year,9,30);
                                 break;
-                            case 3:
+                            case 7:
                                 bgn=new DateTime(bgn.Year,10,1);
                                 end=new DateTime(end.Year,12,31);
                                 break;
-                            case 4:
+                            case 10:
                                 bgn=new DateTime(bgn.Year+1,1,1);
                                 end=new DateTime(end.Year+1,3,31);
                                 break;
