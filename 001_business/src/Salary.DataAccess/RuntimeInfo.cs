@@ -219,7 +219,7 @@ namespace Salary.DataAccess
 		public string QuickIDsSQL(Salary.Common.Field.DataTable table, Context context, bool distinct)
 		{
 			TimeScope time = Time ?? new TimeScope(context);
-			string clause = Clause(context, table.Category != DataTableCategoryEnum.Department, true);
+			string clause = Clause(context);
 			TableClause tc = new TableClause();
 			tc.AddTable(table);
 			tc.AddTable(clause);
