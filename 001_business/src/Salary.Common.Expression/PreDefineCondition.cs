@@ -4,7 +4,7 @@ using System.Data;
 namespace Salary.Common.Expression
 {
 	/// <summary>
-	/// 预定义条件（基本配置\预定义条件.xml）：表 Condition，列 Name、Expression
+	/// 预定义条件（基本配置\预定义条件.xml）：表 Condition，列 Name、Expression 及其适用的人员类型 Etype
 	/// </summary>
 	public class PreDefineCondition : DataSet
 	{
@@ -13,6 +13,7 @@ namespace Salary.Common.Expression
 			DataTable t = Tables.Add("Condition");
 			t.Columns.Add("Name", typeof(string));
 			t.Columns.Add("Expression", typeof(string));
+			t.Columns.Add("Etype", typeof(string));
 		}
 
 		public DataTable Condition
