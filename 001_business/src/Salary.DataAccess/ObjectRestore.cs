@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Data;
+using System.Text;
 using Salary.Common.Context;
 using Salary.Common.Field;
 using Salary.Common.Time;
@@ -7,62 +9,87 @@ using Salary.Common.Time;
 namespace Salary.DataAccess
 {
 	/// <summary>
-	/// 恢复已删除（在某日已不存在）的对象：把它在各表（及历史表）中最后的一个版本复制回来，从 from 日起生效。
+	/// 恢复已删除的对象（人员、单位、科室）：从历史表取其最后的版本，作为 fromDate 起的当前版本写回
 	/// </summary>
 	public class ObjectRestore
 	{
 		private ObjectRestore() { }
 
-		public static void Restore(DataTableCategoryEnum category, int[] ids, DateTime from, DateTime viewPoint, Context context)
+		public static void Restore(DataTableCategoryEnum category, int[] ids, DateTime fromDate, DateTime toDate, Context context)
 		{
-			string key;
-			string[] tables;
-			switch (category)
+			Restore(category, ids, fromDate, toDate, context, new Hashtable());
+		}
+
+		/// <summary>不能恢复的对象：refused[id] = 原因</summary>
+		public static void Restore(DataTableCategoryEnum category, int[] ids, DateTime fromDate, DateTime toDate, Context context, Hashtable refused)
+		{
+			Salary.Common.Field.DataTable fix = Salary.Common.Field.DataTable.Section, unfix = null;
+			if (category == DataTableCategoryEnum.Employee)
 			{
-				case DataTableCategoryEnum.Employee:
-					key = "emp_id";
-					tables = new string[] { "EmployeeFix", "EmployeeUnFix" };
-					break;
-				case DataTableCategoryEnum.Department:
-					key = "dept_id";
-					tables = new string[] { "DepartmentFix", "DepartmentUnFix" };
-					break;
-				default:
-					throw new ArgumentException("不能恢复的对象：" + category);
+				fix = Salary.Common.Field.DataTable.EmployeeFix;
+				unfix = Salary.Common.Field.DataTable.EmployeeUnFix;
 			}
-			string date = context.db.DBString(from);
+			else if (category == DataTableCategoryEnum.Department)
+			{
+				fix = Salary.Common.Field.DataTable.DepartmentFix;
+				unfix = Salary.Common.Field.DataTable.DepartmentUnFix;
+			}
+			string key = fix.KeyFields[0].FieldName;
 			foreach (int id in ids)
 			{
-				foreach (string table in tables)
+				if (Convert.ToInt32(context.ExecuteScalar("select count(*) from " + fix.TableName + " where " + key + "=" + id)) > 0)
 				{
-					string where = " where " + key + "=" + id;
-					if (context.ExecuteScalar("select count(*) from " + table + where + " and bgn_date<=" + date + " and end_date>=" + date).ToString() != "0")
-						continue;
-					string source = context.ExecuteScalar("select count(*) from " + table + where).ToString() != "0" ? table : table + "His";
-					DataSet ds = new DataSet();
-					IDbCommand cmd = context.GetCommand();
-					cmd.CommandText = "select * from " + source + where + " order by end_date desc, disable_date desc";
-					context.db.Fill(cmd, ds, table);
-					System.Data.DataTable dt = ds.Tables[0];
-					if (dt.Rows.Count == 0)
-						continue;
-					System.Text.StringBuilder names = new System.Text.StringBuilder(), values = new System.Text.StringBuilder();
-					foreach (DataColumn c in dt.Columns)
-					{
-						object v = dt.Rows[0][c];
-						switch (c.ColumnName.ToLower())
-						{
-							case "bgn_date": v = from; break;
-							case "end_date": v = TimeController.MaxDate(); break;
-							case "implement_date": v = viewPoint; break;
-							case "disable_date": v = TimeController.MaxDate(); break;
-						}
-						names.Append(names.Length == 0 ? "" : ",").Append(c.ColumnName);
-						values.Append(values.Length == 0 ? "" : ",").Append(context.db.DBString(v));
-					}
-					context.ExecuteNonQuery("insert into " + table + "(" + names + ") values(" + values + ")");
+					refused[id] = id + "没有被删除，不需恢复";
+					continue;
+				}
+				DataRow last = Last(fix.HisTableName, key, id, context);
+				if (last == null)
+				{
+					refused[id] = id + "没有历史数据，无法恢复";
+					continue;
+				}
+				if (last.Table.Columns.Contains("dept_id") && category != DataTableCategoryEnum.Department
+					&& DeptFixDS.GenerateDeptFixDS(new TimeScope(fromDate, toDate, context), context).GetNameByID(Convert.ToInt32(last["dept_id"])) == "")
+				{
+					refused[id] = id + "所属单位已撤销，无法恢复";
+					continue;
+				}
+				Insert(fix.TableName, last, fromDate, TimeController.MaxDate(), context);
+				if (unfix != null)
+				{
+					DataRow lastUnfix = Last(unfix.HisTableName, key, id, context);
+					if (lastUnfix != null)
+						Insert(unfix.TableName, lastUnfix, fromDate, Fetch.Common.PowerTools.LastDayOfMonth(toDate), context);
 				}
 			}
+		}
+
+		private static DataRow Last(string hisTable, string key, int id, Context context)
+		{
+			IDbCommand cmd = context.GetCommand();
+			cmd.CommandText = "select * from " + hisTable + " where " + key + "=" + id + " order by end_date desc, implement_date desc";
+			DataSet ds = new DataSet();
+			context.db.Fill(cmd, ds, hisTable);
+			return ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0];
+		}
+
+		private static void Insert(string table, DataRow row, DateTime bgn, DateTime end, Context context)
+		{
+			StringBuilder names = new StringBuilder(), values = new StringBuilder();
+			foreach (DataColumn c in row.Table.Columns)
+			{
+				object v = row[c];
+				switch (c.ColumnName.ToLower())
+				{
+					case "bgn_date": v = bgn; break;
+					case "end_date": v = end; break;
+					case "implement_date": v = bgn; break;
+					case "disable_date": v = TimeController.MaxDate(); break;
+				}
+				names.Append(names.Length == 0 ? "" : ",").Append(c.ColumnName);
+				values.Append(values.Length == 0 ? "" : ",").Append(context.db.DBString(v));
+			}
+			context.ExecuteNonQuery("insert into " + table + "(" + names + ") values(" + values + ")");
 		}
 	}
 }
