@@ -17,7 +17,7 @@ namespace Salary.BackData
 {
 	public class HistoryData
 	{
-		public static string Root = ApplicationConfiguration.ApplicationFilePath + @"\HistoryData";
+		public static string Root = ApplicationConfiguration.ApplicationFilePath + @"/HistoryData";
 		public HistoryData()
 		{
 		}
@@ -114,7 +114,7 @@ namespace Salary.BackData
 		public static DateTime[] ListForLoad(int DeptID,Context context)
 		{
 			ArrayList list = new ArrayList();
-			string RootDir = ApplicationConfiguration.ApplicationFilePath+@"\HistoryData";
+			string RootDir = ApplicationConfiguration.ApplicationFilePath+@"/HistoryData";
 			if(!Directory.Exists(RootDir))
 			{
 				Directory.CreateDirectory(RootDir);
@@ -122,7 +122,7 @@ namespace Salary.BackData
 			string[] dirs = Directory.GetDirectories(RootDir);
 			foreach(string sDir in dirs)
 			{
-				string sDateName = sDir.Replace(RootDir + @"\","");
+				string sDateName = sDir.Replace(RootDir + @"/","");
 				if(System.Text.RegularExpressions.Regex.IsMatch(sDateName,"[0-9]{4}[-][0-9]{2}[-][0-9]{2}"))
 				{
 					if(DeptID>0)
@@ -192,7 +192,7 @@ namespace Salary.BackData
 		public static int[] ListForLoad(DateTime date,Context context)
 		{
 			ArrayList list = new ArrayList();
-			string RootDir = ApplicationConfiguration.ApplicationFilePath+@"\HistoryData\"+DateFormat.Format(date,"yyyy-MM-dd");
+			string RootDir = ApplicationConfiguration.ApplicationFilePath+@"/HistoryData/"+DateFormat.Format(date,"yyyy-MM-dd");
 			if(!Directory.Exists(RootDir))
 			{
 				return null;
@@ -202,7 +202,7 @@ namespace Salary.BackData
 			{
 				if(sFileName.EndsWith(".his"))
 				{
-					string Name = sFileName.Replace(RootDir + @"\","").Replace(".his","");
+					string Name = sFileName.Replace(RootDir + @"/","").Replace(".his","");
 					string[] strs = Name.Split(".".ToCharArray());
 					if(Fetch.Common.PowerTools.IsInteger(strs[strs.Length-1]))
 					{
@@ -259,7 +259,7 @@ namespace Salary.BackData
 			try
 			{
 				context.BeginTrans();
-				sql = @"delete EmployeeunfixHis from EmployeefixHis where EmployeefixHis.emp_id=EmployeeunfixHis.emp_id
+				sql = @"delete EmployeeunfixHis from EmployeeunfixHis,EmployeefixHis where EmployeefixHis.emp_id=EmployeeunfixHis.emp_id
 				and EmployeefixHis.bgn_date<={0} and EmployeefixHis.end_date>={0} and EmployeefixHis.implement_date<={1} and EmployeefixHis.disable_date>={1}
 				and EmployeeunfixHis.bgn_date={0} and EmployeeunfixHis.implement_date<={1} and EmployeeunfixHis.disable_date>={1}
 				and dept_id={2}";
@@ -276,12 +276,12 @@ namespace Salary.BackData
 					,context.db.DBString(TimeController.CurrentDate(context))
 					,DeptID);
 				context.ExecuteNonQuery(sDeleteSql);
-				sPath = ApplicationConfiguration.ApplicationFilePath+@"\HistoryData\"+DateFormat.Format(date,"yyyy-MM-dd");
+				sPath = ApplicationConfiguration.ApplicationFilePath+@"/HistoryData/"+DateFormat.Format(date,"yyyy-MM-dd");
 				if(!Directory.Exists(sPath))
 				{
 					Directory.CreateDirectory(sPath);
 				}
-				sFileName = sPath+@"\"+sEmploySignName+"."+sEmployUnitName+"."+DeptID+".his";
+				sFileName = sPath+@"/"+sEmploySignName+"."+sEmployUnitName+"."+DeptID+".his";
 				sFileName = sFileName.Replace("*","");
 				ds.WriteXml(sFileName);
 				context.Commit();
@@ -297,7 +297,7 @@ namespace Salary.BackData
 		/// </summary>
 		public static void Load(int DeptID,DateTime date,Context context)
 		{
-			string sPath = ApplicationConfiguration.ApplicationFilePath+@"\HistoryData\"+DateFormat.Format(date,"yyyy-MM-dd");
+			string sPath = ApplicationConfiguration.ApplicationFilePath+@"/HistoryData/"+DateFormat.Format(date,"yyyy-MM-dd");
 			DataSet ds = new DataSet();
 			string[] files = Directory.GetFiles(sPath,"*."+DeptID+".his");
 			if(files!=null && files.Length==1)

@@ -63,8 +63,8 @@ namespace Salary.BackData
 					BackgroundTaskContainer.SetPercent(_BackgroundTaskID,(i+1)*100/this.Tasks.Count);
 				}
 				BackgroundTaskContainer.SetMessage(_BackgroundTaskID,"重新索引");
-				context.ExecuteNonQuery("dbcc dbreindex(EmployeeunfixHis)");
-				context.ExecuteNonQuery("dbcc dbreindex(departmentunfixHis)");
+				context.ExecuteNonQuery("optimize table EmployeeunfixHis");
+				context.ExecuteNonQuery("optimize table departmentunfixHis");
 				BackgroundTaskContainer.TaskFinished(BackgroundTaskID);
 			}
 			catch(Exception ex)
