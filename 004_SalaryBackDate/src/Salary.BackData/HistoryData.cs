@@ -256,6 +256,7 @@ namespace Salary.BackData
 			}
 			else
 				throw new Salary.SystemFramework.ApplicationException("单位表错误，" + DeptID + "在" + DateFormat.Format(date,"yyyy-MM") + "不存在");
+			context.Reader.Close();
 			try
 			{
 				context.BeginTrans();
