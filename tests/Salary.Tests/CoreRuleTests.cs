@@ -97,7 +97,7 @@ namespace Salary.Tests
             Assert.Equal("etype_id in (0,1)", new EtypeSelection("*0,-2").ToConditionString());
             Assert.Equal("etype_id in (0,1)", new EtypeSelection("-2,*0").ToConditionString());
             Assert.Equal("etype_id in (0,2)", new EtypeSelection("*0,/1").ToConditionString());
-            Assert.Equal("+1,+2", new EtypeSelection("*0,-0").AllEtypes.GetES().ToString());
+            Assert.Equal("+0,+2", new EtypeSelection("*0,-1").AllEtypes.GetES().ToString());
         }
 
         [Fact]
