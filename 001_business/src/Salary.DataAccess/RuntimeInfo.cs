@@ -28,8 +28,6 @@ namespace Salary.DataAccess
 		public int[] EmpIDs = new int[0];
 		public string EmpNameLike = "";
 		public Salary.Common.Expression.Expression AddtionalCondition = new Salary.Common.Expression.Expression();
-		/// <summary>操作者选用的数据范围（权限检查用）</summary>
-		public Salary.Purview.Scope Scope;
 
 		public RuntimeInfo()
 		{
@@ -159,7 +157,8 @@ namespace Salary.DataAccess
 					wb.AddAnd(result.AddtionalCondition.Exp);
 					wb.AddAnd((string)rows[0]["Expression"]);
 					result.AddtionalCondition = new Salary.Common.Expression.Expression(wb.ToString());
-					result.EC = result.EC.And(new EtypeSelection((string)rows[0]["Etype"]).AllEtypes);
+					if (rows[0]["Etype"] is string)
+						result.EC = result.EC.And(new EtypeSelection((string)rows[0]["Etype"]).AllEtypes);
 				}
 			}
 			if (inlist != null && inlist.Count > 0)
@@ -177,35 +176,6 @@ namespace Salary.DataAccess
 			info.EmpIDs = (int[])EmpIDs.Clone();
 			info.AddtionalCondition = new Salary.Common.Expression.Expression(AddtionalCondition == null ? "" : AddtionalCondition.Exp);
 			return info;
-		}
-
-		/// <summary>
-		/// 确定最终的运行时信息：并入预定义条件（其表达式和人员类型）；
-		/// 选定了若干人员（inlist）时只针对这些人员
-		/// </summary>
-		public static RuntimeInfo Compress(RuntimeInfo info, string preCondition, System.Collections.ArrayList inlist, Context context)
-		{
-			RuntimeInfo result = info.Clone();
-			if (inlist != null && inlist.Count > 0)
-			{
-				result = new RuntimeInfo();
-				result.Scope = info.Scope;
-				result.Time = info.Time;
-				result.EmpIDs = (int[])inlist.ToArray(typeof(int));
-				return result;
-			}
-			System.Data.DataRow[] rows = preCondition == null ? new System.Data.DataRow[0]
-				: Salary.Common.Expression.Expression.PreCondition.Condition.Select("Name='" + preCondition.Replace("'", "''") + "'");
-			if (rows.Length > 0)
-			{
-				WhereBuilder wb = new WhereBuilder();
-				wb.AddAnd(result.AddtionalCondition.Exp);
-				wb.AddAnd((string)rows[0]["Expression"]);
-				result.AddtionalCondition = new Salary.Common.Expression.Expression(wb.ToString());
-				if (!(rows[0]["Etype"] is DBNull) && (string)rows[0]["Etype"] != "")
-					result.EC = result.EC.And(new EtypeSelection((string)rows[0]["Etype"]).AllEtypes);
-			}
-			return result;
 		}
 
 		/// <summary>全部条件</summary>
