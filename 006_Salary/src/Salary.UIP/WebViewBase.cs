@@ -42,6 +42,12 @@ namespace Salary.UIP
 			}
 		}
 
+		/// <summary>任务的状态；不在任务中时为 null。</summary>
+		protected SalaryState state
+		{
+			get { return Controller == null ? null : Controller.State as SalaryState; }
+		}
+
 		public object this[string key]
 		{
 			get { return TaskState[key]; }
@@ -124,7 +130,7 @@ namespace Salary.UIP
 		}
 
 		/// <summary>下一页的地址；任务到此结束时为首页。</summary>
-		private string NextUrl(string navigateValue)
+		protected string NextUrl(string navigateValue)
 		{
 			SaveState();
 			string url = Controller.Navigate(navigateValue);
@@ -137,7 +143,7 @@ namespace Salary.UIP
 		}
 
 		/// <summary>报告本页的结果，转到导航图中它所指的下一页。</summary>
-		public void Report(string navigateValue)
+		public virtual void Report(string navigateValue)
 		{
 			if (Controller == null) return;
 			Response.Redirect(NextUrl(navigateValue), false);

@@ -52,6 +52,13 @@ namespace Salary.UIP
 			Response.End();
 		}
 
+		/// <summary>Ajax 请求中报告结果：由客户端转到下一页。</summary>
+		public override void Report(string navigateValue)
+		{
+			if (Controller == null) return;
+			helper.PutScript("window.location='" + NextUrl(navigateValue).Replace("'", "\\'") + "';");
+		}
+
 		public string FileDownloadUrl(string srcfile, string fname)
 		{
 			Guid key = Guid.NewGuid();

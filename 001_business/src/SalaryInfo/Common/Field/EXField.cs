@@ -11,7 +11,11 @@ namespace Salary.Common.Field
 		Section  = 2,
 		Department=3,
 		Etype    = 4,
-		Else     = 5
+		Else     = 5,
+		// 查询与录入中这几类的另一种叫法
+		EmployeeFix = Employee,
+		EMP_INFO = Employee,
+		Sec = Section
 	}
 
 	/// <summary>

@@ -29,6 +29,7 @@ using Jordao.MasterPages;
 
 namespace Salary.Web.Common.Runtime
 {
+	using Expression = Salary.Common.Expression.Expression;
 	[NotMasteredAttribute]
 	public class RuntimeInfoFormBehind : WebViewBaseBehinder
 	{
@@ -313,9 +314,9 @@ namespace Salary.Web.Common.Runtime
             LocalDDLSortField.Items.Add(item);
             for (int i = 0; i < bilist.Count; i++)
             {
-                if (bilist[i].Desc != "")
+                if (bilist[i].Title != "")
                 {
-                    item = new ListItem(bilist[i].Desc, bilist[i].Expression.Exp);
+                    item = new ListItem(bilist[i].Title, bilist[i].Expression.Exp);
                     LocalDDLSortField.Items.Add(item);
                 }
             }
