@@ -40,7 +40,7 @@ namespace Salary.Common.ExecuteInfo
 		{
 			//从ExecuteInfo表中查询指定日期范围内的记录，读取对应的记录文件，将符合条件的记录装载入EIData，按时间倒序排列。
 			//field为字段名，id1为主要对象ID，id2为次要对象ID，target为目标类型(emp,dept,sec)
-			string folder = ApplicationConfiguration.ApplicationFilePath + @"\" + RootDir;
+			string folder = ApplicationConfiguration.ApplicationFilePath + @"/" + RootDir;
 			System.Collections.SortedList list = new System.Collections.SortedList();
 			string ids1="";
 			string ids2 = "";
@@ -82,7 +82,7 @@ namespace Salary.Common.ExecuteInfo
 			{
 				DateTime date = (DateTime)row["exeinfo_date"];
 				string exeInfoname = row["exeinfo_name"].ToString();
-				string filename = folder + @"\" + date.ToString("yyyy-MM-dd") + @"\" + exeInfoname;  
+				string filename = folder + @"/" + date.ToString("yyyy-MM-dd") + @"/" + exeInfoname;  
 				if(File.Exists(filename))
 				{
 					XmlTextReader xmlReader = new XmlTextReader(filename);

@@ -78,14 +78,14 @@ namespace Salary.Common.ExecuteInfo
 			_logon = logon;
 			_infoName = infoName;
             _date = modiDate.ToString("u", DateTimeFormatInfo.InvariantInfo);
-			_path = ApplicationConfiguration.ApplicationFilePath + "\\" + rootpath +"\\" + Fetch.Common.DateFormat.Format(modiDate,"yyyy-MM-dd");
+			_path = ApplicationConfiguration.ApplicationFilePath + "/" + rootpath +"/" + Fetch.Common.DateFormat.Format(modiDate,"yyyy-MM-dd");
 			_fileName = CombineInfoPath(_path, _infoName);
 		}
 
 		private static string CombineInfoPath(string folder, string infoName)
 		{
-			string baseDir = Path.GetFullPath(folder).TrimEnd('\\', '/') + "\\";
-			string combined = folder + "\\" + infoName;
+			string baseDir = Path.GetFullPath(folder).TrimEnd('\\', '/') + "/";
+			string combined = folder + "/" + infoName;
 			string full = Path.GetFullPath(combined);
 			if (!full.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase))
 			{
@@ -103,7 +103,7 @@ namespace Salary.Common.ExecuteInfo
 			_logon = logon;
 			_infoName = infoName;
 			_date = System.DateTime.Now.ToString("u", DateTimeFormatInfo.InvariantInfo);  
-			_path = ApplicationConfiguration.ApplicationFilePath + "\\" + rootpath + "\\" + Fetch.Common.DateFormat.Format(DateTime.Now,"yyyy-MM-dd");
+			_path = ApplicationConfiguration.ApplicationFilePath + "/" + rootpath + "/" + Fetch.Common.DateFormat.Format(DateTime.Now,"yyyy-MM-dd");
 			_fileName = CombineInfoPath(_path, _infoName);
 		}
 		

@@ -253,7 +253,7 @@ namespace Salary.Common.ExecuteInfo
 				}
 				Id2 = Id2 + ",";
 			}			
-			string temp = Salary.SystemFramework.ApplicationConfiguration.ApplicationFilePath + "\\" + this.RootDir;
+			string temp = Salary.SystemFramework.ApplicationConfiguration.ApplicationFilePath + "/" + this.RootDir;
 			string [] xdirs = System.IO.Directory.GetDirectories(temp);
 			foreach(string xdir in xdirs)
 			{
@@ -338,8 +338,8 @@ namespace Salary.Common.ExecuteInfo
 					EIData ed = new EIData();
 					ed.Executor = Executor;
 					ed.ModiDate = modiDate;
-					string InfoName = file.Replace(temp + "\\","");
-					InfoName = InfoName.Replace(Fetch.Common.DateFormat.Format(modiDate,"yyyy-MM-dd") + "\\","");
+					string InfoName = file.Replace(temp + "/","");
+					InfoName = InfoName.Replace(Fetch.Common.DateFormat.Format(modiDate,"yyyy-MM-dd") + "/","");
 					ed.InfoName = InfoName;
 					sortlist.Add(Fetch.Common.DateFormat.Format(modiDate,"yyyy-MM-dd hh:mm") + InfoName,ed);
 				}
