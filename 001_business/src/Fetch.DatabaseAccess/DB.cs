@@ -249,5 +249,11 @@ namespace Fetch.DatabaseAccess
 			}
 			return name.ToLower() + "(" + p + ")";
 		}
+
+		/// <summary>本数据库的备份与恢复</summary>
+		public IDBBackupRestore GetBackupRestore()
+		{
+			return new DBBackupRestore();
+		}
 	}
 }
