@@ -91,3 +91,8 @@ CREATE TABLE ScopeEtype (scope_id INT, etype_id INT, style CHAR(1));
 CREATE TABLE ScopeEtypeDetail (scope_id INT, etype_id INT);
 CREATE TABLE FieldPurview (scope_id INT, etype_id INT, field_name VARCHAR(50), read_purview INT NOT NULL DEFAULT 0, write_purview INT NOT NULL DEFAULT 0);
 CREATE TABLE ObjectPurview (scope_id INT, object_type VARCHAR(50), object_id VARCHAR(50), object_disp VARCHAR(100), attribute VARCHAR(50), purview_id INT);
+-- the 减员信息表 rows (Special.Lanlefen.ReportDataProvider.EmpDel writes them when employees are deleted)
+CREATE TABLE Ext_06工资审批表数据信息 (emp_id INT, implement_date DATETIME, disable_date DATETIME, bblx VARCHAR(50),
+  c00 VARCHAR(50), c01 VARCHAR(100), c02 VARCHAR(50), c03 VARCHAR(50), c04 VARCHAR(50), c05 VARCHAR(50), c06 VARCHAR(50), c07 VARCHAR(50),
+  c08 VARCHAR(50), c09 VARCHAR(50), c10 VARCHAR(50), c11 VARCHAR(50), d00 DATETIME, d01 DATETIME, d02 DATETIME, n00 INT, n01 INT, n02 INT,
+  a00 DECIMAL(18,2), a01 DECIMAL(18,2), a02 DECIMAL(18,2), a03 DECIMAL(18,2));

@@ -21,6 +21,6 @@ namespace Salary.DataAccess
 	{
 		string CallerDescription { get; }
 		ICommandCallerStyle CallerStyle { get; }
-		XmlElement ExeInfoContainer { get; set; }
+		XmlElement ExeInfoContainer { get; }
 	}
 }

@@ -12,7 +12,6 @@ using Salary.Query;
 using Salary.Purview;
 using Salary.Common;
 using Fetch.Common;
-using Salary.Web.Application;
 using Salary.Common.Field;
 using Salary.Common.Time;
 using Salary.Common.Etype;
@@ -181,7 +180,7 @@ namespace Salary.Web.DataModi
 				if ( tempObj != null )
 				{
 					this.ds = (DataSet)tempObj;
-					DataTable dt = ds.Tables[0].Clone();
+					System.Data.DataTable dt = ds.Tables[0].Clone();
 					this.DgList.DataSource = dt;
 					this.DgList.DataBind();
 				}

@@ -6,8 +6,6 @@ using Salary.Common.Time;
 using Salary.Common.Field;
 using Salary.CodeRule;
 using Salary.Common.Context;
-using Salary.DataAccess.Access.SqlServer;
-using Salary.DataAccess.Updates;
 using System.Collections;
 using System.Collections.Specialized;
 using Fetch.Common;
@@ -113,15 +111,15 @@ namespace Salary.CodeRule
 		{
 			DateTime workDate = Salary.Common.Time.TimeController.CurrentDate(context);
 			string s = 
-				"select top 1 end_date,dept_id,sec_id,emp_name from employeefixhis where implement_date<="
+				"select end_date,dept_id,sec_id,emp_name from employeefixhis where implement_date<="
 				+ context.db.DBString(workDate)
 				+ " and disable_date>"+context.db.DBString(workDate)
-				+" and emp_id ={0} order by end_date desc";
+				+" and emp_id ={0} order by end_date desc limit 1";
 			string delete="delete from employeefix   where emp_id={0}";
-			string insert="insert into employeefix select top 1 * from employeefixhis where emp_id={0} and implement_date<="
+			string insert="insert into employeefix select * from employeefixhis where emp_id={0} and implement_date<="
 				+ context.db.DBString(workDate)
 				+ " and disable_date >="+context.db.DBString(workDate)
-				+" and end_date ={1}";
+				+" and end_date ={1} limit 1";
 			string update="update employeefix set bgn_date="+context.db.DBString(workDate)
 				+" ,end_date = "+context.db.DBString(workDate.AddMonths(1).AddDays(-1))
 				+" ,implement_date = "+context.db.DBString(workDate)
@@ -176,10 +174,10 @@ namespace Salary.CodeRule
 			DateTime workDate = Salary.Common.Time.TimeController.CurrentDate(context);
 			string delete="delete from employeeunfix where emp_id={0} and bgn_date="+context.db.DBString(workDate);
 			string s = 
-				"select top 1 bgn_date from employeeunfixhis where implement_date<="
+				"select bgn_date from employeeunfixhis where implement_date<="
 				+ context.db.DBString(workDate)
 				+ " and disable_date>"+context.db.DBString(workDate)
-				+" and emp_id ={0} order by bgn_date desc";
+				+" and emp_id ={0} order by bgn_date desc limit 1";
 			string s1 = 
                 "select etype_id from employeefix where emp_id ={0}";
 			ListDictionary sqlCache = new ListDictionary();
@@ -212,7 +210,7 @@ namespace Salary.CodeRule
                                     }
                                 }
                                 sql += ")";
-                                string sql2 = "Select top 1 emp_id";
+                                string sql2 = "Select emp_id";
 
                                 sql2 += "," + context.db.DBString(workDate) + ","
                                     + context.db.DBString(PowerTools.LastDayOfMonth(workDate)) + ","
@@ -253,7 +251,7 @@ namespace Salary.CodeRule
                                 }
                                 sql2 += " from employeeunfixhis where emp_id={0}"
                                     + "  and implement_date<=" + context.db.DBString(workDate) + " and disable_date>" + context.db.DBString(workDate)
-                                    + " and bgn_date={1}";
+                                    + " and bgn_date={1} limit 1";
                                 sql += sql2;
                                 sqlCache[etypeID] = sql;
                             }
