@@ -1,0 +1,82 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Salary.Tests
+{
+    /// <summary>The common selection pages and dialogs (JOBS §3), as the pages that open them use them.</summary>
+    [Collection("Site")]
+    public class CommonDialogTests
+    {
+        readonly Site site;
+        public CommonDialogTests(Site site) { this.site = site; }
+
+        Browser LoggedOn()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            return b;
+        }
+
+        static string Hidden(string html, string id) =>
+            Regex.Match(html, @"<input[^>]*id=""" + id + @"""[^>]*value=""([^""]*)""").Groups[1].Value;
+
+        [Fact]
+        public void ChosenEtypeComesBackFromTheSingleEtypeDialog()
+        {
+            var b = LoggedOn();
+            b.Get("/Common/Etype/SingleEtypeSelectionDialog.aspx");
+            Assert.Contains("在职人员", b.Html);
+            b.Post("TvEtype_Command", "Select", "TvEtype_Select1", "1");
+            Assert.Equal("1", Hidden(b.Html, "return_etype_string"));
+        }
+
+        [Fact]
+        public void EtypeDialogAddsATypeWithItsSonsAndRemovesIt()
+        {
+            var b = LoggedOn();
+            b.Get("/Common/Etype/EtypeSelectionDialog.aspx?Value=");
+            b.Post("TvEtype_Command", "AddAll", "TvEtype_Select1", "1");
+            Assert.Equal("*1", Hidden(b.Html, "return_etype_string"));
+            b.Post("TvEtype_Command", "Clear", "TvEtype_Select1", "1");
+            Assert.Equal("", Hidden(b.Html, "return_etype_string"));
+        }
+
+        [Fact]
+        public void ChosenUnitComesBackFromTheDeptTreeAndItsNameIsLookedUp()
+        {
+            var b = LoggedOn();
+            b.Get("/Common/Runtime/DeptTreeModule.aspx");
+            Assert.Contains("人事处", b.Html);
+            b.Post("TVDept_Command", "Select", "TVDept_Select1", "2");
+            Assert.Equal("2", Hidden(b.Html, "return_string"));
+            Assert.Equal("人事处", b.Get("/Common/GetDeptName.aspx?deptid=2").Trim());
+        }
+
+        [Fact]
+        public void MultiDeptTreeSelectsAUnitWithItsSubunits()
+        {
+            var b = LoggedOn();
+            b.Get("/Common/Runtime/MultiDeptTreeModule.aspx?Value=");
+            b.Post("TVDept_Command", "AddAll", "TVDept_Select1", "1");
+            Assert.Equal("*1", Hidden(b.Html, "return_string"));
+        }
+
+        [Fact]
+        public void EtypesAreListedForTheExpressionEditor()
+        {
+            var b = LoggedOn();
+            Assert.Contains("1:在职人员", b.Get("/Common/Expression/Enum.aspx?enum=etype"));
+        }
+
+        [Fact]
+        public void AFoundFileDownloads()
+        {
+            var b = LoggedOn();
+            b.Get("/Common/Search.aspx");
+            b.Post("TextBoxSearch", "KeyWord", "ButtonSearch", "Search");
+            var link = Regex.Match(b.Html, @"href=""(FileDownload\.aspx\?key=[^""]+)""").Groups[1].Value;
+            Assert.NotEqual("", link);
+            Assert.Contains("<SysKeywords>", b.Get("/Common/" + link));
+        }
+    }
+}
