@@ -78,7 +78,7 @@ namespace Salary.Web.Rule
 			{
 				btaskId = new Guid(btid);
 				BackgroundTaskContainer.TaskState state=BackgroundTaskContainer.GetTaskState(btaskId);
-				if(state==BackgroundTaskContainer.TaskState.Finished)
+				if(state==BackgroundTaskContainer.TaskState.Completed)
 				{
 					BackgroundTaskMonitor1.Visible=false;
 					Salary.Query.ValidateExecutor executor=(Salary.Query.ValidateExecutor)BackgroundTaskContainer.GetTask(btaskId);

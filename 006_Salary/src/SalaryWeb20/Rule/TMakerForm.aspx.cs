@@ -83,13 +83,13 @@ namespace Salary.Web.Rule
 			if(this.ViewState["btaskId"] != null && this.Page.IsPostBack)
 			{
 				Fetch.Common.BackgroundTaskContainer.TaskState state = Fetch.Common.BackgroundTaskContainer.GetTaskState(btaskId);
-				if(state == Fetch.Common.BackgroundTaskContainer.TaskState.Finished)
+				if(state == Fetch.Common.BackgroundTaskContainer.TaskState.Completed)
 				{
 					Fetch.Common.BackgroundTaskContainer.ClearTask(btaskId);
 					Panel3.Visible = true;
 					Panel2.Visible = false;
 				}
-				if(state == Fetch.Common.BackgroundTaskContainer.TaskState.Exception)
+				if(state == Fetch.Common.BackgroundTaskContainer.TaskState.Error)
 				{
 					Exception error = Fetch.Common.BackgroundTaskContainer.GetException(btaskId);
 					Fetch.Common.BackgroundTaskContainer.ClearTask(btaskId);

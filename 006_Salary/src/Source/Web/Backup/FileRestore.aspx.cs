@@ -85,7 +85,7 @@ namespace Salary.Web.BackupRestore
             if (this.btaskId != Guid.Empty)
             {
                 BackgroundTaskContainer.TaskState state = Fetch.Common.BackgroundTaskContainer.GetTaskState(this.btaskId);
-                if (state == Fetch.Common.BackgroundTaskContainer.TaskState.Success)
+                if (state == Fetch.Common.BackgroundTaskContainer.TaskState.Completed)
                 {
                     this.btaskId = Guid.Empty;
                     BackgroundTaskMonitor1.btaskId = Guid.Empty;
@@ -93,7 +93,7 @@ namespace Salary.Web.BackupRestore
                     this.Page.RegisterStartupScript("CloseAlert", "<script>alert('按确定后会退出工资管理系统，请重新启动。');</script>");
                     this.Page.RegisterStartupScript("UIPNavigateFromClient", "<script>window.opener =null;window.close();</script>");
                 }
-                if (state == Fetch.Common.BackgroundTaskContainer.TaskState.Fail)
+                if (state == Fetch.Common.BackgroundTaskContainer.TaskState.Error)
                 {
                     Exception ex = BackgroundTaskContainer.GetException(this.btaskId);
                     BackgroundTaskContainer.ClearTask(this.btaskId);

@@ -41,13 +41,13 @@ namespace Salary.Web.Special.TFGZ
             else
             {
                 BackgroundTaskContainer.TaskState taskState = BackgroundTaskContainer.GetTaskState(this.btaskId);
-                if (taskState == BackgroundTaskContainer.TaskState.Task_Finished)
+                if (taskState == BackgroundTaskContainer.TaskState.Completed)
                 {
                     BackgroundTaskContainer.ClearTask(this.btaskId);
                     base["DownloadFolderPath"] = ApplicationConfiguration.ApplicationFilePath + "\\bankfiles\\";
                     base.Report("Down");
                 }
-                if (taskState == BackgroundTaskContainer.TaskState.Task_RUN_ERROR)
+                if (taskState == BackgroundTaskContainer.TaskState.Error)
                 {
                     Exception exception = BackgroundTaskContainer.GetException(this.btaskId);
                     BackgroundTaskContainer.ClearTask(this.btaskId);

@@ -84,7 +84,7 @@ namespace Salary.Web.BackupRestore
 					{
 						CurrentAction=this.Request.Form["CurrentAction"];
 					}
-					if(ts==BackgroundTaskContainer.TaskState.Handled)
+					if(ts==BackgroundTaskContainer.TaskState.Completed)
 					{
 						if(this.CurrentAction=="Backup")
 						{
@@ -121,7 +121,7 @@ namespace Salary.Web.BackupRestore
 						
 					}
 					
-					if(ts==BackgroundTaskContainer.TaskState.HandledUnsuccess)
+					if(ts==BackgroundTaskContainer.TaskState.Error)
 					{
 						Exception exc=BackgroundTaskContainer.GetException(btaskId);
 						BackgroundTaskContainer.ClearTask(btaskId);

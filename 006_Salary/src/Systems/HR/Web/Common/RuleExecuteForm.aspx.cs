@@ -87,7 +87,7 @@ namespace Salary.Web.Common
 					BackgroundTaskContainer.ClearTask(btaskId);
 					Report("Success");
 				}
-				if(state == BackgroundTaskContainer.TaskState.Faulted)
+				if(state == BackgroundTaskContainer.TaskState.Error)
 				{
 					Exception e = BackgroundTaskContainer.GetException(btaskId);
 					BackgroundTaskContainer.ClearTask(btaskId);
