@@ -148,8 +148,12 @@ namespace Salary.Tests
             b.PostBack(Target(b, "+"));
             b.PostBack(Target(b, "P"), "", Field(b, "TextBox3"), "dept", Field(b, "TextBox4"), "部门", Field(b, "DropDownList1"), "c");
             b.PostBack("ModalDialog1", "", "ModalDialog1_ReturnValue", "+1");
+            b.PostBack("BtnExpression");
+            b.PostBack("ExpressionEditor1$TextButton1", "", "ExpressionEditor1$HidExp", "efc02 = '1'");
+            Assert.Contains("身份证号 等于 '1'", b.Html);
             b.PostBack("BtnSave", "", "TxtName", "在职范围", "TxtDesc", "在职人员");
             Assert.Equal("dept;c;;部门", Db.Scalar("select scope_var from Scope where scope_name='在职范围'"));
+            Assert.Equal("efc02 = '1'", Db.Scalar("select scope_exp from Scope where scope_name='在职范围'"));
             Assert.Equal(1, Count("select count(*) from ScopeEtypeDetail d join Scope s on s.scope_id=d.scope_id where s.scope_name='在职范围' and d.etype_id=1"));
         }
 
