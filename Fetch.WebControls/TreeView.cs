@@ -76,7 +76,7 @@ namespace Fetch.WebControls
 			set { ViewState["BeginLeft"] = value; }
 		}
 
-		/// <summary>点击节点时执行的客户端脚本（替代默认的 Select 命令）；{0} 为节点键。</summary>
+		/// <summary>点击节点时执行的客户端脚本（替代默认的 Select 命令），其中 Command、Select1 即本树的两个隐藏域。</summary>
 		public string ClientOnClick
 		{
 			get { return (string)ViewState["ClientOnClick"]; }
@@ -303,6 +303,7 @@ namespace Fetch.WebControls
 			if (_nodesHolder != null) Controls.Remove(_nodesHolder);
 			_nodesHolder = new PlaceHolder();
 			_nodesHolder.ID = "n";
+			_nodesHolder.EnableViewState = false;
 			Controls.AddAt(0, _nodesHolder);
 			int counter = 0;
 			if (_dataSource != null) BuildLayer(_dataSource, 0, ref counter);
@@ -341,7 +342,7 @@ namespace Fetch.WebControls
 				item.ID = "i" + (counter++);
 				string click = ClientOnClick;
 				if (click != null && click != "")
-					item.Attributes["onclick"] = set + string.Format(click, Js(key));
+					item.Attributes["onclick"] = set + "with(Fetch_TreeView_Scope('" + cid + "')){" + click + "}";
 				else
 					item.Attributes["onclick"] = set + "document.getElementById('" + cid + "_Command').value='Select';Fetch_TreeView_Submit('" + cid + "');";
 				if (menu != null && menu != "")
@@ -368,6 +369,7 @@ namespace Fetch.WebControls
 				Page.ClientScript.RegisterClientScriptBlock(typeof(TreeView), "Fetch_TreeView",
 					"<script type=\"text/javascript\">\n" +
 					"function Fetch_TreeView_Submit(id){var f=document.getElementById(id+'_Command').form;f.submit();}\n" +
+					"function Fetch_TreeView_Scope(id){var o={};['Command','Select1'].forEach(function(n){Object.defineProperty(o,n,{get:function(){return document.getElementById(id+'_'+n).value;},set:function(v){document.getElementById(id+'_'+n).value=v;}});});return o;}\n" +
 					"</script>\n");
 				WebMenu.WebMenu.RegisterScript(Page);
 			}

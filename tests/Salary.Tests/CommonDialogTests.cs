@@ -62,6 +62,18 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void SingleDeptStepTakesTheUnitTheDialogReturns()
+        {
+            var b = LoggedOn();
+            b.Get("/Common/Runtime/SelectSingleDeptForm.aspx");
+            b.PostBack("BtnDept2");
+            Assert.Contains("/Common/Runtime/DeptTreeModule.aspx", b.Html);
+            var dialog = Regex.Match(b.Html, @"var id='([^']+)'").Groups[1].Value;
+            b.PostBack("ModalDialog1", "", dialog + "_ReturnValue", "2");
+            Assert.Contains("人事处", b.Html);
+        }
+
+        [Fact]
         public void EtypesAreListedForTheExpressionEditor()
         {
             var b = LoggedOn();
