@@ -190,18 +190,18 @@ namespace Salary.Web.Purview
 					BindFieldPurview();
 					break;
 				case "Delete":
-					FieldPurview fp = FieldPurviews[DgFieldPurview.EditItemIndex];
+					FieldPurview fp = FieldPurviews[i];
 					fp.ReadID = 0;
 					fp.WriteID = 0;
 					fp.Read = null;
 					fp.Write = null;
-					FieldPurviews = FieldPurviews;
+					FieldPurviewDataAccess.Update(fp, new WebSystemContext(this,true));
 					BindFieldPurview();
 					break;
 				case "SetAllRead":
 				case "SetAllWrite":
 					FieldPurview[] fps = GetFP(0);
-					FieldPurview stan = FieldPurviews[DgFieldPurview.EditItemIndex];
+					FieldPurview stan = FieldPurviews[Math.Max(DgFieldPurview.EditItemIndex,0)];
 					if (DgFieldPurview.EditItemIndex > 0)
 						break;
 					if (DgFieldPurview.EditItemIndex == 0)
