@@ -53,6 +53,7 @@ INSERT INTO Menu VALUES (302, 3, 3, '扩展属性表', '扩展属性表及其项
 INSERT INTO Menu VALUES (303, 3, 4, '信息代码', '通用代码表', '/_Enum/EnumListForm.aspx', '', '', NULL);
 INSERT INTO Menu VALUES (304, 8, 1, '备忘录', '', '/Memo/MemoManager.aspx', '', '', NULL);
 INSERT INTO Menu VALUES (305, 1, 10, '错误日志', '', '/Common/ErrorMessage/ErrorMessageForm.aspx', '', '', NULL);
+INSERT INTO Menu VALUES (306, 3, 10, '界面管理', '数据录入界面：项目、格式、人员类型、别名', '/DataModi/FormListForm.aspx', '', '', NULL);
 INSERT INTO Menu VALUES (310, 3, 20, '删除人员', '删除所选人员（单位、人员类型、人员编号）', '/UIP/Task.aspx?task=删除人员', '', '', NULL);
 INSERT INTO Menu VALUES (311, 3, 21, '恢复上月数据', '所选人员的数据恢复为上月', '/UIP/Task.aspx?task=恢复上月数据', '', '', NULL);
 -- A code table, an extension table, field definitions (in use and free) for both employee types

@@ -99,3 +99,9 @@ CREATE TABLE Ext_06工资审批表数据信息 (emp_id INT, implement_date DATET
 -- UIP tasks (Salary.UIP.SalaryTask): one row per task run; state 1 active, 2 waiting, 3 deleted, 4 ended
 CREATE TABLE UIPTask (task_id CHAR(36) PRIMARY KEY, task_name VARCHAR(100), description VARCHAR(200), login_name VARCHAR(50), state INT,
   bgn_date DATETIME, suspend_date DATETIME NULL, end_date DATETIME NULL);
+-- Data-entry forms (Salary.DataModi.Form): one row per version, items as xml; etypes and aliases
+CREATE TABLE FormDefine (form_id VARCHAR(36), instance_id VARCHAR(36) PRIMARY KEY, form_name VARCHAR(100), form_desc VARCHAR(200), items TEXT,
+  bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
+CREATE TABLE FormEtype (form_id VARCHAR(36), etype_id INT, style VARCHAR(10));
+CREATE TABLE FormEtypeDetail (form_id VARCHAR(36), etype_id INT);
+CREATE TABLE FormAlias (form_id VARCHAR(36), alias VARCHAR(50));
