@@ -140,3 +140,32 @@ INSERT INTO Menu VALUES (105, 2, 6, '范围', '范围列表与编辑', '/Purview
 INSERT INTO Menu VALUES (106, 2, 7, '项目权限', '按范围和人员类型设置项目读写权限', '/Purview/FieldPurviewForm.aspx', '', '', 1);
 INSERT INTO Menu VALUES (107, 2, 8, '项目权限(Ajax)', '按范围和人员类型设置项目读写权限', '/AjaxNet/FieldPurviewForm.aspx', '', '', 1);
 INSERT INTO Menu VALUES (108, 1, 10, '站点参数', '站点名称、级别和版本', '/Common/ApplicationParameter.aspx', '', '', NULL);
+-- Queries, reports, text outputs, data compares (query helper): menu entries 500-599 under 查询
+INSERT INTO query VALUES ('00000000-0000-0000-0000-000000000501', '人员名单', '名单', '*0', 0, 0, '', 2, NULL, NULL),
+  ('00000000-0000-0000-0000-000000000502', '身份证号为空', '通用验证', '*0', 0, 0, '', 2, NULL, NULL);
+INSERT INTO query_instance VALUES ('00000000-0000-0000-0000-000000005011', '00000000-0000-0000-0000-000000000501', 0, '人员名单', '', '', '', 'dept_id,emp_id', '', 'all', 0, ''),
+  ('00000000-0000-0000-0000-000000005021', '00000000-0000-0000-0000-000000000502', 0, '身份证号为空', 'efc02 = &apos;&apos;', '', '', 'emp_id', '', 'all', 0, '');
+INSERT INTO query_item VALUES ('00000000-0000-0000-0000-000000005011', 0, '', 'emp_id', 0, '', 0, ''),
+  ('00000000-0000-0000-0000-000000005011', 1, '姓名', 'emp_name', 0, '', 0, ''),
+  ('00000000-0000-0000-0000-000000005011', 2, '单位', 'dept_name', 0, '', 0, ''),
+  ('00000000-0000-0000-0000-000000005011', 3, '人员类型', 'etype_id', 0, '', 0, ''),
+  ('00000000-0000-0000-0000-000000005021', 0, '姓名', 'emp_name', 0, '', 0, ''),
+  ('00000000-0000-0000-0000-000000005021', 1, '单位', 'dept_name', 0, '', 0, '');
+INSERT INTO textoutput VALUES ('00000000-0000-0000-0000-000000000511', '人员名单文本', 'rymd.xml', '', '00000000-0000-0000-0000-000000000501', 0, 0),
+  ('00000000-0000-0000-0000-000000000512', '人员名单XML', 'rymdxml.xml', '', '', 0, 0);
+INSERT INTO datacomparedefine VALUES ('00000000-0000-0000-0000-000000000521', '人员变动', 1, '*0', '', 1, 1, 1, 'dept_id:单位,etype_id:人员类型');
+INSERT INTO Menu VALUES (500, 5, 1, '查询列表', '保存的查询：按人员类型、别名查看，删除', '/Query/QueryListForm.aspx', '', '', NULL);
+INSERT INTO Menu VALUES (501, 5, 2, '人员名单', '执行保存的查询“人员名单”', '/Query/ExeQuery.aspx?queryid=00000000-0000-0000-0000-000000000501', '', '', NULL);
+INSERT INTO Menu VALUES (502, 5, 3, '人员名单(Excel)', '', '/Query/ExeQuery.aspx?format=excel&queryid=00000000-0000-0000-0000-000000000501', '', '', NULL);
+INSERT INTO Menu VALUES (503, 5, 4, '人员名单(分页)', '', '/Query/ExeQuery.aspx?format=page&queryid=00000000-0000-0000-0000-000000000501', '', '', NULL);
+INSERT INTO Menu VALUES (504, 5, 5, '快速查询', '', '/Query/QueryExpress.aspx', '', '', NULL);
+INSERT INTO Menu VALUES (505, 5, 6, '扩展信息查询', '按条件查询扩展属性表', '/Query/SimpleExtInfoQuery.aspx?ExtTable=学历', '', '', NULL);
+INSERT INTO Menu VALUES (506, 5, 7, '报表', '生成Excel报表或文本输出', '/Query/ReportForm.aspx', '', '', NULL);
+INSERT INTO Menu VALUES (507, 5, 8, '人员名单报表', '', '/Query/ExeReport.aspx?ReportName=人员名单', '', '', NULL);
+INSERT INTO Menu VALUES (508, 5, 9, '人员名单XML', '', '/Query/ExeXMLReport.aspx?ReportName=人员名单XML', '', '', NULL);
+INSERT INTO Menu VALUES (509, 5, 10, '文本输出', '接口文件定义与生成', '/Query/TextOutputForm.aspx', '', '', NULL);
+INSERT INTO Menu VALUES (510, 5, 11, '人员名单XML文件', '', '/Query/TextOutForm.aspx?ReportName=人员名单XML', '', '', NULL);
+INSERT INTO Menu VALUES (511, 5, 12, '数据比较定义', '', '/Query/DataComparerDefineForm.aspx', '', '', NULL);
+INSERT INTO Menu VALUES (512, 5, 13, '数据比较列表', '', '/Query/DataComparerDefineListForm.aspx', '', '', NULL);
+INSERT INTO Menu VALUES (513, 5, 14, '人员变动', '本月与上月比较', '/Query/DataCompareShow.aspx?dataCompareID=00000000-0000-0000-0000-000000000521', '', '', NULL);
+INSERT INTO Menu VALUES (514, 6, 20, '下级送盘下载', '', '/UIP/DownloadText.aspx', '', '', NULL);

@@ -105,3 +105,17 @@ CREATE TABLE FormDefine (form_id VARCHAR(36), instance_id VARCHAR(36) PRIMARY KE
 CREATE TABLE FormEtype (form_id VARCHAR(36), etype_id INT, style VARCHAR(10));
 CREATE TABLE FormEtypeDetail (form_id VARCHAR(36), etype_id INT);
 CREATE TABLE FormAlias (form_id VARCHAR(36), alias VARCHAR(50));
+-- Queries, text outputs, reports, data compares (Salary.Query.DataAccess)
+CREATE TABLE query (query_id VARCHAR(36) PRIMARY KEY, query_name VARCHAR(100), query_alias VARCHAR(100) DEFAULT '', etype VARCHAR(200) DEFAULT '*0',
+  modi_protected INT DEFAULT 0, local_define INT DEFAULT 0, manager VARCHAR(50) DEFAULT '', time_mode INT DEFAULT 2, bgn_date DATETIME, end_date DATETIME);
+CREATE TABLE query_instance (instance_id VARCHAR(36) PRIMARY KEY, query_id VARCHAR(36), sort_index INT DEFAULT 0, instance_name VARCHAR(100) DEFAULT '',
+  where_exp TEXT, group_exp TEXT, having_exp TEXT, order_exp VARCHAR(200) DEFAULT '', ext_table VARCHAR(50) DEFAULT '',
+  ext_director VARCHAR(20) DEFAULT 'all', ext_row_count INT DEFAULT 0, ext_condition TEXT);
+CREATE TABLE query_item (instance_id VARCHAR(36), sort_index INT DEFAULT 0, title VARCHAR(100) DEFAULT '', expression TEXT, length INT DEFAULT 0,
+  format VARCHAR(50) DEFAULT '', enum_id INT DEFAULT 0, enum_field VARCHAR(50) DEFAULT '');
+CREATE TABLE textoutput (id VARCHAR(36) PRIMARY KEY, name VARCHAR(100), format_file VARCHAR(200), provider_class VARCHAR(200) DEFAULT '',
+  parameters VARCHAR(500) DEFAULT '', local_define INT DEFAULT 0, stoped INT DEFAULT 0);
+CREATE TABLE report (id VARCHAR(36) PRIMARY KEY, name VARCHAR(100), format_file VARCHAR(200), excel_file VARCHAR(200), provider_class VARCHAR(200),
+  parameters VARCHAR(500), time_style INT DEFAULT 5, local_define INT DEFAULT 0, manager VARCHAR(50), scheduler VARCHAR(200), stoped INT DEFAULT 0);
+CREATE TABLE datacomparedefine (id VARCHAR(36) PRIMARY KEY, name VARCHAR(100), target INT DEFAULT 1, etype VARCHAR(200) DEFAULT '*0', exp TEXT,
+  compare_diff INT DEFAULT 1, compare_new INT DEFAULT 1, compare_del INT DEFAULT 1, projects TEXT);

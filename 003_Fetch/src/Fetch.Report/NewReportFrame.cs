@@ -299,19 +299,19 @@ namespace Fetch.Report
 
 			public string DataType
 			{
-				get { return (string)this["DataType"]; }
+				get { return IsNull("DataType")?"":(string)this["DataType"]; }
 				set { this["DataType"]=value; }
 			}
 
 			public string DataName
 			{
-				get { return (string)this["DataName"]; }
+				get { return IsNull("DataName")?"":(string)this["DataName"]; }
 				set { this["DataName"]=value; }
 			}
 
 			public string DataDetail
 			{
-				get { return (string)this["DataDetail"]; }
+				get { return IsNull("DataDetail")?"":(string)this["DataDetail"]; }
 				set { this["DataDetail"]=value; }
 			}
 
@@ -426,19 +426,19 @@ namespace Fetch.Report
 
 			public string InsideData
 			{
-				get { return (string)this["InsideData"]; }
+				get { return IsNull("InsideData")?"":(string)this["InsideData"]; }
 				set { this["InsideData"]=value; }
 			}
 
 			public string BindingMode
 			{
-				get { return (string)this["BindingMode"]; }
+				get { return IsNull("BindingMode")?"":(string)this["BindingMode"]; }
 				set { this["BindingMode"]=value; }
 			}
 
 			public string RelateWith
 			{
-				get { return (string)this["RelateWith"]; }
+				get { return IsNull("RelateWith")?"":(string)this["RelateWith"]; }
 				set { this["RelateWith"]=value; }
 			}
 
@@ -512,13 +512,13 @@ namespace Fetch.Report
 
 			public string SheetID
 			{
-				get { return (string)this["SheetID"]; }
+				get { return IsNull("SheetID")?"":(string)this["SheetID"]; }
 				set { this["SheetID"]=value; }
 			}
 
 			public string MasterArea
 			{
-				get { return (string)this["MasterArea"]; }
+				get { return IsNull("MasterArea")?"":(string)this["MasterArea"]; }
 				set { this["MasterArea"]=value; }
 			}
 
@@ -546,7 +546,7 @@ namespace Fetch.Report
 
 			public int PageSize
 			{
-				get { return (int)this["PageSize"]; }
+				get { return IsNull("PageSize")?0:(int)this["PageSize"]; }
 				set { this["PageSize"]=value; }
 			}
 
@@ -625,7 +625,7 @@ namespace Fetch.Report
 
 			public string AreaID
 			{
-				get { return (string)this["AreaID"]; }
+				get { return IsNull("AreaID")?"":(string)this["AreaID"]; }
 				set { this["AreaID"]=value; }
 			}
 
@@ -664,55 +664,55 @@ namespace Fetch.Report
 
 			public string FillMode
 			{
-				get { return (string)this["FillMode"]; }
+				get { return IsNull("FillMode")?"":(string)this["FillMode"]; }
 				set { this["FillMode"]=value; }
 			}
 
 			public string PositionMode
 			{
-				get { return (string)this["PositionMode"]; }
+				get { return IsNull("PositionMode")?"":(string)this["PositionMode"]; }
 				set { this["PositionMode"]=value; }
 			}
 
 			public int HeadSrcRowFrom
 			{
-				get { return (int)this["HeadSrcRowFrom"]; }
+				get { return IsNull("HeadSrcRowFrom")?0:(int)this["HeadSrcRowFrom"]; }
 				set { this["HeadSrcRowFrom"]=value; }
 			}
 
 			public int HeadSrcRowTo
 			{
-				get { return (int)this["HeadSrcRowTo"]; }
+				get { return IsNull("HeadSrcRowTo")?0:(int)this["HeadSrcRowTo"]; }
 				set { this["HeadSrcRowTo"]=value; }
 			}
 
 			public int TailSrcRowFrom
 			{
-				get { return (int)this["TailSrcRowFrom"]; }
+				get { return IsNull("TailSrcRowFrom")?0:(int)this["TailSrcRowFrom"]; }
 				set { this["TailSrcRowFrom"]=value; }
 			}
 
 			public int TailSrcRowTo
 			{
-				get { return (int)this["TailSrcRowTo"]; }
+				get { return IsNull("TailSrcRowTo")?0:(int)this["TailSrcRowTo"]; }
 				set { this["TailSrcRowTo"]=value; }
 			}
 
 			public int FirstRow
 			{
-				get { return (int)this["FirstRow"]; }
+				get { return IsNull("FirstRow")?0:(int)this["FirstRow"]; }
 				set { this["FirstRow"]=value; }
 			}
 
 			public int FirstCol
 			{
-				get { return (int)this["FirstCol"]; }
+				get { return IsNull("FirstCol")?0:(int)this["FirstCol"]; }
 				set { this["FirstCol"]=value; }
 			}
 
 			public int SizeRow
 			{
-				get { return (int)this["SizeRow"]; }
+				get { return IsNull("SizeRow")?0:(int)this["SizeRow"]; }
 				set { this["SizeRow"]=value; }
 			}
 
@@ -729,13 +729,13 @@ namespace Fetch.Report
 
 			public int PageBreak
 			{
-				get { return (int)this["PageBreak"]; }
+				get { return IsNull("PageBreak")?0:(int)this["PageBreak"]; }
 				set { this["PageBreak"]=value; }
 			}
 
 			public bool ClearPage
 			{
-				get { return (bool)this["ClearPage"]; }
+				get { return IsNull("ClearPage")?false:(bool)this["ClearPage"]; }
 				set { this["ClearPage"]=value; }
 			}
 
@@ -763,7 +763,7 @@ namespace Fetch.Report
 
 			public bool DrawMasterOnNewPage
 			{
-				get { return (bool)this["DrawMasterOnNewPage"]; }
+				get { return IsNull("DrawMasterOnNewPage")?false:(bool)this["DrawMasterOnNewPage"]; }
 				set { this["DrawMasterOnNewPage"]=value; }
 			}
 
@@ -847,25 +847,25 @@ namespace Fetch.Report
 
 			public int SrcRowFrom
 			{
-				get { return (int)this["SrcRowFrom"]; }
+				get { return IsNull("SrcRowFrom")?0:(int)this["SrcRowFrom"]; }
 				set { this["SrcRowFrom"]=value; }
 			}
 
 			public int SrcRowTo
 			{
-				get { return (int)this["SrcRowTo"]; }
+				get { return IsNull("SrcRowTo")?0:(int)this["SrcRowTo"]; }
 				set { this["SrcRowTo"]=value; }
 			}
 
 			public int PaddingTop
 			{
-				get { return (int)this["PaddingTop"]; }
+				get { return IsNull("PaddingTop")?0:(int)this["PaddingTop"]; }
 				set { this["PaddingTop"]=value; }
 			}
 
 			public int PaddingLeft
 			{
-				get { return (int)this["PaddingLeft"]; }
+				get { return IsNull("PaddingLeft")?0:(int)this["PaddingLeft"]; }
 				set { this["PaddingLeft"]=value; }
 			}
 
@@ -933,7 +933,7 @@ namespace Fetch.Report
 
 			public string ColID
 			{
-				get { return (string)this["ColID"]; }
+				get { return IsNull("ColID")?"":(string)this["ColID"]; }
 				set { this["ColID"]=value; }
 			}
 
@@ -1029,7 +1029,7 @@ namespace Fetch.Report
 
 			public string ColID
 			{
-				get { return (string)this["ColID"]; }
+				get { return IsNull("ColID")?"":(string)this["ColID"]; }
 				set { this["ColID"]=value; }
 			}
 

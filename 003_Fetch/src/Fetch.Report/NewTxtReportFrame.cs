@@ -281,19 +281,19 @@ namespace Fetch.Report
 
 			public string DataType
 			{
-				get { return (string)this["DataType"]; }
+				get { return IsNull("DataType")?"":(string)this["DataType"]; }
 				set { this["DataType"]=value; }
 			}
 
 			public string DataName
 			{
-				get { return (string)this["DataName"]; }
+				get { return IsNull("DataName")?"":(string)this["DataName"]; }
 				set { this["DataName"]=value; }
 			}
 
 			public string DataDetail
 			{
-				get { return (string)this["DataDetail"]; }
+				get { return IsNull("DataDetail")?"":(string)this["DataDetail"]; }
 				set { this["DataDetail"]=value; }
 			}
 
@@ -408,19 +408,19 @@ namespace Fetch.Report
 
 			public string InsideData
 			{
-				get { return (string)this["InsideData"]; }
+				get { return IsNull("InsideData")?"":(string)this["InsideData"]; }
 				set { this["InsideData"]=value; }
 			}
 
 			public string BindingMode
 			{
-				get { return (string)this["BindingMode"]; }
+				get { return IsNull("BindingMode")?"":(string)this["BindingMode"]; }
 				set { this["BindingMode"]=value; }
 			}
 
 			public string RelateWith
 			{
-				get { return (string)this["RelateWith"]; }
+				get { return IsNull("RelateWith")?"":(string)this["RelateWith"]; }
 				set { this["RelateWith"]=value; }
 			}
 
@@ -491,13 +491,13 @@ namespace Fetch.Report
 
 			public string FileID
 			{
-				get { return (string)this["FileID"]; }
+				get { return IsNull("FileID")?"":(string)this["FileID"]; }
 				set { this["FileID"]=value; }
 			}
 
 			public string MasterArea
 			{
-				get { return (string)this["MasterArea"]; }
+				get { return IsNull("MasterArea")?"":(string)this["MasterArea"]; }
 				set { this["MasterArea"]=value; }
 			}
 
@@ -563,7 +563,7 @@ namespace Fetch.Report
 
 			public string RowID
 			{
-				get { return (string)this["RowID"]; }
+				get { return IsNull("RowID")?"":(string)this["RowID"]; }
 				set { this["RowID"]=value; }
 			}
 
@@ -591,25 +591,25 @@ namespace Fetch.Report
 
 			public string XMLNodeName
 			{
-				get { return (string)this["XMLNodeName"]; }
+				get { return IsNull("XMLNodeName")?"":(string)this["XMLNodeName"]; }
 				set { this["XMLNodeName"]=value; }
 			}
 
 			public string XMLNodeDESCRIPTION
 			{
-				get { return (string)this["XMLNodeDESCRIPTION"]; }
+				get { return IsNull("XMLNodeDESCRIPTION")?"":(string)this["XMLNodeDESCRIPTION"]; }
 				set { this["XMLNodeDESCRIPTION"]=value; }
 			}
 
 			public string RowHead
 			{
-				get { return (string)this["RowHead"]; }
+				get { return IsNull("RowHead")?"":(string)this["RowHead"]; }
 				set { this["RowHead"]=value; }
 			}
 
 			public string RowTail
 			{
-				get { return (string)this["RowTail"]; }
+				get { return IsNull("RowTail")?"":(string)this["RowTail"]; }
 				set { this["RowTail"]=value; }
 			}
 
@@ -680,7 +680,7 @@ namespace Fetch.Report
 
 			public string FieldID
 			{
-				get { return (string)this["FieldID"]; }
+				get { return IsNull("FieldID")?"":(string)this["FieldID"]; }
 				set { this["FieldID"]=value; }
 			}
 
@@ -719,19 +719,19 @@ namespace Fetch.Report
 
 			public string XMLNodeName
 			{
-				get { return (string)this["XMLNodeName"]; }
+				get { return IsNull("XMLNodeName")?"":(string)this["XMLNodeName"]; }
 				set { this["XMLNodeName"]=value; }
 			}
 
 			public string XMLNodeTYPE
 			{
-				get { return (string)this["XMLNodeTYPE"]; }
+				get { return IsNull("XMLNodeTYPE")?"":(string)this["XMLNodeTYPE"]; }
 				set { this["XMLNodeTYPE"]=value; }
 			}
 
 			public string XMLNodeDESCRIPTION
 			{
-				get { return (string)this["XMLNodeDESCRIPTION"]; }
+				get { return IsNull("XMLNodeDESCRIPTION")?"":(string)this["XMLNodeDESCRIPTION"]; }
 				set { this["XMLNodeDESCRIPTION"]=value; }
 			}
 

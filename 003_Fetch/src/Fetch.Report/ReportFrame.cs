@@ -163,25 +163,25 @@ namespace Fetch.Report
 
 			public string sheet_id
 			{
-				get { return (string)this["sheet_id"]; }
+				get { return IsNull("sheet_id")?"":(string)this["sheet_id"]; }
 				set { this["sheet_id"]=value; }
 			}
 
 			public string master_area
 			{
-				get { return (string)this["master_area"]; }
+				get { return IsNull("master_area")?"":(string)this["master_area"]; }
 				set { this["master_area"]=value; }
 			}
 
 			public int page_size
 			{
-				get { return (int)this["page_size"]; }
+				get { return IsNull("page_size")?0:(int)this["page_size"]; }
 				set { this["page_size"]=value; }
 			}
 
 			public string pagebindgroup
 			{
-				get { return (string)this["pagebindgroup"]; }
+				get { return IsNull("pagebindgroup")?"":(string)this["pagebindgroup"]; }
 				set { this["pagebindgroup"]=value; }
 			}
 
@@ -306,19 +306,19 @@ namespace Fetch.Report
 
 			public string info
 			{
-				get { return (string)this["info"]; }
+				get { return IsNull("info")?"":(string)this["info"]; }
 				set { this["info"]=value; }
 			}
 
 			public int col_offset
 			{
-				get { return (int)this["col_offset"]; }
+				get { return IsNull("col_offset")?0:(int)this["col_offset"]; }
 				set { this["col_offset"]=value; }
 			}
 
 			public int row_offset
 			{
-				get { return (int)this["row_offset"]; }
+				get { return IsNull("row_offset")?0:(int)this["row_offset"]; }
 				set { this["row_offset"]=value; }
 			}
 
@@ -387,61 +387,61 @@ namespace Fetch.Report
 
 			public string area_id
 			{
-				get { return (string)this["area_id"]; }
+				get { return IsNull("area_id")?"":(string)this["area_id"]; }
 				set { this["area_id"]=value; }
 			}
 
 			public string result_id
 			{
-				get { return (string)this["result_id"]; }
+				get { return IsNull("result_id")?"":(string)this["result_id"]; }
 				set { this["result_id"]=value; }
 			}
 
 			public int area_mode
 			{
-				get { return (int)this["area_mode"]; }
+				get { return IsNull("area_mode")?0:(int)this["area_mode"]; }
 				set { this["area_mode"]=value; }
 			}
 
 			public int first_row
 			{
-				get { return (int)this["first_row"]; }
+				get { return IsNull("first_row")?0:(int)this["first_row"]; }
 				set { this["first_row"]=value; }
 			}
 
 			public int first_col
 			{
-				get { return (int)this["first_col"]; }
+				get { return IsNull("first_col")?0:(int)this["first_col"]; }
 				set { this["first_col"]=value; }
 			}
 
 			public int size_row
 			{
-				get { return (int)this["size_row"]; }
+				get { return IsNull("size_row")?0:(int)this["size_row"]; }
 				set { this["size_row"]=value; }
 			}
 
 			public int size_col
 			{
-				get { return (int)this["size_col"]; }
+				get { return IsNull("size_col")?0:(int)this["size_col"]; }
 				set { this["size_col"]=value; }
 			}
 
 			public int line_per_page
 			{
-				get { return (int)this["line_per_page"]; }
+				get { return IsNull("line_per_page")?0:(int)this["line_per_page"]; }
 				set { this["line_per_page"]=value; }
 			}
 
 			public int col_per_line
 			{
-				get { return (int)this["col_per_line"]; }
+				get { return IsNull("col_per_line")?0:(int)this["col_per_line"]; }
 				set { this["col_per_line"]=value; }
 			}
 
 			public int pagebreak
 			{
-				get { return (int)this["pagebreak"]; }
+				get { return IsNull("pagebreak")?0:(int)this["pagebreak"]; }
 				set { this["pagebreak"]=value; }
 			}
 
@@ -513,19 +513,19 @@ namespace Fetch.Report
 
 			public string col_id
 			{
-				get { return (string)this["col_id"]; }
+				get { return IsNull("col_id")?"":(string)this["col_id"]; }
 				set { this["col_id"]=value; }
 			}
 
 			public int col_offset
 			{
-				get { return (int)this["col_offset"]; }
+				get { return IsNull("col_offset")?0:(int)this["col_offset"]; }
 				set { this["col_offset"]=value; }
 			}
 
 			public int row_offset
 			{
-				get { return (int)this["row_offset"]; }
+				get { return IsNull("row_offset")?0:(int)this["row_offset"]; }
 				set { this["row_offset"]=value; }
 			}
 
@@ -588,25 +588,25 @@ namespace Fetch.Report
 
 			public string group_id
 			{
-				get { return (string)this["group_id"]; }
+				get { return IsNull("group_id")?"":(string)this["group_id"]; }
 				set { this["group_id"]=value; }
 			}
 
 			public string group_col_id
 			{
-				get { return (string)this["group_col_id"]; }
+				get { return IsNull("group_col_id")?"":(string)this["group_col_id"]; }
 				set { this["group_col_id"]=value; }
 			}
 
 			public string group_mode
 			{
-				get { return (string)this["group_mode"]; }
+				get { return IsNull("group_mode")?"":(string)this["group_mode"]; }
 				set { this["group_mode"]=value; }
 			}
 
 			public string data_col_id
 			{
-				get { return (string)this["data_col_id"]; }
+				get { return IsNull("data_col_id")?"":(string)this["data_col_id"]; }
 				set { this["data_col_id"]=value; }
 			}
 
@@ -666,13 +666,13 @@ namespace Fetch.Report
 
 			public string Outdata_id
 			{
-				get { return (string)this["Outdata_id"]; }
+				get { return IsNull("Outdata_id")?"":(string)this["Outdata_id"]; }
 				set { this["Outdata_id"]=value; }
 			}
 
 			public string Result_id
 			{
-				get { return (string)this["Result_id"]; }
+				get { return IsNull("Result_id")?"":(string)this["Result_id"]; }
 				set { this["Result_id"]=value; }
 			}
 

@@ -157,37 +157,37 @@ namespace Fetch.Report
 
 			public string result_id
 			{
-				get { return (string)this["result_id"]; }
+				get { return IsNull("result_id")?"":(string)this["result_id"]; }
 				set { this["result_id"]=value; }
 			}
 
 			public string filenameformatstr
 			{
-				get { return (string)this["filenameformatstr"]; }
+				get { return IsNull("filenameformatstr")?"":(string)this["filenameformatstr"]; }
 				set { this["filenameformatstr"]=value; }
 			}
 
 			public string CryptMethod
 			{
-				get { return (string)this["CryptMethod"]; }
+				get { return IsNull("CryptMethod")?"":(string)this["CryptMethod"]; }
 				set { this["CryptMethod"]=value; }
 			}
 
 			public string CHNchar2len
 			{
-				get { return (string)this["CHNchar2len"]; }
+				get { return IsNull("CHNchar2len")?"":(string)this["CHNchar2len"]; }
 				set { this["CHNchar2len"]=value; }
 			}
 
 			public string col_filter
 			{
-				get { return (string)this["col_filter"]; }
+				get { return IsNull("col_filter")?"":(string)this["col_filter"]; }
 				set { this["col_filter"]=value; }
 			}
 
 			public string row_filter
 			{
-				get { return (string)this["row_filter"]; }
+				get { return IsNull("row_filter")?"":(string)this["row_filter"]; }
 				set { this["row_filter"]=value; }
 			}
 
@@ -252,7 +252,7 @@ namespace Fetch.Report
 
 			public string position
 			{
-				get { return (string)this["position"]; }
+				get { return IsNull("position")?"":(string)this["position"]; }
 				set { this["position"]=value; }
 			}
 
@@ -320,25 +320,25 @@ namespace Fetch.Report
 
 			public string value
 			{
-				get { return (string)this["value"]; }
+				get { return IsNull("value")?"":(string)this["value"]; }
 				set { this["value"]=value; }
 			}
 
 			public string col_id
 			{
-				get { return (string)this["col_id"]; }
+				get { return IsNull("col_id")?"":(string)this["col_id"]; }
 				set { this["col_id"]=value; }
 			}
 
 			public string rtrim
 			{
-				get { return (string)this["rtrim"]; }
+				get { return IsNull("rtrim")?"":(string)this["rtrim"]; }
 				set { this["rtrim"]=value; }
 			}
 
 			public int length
 			{
-				get { return (int)this["length"]; }
+				get { return IsNull("length")?0:(int)this["length"]; }
 				set { this["length"]=value; }
 			}
 
@@ -464,25 +464,25 @@ namespace Fetch.Report
 
 			public string value
 			{
-				get { return (string)this["value"]; }
+				get { return IsNull("value")?"":(string)this["value"]; }
 				set { this["value"]=value; }
 			}
 
 			public string col_id
 			{
-				get { return (string)this["col_id"]; }
+				get { return IsNull("col_id")?"":(string)this["col_id"]; }
 				set { this["col_id"]=value; }
 			}
 
 			public string rtrim
 			{
-				get { return (string)this["rtrim"]; }
+				get { return IsNull("rtrim")?"":(string)this["rtrim"]; }
 				set { this["rtrim"]=value; }
 			}
 
 			public int length
 			{
-				get { return (int)this["length"]; }
+				get { return IsNull("length")?0:(int)this["length"]; }
 				set { this["length"]=value; }
 			}
 
@@ -544,19 +544,19 @@ namespace Fetch.Report
 
 			public int position
 			{
-				get { return (int)this["position"]; }
+				get { return IsNull("position")?0:(int)this["position"]; }
 				set { this["position"]=value; }
 			}
 
 			public string method
 			{
-				get { return (string)this["method"]; }
+				get { return IsNull("method")?"":(string)this["method"]; }
 				set { this["method"]=value; }
 			}
 
 			public string cols
 			{
-				get { return (string)this["cols"]; }
+				get { return IsNull("cols")?"":(string)this["cols"]; }
 				set { this["cols"]=value; }
 			}
 

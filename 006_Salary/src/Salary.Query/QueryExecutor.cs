@@ -11,6 +11,7 @@ namespace Salary.Query
 	/// <summary>
 	/// 查询执行器：执行若干保存的查询（每个查询实例、每个时间单位一个结果）
 	/// </summary>
+	[Serializable]
 	public class QueryExecutor : IQueryObject
 	{
 		private ArrayList _Executors=new ArrayList();
@@ -146,7 +147,7 @@ namespace Salary.Query
 		{
 			QueryInstance qi=new QueryInstance();
 			QueryItem item=new QueryItem();
-			item.Expression=new Salary.Common.Expression.Expression("count ( "+DataField.EmpID.FieldName+" )");
+			item.Expression=new Salary.Common.Expression.Expression("count("+DataField.EmpID.FieldName+")");
 			qi.Items.AddItem(item);
 			QueryResult qr=new QueryExecutorInstance(qi,info,"",null).ExecuteResult(context,-1,-1);
 			return Convert.ToInt32(qr.DataMatrix.Rows[0][0]);

@@ -13,6 +13,7 @@ namespace Salary.Query
 	/// <summary>
 	/// 查询实例执行器：把查询项的表达式翻译成工资库上的SQL，按运行信息（人员范围、人员类型、时间）执行
 	/// </summary>
+	[Serializable]
 	public class QueryExecutorInstance : IQueryObject
 	{
 		private QueryInstance _Instance;
@@ -122,7 +123,7 @@ namespace Salary.Query
 			RuntimeInfo info=_Info.Clone();
 			info.Time=time;
 			if(_ES!=null)
-				info.EC=info.EC.And(_ES.AllEtypes);
+				info.EC=info.EC.Count==0?_ES.AllEtypes:info.EC.And(_ES.AllEtypes);
 
 			string cols="";
 			for(int i=0;i<_Instance.Items.Count;i++)
