@@ -3,6 +3,7 @@ using System.Collections;
 using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Web;
 using System.Web.UI;
 
 namespace WebApp.Web.Compilation.Runtime
@@ -74,6 +75,15 @@ namespace WebApp.Web.Compilation.Runtime
 		{
 			FieldInfo f = type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (f != null) f.SetValue(target, value);
+		}
+
+		/// <summary>处理请求 url 的页面：站点中的页面文件 path（物理路径，可用 \ 分隔）编译出的页面实例</summary>
+		public static IHttpHandler LoadPage(HttpContext context, string requestType, string url, string path)
+		{
+			string physical = System.IO.Path.GetFullPath(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+			string root = System.IO.Path.GetFullPath(HttpRuntime.AppDomainAppPath);
+			string virtualPath = "~/" + physical.Substring(root.Length).TrimStart(System.IO.Path.DirectorySeparatorChar).Replace(System.IO.Path.DirectorySeparatorChar, '/');
+			return PageParser.GetCompiledPageInstance(virtualPath, physical, context);
 		}
 	}
 }

@@ -44,7 +44,7 @@ namespace Salary.Web.Query
 					throw new Exception("缺少合法QueryID");
 				}
 				if (QoA==null || QoA.Length==0) throw new Exception("缺少合法QueryID");
-				Salary.Common.Time.TimeScope.TimeUnit timeUnit=Salary.Common.Time.TimeScope.TimeUnit.Date;
+				Salary.Common.Time.TimeScope.TimeUnit timeUnit=Salary.Common.Time.TimeScope.TimeUnit.Empty;
 				string TimeUnit=Request.QueryString["TimeUnit"];
 				if (TimeUnit!=null)
 					switch (TimeUnit.ToLower())

@@ -13,13 +13,11 @@ namespace Salary.Web.Query {
     using Salary.Common.Etype;
     using Salary.Common.Context;
     using Salary.Common.Enum;
-    using fetch.webcontrols;
     using System.Collections;
     using System.IO;
     using System.Reflection;
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
-    using fetch.webcontrols.Other;
     using Salary.DataConfig.Field;
     using System.Web.UI;
     using Salary.Common.Time;

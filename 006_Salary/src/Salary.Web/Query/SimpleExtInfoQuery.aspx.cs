@@ -434,7 +434,7 @@ namespace Salary.Web.Query
 			}
 			else
 			{
-				QueryItemList items=BaseInfoItemList.GetBaseItemList(DataTableCategoryEnum.EMP_INFO,context);
+				QueryItemList items=BaseInfoItemList.GetBaseItemList(DataTableCategoryEnum.Employee,context);
 				for(int i=0;i<items.Count;i++)
 				{
 					if(i>0)

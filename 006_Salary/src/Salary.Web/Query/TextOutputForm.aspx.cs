@@ -196,11 +196,11 @@ namespace Salary.Web.Query
 						return;
 					}
 					//所要读的文本模版所在路径
-					string source = ApplicationConfiguration.ApplicationFilePath+@"\TextOutputConfig\";
+					string sourceDir = ApplicationConfiguration.ApplicationFilePath+@"\TextOutputConfig\";
 					//存放的路径
 					string dest = ApplicationConfiguration.ApplicationFilePath+@"\TextOutputInstance\";
 					//对应报表的模版文件名+路径
-					string sourceFileName=source+searchByID.FormatFile;
+					string sourceFileName=sourceDir+searchByID.FormatFile;
 					//取得模版
 					TextFrame frame=new TextFrame();
 

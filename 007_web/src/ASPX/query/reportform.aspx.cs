@@ -3,8 +3,6 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using Fch.Web.Functions;
-using Fch.Web.UI;
 using Salary.Rule;
 using Salary.Common;
 using Salary.Web.Query;

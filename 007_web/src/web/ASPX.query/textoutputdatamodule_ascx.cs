@@ -11,7 +11,6 @@ namespace ASPX.query {
     using System.Web.UI.WebControls;
     using System.Web.UI.HtmlControls;
     using System.Web.UI;
-    using WebApp.Web.Adapter;
     
     
     [CompilerGlobalScopeAttribute()]

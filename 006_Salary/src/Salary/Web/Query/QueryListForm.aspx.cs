@@ -7,7 +7,6 @@ namespace Salary.Web.Query
 	using Salary.Query;
 	using Salary.Query.DataAccess;
 	using Salary.Common.Context;
-    using Salary.Common.Purview;
     using Salary.Common.Etype;
     using Salary.Common;
 

@@ -416,7 +416,7 @@ namespace Salary.Web.Query
 				}
 				else
 				{
-					BackgroundTaskContainer.TaskException(this.BackgroundTaskID,new ApplicationException("没有生成任何数据"));
+					BackgroundTaskContainer.TaskException(this.BackgroundTaskID,new System.ApplicationException("没有生成任何数据"));
 				}
 
 			}

@@ -1,7 +1,6 @@
 using System.Web;
 using WebApp.Web.Compilation.Runtime;
 using Salary.SystemFramework;
-using Salary.Common.Purview;
 
 namespace Salary.Web.Query
 {

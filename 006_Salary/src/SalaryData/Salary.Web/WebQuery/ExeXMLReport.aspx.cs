@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Salary.UIP;
-using Salary.Web.WFControl;
 using Salary.Common.Context;
 using Salary.DataAccess;
 using Salary.Query;

@@ -5,7 +5,6 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using Salary.Web.WFControl;
 using Fetch.Common;
 using Salary.Common.Etype;
 using Salary.Query;
@@ -16,7 +15,6 @@ using Salary.Common.Context;
 using Salary.Common.Time;
 using Salary.Purview;
 using Salary.SystemFramework;
-using Fetch.Common.FC;
 
 namespace Salary.Web.Query
 {

@@ -6,7 +6,6 @@ using Salary.Common.Context;
 using Fetch.Common;
 using Salary.Common.Etype;
 using Salary.DataAccess;
-using Salary.Web.WFControl;
 
 
 namespace Salary.Web.Query

@@ -12,8 +12,6 @@ using Salary.DataConfig;
 using Salary.Common.Expression;
 using Salary.Common.Time ; 
 using Salary.Common.Context;
-using Salary.Common.WebControls;
-using Salary.GlobalQuery;
 using Salary.Purview ; 
 using Salary.Query ; 
 using Salary.Query.DataAccess ; 
@@ -22,7 +20,6 @@ using Salary.Web.Common.Field;
 using Salary.Web.Common.Expression ; 
 
 using Salary.DataModi ; 
-using Salary.DataModi.DataAccess ; 
 
 namespace Salary.Web.Query
 {

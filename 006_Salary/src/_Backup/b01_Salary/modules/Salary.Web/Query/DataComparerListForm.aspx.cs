@@ -6,7 +6,6 @@ using System.Web.UI.HtmlControls;
 using Fetch.Common;
 using Salary.Common ; 
 using Salary.Common.Context ; 
-using Salary.Common.WebControls ; 
 using Salary.Query ; 
 using Salary.Query.DataAccess ; 
 using Salary.Web.Common.Expression ; 
