@@ -10,8 +10,12 @@ using Xunit;
 
 namespace Salary.Tests
 {
+    /// <summary>The rule tests change seeded rows for a moment: they run alone, without the site.</summary>
+    [CollectionDefinition("QueryRules", DisableParallelization = true)]
+    public class QueryRulesCollection { }
+
     /// <summary>Query engine, data compare, text and Excel report builders (part 003) against the seeded database.</summary>
-    [Collection("Site")]
+    [Collection("QueryRules")]
     public class QueryRuleTests
     {
         static string Root
