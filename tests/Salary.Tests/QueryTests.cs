@@ -93,12 +93,12 @@ namespace Salary.Tests
         public void DataCompareFindsNewRemovedAndChangedEmployees()
         {
             var context = new SystemContext(null);
-            // November is history (the *His tables); in December 0004 joins, 0003 leaves and 0002 moves from 财务处 to 人事处
+            // November is history (the *His tables); in December 4 joins, 3 leaves and 2 moves from 财务处 to 人事处
             context.ExecuteNonQuery("insert into employeefixhis select * from employeefix");
             context.ExecuteNonQuery("insert into departmentfixhis select * from departmentfix");
-            context.ExecuteNonQuery("delete from employeefix where emp_id='0003'");
-            context.ExecuteNonQuery("update employeefix set dept_id='02' where emp_id='0002'");
-            context.ExecuteNonQuery("insert into employeefix values ('0004','赵六','02','',1,'','','','','2026-12-01','9999-12-31','2000-01-01','9999-12-31')");
+            context.ExecuteNonQuery("delete from employeefix where emp_id=3");
+            context.ExecuteNonQuery("update employeefix set dept_id=2 where emp_id=2");
+            context.ExecuteNonQuery("insert into employeefix values (4,'赵六',2,0,1,'','','','','2026-12-01','9999-12-31','2000-01-01','9999-12-31')");
             try
             {
                 var define = Salary.Query.DataAccess.DataCompareDefineDataAccess.SearcherById(new Guid("00000000-0000-0000-0000-000000000521"), context);
@@ -110,8 +110,8 @@ namespace Salary.Tests
                 Assert.Equal("王五", Assert.Single(removed.Select()) ["emp_name"]);
                 Assert.Equal("赵六", Assert.Single(added.Select())["emp_name"]);
                 Assert.Equal(2, changed.Rows.Count);
-                Assert.Equal("01", changed.Select("bgn_date='2026-11-01'")[0]["dept_id"].ToString());
-                Assert.Equal("02", changed.Select("bgn_date='2026-12-01'")[0]["dept_id"].ToString());
+                Assert.Equal("1", changed.Select("bgn_date='2026-11-01'")[0]["dept_id"].ToString());
+                Assert.Equal("2", changed.Select("bgn_date='2026-12-01'")[0]["dept_id"].ToString());
 
                 define.CompareNew = false;
                 comparer = new DataComparer(define, new DateTime(2026, 12, 1), new DateTime(2026, 11, 1), new DateTime(2026, 12, 1), new RuntimeInfo(context));
@@ -120,9 +120,9 @@ namespace Salary.Tests
             }
             finally
             {
-                context.ExecuteNonQuery("delete from employeefix where emp_id='0004'");
-                context.ExecuteNonQuery("update employeefix set dept_id='01' where emp_id='0002'");
-                context.ExecuteNonQuery("insert into employeefix select * from employeefixhis where emp_id='0003'");
+                context.ExecuteNonQuery("delete from employeefix where emp_id=4");
+                context.ExecuteNonQuery("update employeefix set dept_id=1 where emp_id=2");
+                context.ExecuteNonQuery("insert into employeefix select * from employeefixhis where emp_id=3");
                 context.ExecuteNonQuery("delete from employeefixhis");
                 context.ExecuteNonQuery("delete from departmentfixhis");
             }
