@@ -53,6 +53,15 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void AKeywordAddedForTheDeptTreeIsOfferedThere()
+        {
+            var b = LoggedOn();
+            string key = "单位" + System.Guid.NewGuid().ToString("N").Substring(0, 6);
+            Assert.Equal("Success", b.Get("/Common/Runtime/DeptTreeModuleBehind.aspx?Action=Add&Key=" + System.Uri.EscapeDataString(key)).Trim());
+            Assert.Contains(key, b.Get("/Common/Runtime/DeptTreeModule.aspx"));
+        }
+
+        [Fact]
         public void MultiDeptTreeSelectsAUnitWithItsSubunits()
         {
             var b = LoggedOn();
