@@ -22,6 +22,7 @@ namespace Salary.Web.Query {
     using System.Web.UI;
     using Salary.Common.Time;
     using Salary.SystemFramework;
+    using DataTable = System.Data.DataTable;
 
 
 	[NotMasteredAttribute()]
