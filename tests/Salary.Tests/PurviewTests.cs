@@ -242,9 +242,15 @@ namespace Salary.Tests
             clerk.Post("TxtVersion", "9.9", "Button1", "保存");
             Assert.Equal("6.1", Db.Scalar("select parameter_value from ApplicationParameter where parameter_name='版本'"));
         }
+    }
 
-        // The purview rules the pages rest on, through PurviewManager as the pages call it.
+    /// <summary>The purview rules the pages rest on, through PurviewManager as the pages call it; they change seeded rows for a moment, so they run alone.</summary>
+    [CollectionDefinition("PurviewRules", DisableParallelization = true)]
+    public class PurviewRulesCollection { }
 
+    [Collection("PurviewRules")]
+    public class PurviewRuleTests
+    {
         static Context As(string loginName, string loginClass = "DefaultLogin")
         {
             if (LoginManager.logins.Count == 0) LoginManager.Init();
@@ -257,7 +263,7 @@ namespace Salary.Tests
             Assert.True(PurviewManager.HasRawPurview("权限修改", As("admin")));
             Assert.False(PurviewManager.HasRawPurview("权限修改", As("clerk")));
             Assert.False(PurviewManager.HasRawPurview("没有这个系统权限", As("admin")));
-            Db.Scalar("insert into RawPurview values (90, '未映射', 0)");
+            Db.Scalar("replace into RawPurview values (90, '未映射', 0)");
             Assert.False(PurviewManager.HasRawPurview("未映射", As("admin")));
         }
 
