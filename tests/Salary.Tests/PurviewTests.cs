@@ -81,7 +81,7 @@ namespace Salary.Tests
             b.PostBack("BtnSave", "", "TxtName", "zhao", "TxtRealName", "赵六", "TxtPwd", "pw", "TxtPwdAgain", "pw");
             Assert.Equal("赵六", Db.Scalar("select real_name from Logon where login_name='zhao'"));
             Assert.Equal(1, Count("select count(*) from LogonRole where login_name='zhao' and role_id=2"));
-            Assert.NotNull(LoginManager.login("zhao", "pw"));
+            Assert.True(LoginManager.login("zhao", "pw").Vertifyed);
         }
 
         [Fact]
