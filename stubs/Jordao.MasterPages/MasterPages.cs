@@ -26,7 +26,7 @@ namespace Jordao.MasterPages
 	{
 	}
 
-	/// <summary>Where the page's own content goes.</summary>
+	/// <summary>Marks where the page's own content stands in the master's layout.</summary>
 	public class MasterPlaceHolder : PlaceHolder
 	{
 	}
@@ -70,21 +70,24 @@ namespace Jordao.MasterPages
 			return null;
 		}
 
-		/// <summary>Puts the page's form content into this master and this master into the form.</summary>
+		/// <summary>
+		/// Puts this master at the top of the page's form and the page's ILeftControl controls into its LeftPlaceHolder;
+		/// the page's other controls stay where they are (after the master), so their ids and names stay as the page's scripts use them.
+		/// </summary>
 		internal void Wrap(HtmlForm form)
 		{
-			Control content = Find(this, typeof(MasterPlaceHolder));
 			Control left = Find(this, typeof(LeftPlaceHolder));
 			Control[] children = new Control[form.Controls.Count];
 			form.Controls.CopyTo(children, 0);
 			foreach (Control c in children)
 			{
-				if (c is ITopControl) continue;
-				form.Controls.Remove(c);
-				if (c is ILeftControl && left != null) left.Controls.Add(c);
-				else if (content != null) content.Controls.Add(c);
+				if (c is ILeftControl && left != null)
+				{
+					form.Controls.Remove(c);
+					left.Controls.Add(c);
+				}
 			}
-			form.Controls.Add(this);
+			form.Controls.AddAt(0, this);
 		}
 	}
 
