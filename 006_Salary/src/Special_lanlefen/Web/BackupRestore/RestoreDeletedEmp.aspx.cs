@@ -266,7 +266,7 @@ namespace Salary.Web.BackupRestore
             {
                 cont.BeginTrans();
                 Hashtable ret_result = new Hashtable();
-                Salary.DataAccess.ObjectRestore.Restore(Salary.Common.Field.DataTableCategoryEnum.EFFECTS, (int[])empids.ToArray(typeof(Int32)),
+                Salary.DataAccess.ObjectRestore.Restore(Salary.Common.Field.DataTableCategoryEnum.Employee, (int[])empids.ToArray(typeof(Int32)),
                     Salary.Common.Time.TimeController.CurrentDate(cont), Salary.Common.Time.TimeController.CurrentDate(cont), cont, ret_result);
                 cont.Commit();
                 
