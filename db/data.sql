@@ -169,3 +169,5 @@ INSERT INTO Menu VALUES (511, 5, 12, '数据比较定义', '', '/Query/DataCompa
 INSERT INTO Menu VALUES (512, 5, 13, '数据比较列表', '', '/Query/DataComparerDefineListForm.aspx', '', '', NULL);
 INSERT INTO Menu VALUES (513, 5, 14, '人员变动', '本月与上月比较', '/Query/DataCompareShow.aspx?dataCompareID=00000000-0000-0000-0000-000000000521', '', '', NULL);
 INSERT INTO Menu VALUES (514, 6, 20, '下级送盘下载', '', '/UIP/DownloadText.aspx', '', '', NULL);
+-- History data unload/load (core): menu entries 700-799
+INSERT INTO Menu VALUES (700, 1, 20, '历史数据', '卸载、恢复历史数据', '/BackupRestore/HistoryDataForm.aspx', '', '', NULL);
