@@ -89,6 +89,14 @@ namespace Fetch.DatabaseAccess
 		{
 			IDbConnection connection = Factory.CreateConnection();
 			connection.ConnectionString = DbConnectString;
+			MySqlConnection mysql = connection as MySqlConnection;
+			if (mysql != null)
+				mysql.StateChange += delegate(object sender, StateChangeEventArgs e)
+				{
+					// 表达式中函数名与括号间有空格（count ( emp_id )），与 SQL Server 一样允许
+					if (e.CurrentState == ConnectionState.Open)
+						new MySqlCommand("set session sql_mode=concat(@@sql_mode,',IGNORE_SPACE')", mysql).ExecuteNonQuery();
+				};
 			return connection;
 		}
 
