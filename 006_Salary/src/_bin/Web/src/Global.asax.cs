@@ -50,7 +50,7 @@ namespace Salary.Web
 			{
 				binPath = ApplicationConfiguration.AppRoot;
 			}
-			binPath += "\\bin";
+			binPath = Path.Combine(binPath,"bin");
 			PreBegin();
 			if(MeansBegin())
 			{
@@ -84,7 +84,7 @@ namespace Salary.Web
 			try
 			{
 				sysContext.Open();
-				Special.Lanlefen.TempBug b = new Special.Lanlefen.TempBug(sysContext);
+				global::Special.Lanlefen.TempBug b = new global::Special.Lanlefen.TempBug(sysContext);
 				b.Execute();
 				if(b.NeedReboot)
 				{
@@ -123,7 +123,7 @@ namespace Salary.Web
 						string usercode = exchangefiles[i].Replace(tempdir,"").Replace(".exchange","");
 						try
 						{
-							Salary.Feedback.Exchange exchange1 = new Exchange(exchangefiles[i]);
+							Exchange exchange1 = new Exchange(exchangefiles[i]);
 							exchange1.bktaskId = BeginTaskID;
 							exchange1.Accept(sysContext1,true);
 							if(exchange1.ErrorMessage.Length>0)MailManager.SendRichMessage(usercode,"升级出现错误",String.Join( "<br>",exchange1.ErrorMessage));
@@ -185,11 +185,11 @@ namespace Salary.Web
 		private bool MeansBegin()
 		{
 			bool updated = false;
-			foreach(string s in Directory.GetFiles(binPath+@"\","temp_temp_*.dll"))
+			foreach(string s in Directory.GetFiles(binPath,"temp_temp_*.dll"))
 			{
 				try
 				{
-					string s2 = s.Replace(@"\temp_temp_",@"\");
+					string s2 = Path.Combine(binPath,Path.GetFileName(s).Substring(10));
 					File.Copy(s,s2,true);
 					File.Delete(s);
 					updated = true;
@@ -198,13 +198,13 @@ namespace Salary.Web
 				{
 				}
 			}
-			if(Directory.Exists(binPath+@"\Temp"))
+			if(Directory.Exists(Path.Combine(binPath,"Temp")))
 			{
-				foreach(string s in Directory.GetFiles(binPath+@"\Temp","*.dll"))
+				foreach(string s in Directory.GetFiles(Path.Combine(binPath,"Temp"),"*.dll"))
 				{
 					try
 					{
-						File.Copy(s,binPath+@"\"+Path.GetFileName(s),true);
+						File.Copy(s,Path.Combine(binPath,Path.GetFileName(s)),true);
 						File.Delete(s);
 						updated = true;
 					}
