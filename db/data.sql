@@ -171,3 +171,6 @@ INSERT INTO Menu VALUES (513, 5, 14, '人员变动', '本月与上月比较', '/
 INSERT INTO Menu VALUES (514, 6, 20, '下级送盘下载', '', '/UIP/DownloadText.aspx', '', '', NULL);
 -- History data unload/load (core): menu entries 700-799
 INSERT INTO Menu VALUES (700, 1, 20, '历史数据', '卸载、恢复历史数据', '/BackupRestore/HistoryDataForm.aspx', '', '', NULL);
+INSERT INTO rules VALUES ('00000000-0000-0000-0000-000000000405', '岗位津贴基数', '按人员类型查参数表', 2, NULL, 0, '', 1);
+INSERT INTO RuleVersion VALUES ('00000000-0000-0000-0001-000000000405', '00000000-0000-0000-0000-000000000405', '岗位津贴基数',
+  '<Detail param="1" call="1" condition=""><Div name="人员类型" exp="etype_id" /><Val name="标准" field="eun22" /></Detail>', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');

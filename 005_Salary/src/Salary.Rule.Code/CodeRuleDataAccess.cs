@@ -1,6 +1,5 @@
 using System;
 using Salary.Common.Context;
-using Salary.Common.Time;
 using Salary.Rule.Common;
 
 namespace Salary.Rule.Code
@@ -21,16 +20,7 @@ namespace Salary.Rule.Code
 		/// </summary>
 		public static CodeRule SearchFirstByRule(RuleData rule, Context context)
 		{
-			CodeRule code = (CodeRule)RuleVersion.SearchAt(typeof(CodeRule), rule, TimeController.CurrentDate(context), context);
-			if (code == null)
-			{
-				RuleVersion[] list = RuleVersion.Search(typeof(CodeRule), "rule_id=" + context.db.DBString(rule.ID.ToString()), context);
-				if (list.Length == 0)
-					return null;
-				code = (CodeRule)list[list.Length - 1];
-				code.Rule = rule;
-			}
-			return code;
+			return (CodeRule)RuleVersion.SearchFirst(typeof(CodeRule), rule, context);
 		}
 
 		/// <summary>

@@ -119,6 +119,8 @@ namespace Salary.Rule
 					return ExecuteCode((Code.CodeRule)Version(typeof(Code.CodeRule), rule));
 				case RuleType.FORMULA:
 					return ((Salary.Rule.Formula.FormulaRule)Version(typeof(Salary.Rule.Formula.FormulaRule), rule)).Execute(IDCondition(), _Context);
+				case RuleType.PARAM:
+					return ((Salary.Rule.Parameter.ParamRule)Version(typeof(Salary.Rule.Parameter.ParamRule), rule)).Execute(IDCondition(), _WorkingDate, _Context);
 				default:
 					throw new Salary.SystemFramework.ApplicationException("不能执行" + rule.RuleTypeDesc + "类型的计算方法" + rule.RuleName);
 			}
@@ -237,6 +239,20 @@ namespace Salary.Rule
 					v = RuleVersion.SearchAt(typeof(Salary.Rule.Formula.FormulaRule), rule, _WorkingDate, _Context);
 					if (v != null)
 						((Salary.Rule.Formula.FormulaRule)v).Describe(deep + 1, list);
+					break;
+				case RuleType.PARAM:
+					v = RuleVersion.SearchAt(typeof(Salary.Rule.Parameter.ParamRule), rule, _WorkingDate, _Context);
+					if (v != null)
+					{
+						Salary.Rule.Parameter.ParamRule pr = (Salary.Rule.Parameter.ParamRule)v;
+						Salary.Rule.Parameter.Parameter p = Salary.Rule.Parameter.ParameterDataAccess.SearchByID(pr.ParamID, _Context);
+						list.Add(new DescriptionItem((pr.CallType == Salary.Rule.Parameter.ParamRule.ParamCallType.Sum ? "求和" : "查询") + "参数表 " + (p == null ? pr.ParamID.ToString() : p.Name), deep + 1));
+						foreach (Salary.Common.Expression.Expression e in pr.Divs)
+							list.Add(new DescriptionItem(e.Name + " = " + e.Exp, deep + 2));
+						for (int i = 0; i < pr.Vals.Count; i++)
+							if (pr.Vals[i].Value != "")
+								list.Add(new DescriptionItem(pr.Vals[i].Value + " = " + pr.Vals[i].Text, deep + 2));
+					}
 					break;
 			}
 		}

@@ -106,10 +106,11 @@ namespace Salary.Rule.Common
 			return v;
 		}
 
+		/// <summary>内容（名称和明细）相同；相同时保存只改日期，不同时按时间序列另立版本</summary>
 		public bool SameWith(ITime obj)
 		{
 			RuleVersion v = obj as RuleVersion;
-			return v != null && !IsNew && v._ID == _ID;
+			return v != null && v.GetType() == GetType() && v._Name == _Name && v.DetailXml() == DetailXml();
 		}
 
 		public ITime Raw(Context context)
@@ -176,6 +177,23 @@ namespace Salary.Rule.Common
 				return null;
 			list[list.Length - 1].Rule = rule;
 			return list[list.Length - 1];
+		}
+
+		/// <summary>
+		/// 计算方法在当前工作日期有效的版本，没有则取最后一个版本，都没有为 null
+		/// </summary>
+		public static RuleVersion SearchFirst(Type type, RuleData rule, Context context)
+		{
+			RuleVersion v = SearchAt(type, rule, TimeController.CurrentDate(context), context);
+			if (v == null)
+			{
+				RuleVersion[] list = Search(type, "rule_id=" + RuleDb.S(context, rule.ID.ToString()), context);
+				if (list.Length == 0)
+					return null;
+				v = list[list.Length - 1];
+				v.Rule = rule;
+			}
+			return v;
 		}
 
 		#region 明细 xml 的读写

@@ -1,6 +1,5 @@
 using System;
 using Salary.Common.Context;
-using Salary.Common.Time;
 using Salary.Rule.Common;
 
 namespace Salary.Rule.Line
@@ -21,16 +20,7 @@ namespace Salary.Rule.Line
 		/// </summary>
 		public static LineRule SearchFirstByRule(RuleData rule, Context context)
 		{
-			LineRule line = (LineRule)RuleVersion.SearchAt(typeof(LineRule), rule, TimeController.CurrentDate(context), context);
-			if (line == null)
-			{
-				RuleVersion[] list = RuleVersion.Search(typeof(LineRule), "rule_id=" + context.db.DBString(rule.ID.ToString()), context);
-				if (list.Length == 0)
-					return null;
-				line = (LineRule)list[list.Length - 1];
-				line.Rule = rule;
-			}
-			return line;
+			return (LineRule)RuleVersion.SearchFirst(typeof(LineRule), rule, context);
 		}
 
 		/// <summary>

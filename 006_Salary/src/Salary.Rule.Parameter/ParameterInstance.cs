@@ -19,6 +19,7 @@ namespace Salary.Rule.Parameter
 		private int _ParameterID;
 		private string _Table = "";
 		private string _CopyFrom = "";
+		private bool _Changed;
 		public Parameter _Parameter;
 		private DateTime _Bgn_Date, _End_Date, _Implement_Date, _Disable_Date;
 
@@ -49,7 +50,9 @@ namespace Salary.Rule.Parameter
 		/// <summary>用新数据替换本版本的数据（先按时间序列保存版本）；每行为各标题值和各数值</summary>
 		public void SetRows(ArrayList rows, Context context)
 		{
+			_Changed = true;
 			TimeController.Save(this, context);
+			_Changed = false;
 			context.ExecuteNonQuery("delete from " + _Table);
 			foreach (object[] row in rows)
 			{
@@ -154,10 +157,11 @@ namespace Salary.Rule.Parameter
 			return p;
 		}
 
+		/// <summary>同一版本且数据未改；数据改了时保存按时间序列另立版本</summary>
 		public bool SameWith(ITime obj)
 		{
 			ParameterInstance p = obj as ParameterInstance;
-			return p != null && _ID != 0 && p._ID == _ID;
+			return p != null && _ID != 0 && p._ID == _ID && !p._Changed && !_Changed;
 		}
 
 		public ITime Raw(Context context)
