@@ -81,6 +81,18 @@ INSERT INTO Keyword VALUES (1, '津贴', '各类津贴补贴');
 INSERT INTO RuleKeyword VALUES (1, '00000000-0000-0000-0000-000000000402');
 INSERT INTO RuleFile VALUES ('00000000-0000-0000-0002-000000000401', '工资调整通知', '人发〔2026〕1号', '人事处', '财务处', '2026-11-30 0:00:00', '', '调整');
 
+-- A parameter table: 岗位津贴标准 by 人员类型 (one title, one value), version from 2000
+INSERT INTO ParamDiv VALUES (1, '人员类型', 'c', 'n', '');
+INSERT INTO ParamDivScale VALUES (1, 1, '1', 1, '在职人员', 0, 0), (1, 2, '2', 2, '离退休人员', 0, 0);
+INSERT INTO Parameter VALUES (1, '岗位津贴标准', '津贴');
+INSERT INTO ParameterDiv VALUES (1, 1, 1);
+INSERT INTO ParameterVal VALUES (1, 1, '标准', 'a', '', 0);
+INSERT INTO ParameterInstance VALUES (1, 1, '2000-01-01', 'ParamInst1', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
+CREATE TABLE ParamInst1 (div_1 VARCHAR(100), val_1 DECIMAL(18,2));
+INSERT INTO ParamInst1 VALUES ('1', 300), ('2', 120);
+INSERT INTO rules VALUES ('00000000-0000-0000-0000-000000000405', '岗位津贴基数', '按人员类型查参数表', 2, NULL, 0, '', 1);
+INSERT INTO RuleVersion VALUES ('00000000-0000-0000-0001-000000000405', '00000000-0000-0000-0000-000000000405', '岗位津贴基数',
+  '<Detail param="1" call="1" condition=""><Div name="人员类型" exp="etype_id" /><Val name="标准" field="eun22" /></Detail>', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
 -- Rule pages (menu 400-499)
 INSERT INTO Menu VALUES (400, 4, 1, '计算方法', '全部计算方法', '/Rule/RuleManagerForm.aspx', '', '', NULL),
   (401, 4, 2, '代码计算方法', '新建代码计算方法', '/Rule/Code/CodeRuleForm.aspx', '', '', NULL),
@@ -101,15 +113,6 @@ INSERT INTO Menu VALUES (400, 4, 1, '计算方法', '全部计算方法', '/Rule
   (416, 4, 17, '执行：月末结转', '执行代码计算方法 月末结转', '/Common/RuleExecuteForm.aspx?RuleID=00000000-0000-0000-0000-000000000401', '', '', NULL),
   (417, 4, 18, '说明：月度计算', '计算方法说明', '/Rule/RuleDescripForm.aspx?RuleID=00000000-0000-0000-0000-000000000403', '', '', NULL);
 
--- A parameter table: 岗位津贴标准 by 人员类型 (one title, one value), version from 2000
-INSERT INTO ParamDiv VALUES (1, '人员类型', 'c', 'n', '');
-INSERT INTO ParamDivScale VALUES (1, 1, '1', 1, '在职人员', 0, 0), (1, 2, '2', 2, '离退休人员', 0, 0);
-INSERT INTO Parameter VALUES (1, '岗位津贴标准', '津贴');
-INSERT INTO ParameterDiv VALUES (1, 1, 1);
-INSERT INTO ParameterVal VALUES (1, 1, '标准', 'a', '', 0);
-INSERT INTO ParameterInstance VALUES (1, 1, '2000-01-01', 'ParamInst1', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
-CREATE TABLE ParamInst1 (div_1 VARCHAR(100), val_1 DECIMAL(18,2));
-INSERT INTO ParamInst1 VALUES ('1', 300), ('2', 120);
 
 -- Feedback and exchange (menu 600-699): build, receive and approve feedback; generate and accept exchange bags
 INSERT INTO Menu VALUES (600, 6, 1, '生成上报', '按上报格式生成上报数据并下载', '/UIP/Task.aspx?task=生成上报&FeedbackType=生成上报&frame=工资上报', '', '', NULL);
@@ -171,6 +174,3 @@ INSERT INTO Menu VALUES (513, 5, 14, '人员变动', '本月与上月比较', '/
 INSERT INTO Menu VALUES (514, 6, 20, '下级送盘下载', '', '/UIP/DownloadText.aspx', '', '', NULL);
 -- History data unload/load (core): menu entries 700-799
 INSERT INTO Menu VALUES (700, 1, 20, '历史数据', '卸载、恢复历史数据', '/BackupRestore/HistoryDataForm.aspx', '', '', NULL);
-INSERT INTO rules VALUES ('00000000-0000-0000-0000-000000000405', '岗位津贴基数', '按人员类型查参数表', 2, NULL, 0, '', 1);
-INSERT INTO RuleVersion VALUES ('00000000-0000-0000-0001-000000000405', '00000000-0000-0000-0000-000000000405', '岗位津贴基数',
-  '<Detail param="1" call="1" condition=""><Div name="人员类型" exp="etype_id" /><Val name="标准" field="eun22" /></Detail>', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
