@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Jordao.MasterPages;
-using Salary.Common.Data;
 
 namespace Salary.Web.AjaxNet
 {

@@ -12,7 +12,7 @@ namespace ASPX.special.tfgz {
     
     
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class zszzbpreform_aspx : Special.TFGZ.ZS.ZSZZBPreForm, System.Web.SessionState.IRequiresSessionState {
+    public class zszzbpreform_aspx : Salary.Web.Special.TFGZ.ZZBPreForm, System.Web.SessionState.IRequiresSessionState {
         
         private System.Web.UI.WebControls.TableItemStyle __control2;
         

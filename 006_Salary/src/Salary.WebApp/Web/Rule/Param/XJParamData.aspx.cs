@@ -11,13 +11,9 @@ using Salary.UIP;
 using Salary.DataAccess;
 using Salary.Common.Context;
 using Salary.Rule.Parameter;
-using Salary.Web.Common.Module;
 
 using Fetch.Common;
 using Fetch.DatabaseAccess;
-using Salary.Rule.Expression;
-using Salary.Rule.Algorithm.Unit;
-using Salary.Common.Authorization;
 
 using Track=System.Diagnostics.Trace;
 
