@@ -1,0 +1,48 @@
+using System.IO;
+using Xunit;
+
+namespace Salary.Tests
+{
+    [Collection("Site")]
+    public class HistoryDataTests
+    {
+        readonly Site site;
+        public HistoryDataTests(Site site) { this.site = site; }
+
+        static void History(string sql)
+        {
+            foreach (var t in new[] { "EmployeeFixHis where emp_id=90", "EmployeeUnFixHis where emp_id=90", "DepartmentFixHis where dept_id=9", "DepartmentUnFixHis where dept_id=9" })
+                Db.Scalar("delete from " + t);
+            if (sql != null) foreach (var s in sql.Split(';')) Db.Scalar(s);
+        }
+
+        /// <summary>Chooses an action on the first panel, sees August 2026 offered and confirms it.</summary>
+        static void Choose(Browser b, string action, string button, string text)
+        {
+            b.Get("/BackupRestore/HistoryDataForm.aspx");
+            b.Post("RBLFirst", action, "Button1_ok", "下一步");
+            Assert.Contains("2026年8月", b.Html);
+            b.Post(button, text);
+        }
+
+        [Fact]
+        public void A_month_of_history_is_unloaded_to_a_file_and_loaded_back()
+        {
+            // unit 9 with employee 90, whose August 2026 lies in the history tables
+            History("insert into DepartmentFixHis values (9,'历史处',0,'','009','',0,0,'2000-01-01','2026-11-30','2000-01-01','9999-12-31');"
+                + "insert into DepartmentUnFixHis values (9,NULL,NULL,0,0,0,0,NULL,'2026-08-01','2026-08-31','2026-08-01','9999-12-31');"
+                + "insert into EmployeeFixHis values (90,'赵六',9,0,1,'','','C001','','2000-01-01','2026-11-30','2000-01-01','9999-12-31');"
+                + "insert into EmployeeUnFixHis values (90,'',1234.5,0,'2026-08-01','2026-08-31','2026-08-01','9999-12-31')");
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            Choose(b, "Export", "Btn2_ok", "卸载");
+            Assert.Equal(0L, Db.Scalar("select count(*) from EmployeeUnFixHis where emp_id=90"));
+            Assert.Equal(0L, Db.Scalar("select count(*) from DepartmentUnFixHis where dept_id=9"));
+
+            Choose(b, "ImportMonth", "Btn3_ok", "恢复");
+            Assert.Equal(1234.5m, Db.Scalar("select eun16 from EmployeeUnFixHis where emp_id=90 and bgn_date='2026-08-01'"));
+            Assert.Equal(1L, Db.Scalar("select count(*) from DepartmentUnFixHis where dept_id=9"));
+            History(null);
+        }
+    }
+}
