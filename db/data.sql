@@ -2,7 +2,7 @@
 
 -- One administrator (admin/admin) with every purview
 INSERT INTO LoginClass VALUES ('DefaultLogin', '系统用户'), ('FsWebLogin', '网络用户');
-INSERT INTO Logon VALUES ('admin', 'DefaultLogin', '系统管理员', 'admin', ''), ('user1', 'DefaultLogin', '操作员一', '1234', ''),
+INSERT INTO Logon VALUES ('admin', 'DefaultLogin', '系统管理员', 'admin', 'DefaultEtype|c|*0'), ('user1', 'DefaultLogin', '操作员一', '1234', ''),
   ('1', 'FsWebLogin', '张三', '1234', 'EmpID|n|1~NetLogin|c|y');
 INSERT INTO Role VALUES (1, '系统管理员', '拥有全部权限');
 INSERT INTO Purview VALUES (1, '系统管理', '系统级管理权限');
@@ -115,11 +115,11 @@ INSERT INTO Menu VALUES (400, 4, 1, '计算方法', '全部计算方法', '/Rule
 
 
 -- Feedback and exchange (menu 600-699): build, receive and approve feedback; generate and accept exchange bags
-INSERT INTO Menu VALUES (600, 6, 1, '生成上报', '按上报格式生成上报数据并下载', '/UIP/Task.aspx?task=生成上报&FeedbackType=生成上报&frame=工资上报', '', '', NULL);
+INSERT INTO Menu VALUES (600, 6, 1, '生成上报', '按上报格式生成上报数据并下载', '/UIP/Task.aspx?task=生成上报&FeedbackType=生成上报&frame=工资上报&etype=*0', '', '', NULL);
 INSERT INTO Menu VALUES (601, 6, 2, '接收上报', '读取上报文件，比较、审批并接收', '/UIP/Task.aspx?task=接收上报&FeedbackType=审批', '', '', NULL);
 INSERT INTO Menu VALUES (602, 6, 3, '生成交换包', '选择要交换的配置、程序和文件，生成交换包', '/Feedback/ConfigExchangeForm.aspx', '', '', NULL);
 INSERT INTO Menu VALUES (603, 6, 4, '接收交换包', '读取并接收交换包', '/Feedback/ConfigExchangeForm.aspx?Mode=Accept', '', '', NULL);
-INSERT INTO Menu VALUES (604, 7, 60, '自动生成上报盘', '按默认格式生成上报盘并下载', '/UIP/Task.aspx?task=自动生成上报盘&frame=工资上报', '', '', NULL);
+INSERT INTO Menu VALUES (604, 7, 60, '自动生成上报盘', '按默认格式生成上报盘并下载', '/UIP/Task.aspx?task=自动生成上报盘&frame=工资上报&etype=*0', '', '', NULL);
 -- Purview jobs: the system purviews the code checks by name, mapped to 系统管理; a clerk whose role lacks it;
 -- a scope over all employees with a field purview and an object purview
 INSERT INTO RawPurview VALUES (1, '权限修改', 1), (2, '删除人员', 1);
@@ -174,3 +174,9 @@ INSERT INTO Menu VALUES (513, 5, 14, '人员变动', '本月与上月比较', '/
 INSERT INTO Menu VALUES (514, 6, 20, '下级送盘下载', '', '/UIP/DownloadText.aspx', '', '', NULL);
 -- History data unload/load (core): menu entries 700-799
 INSERT INTO Menu VALUES (700, 1, 20, '历史数据', '卸载、恢复历史数据', '/BackupRestore/HistoryDataForm.aspx', '', '', NULL);
+
+-- Department and employee month rows (UnFix tables hold one row a month) for the working month 2026-12, which feedback builds read
+INSERT INTO DepartmentUnFix VALUES (1, NULL, NULL, 0, 0, 0, 0, NULL, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31'),
+  (2, NULL, NULL, 0, 0, 0, 0, NULL, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31');
+INSERT INTO EmployeeUnFix VALUES (1, '', 0, 0, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31'),
+  (2, '', 0, 0, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31'), (3, '', 0, 0, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31');

@@ -18,7 +18,7 @@ namespace Salary.UIP
 	}
 
 	/// <summary>
-	/// 一个任务：Web.config 中一个导航图的一次运行。新任务以请求参数为任务参数、从起始页开始；
+	/// 一个任务：Web.config 中一个导航图的一次运行。新任务以请求参数为任务参数（运行范围也由它们而来：etype、deptid…）、从起始页开始；
 	/// 已有的任务（本会话中的）回到它所在的页。
 	/// </summary>
 	public class SalaryTask
@@ -155,6 +155,7 @@ namespace Salary.UIP
 					foreach (string key in args.Keys)
 						if (key != null && key != "task")
 							state.Arguments[key] = args[key];
+				state.GetRuntimeInfo(context);
 				state.Save();
 				taskId = state.TaskId;
 				string desc = state.Arguments["TaskName"];
