@@ -12,6 +12,90 @@ using DataTable = System.Data.DataTable;
 
 namespace Salary.Tests
 {
+    /// <summary>Feedback and exchange jobs as a user does them (menu 上报与接收).</summary>
+    [Collection("Site")]
+    public class FeedbackTests
+    {
+        readonly Site site;
+        public FeedbackTests(Site site) { this.site = site; }
+
+        static string Root()
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "Salary.Web.csproj"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+            return root;
+        }
+
+        [Fact]
+        public void ExchangeBagIsGeneratedAndAccepted()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            b.Get("/Feedback/ConfigExchangeForm.aspx");
+            Assert.Contains("上报格式", b.Html);
+            // tick the frame 工资上报 in the tree, then generate the bag with a version the site has not got yet
+            string tree = C(b, "TVSrc");
+            b.Post(tree + "_Command", "Expand", tree + "_Select1", Key(b, "上报格式"));
+            string page = b.Html;
+            Uri at = b.Location;
+            b.Get("/Feedback/ConfigExchangeFormBehind.aspx?Command=select&Param="   // the box's click, through MyAjax
+                + Regex.Match(page, @"Command\(&#39;select&#39;,&#39;(\d+)&#39;[^>]*/>工资上报<").Groups[1].Value
+                + "&MyAjaxKey=" + Regex.Match(page, @"myAjaxKey='([^']+)'").Groups[1].Value);
+            Assert.Contains("success", b.Html);
+            b.Html = page;
+            b.Location = at;
+            byte[] bag = b.PostBytes("__EVENTTARGET", U(b, "BtnSave"), U(b, "TxtVersion"), "6.1", U(b, "TxtNeedVersion"), "6.0");
+            Assert.True(bag.Length > 4 && bag[0] == 'P' && bag[1] == 'K', "a bag (zip) is downloaded");
+
+            var a = site.NewBrowser();
+            Assert.True(a.LogOn("admin", "admin"));
+            a.Get("/Feedback/ConfigExchangeForm.aspx?Mode=Accept");
+            a.PostFile(U(a, "InputFile"), "bag.exchange", bag, U(a, "Button1"), "读取");
+            Assert.Contains("工资上报", a.Html);
+            a.PostBack(U(a, "BtnAccept"));
+            Assert.Contains("接收成功", a.Html);
+            Assert.Equal("6.1", Db.Scalar("select parameter_value from ApplicationParameter where parameter_name='版本'"));
+        }
+
+        /// <summary>A control's name in the form (pages in the master frame have theirs prefixed).</summary>
+        static string U(Browser b, string id) => b.Html.Contains("Master$" + id) ? "Master$" + id : id;
+        static string C(Browser b, string id) => b.Html.Contains("Master_" + id) ? "Master_" + id : id;
+
+        /// <summary>The key of the tree node showing <paramref name="text"/>.</summary>
+        static string Key(Browser b, string text)
+        {
+            var keys = Regex.Matches(b.Html.Substring(0, b.Html.IndexOf("/>" + text + "<")), @"_Select1(?:'|&#39;)\)\.value=(?:'|&#39;)(\d+)");
+            return keys[keys.Count - 1].Groups[1].Value;
+        }
+
+        static string Task(string graph, string args) => "/UIP/Task.aspx?task=" + Uri.EscapeDataString(graph) + "&" + args;
+
+        /// <summary>Menu 自动生成上报盘: the feedback disk of the site's departments is built in the background and downloaded.</summary>
+        static byte[] BuildDisk(Browser b)
+        {
+            b.Get(Task("自动生成上报盘", "frame=" + Uri.EscapeDataString("工资上报") + "&etype=*0"));
+            b.PostBack(U(b, "TextButton1"));
+            Thread.Sleep(5000);
+            return b.PostBytes("__EVENTTARGET", U(b, "ModalDialog2"), "__EVENTARGUMENT", "OK", C(b, "ModalDialog2") + "_ReturnValue", "Success");
+        }
+
+        [Fact]
+        public void FeedbackIsBuiltAndOpenedForApproval()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            b.Get(Task("生成上报", "FeedbackType=" + Uri.EscapeDataString("生成上报") + "&frame=" + Uri.EscapeDataString("工资上报") + "&etype=*0"));
+            Assert.Contains("BuildeFeedbackForm", b.Location.AbsolutePath);
+            b.PostBack(U(b, "TextButton1"));
+            Thread.Sleep(5000);
+            b.PostBack(U(b, "ModalDialog2"), "OK", C(b, "ModalDialog2") + "_ReturnValue", "Success");
+            Assert.Contains("SanctionForm", b.Location.AbsolutePath);
+            string task = Regex.Match(b.Location.Query, "uip_taskid=([0-9a-f-]+)").Groups[1].Value;
+            string xml = b.Get("/Feedback/SanctionFormBehind.aspx?uip_taskid=" + task + "&Command=Init");
+            Assert.Contains("State=\"Success\"", xml);
+        }
+    }
+
     /// <summary>The rules the feedback and exchange jobs rest on.</summary>
     public class FeedbackRuleTests
     {
