@@ -17,7 +17,7 @@ namespace Salary.Rule.Parameter
 		private int _ID;
 		private string _Name = "";
 		private string _Category = "";
-		private ArrayList _Divs = new ArrayList();
+		private ParamDivList _Divs = new ParamDivList();
 		private ParameterValList _Vals = new ParameterValList();
 
 		public Parameter()
@@ -34,7 +34,7 @@ namespace Salary.Rule.Parameter
 		public string Name { get { return _Name; } set { _Name = value; } }
 		public string Category { get { return _Category; } set { _Category = value; } }
 		/// <summary>标题（ParamDiv）</summary>
-		public ArrayList Divs { get { return _Divs; } }
+		public ParamDivList Divs { get { return _Divs; } }
 		public ParameterValList Vals { get { return _Vals; } }
 
 		/// <summary>设置第 index 个标题（从 1 起；等于个数加 1 时追加）</summary>
@@ -72,7 +72,7 @@ namespace Salary.Rule.Parameter
 		/// <summary>读入标题（含刻度）和数值列</summary>
 		public void LoadDetail(Context context)
 		{
-			_Divs = new ArrayList();
+			_Divs = new ParamDivList();
 			foreach (DataRow row in RuleDb.Query(context, "select param_div_id from ParameterDiv where parameter_id=" + _ID + " order by div_index").Rows)
 			{
 				ParamDiv d = new ParamDiv();
@@ -107,7 +107,7 @@ namespace Salary.Rule.Parameter
 		{
 			context.ExecuteNonQuery("delete from ParameterDiv where parameter_id=" + _ID);
 			for (int i = 0; i < _Divs.Count; i++)
-				context.ExecuteNonQuery("insert into ParameterDiv (parameter_id,div_index,param_div_id) values (" + _ID + "," + (i + 1) + "," + ((ParamDiv)_Divs[i]).ID + ")");
+				context.ExecuteNonQuery("insert into ParameterDiv (parameter_id,div_index,param_div_id) values (" + _ID + "," + (i + 1) + "," + _Divs[i].ID + ")");
 			context.ExecuteNonQuery("delete from ParameterVal where parameter_id=" + _ID);
 			for (int i = 0; i < _Vals.Count; i++)
 				context.ExecuteNonQuery("insert into ParameterVal (parameter_id,val_index,val_name,data_type,val_len,enum_id) values (" + _ID + "," + (i + 1) + ","
@@ -116,9 +116,55 @@ namespace Salary.Rule.Parameter
 				inst.AlterTable(this, context);
 		}
 
+		/// <summary>
+		/// 数据表格的标题：一个标题时一行（标题名、各数值名）；多个标题时两行，
+		/// 前面的标题各占一列，最后一个标题的每个刻度下排各数值列。
+		/// </summary>
+		public Fetch.Common.Matrix TitleMatrix()
+		{
+			if (_Divs.Count <= 1)
+			{
+				Fetch.Common.Matrix m = new Fetch.Common.Matrix(1 + _Vals.Count, 1);
+				m[1, 1] = _Divs.Count == 0 ? "" : _Divs[0].Name;
+				for (int v = 0; v < _Vals.Count; v++)
+					m[1, v + 2] = _Vals[v].Name;
+				return m;
+			}
+			int keys = _Divs.Count - 1;
+			ParamDiv last = _Divs[keys];
+			Fetch.Common.Matrix t = new Fetch.Common.Matrix(keys + last.scales.Count * _Vals.Count, 2);
+			for (int k = 0; k < keys; k++)
+			{
+				t[1, k + 1] = _Divs[k].Name;
+				t[2, k + 1] = _Divs[k].Name;
+			}
+			for (int s = 0; s < last.scales.Count; s++)
+				for (int v = 0; v < _Vals.Count; v++)
+				{
+					t[1, keys + s * _Vals.Count + v + 1] = last.scales[s].Disp;
+					t[2, keys + s * _Vals.Count + v + 1] = _Vals[v].Name;
+				}
+			return t;
+		}
+
 		public override string ToString()
 		{
 			return _Name;
+		}
+	}
+
+	[Serializable]
+	public class ParamDivList : CollectionBase
+	{
+		public ParamDiv this[int index]
+		{
+			get { return (ParamDiv)List[index]; }
+			set { List[index] = value; }
+		}
+
+		public int Add(ParamDiv div)
+		{
+			return List.Add(div);
 		}
 	}
 

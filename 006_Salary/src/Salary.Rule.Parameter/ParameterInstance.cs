@@ -28,7 +28,7 @@ namespace Salary.Rule.Parameter
 		public int ParameterID { get { return _Parameter != null ? _Parameter.ID : _ParameterID; } set { _ParameterID = value; } }
 		/// <summary>存放数据的表</summary>
 		public string TableName { get { return _Table; } set { _Table = value; } }
-		public ArrayList Divs { get { return _Parameter.Divs; } }
+		public ParamDivList Divs { get { return _Parameter.Divs; } }
 		public ParameterValList Vals { get { return _Parameter.Vals; } }
 
 		/// <summary>读入参数表定义（标题、刻度、数值列）</summary>
@@ -64,6 +64,84 @@ namespace Salary.Rule.Parameter
 				}
 				context.ExecuteNonQuery("insert into " + _Table + " (" + Columns() + ") values (" + values + ")");
 			}
+		}
+
+		/// <summary>
+		/// 本版本的数据排成表格（列同 Parameter.TitleMatrix）：行为前面各标题刻度的组合，没有数据的格为空
+		/// </summary>
+		public Fetch.Common.Matrix GenerateMatrix(Context context)
+		{
+			ParamDivList divs = _Parameter.Divs;
+			int keys = Math.Max(1, divs.Count - 1);
+			ParamDivScaleList spread = divs.Count > 1 ? divs[divs.Count - 1].scales : null;
+			ArrayList combos = new ArrayList();
+			combos.Add(new string[0]);
+			for (int k = 0; k < keys && k < divs.Count; k++)
+			{
+				ArrayList next = new ArrayList();
+				foreach (string[] c in combos)
+					foreach (ParamDivScale s in divs[k].scales)
+					{
+						string[] n = new string[c.Length + 1];
+						c.CopyTo(n, 0);
+						n[c.Length] = s.Value;
+						next.Add(n);
+					}
+				combos = next;
+			}
+			int cols = keys + (spread == null ? 1 : spread.Count) * _Parameter.Vals.Count;
+			Fetch.Common.Matrix m = new Fetch.Common.Matrix(cols, combos.Count);
+			System.Data.DataTable data = Rows(context);
+			for (int r = 0; r < combos.Count; r++)
+			{
+				string[] key = (string[])combos[r];
+				for (int k = 0; k < key.Length; k++)
+					m[r + 1, k + 1] = key[k];
+				for (int s = 0; s < (spread == null ? 1 : spread.Count); s++)
+				{
+					string filter = "";
+					for (int k = 0; k < key.Length; k++)
+						filter += (k > 0 ? " and " : "") + "div_" + (k + 1) + "='" + key[k].Replace("'", "''") + "'";
+					if (spread != null)
+						filter += " and div_" + divs.Count + "='" + spread[s].Value.Replace("'", "''") + "'";
+					DataRow[] found = data.Rows.Count == 0 ? new DataRow[0] : data.Select(filter);
+					for (int v = 0; v < _Parameter.Vals.Count; v++)
+						m[r + 1, keys + s * _Parameter.Vals.Count + v + 1] = found.Length == 0 ? "" : RuleDb.Str(found[0]["val_" + (v + 1)]);
+				}
+			}
+			return m;
+		}
+
+		/// <summary>
+		/// 用表格（GenerateMatrix 的格式）替换本版本的数据，先按时间序列保存版本；数值全空的格不存
+		/// </summary>
+		public void SetMatrix(Fetch.Common.Matrix m, Context context)
+		{
+			ParamDivList divs = _Parameter.Divs;
+			int keys = Math.Max(1, divs.Count - 1);
+			int spread = divs.Count > 1 ? divs[divs.Count - 1].scales.Count : 1;
+			int vals = _Parameter.Vals.Count;
+			ArrayList rows = new ArrayList();
+			for (int r = 1; r <= m.RowCount; r++)
+				for (int s = 0; s < spread; s++)
+				{
+					object[] row = new object[divs.Count + vals];
+					for (int k = 0; k < keys; k++)
+						row[k] = m[r, k + 1];
+					if (divs.Count > 1)
+						row[divs.Count - 1] = divs[divs.Count - 1].scales[s].Value;
+					bool empty = true;
+					for (int v = 0; v < vals; v++)
+					{
+						object o = m[r, keys + s * vals + v + 1];
+						row[divs.Count + v] = o;
+						if (o != null && o.ToString() != "")
+							empty = false;
+					}
+					if (!empty)
+						rows.Add(row);
+				}
+			SetRows(rows, context);
 		}
 
 		private string KeyColumns()

@@ -276,7 +276,7 @@ namespace Salary.Web.Rule
 			ruleData.RuleType=RuleType.NULL;
 			if(int.Parse(this.DdlRuleType.SelectedValue)>=0)			
 			{
-				ruleData.RuleType=(RuleType)int.Parse(this.DdlRuleType.SelectedValue);
+				ruleData.RuleType=int.Parse(this.DdlRuleType.SelectedValue);
 			}
 			this.ViewState["Kind"]="Add";
 			RuleDataModule1.Rule=ruleData;

@@ -89,11 +89,11 @@ namespace Salary.Web.Common
 				}
 				if(state == BackgroundTaskContainer.TaskState.Error)
 				{
-					Exception e = BackgroundTaskContainer.GetException(btaskId);
+					Exception ex = BackgroundTaskContainer.GetException(btaskId);
 					BackgroundTaskContainer.ClearTask(btaskId);
-					if (e!=null)
+					if (ex!=null)
 					{
-						this["Exception"] = e;
+						this["Exception"] = ex;
 						this.SaveState();
 						Report("Error");
 					}

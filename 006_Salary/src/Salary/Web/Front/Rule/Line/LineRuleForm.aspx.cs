@@ -485,10 +485,10 @@ namespace Salary.Web.Rule.Line
 			WebContext context = new WebContext(this.Page) ;
 			string strFileName = SystemFramework.ApplicationConfiguration.ApplicationFilePath + "\\Temp\\"+Guid.NewGuid().ToString() + ".exchange" ;
 			System.IO.FileInfo  fileinfo = null ;
-			Feedback.Exchange exchange = Feedback.Exchange.GetBlank(strFileName);
+			Salary.Feedback.Exchange exchange = Salary.Feedback.Exchange.GetBlank(strFileName);
 			//选中 "工资计算方法"
 			exchange.AddEntity("工资计算方法", this._Line.RuleID.ToString(),_Line.Rule.RuleName);
-			Feedback.DTOComment comment = exchange.GetComment() ;
+			Salary.Feedback.DTOComment comment = exchange.GetComment() ;
 			comment.WorkingDate = TimeController.CurrentDate(context);
 			comment.BuildDate = DateTime.Today ;
 			comment.Builder = context.Logon.RealName;

@@ -235,7 +235,7 @@ namespace Salary.Web.Rule.Param {
             if(objEditMode==null) objEditMode="Add";
             string EditMode=(string)objEditMode;
 
-            ParamDiv div=new ParamDiv(divid);
+            Salary.Rule.Parameter.ParamDiv div=new Salary.Rule.Parameter.ParamDiv(divid);
 
             WebContext context=new WebContext(this.Page,true);
             div.LoadFromDB(div.ID,context);
