@@ -10,16 +10,19 @@ namespace Salary.WorkFlow
 {
 	/// <summary>
 	/// 工作流程：资源目录 WorkFlowConfig 下每个 XML 文件定义一个流程
-	/// （&lt;WorkFlow Name Etype CurrentStep&gt;&lt;Step Name&gt;&lt;Operator Type ID/&gt;），
+	/// （&lt;WorkFlow Name Etype CurrentStep&gt;&lt;Step Name&gt;&lt;State Name/&gt;&lt;Operator LoginClass LoginName CurrentState/&gt;&lt;Allow Type ID/&gt;），
 	/// 流程所辖人员类型在当前步骤只允许运行该步骤列出的报表、文本输出等（ID 为 * 时该类全部允许）。
+	/// 当前步骤和操作员的当前状态记在流程文件中。
 	/// </summary>
 	public class WorkFlow
 	{
 		private XmlElement _Define;
+		private string _FileName;
 
-		private WorkFlow(XmlElement define)
+		private WorkFlow(XmlElement define, string fileName)
 		{
 			_Define = define;
+			_FileName = fileName;
 		}
 
 		public string Name
@@ -27,38 +30,91 @@ namespace Salary.WorkFlow
 			get { return _Define.GetAttribute("Name"); }
 		}
 
+		public string FlowName
+		{
+			get { return Name; }
+		}
+
+		/// <summary>流程文件名（WorkFlowConfig 下）</summary>
+		public string FlowFileName
+		{
+			get { return Path.GetFileName(_FileName); }
+		}
+
 		public string CurrentStep
 		{
 			get { return _Define.GetAttribute("CurrentStep"); }
+		}
+
+		private static string ConfigDir
+		{
+			get { return ApplicationConfiguration.GetResourceFileName("WorkFlowConfig"); }
+		}
+
+		private static WorkFlow Load(string file)
+		{
+			XmlDocument dom = new XmlDocument();
+			dom.Load(file);
+			return new WorkFlow(dom.DocumentElement, file);
 		}
 
 		/// <summary>人员类型与所给类型有交集的流程</summary>
 		public static WorkFlow[] GetWorkFlow(EtypeCollection ec)
 		{
 			ArrayList flows = new ArrayList();
-			string dir = ApplicationConfiguration.GetResourceFileName("WorkFlowConfig");
-			if (!Directory.Exists(dir)) return new WorkFlow[0];
-			foreach (string file in Directory.GetFiles(dir, "*.xml"))
+			if (!Directory.Exists(ConfigDir)) return new WorkFlow[0];
+			foreach (string file in Directory.GetFiles(ConfigDir, "*.xml"))
 			{
-				XmlDocument dom = new XmlDocument();
-				dom.Load(file);
-				WorkFlow flow = new WorkFlow(dom.DocumentElement);
-				if (new EtypeSelection(dom.DocumentElement.GetAttribute("Etype")).AllEtypes.And(ec).Count > 0)
+				WorkFlow flow = Load(file);
+				if (new EtypeSelection(flow._Define.GetAttribute("Etype")).AllEtypes.And(ec).Count > 0)
 					flows.Add(flow);
 			}
 			return (WorkFlow[])flows.ToArray(typeof(WorkFlow));
 		}
 
+		/// <summary>文件名为 fileName 的流程，没有则返回 null</summary>
+		public static WorkFlow GetWorkFlow(string fileName)
+		{
+			if (fileName == null || fileName == "") return null;
+			string file = Path.Combine(ConfigDir, Path.GetFileName(fileName));
+			return File.Exists(file) ? Load(file) : null;
+		}
+
+		public Step[] ListSteps()
+		{
+			ArrayList steps = new ArrayList();
+			foreach (XmlElement step in _Define.GetElementsByTagName("Step"))
+				steps.Add(new Step(this, step));
+			return (Step[])steps.ToArray(typeof(Step));
+		}
+
+		/// <summary>名为 name 的步骤，没有则返回 null</summary>
+		public Step GetStep(string name)
+		{
+			foreach (Step step in ListSteps())
+				if (step.StepName == name) return step;
+			return null;
+		}
+
+		public void SetCurrentStep(string step, Context context)
+		{
+			_Define.SetAttribute("CurrentStep", step);
+			Save();
+		}
+
+		public void Save()
+		{
+			_Define.OwnerDocument.Save(_FileName);
+		}
+
 		/// <summary>流程当前步骤是否允许运行类型为 type、标识为 id 的对象</summary>
 		public bool IsAllowed(string type, string id)
 		{
-			foreach (XmlElement step in _Define.GetElementsByTagName("Step"))
-			{
-				if (step.GetAttribute("Name") != CurrentStep) continue;
-				foreach (XmlElement op in step.GetElementsByTagName("Operator"))
-					if (op.GetAttribute("Type") == type && (op.GetAttribute("ID") == "*" || op.GetAttribute("ID") == id))
-						return true;
-			}
+			Step step = GetStep(CurrentStep);
+			if (step == null) return false;
+			foreach (XmlElement allow in step.Define.GetElementsByTagName("Allow"))
+				if (allow.GetAttribute("Type") == type && (allow.GetAttribute("ID") == "*" || allow.GetAttribute("ID") == id))
+					return true;
 			return false;
 		}
 
@@ -69,6 +125,78 @@ namespace Salary.WorkFlow
 				if (!flow.IsAllowed(type, id))
 					return false;
 			return true;
+		}
+	}
+
+	/// <summary>流程中的一个步骤：依次经过的状态和负责的操作员</summary>
+	public class Step
+	{
+		private WorkFlow _Flow;
+		internal XmlElement Define;
+
+		internal Step(WorkFlow flow, XmlElement define)
+		{
+			_Flow = flow;
+			Define = define;
+		}
+
+		public string StepName
+		{
+			get { return Define.GetAttribute("Name"); }
+		}
+
+		public State[] ListStepState()
+		{
+			ArrayList states = new ArrayList();
+			foreach (XmlElement e in Define.GetElementsByTagName("State"))
+				states.Add(new State(e.GetAttribute("Name")));
+			return (State[])states.ToArray(typeof(State));
+		}
+
+		public Operator[] ListOperator()
+		{
+			ArrayList ops = new ArrayList();
+			foreach (XmlElement e in Define.GetElementsByTagName("Operator"))
+				ops.Add(new Operator(_Flow, e));
+			return (Operator[])ops.ToArray(typeof(Operator));
+		}
+	}
+
+	/// <summary>步骤中的一个状态</summary>
+	public class State
+	{
+		public string _State;
+
+		public State(string state)
+		{
+			_State = state;
+		}
+	}
+
+	/// <summary>步骤的操作员（一个登录用户）及其当前状态</summary>
+	public class Operator
+	{
+		private WorkFlow _Flow;
+		private XmlElement _Define;
+		public Salary.Login.Logon logon;
+
+		internal Operator(WorkFlow flow, XmlElement define)
+		{
+			_Flow = flow;
+			_Define = define;
+			Salary.Login.ILogin login = Salary.Login.LoginManager.GetLoginClassByName(define.GetAttribute("LoginClass"));
+			if (login != null) logon = login.GetLogon(define.GetAttribute("LoginName"));
+		}
+
+		public string CurrentState
+		{
+			get { return _Define.GetAttribute("CurrentState"); }
+		}
+
+		public void SetCurrentState(string state, Context context)
+		{
+			_Define.SetAttribute("CurrentState", state);
+			_Flow.Save();
 		}
 	}
 }

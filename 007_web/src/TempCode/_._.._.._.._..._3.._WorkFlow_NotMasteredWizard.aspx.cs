@@ -7,10 +7,7 @@ namespace ASPX.workflow {
     using System.Collections;
     using System.Resources;
     using WebApp.Web.Compilation.Runtime;
-    using Salary.Component;
     using Infragistics.WebUI.UltraWebListbar;
-    using Salary.Web.Control;
-    using Salary.Web.Syvitia;
     
 
 

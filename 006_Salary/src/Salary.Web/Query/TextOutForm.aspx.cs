@@ -81,7 +81,7 @@ namespace Salary.Web.Query
 				{
 					throw new SystemFramework.ApplicationException("文本接口" + reportname + "不存在！");
 				}
-				if(WorkFlow.WorkFlow.Allow(info.EC,"Report",rep.Id.ToString(),context)==false)
+				if(Salary.WorkFlow.WorkFlow.Allow(info.EC,"Report",rep.Id.ToString(),context)==false)
 				{
 					throw new SystemFramework.ApplicationException("系统当前状态下不允许运行该文本接口！");
 				}

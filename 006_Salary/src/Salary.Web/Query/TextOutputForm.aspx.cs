@@ -184,7 +184,7 @@ namespace Salary.Web.Query
 					c.Add("secid",SecID.ToString());
 
 					Salary.DataAccess.RuntimeInfo info=new RuntimeInfo(c,context);
-					if(!WorkFlow.WorkFlow.Allow(info.EC,"TextOutput",searchByID.Id.ToString(),context))
+					if(!Salary.WorkFlow.WorkFlow.Allow(info.EC,"TextOutput",searchByID.Id.ToString(),context))
 					{
 						throw new Exception("系统当前状态下不能运行该文本输出");
 					}
@@ -353,7 +353,7 @@ namespace Salary.Web.Query
 
 			foreach(Salary.Query.TextOutput rpt in (Salary.Query.TextOutput[])this.ViewState["Texts"])
 			{
-				if(!WorkFlow.WorkFlow.Allow(info.EC,"TextOutput",rpt.Id.ToString(),context))
+				if(!Salary.WorkFlow.WorkFlow.Allow(info.EC,"TextOutput",rpt.Id.ToString(),context))
 				{
 					throw new Exception("系统当前状态下不能运行该文本输出");
 				}

@@ -9,7 +9,6 @@ using Salary.DataModi;
 using Salary.Rule;
 using System.Web;
 using System.Web.UI.WebControls;
-using SpecialRule = Special.TFGZ.ZS;
 
 namespace ASPX.workflow
 {

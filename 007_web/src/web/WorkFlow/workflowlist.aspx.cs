@@ -4,7 +4,6 @@ using Salary.Purview;
 using Salary.Common;
 using Salary.DataModi;
 using Salary.Rule;
-using SpecialRule = Special.TFGZ.ZS;
 using Infragistics.WebUI.UltraWebListbar;
 using Fetch.WebControls;
 
