@@ -40,7 +40,7 @@ namespace Salary.Common.ErrorMessage
 			return em;
 		}
 
-		public static ErrorMessage ErrorById(Guid errorID,Context.Context context)
+		public static ErrorMessage ErrorById(long errorID,Context.Context context)
 		{
 			context.ExecuteReader("select error_id,login_name,login_real_name,error_message,error_date,error_title  from errormessage where error_id="+context.db.DBString(errorID));
 			ErrorMessage em=new ErrorMessage();

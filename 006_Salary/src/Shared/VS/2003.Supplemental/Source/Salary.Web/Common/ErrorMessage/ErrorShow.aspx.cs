@@ -26,7 +26,7 @@ namespace Salary.Web.Common.ErrorMessage
 			string errorIdStr=this.Page.Request.QueryString["errorid"];
 			if(errorIdStr!=null && errorIdStr!="")
 			{
-				Guid errorGuid=new Guid(errorIdStr);
+				long errorGuid=long.Parse(errorIdStr);
 				this.Em=ErrorMessageDataAccess.ErrorById(errorGuid,context);
 			}
 			this.BindData(Em);

@@ -1,0 +1,131 @@
+using System;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Salary.Tests
+{
+    /// <summary>Data configuration, code tables, memo and error log (JOBS section 4): each page from the menu after logon.</summary>
+    [Collection("Site")]
+    public class DataConfigTests
+    {
+        readonly Site site;
+        public DataConfigTests(Site site) { this.site = site; }
+
+        Browser LogOn()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            return b;
+        }
+
+        /// <summary>The postback target of the link whose id ends with <paramref name="id"/>.</summary>
+        static string Target(Browser b, string id)
+        {
+            var m = Regex.Match(b.Html, @"__doPostBack\(&#39;((?:[^&]*\$)?" + Regex.Escape(id) + ")&#39;");
+            Assert.True(m.Success, "no button " + id);
+            return m.Groups[1].Value;
+        }
+
+        static string Field(Browser b, string id) => b.Fields().Keys.First(k => k.EndsWith("$" + id) || k == id);
+
+        static int Count(string sql) => Convert.ToInt32(Db.Scalar(sql));
+
+        [Fact]
+        public void MenuReachesTheDataConfigurationPages()
+        {
+            var b = LogOn();
+            foreach (var page in new[] { "/DataConfig/EtypeManagerForm.aspx", "/DataConfig/FieldManagerForm.aspx", "/DataConfig/ExtTableListForm.aspx",
+                "/_Enum/EnumListForm.aspx", "/Memo/MemoManager.aspx", "/Common/ErrorMessage/ErrorMessageForm.aspx" })
+                Assert.Contains(page, b.Html);
+        }
+
+        [Fact]
+        public void EtypeIsAddedUnderItsParentWithTheParentsFields()
+        {
+            var b = LogOn();
+            b.Get("/DataConfig/EtypeManagerForm.aspx");
+            string tree = b.Fields().Keys.First(k => k.EndsWith("TvEtype_Command")).Replace("_Command", "");
+            b.Post(tree + "_Command", "AddOk", tree + "_Select1", "1", "TxtEtypeName", "临时工");
+            int id = Convert.ToInt32(Db.Scalar("select etype_id from etypes where etype_name='临时工' and etype_parent=1"));
+            Assert.Equal(Count("select count(*) from FldConfig where etype=1"), Count("select count(*) from FldConfig where etype=" + id));
+            Assert.Contains(id + ".临时工", b.Get("/DataConfig/EtypeManagerForm.aspx"));
+        }
+
+        [Fact]
+        public void FreeFieldIsTakenIntoUseForTheChosenEtype()
+        {
+            var b = LogOn();
+            b.Get("/DataConfig/FieldManagerForm.aspx?etype=2");
+            Assert.Contains("efa01", b.Html);
+            b.Post("__EVENTTARGET", Target(b, "BtnAddField"), Field(b, "DdlFree"), "efa01");
+            b.Post("__EVENTTARGET", Target(b, "FieldEditModule1$BtnOk"), Field(b, "TxtName"), "退休补贴");
+            Assert.Equal("y", Db.Scalar("select fld_inuse from FldConfig where fld_name='efa01' and etype=2 and fld_stitle='退休补贴'"));
+            Assert.Equal("n", Db.Scalar("select fld_inuse from FldConfig where fld_name='efa01' and etype=1 and fld_stitle is null"));
+            Assert.Contains("退休补贴", b.Html);
+        }
+
+        [Fact]
+        public void ExtensionTableIsDefinedWithAFieldAndCreated()
+        {
+            var b = LogOn();
+            b.Get("/DataConfig/ExtTableListForm.aspx");
+            Assert.Contains("学历", b.Html);
+            b.Post("__EVENTTARGET", Target(b, "TextButton3"));
+            b.Post("__EVENTTARGET", Target(b, "BtnAddField"));
+            b.Post("__EVENTTARGET", Target(b, "ExtTableFieldEditModule1$BtnOk"), Field(b, "TxtFieldName"), "zc", Field(b, "TxtName"), "职称",
+                Field(b, "DdlDataType"), "c", Field(b, "TxtLen"), "20");
+            b.Post("__EVENTTARGET", Target(b, "BtnSave"), Field(b, "TxtTableName"), "职称信息");
+            Assert.Contains("职称信息", b.Html);
+            Assert.Equal("职称", Db.Scalar("select fld_stitle from SubFldCfg where fld_table_name='职称信息' and fld_name='zc'"));
+            Assert.Equal(1, Count("select count(*) from information_schema.columns where table_schema=database() and table_name='ext_职称信息' and column_name='zc' and character_maximum_length=20"));
+        }
+
+        [Fact]
+        public void CodeTableIsAddedWithAnItemAndABadTableNameIsRefused()
+        {
+            var b = LogOn();
+            b.Get("/_Enum/EnumListForm.aspx");
+            b.Post("__EVENTTARGET", Target(b, "lbtAdd"));
+            b.Post("__EVENTTARGET", Target(b, "lbtOK"), Field(b, "txtEnum_Name"), "坏表", Field(b, "txtEnum_Table"), "x-y", Field(b, "txtEnum_Category"), "人员");
+            Assert.Contains("通用代码表名无效", b.Html);
+            Assert.Equal(0, Count("select count(*) from enum where enum_name='坏表'"));
+
+            b.Get("/_Enum/EnumListForm.aspx");
+            b.Post("__EVENTTARGET", Target(b, "lbtAdd"));
+            b.Post("__EVENTTARGET", Target(b, "lbtOK"), Field(b, "txtEnum_Name"), "民族", Field(b, "txtEnum_Table"), "mz", Field(b, "txtEnum_Category"), "人员");
+            Assert.Contains("EnumEditForm.aspx", b.Location.AbsolutePath);
+            b.Post("__EVENTTARGET", Target(b, "lbtAdd"));
+            b.Post("__EVENTTARGET", Target(b, "lbtOK"), Field(b, "txtCode"), "01", Field(b, "txtText"), "汉族");
+            b.Post("__EVENTTARGET", Target(b, "BtnSave"));
+            Assert.Equal("汉族", Db.Scalar("select Text from Enum_mz where Code='01'"));
+        }
+
+        [Fact]
+        public void MemoIsAddedAndListed()
+        {
+            var b = LogOn();
+            string name = "备忘" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            b.Get("/Memo/MemoManager.aspx");
+            b.Post("__EVENTTARGET", Target(b, "LbtAdd"));
+            b.Post("__EVENTTARGET", Target(b, "LbtOk"), Field(b, "TxtName"), name, Field(b, "TxtContent"), "月底前发放", Field(b, "TxtDate"), "2026-12-25");
+            Assert.Contains(name, b.Get("/Memo/MemoManager.aspx"));
+        }
+
+        [Fact]
+        public void ErrorIsShownAndDeleted()
+        {
+            Db.Scalar("insert into ErrorMessage (login_name,login_real_name,error_message,error_date,error_title) values ('admin','系统管理员','库存不足的详细说明',now(),'测试错误')");
+            long id = Convert.ToInt64(Db.Scalar("select max(error_id) from ErrorMessage"));
+            var b = LogOn();
+            b.Get("/Common/ErrorMessage/ErrorMessageForm.aspx");
+            Assert.Contains("测试错误", b.Html);
+            Assert.Contains("库存不足的详细说明", b.Get("/common/ErrorMessage/ErrorShow.aspx?errorid=" + id));
+            b.Get("/Common/ErrorMessage/ErrorMessageForm.aspx");
+            var row = Regex.Match(b.Html, @"<tr[^>]*>(?:(?!</tr>).)*测试错误.*?</tr>", RegexOptions.Singleline).Value;
+            var del = Regex.Match(row, @"__doPostBack\(&#39;([^&]*lbtDelete)&#39;").Groups[1].Value;
+            b.Post("__EVENTTARGET", del);
+            Assert.Equal(0, Count("select count(*) from ErrorMessage where error_id=" + id));
+        }
+    }
+}
