@@ -54,6 +54,8 @@ INSERT INTO Menu VALUES (303, 3, 4, '信息代码', '通用代码表', '/_Enum/E
 INSERT INTO Menu VALUES (304, 8, 1, '备忘录', '', '/Memo/MemoManager.aspx', '', '', NULL);
 INSERT INTO Menu VALUES (305, 1, 10, '错误日志', '', '/Common/ErrorMessage/ErrorMessageForm.aspx', '', '', NULL);
 INSERT INTO Menu VALUES (306, 3, 10, '界面管理', '数据录入界面：项目、格式、人员类型、别名', '/DataModi/FormListForm.aspx', '', '', NULL);
+INSERT INTO Menu VALUES (307, 3, 11, '多人数据修改', '按界面“人员基本信息”修改所选单位人员的数据', '/UIP/Task.aspx?task=多人数据修改&formid=6f1c2a50-0000-4000-8000-000000000001&deptid=1', '', '', NULL);
+INSERT INTO Menu VALUES (308, 3, 12, '新增人员', '按界面“人员基本信息”录入新人员', '/UIP/Task.aspx?task=新增人员&formid=6f1c2a50-0000-4000-8000-000000000001&deptid=1', '', '', NULL);
 INSERT INTO Menu VALUES (310, 3, 20, '删除人员', '删除所选人员（单位、人员类型、人员编号）', '/UIP/Task.aspx?task=删除人员', '', '', NULL);
 INSERT INTO Menu VALUES (311, 3, 21, '恢复上月数据', '所选人员的数据恢复为上月', '/UIP/Task.aspx?task=恢复上月数据', '', '', NULL);
 -- A code table, an extension table, field definitions (in use and free) for both employee types
@@ -180,3 +182,9 @@ INSERT INTO DepartmentUnFix VALUES (1, NULL, NULL, 0, 0, 0, 0, NULL, '2026-12-01
   (2, NULL, NULL, 0, 0, 0, 0, NULL, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31');
 INSERT INTO EmployeeUnFix VALUES (1, '', 0, 0, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31'),
   (2, '', 0, 0, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31'), (3, '', 0, 0, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31');
+-- A data-entry form 人员基本信息 (name, ID card, post) for both employee types
+INSERT INTO FormDefine VALUES ('6f1c2a50-0000-4000-8000-000000000001', '6f1c2a50-0000-4000-8000-0000000000a1', '人员基本信息', '姓名、身份证号、职务',
+  '<Items><Item field="emp_name" title="姓名" format="" expression="" readonly="n" iskey="n" invisible="n" length="0" /><Item field="efc02" title="身份证号" format="" expression="" readonly="n" iskey="n" invisible="n" length="18" /><Item field="efc05" title="职务" format="" expression="" readonly="n" iskey="n" invisible="n" length="0" /></Items>',
+  '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
+INSERT INTO FormEtype VALUES ('6f1c2a50-0000-4000-8000-000000000001', 0, '*');
+INSERT INTO FormEtypeDetail VALUES ('6f1c2a50-0000-4000-8000-000000000001', 1), ('6f1c2a50-0000-4000-8000-000000000001', 2);

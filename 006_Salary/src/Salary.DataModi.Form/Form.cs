@@ -22,6 +22,7 @@ namespace Salary.DataModi.Form
 		private EtypeSelection _ES;
 		private FormItemCollection _Items = new FormItemCollection();
 		private string[] _Aliases = new string[0];
+		private string[] _PurviewLack = new string[0];
 		private DateTime _Bgn_Date, _End_Date, _Implement_Date, _Disable_Date;
 
 		public Form()
@@ -58,6 +59,34 @@ namespace Salary.DataModi.Form
 		{
 			get { return _Driver; }
 			set { _Driver = value; }
+		}
+
+		/// <summary>界面修改的对象：有人员项目为人员，否则有单位项目为单位，否则为科室</summary>
+		public Salary.Common.Field.DataTableCategoryEnum Target
+		{
+			get
+			{
+				bool dept = false;
+				for (int i = 0; i < _Items.Count; i++)
+				{
+					Salary.Common.Field.DataTable t = _Items[i].ItemField.Table;
+					string name = _Items[i].ItemField.FieldName;
+					if (t == Salary.Common.Field.DataTable.EmployeeFix || t == Salary.Common.Field.DataTable.EmployeeUnFix || name.StartsWith("emp_") || name.StartsWith("etype_"))
+						return Salary.Common.Field.DataTableCategoryEnum.Employee;
+					if (t == Salary.Common.Field.DataTable.DepartmentFix || t == Salary.Common.Field.DataTable.DepartmentUnFix || name.StartsWith("dept_"))
+						dept = true;
+				}
+				return dept ? Salary.Common.Field.DataTableCategoryEnum.Department : Salary.Common.Field.DataTableCategoryEnum.Section;
+			}
+		}
+
+		/// <summary>
+		/// 登录用户在运行范围内不能修改的项目（建立执行器时检查）
+		/// </summary>
+		public string[] PurviewLack
+		{
+			get { return _PurviewLack; }
+			set { _PurviewLack = value; }
 		}
 
 		public FormItemCollection Items

@@ -21,6 +21,14 @@ namespace Salary.DataModi.Form
 			return Search("form_id=" + context.db.DBString(id.ToString()) + " order by bgn_date,implement_date", context);
 		}
 
+		/// <summary>一个界面在时间范围内有效的版本，最近的在前</summary>
+		public static Form[] SearchByID(Guid id, Context context, Salary.Common.Time.TimeScope time)
+		{
+			return Search("form_id=" + context.db.DBString(id.ToString()) + " and bgn_date<=" + context.db.DBString(time.ToDate)
+				+ " and end_date>=" + context.db.DBString(time.FromDate) + " and implement_date<=" + context.db.DBString(time.ViewPoint)
+				+ " and disable_date>" + context.db.DBString(time.ViewPoint) + " order by bgn_date desc,implement_date desc", context);
+		}
+
 		public static Form SearchByInstanceID(string instanceId, Context context)
 		{
 			Form[] forms = Search("instance_id=" + context.db.DBString(instanceId), context);

@@ -30,6 +30,15 @@ namespace Salary.DataModi.Form
 			_Context = context;
 			if (form.Items.Count == 0)
 				AddError("界面“" + form.Name + "”没有项目");
+			ArrayList lack = new ArrayList();
+			for (int i = 0; i < form.Items.Count; i++)
+			{
+				FormItem item = form.Items[i];
+				if (!item.ItemReadOnly && !item.ItemIsKey && info != null
+					&& !Salary.Purview.PurviewManager.CanWrite(info.Scope, item.ItemField, form.ES.AllEtypes, context))
+					lack.Add("修改" + item.ItemTitle);
+			}
+			form.PurviewLack = (string[])lack.ToArray(typeof(string));
 		}
 
 		public Form Form
@@ -53,23 +62,10 @@ namespace Salary.DataModi.Form
 			_Errors.Add(message);
 		}
 
-		/// <summary>界面修改的对象：有人员项目为人员，否则有单位项目为单位，否则为科室</summary>
+		/// <summary>界面修改的对象</summary>
 		protected DataTableCategoryEnum Category
 		{
-			get
-			{
-				bool dept = false;
-				for (int i = 0; i < _Form.Items.Count; i++)
-				{
-					Salary.Common.Field.DataTable t = _Form.Items[i].ItemField.Table;
-					string name = _Form.Items[i].ItemField.FieldName;
-					if (t == Salary.Common.Field.DataTable.EmployeeFix || t == Salary.Common.Field.DataTable.EmployeeUnFix || name.StartsWith("emp_") || name.StartsWith("etype_"))
-						return DataTableCategoryEnum.Employee;
-					if (t == Salary.Common.Field.DataTable.DepartmentFix || t == Salary.Common.Field.DataTable.DepartmentUnFix || name.StartsWith("dept_"))
-						dept = true;
-				}
-				return dept ? DataTableCategoryEnum.Department : DataTableCategoryEnum.Section;
-			}
+			get { return _Form.Target; }
 		}
 
 		protected string KeyColumn
@@ -136,6 +132,8 @@ namespace Salary.DataModi.Form
 						AddError((dt.Rows.Count > 1 ? "第" + (r + 1) + "行：" : "") + item.ItemTitle + "超过规定长度" + item.ItemLength);
 				}
 			}
+			foreach (string lack in _Form.PurviewLack)
+				AddError("缺乏权限：" + lack);
 			if (_Errors.Count > 0)
 				return false;
 			Update upd = new Update(_Context, _Form.ES.AllEtypes);

@@ -12,39 +12,15 @@ using Fetch.Report;
 
 using Salary.UIP;
 using Salary.Common;
-using Salary.Common.PowerTools;
 using Salary.Common.Time;
-using Salary.Common.Grade;
-using Salary.Common.Termor;
-using Salary.Common.Post;
 using Salary.Common.Etype;
-using Salary.Common.GroupEtype;
-using Salary.Common.User;
 using Salary.Common.Context;
 using Salary.Common.ExecuteInfo;
-using Salary.Purview.Security;
 using Salary.DataAccess;
-using Salary.DataAccess.Export;
-using Salary.DataConfig; using Salary.DataConfig.PowerTools;
-using Salary.DataConfig.DC;
-using Salary.DataConfig.UseConfig;
-using Salary.DataConfig.ServerConfig;
-using Salary.DataConfig.DatabaseInfo;
-using Salary.DataConfig.FieldOp;
-using Salary.DataConfig.DataDic;
-using Salary.DataConfig.ServerPathDic;
-using Salary.DataModi.Etype;
-using Salary.DataModi.Extractor;
-using Salary.DataModi.Extractor.Collection;
-using Salary.DataModi.Extractor.PowerTools;
-using Salary.DataModi.Form.Config;
+using Salary.DataConfig;
 using Salary.DataModi.Form;
-using Salary.DataSource;
 using Salary.Rule;
-using Salary.Rule.Collection;
 using Salary.WorkFlow;
-using Salary.WorkFlow.ProjectWorkFlow;
-using Salary.WorkFlow.User;
 
 namespace Salary.Web.DataModi
 {

@@ -14,7 +14,6 @@ namespace Salary.Web.DataModi
 	using Fetch.Common;
 	using Salary.Common.Etype;
 	using Salary.Common.Expression;
-	using Salary.Common.Login;
 	using Salary.Common.ExecuteInfo;
 	using System.Web.UI;
 	using System.Web;
