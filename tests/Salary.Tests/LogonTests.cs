@@ -1,3 +1,6 @@
+using System.IO;
+using Salary.Common.Context;
+using Salary.SystemFramework;
 using Xunit;
 
 namespace Salary.Tests
@@ -22,6 +25,27 @@ namespace Salary.Tests
             var b = site.NewBrowser();
             Assert.False(b.LogOn("admin", "wrong"));
             Assert.DoesNotContain("菜单管理", b.Get("/Menu/MenuManagerForm.aspx"));
+        }
+
+        [Fact]
+        public void WebUserLogsOnByUnitAndNameAndTheLogonIsLogged()
+        {
+            var b = site.NewBrowser();
+            b.Get("/Special/TFGZ/WebLogon.aspx");
+            b.PostBack("drpDepts", "", "drpDepts", "财务处");
+            b.Post("drpUsers", "1", "TxtPassword", "1234", "BtnLogin", "登录");
+            Assert.Contains("系统管理", b.Html);
+            Assert.Equal(1L, Db.Scalar("select count(*) from WebLogin_Log where uid=1"));
+        }
+
+        [Fact]
+        public void HomePageMailboxPanelShowsTheUsersMessages()
+        {
+            ApplicationConfiguration.OnApplicationStart(Path.Combine(site.Root, "web"));
+            MailManager.SendRichMessage("admin", "升级出现错误", "第3行出错");
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            Assert.Contains("升级出现错误", b.Get("/DefaultBehind.aspx?Command=Init"));
         }
     }
 }

@@ -20,13 +20,14 @@ namespace Salary.Tests
     /// <summary>The site served as ./start serves it (nginx in front of mono fastcgi), on free ports; stopped at the end.</summary>
     public class Site : IDisposable
     {
-        public readonly string Url;
+        public readonly string Url, Root;
         readonly List<Process> procs = new List<Process>();
 
         public Site()
         {
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "Salary.Web.csproj"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+            Root = root;
             string run = Path.Combine(Path.GetTempPath(), "salary-site-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(run);
             int port = FreePort(), fcgi = FreePort();

@@ -5,6 +5,7 @@ namespace Salary.Web
 	using System;
 	using System.Collections;
 	using System.Collections.Specialized;
+	using NameValueCollection = System.Collections.Specialized.NameValueCollection;
 	using System.Text;
 	using System.Web;
 	using System.Web.Caching;
@@ -663,7 +664,7 @@ document.all[""MainContainer""].insertAdjacentHTML('beforeEnd',content);
 					if (helper[_key+"_hasMore"] != null)
 					{
 						Salary.DataAccess.RuntimeInfo ri1 = new Salary.DataAccess.RuntimeInfo (context);
-						Salary.Query.QueryExecutor exe2 = new Salary.Query.QueryExecutor (query,context,ri1,Salary.Common.Time.TimeScope.TimeUnit.TimeUnit_Month);
+						Salary.Query.QueryExecutor exe2 = new Salary.Query.QueryExecutor (query,context,ri1,Salary.Common.Time.TimeScope.TimeUnit.Month);
 
 						Guid resultid = System.Guid.NewGuid();
 						page.Session["QueryObject"+resultid.ToString()] = exe2;
@@ -679,7 +680,7 @@ document.all[""MainContainer""].insertAdjacentHTML('beforeEnd',content);
 		private bool FirstProvid(System.Web.UI.Control container, Fetch.Common.MyAjajHelper helper)
 		{
 			Salary.DataAccess.RuntimeInfo ri = new Salary.DataAccess.RuntimeInfo (context);
-			Salary.Query.QueryExecutor exe = new Salary.Query.QueryExecutor (query,context,ri,Salary.Common.Time.TimeScope.TimeUnit.TimeUnit_Month);
+			Salary.Query.QueryExecutor exe = new Salary.Query.QueryExecutor (query,context,ri,Salary.Common.Time.TimeScope.TimeUnit.Month);
 			Salary.Query.QueryResultCollection results = exe.Execute(context,0,10);
 			if (results == null || results.Count ==0 || results[0].DataMatrix.Rows.Count==0)
 			{

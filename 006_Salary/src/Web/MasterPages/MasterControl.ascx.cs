@@ -108,7 +108,7 @@ namespace Salary.Web.MasterPages
 					WebLogonContext ctx = new WebLogonContext();
 					DataSet ds = new DataSet(); 
 					int uid = (int)user["EmpID"];
-					string sql_dt = "SELECT TOP 2 login_date, login_ip FROM WebLogin_Log WHERE (uid = " + uid + ") ORDER BY login_date DESC";
+					string sql_dt = "SELECT login_date, login_ip FROM WebLogin_Log WHERE (uid = " + uid + ") ORDER BY login_date DESC LIMIT 2";
 					System.Data.IDbCommand dt_cmd = ctx.GetCommand();
 					dt_cmd.CommandText = sql_dt;
 					ctx.db.Fill(dt_cmd,ds);  

@@ -359,7 +359,7 @@ namespace ASPX.masterpages {
         private void __BuildControl__control25() {
             Infragistics.WebUI.UltraWebListbar.Item __ctrl = new Infragistics.WebUI.UltraWebListbar.Item();
             this.__control25 = __ctrl;
-            __ctrl.TargetUrl = "/Salary.Net/purview/changeUserPwdForm.aspx";
+            __ctrl.TargetUrl = "/Purview/ChangeUserPwdForm.aspx";
             ((Infragistics.WebUI.Shared.KeyedObjectBase)(__ctrl)).Key = "Logon.Password";
             __ctrl.Text = "修改密码";
         }

@@ -150,7 +150,7 @@ namespace Salary.Web.Special.Tfgz
 				string ip = IPAddress;
 				if(ip!=null)
 					ip = ip.Replace("'","''");
-				sql = string.Format(sql,empid,DateTime.Now.ToString() , ip );
+				sql = string.Format(sql,empid,DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") , ip );
 				cont.ExecuteNonQuery(sql); //插入登录日志	  
 			}
 			catch
