@@ -68,6 +68,12 @@ namespace Salary.Tests
             b.Get("/Common/Runtime/MultiDeptTreeModule.aspx?Value=");
             b.Post("TVDept_Command", "AddAll", "TVDept_Select1", "1");
             Assert.Equal("*1", Hidden(b.Html, "return_string"));
+
+            // its keyword buttons are kept through the page's Ajax.NET method
+            string url = Regex.Match(b.Html, @"__ajaxCall\('([^']+)','AddChild'").Groups[1].Value;
+            string key = "部" + System.Guid.NewGuid().ToString("N").Substring(0, 6);
+            Assert.Contains("\"value\":true", b.PostTo(url + "?_method=AddChild", "Key", key));
+            Assert.Contains(key, b.Get("/Common/Runtime/MultiDeptTreeModule.aspx?Value="));
         }
 
         [Fact]
@@ -80,6 +86,20 @@ namespace Salary.Tests
             var dialog = Regex.Match(b.Html, @"var id='([^']+)'").Groups[1].Value;
             b.PostBack("ModalDialog1", "", dialog + "_ReturnValue", "2");
             Assert.Contains("人事处", b.Html);
+        }
+
+        [Fact]
+        public void RuntimeInfoSelectionNarrowsToOneUnit()
+        {
+            var b = LoggedOn();
+            b.Get("/Common/Runtime/RuntimeInfoForm.aspx");
+            string key = Regex.Match(b.Html, @"myAjaxKey='([^']+)'").Groups[1].Value;
+            string url = Regex.Match(b.Html, @"__myAjax\.url=""([^""]+)""").Groups[1].Value;
+            b.Get(url + "Init&Param=&MyAjaxKey=" + key);
+            var answer = b.Get(url + "SingleDepartment&Param=2&MyAjaxKey=" + key);
+            Assert.Contains("result=\"success\"", answer);
+            Assert.Contains("人事处", answer);
+            Assert.Contains("共1人", answer);
         }
 
         [Fact]

@@ -137,6 +137,15 @@ http {{ access_log off; client_body_temp_path {run};
             return r.Content.ReadAsByteArrayAsync().Result;
         }
 
+        /// <summary>Posts fields to a path as a page's script does (Ajax); returns the answer, the current page stays.</summary>
+        public string PostTo(string path, params string[] fields)
+        {
+            var form = new Dictionary<string, string>();
+            for (int i = 0; i + 1 < fields.Length; i += 2) form[fields[i]] = fields[i + 1];
+            return http.SendAsync(new HttpRequestMessage(HttpMethod.Post, new Uri(Location, path)) { Content = new FormUrlEncodedContent(form) })
+                .Result.Content.ReadAsStringAsync().Result;
+        }
+
         Uri FormAction() =>
             new Uri(Location, WebUtility.HtmlDecode(Regex.Match(Html, @"<form[^>]*action=""([^""]*)""", RegexOptions.IgnoreCase).Groups[1].Value));
 

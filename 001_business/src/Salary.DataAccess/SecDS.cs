@@ -17,7 +17,7 @@ namespace Salary.DataAccess
 		{
 			TimeScope scope = new TimeScope(context);
 			string table = Salary.Common.Field.DataTable.Section.TableName;
-			string sql = "select " + FLD_ID + "," + FLD_NAME + ",sec_super from " + table + " where dept_id=" + deptId
+			string sql = "select " + FLD_ID + "," + FLD_NAME + ",sec_super,sfn01 from " + table + " where dept_id=" + deptId
 				+ " and " + scope.TableTimeString(table, context) + " and " + scope.TableVersionString(table, context)
 				+ " order by " + FLD_ID;
 			SecDS ds = new SecDS();
