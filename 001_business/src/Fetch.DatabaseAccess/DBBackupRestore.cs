@@ -8,7 +8,7 @@ using MySqlConnector;
 namespace Fetch.DatabaseAccess
 {
 	/// <summary>
-	/// MariaDB 数据库的备份（mariadb-dump 写出 SQL 文件）与恢复（mariadb 客户端执行该文件）
+	/// MariaDB 数据库的备份（mariadb-dump 写出 SQL 文件，另压缩一份 zip 供下载）与恢复（mariadb 客户端执行该文件）
 	/// </summary>
 	public class DBBackupRestore : IDBBackupRestore, IBackgroundTask
 	{
@@ -61,6 +61,7 @@ namespace Fetch.DatabaseAccess
 					BackgroundTaskContainer.SetMessage(_BackgroundTaskID, "正在备份数据库");
 					Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(BackFullFile)));
 					Client("mariadb-dump", "--single-transaction --result-file=\"" + BackFullFile + "\"", null);
+					GetZipFile();
 					break;
 				case "Restore":
 					BackgroundTaskContainer.SetMessage(_BackgroundTaskID, "正在恢复数据库");
