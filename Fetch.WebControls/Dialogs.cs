@@ -89,7 +89,7 @@ namespace Fetch.WebControls
 			string url = Url;
 			if (url == "") return;
 			url = ResolveUrl(url);
-			string post = ReturnsValue && Page != null ? Page.ClientScript.GetPostBackEventReference(this, "") : "";
+			string post = ReturnsValue && Page != null ? Page.ClientScript.GetPostBackEventReference(this, "OK") : "";
 			writer.Write("<script type=\"text/javascript\">\n(function(){");
 			writer.Write("var id='" + ClientID + "',arg='" + Js(Parameter) + "',done=false,rv;");
 			writer.Write("function back(v){if(done)return;done=true;");

@@ -61,6 +61,10 @@ namespace Salary.Tests
         static string U(Browser b, string id) => b.Html.Contains("Master$" + id) ? "Master$" + id : id;
         static string C(Browser b, string id) => b.Html.Contains("Master_" + id) ? "Master_" + id : id;
 
+        /// <summary>The event target a control's click posts back.</summary>
+        static string PostTarget(Browser b, string id) =>
+            Regex.Match(b.Html, @"__doPostBack\((?:'|&#39;)([^'&]*" + id + @")(?:'|&#39;)").Groups[1].Value;
+
         /// <summary>The key of the tree node showing <paramref name="text"/>.</summary>
         static string Key(Browser b, string text)
         {
@@ -70,13 +74,20 @@ namespace Salary.Tests
 
         static string Task(string graph, string args) => "/UIP/Task.aspx?task=" + Uri.EscapeDataString(graph) + "&" + args;
 
+        /// <summary>Starts the build as the page's start-up script does, waits, and answers "Success" as the progress dialog does.</summary>
+        static string[] BuildAndConfirm(Browser b)
+        {
+            b.PostBack(Regex.Match(b.Html, @"__doPostBack\('([^']*)',''\);\} window.setTimeout").Groups[1].Value);
+            Thread.Sleep(5000);
+            return new[] { "__EVENTTARGET", Regex.Match(b.Html, @"__doPostBack\('([^']*)','OK'\)").Groups[1].Value, "__EVENTARGUMENT", "OK",
+                Regex.Match(b.Html, @"var id='([^']*)',arg=").Groups[1].Value + "_ReturnValue", "Success" };
+        }
+
         /// <summary>Menu 自动生成上报盘: the feedback disk of the site's departments is built in the background and downloaded.</summary>
         static byte[] BuildDisk(Browser b)
         {
             b.Get(Task("自动生成上报盘", "frame=" + Uri.EscapeDataString("工资上报") + "&etype=*0"));
-            b.PostBack(U(b, "TextButton1"));
-            Thread.Sleep(5000);
-            return b.PostBytes("__EVENTTARGET", U(b, "ModalDialog2"), "__EVENTARGUMENT", "OK", C(b, "ModalDialog2") + "_ReturnValue", "Success");
+            return b.PostBytes(BuildAndConfirm(b));
         }
 
         [Fact]
@@ -86,13 +97,44 @@ namespace Salary.Tests
             Assert.True(b.LogOn("admin", "admin"));
             b.Get(Task("生成上报", "FeedbackType=" + Uri.EscapeDataString("生成上报") + "&frame=" + Uri.EscapeDataString("工资上报") + "&etype=*0"));
             Assert.Contains("BuildeFeedbackForm", b.Location.AbsolutePath);
-            b.PostBack(U(b, "TextButton1"));
-            Thread.Sleep(5000);
-            b.PostBack(U(b, "ModalDialog2"), "OK", C(b, "ModalDialog2") + "_ReturnValue", "Success");
+            b.Post(BuildAndConfirm(b));
             Assert.Contains("SanctionForm", b.Location.AbsolutePath);
             string task = Regex.Match(b.Location.Query, "uip_taskid=([0-9a-f-]+)").Groups[1].Value;
             string xml = b.Get("/Feedback/SanctionFormBehind.aspx?uip_taskid=" + task + "&Command=Init");
             Assert.Contains("State=\"Success\"", xml);
+        }
+
+        [Fact]
+        public void ReceivedFeedbackIsMatchedAndApproved()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            byte[] disk = BuildDisk(b);
+            Assert.True(disk.Length > 4 && disk[0] == 'P' && disk[1] == 'K', "a zip is downloaded");
+            Db.Scalar("update EmployeeFix set efc02='X9' where emp_id=2");
+
+            b.Get(Task("接收上报", "FeedbackType=" + Uri.EscapeDataString("审批")));
+            b.PostFile(U(b, "InputFile"), "disk.zip", disk, "__EVENTTARGET", PostTarget(b, "TextButton1"));
+            Assert.Contains("SanctionCompareForm", b.Location.AbsolutePath);
+            string behind = "/Feedback/SanctionCompareFormBehind.aspx?uip_taskid=" + Regex.Match(b.Location.Query, "uip_taskid=([0-9a-f-]+)").Groups[1].Value;
+            string match = Regex.Match(b.Get(behind + "&Command=Init"), "btaskId=([0-9a-f-]+)").Groups[1].Value;
+            Thread.Sleep(3000);
+            Assert.Contains("State=\"Success\"", b.Get(behind + "&Command=MatchOK&taskId=" + match));
+            string receive = Regex.Match(b.Get(behind + "&Command=Receive"), "btaskId=([0-9a-f-]+)").Groups[1].Value;
+            Thread.Sleep(5000);
+            Assert.Contains("State=\"Success\"", b.Get(behind + "&Command=ReceiveOK&taskId=" + receive));
+            Assert.Equal("A002", Db.Scalar("select efc02 from EmployeeFix where emp_id=2"));
+        }
+
+        [Fact]
+        public void ReceivingAFileOfNoKnownFrameIsRefused()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            b.Get(Task("接收上报", "FeedbackType=" + Uri.EscapeDataString("审批")));
+            b.PostFile(U(b, "InputFile"), "bad.zip", new byte[] { 1, 2, 3 }, "__EVENTTARGET", PostTarget(b, "TextButton1"));
+            Assert.Contains("ExceptionDisplay", b.Location.AbsolutePath);
+            Assert.Contains("指定的格式文件不存在", b.Html);
         }
     }
 
