@@ -27,5 +27,9 @@ namespace Salary.Query
 		public string Parameters { get { return _Parameters; } set { _Parameters=value; } }
 		public bool LocalDefine { get { return _LocalDefine; } set { _LocalDefine=value; } }
 		public bool Stoped { get { return _Stoped; } set { _Stoped=value; } }
+		/// <summary>定义方式的显示：本地定义或下发</summary>
+		public string LocalDefineName { get { return _LocalDefine?"本地定义":"下发"; } }
+		/// <summary>是否停用的显示</summary>
+		public string StopedName { get { return _Stoped?"是":"否"; } }
 	}
 }
