@@ -59,11 +59,11 @@ namespace Salary.Tests
         public void ExtensionTableDirectorPicksTheLatestOrEarliestRows()
         {
             var context = new SystemContext(null);
-            context.ExecuteNonQuery("create table ext_qtest (emp_id int, sort_index int, implement_date datetime, disable_date datetime, v varchar(20))");
+            context.ExecuteNonQuery("create table ext_qtest (emp_id int, implement_date datetime, disable_date datetime, v varchar(20))");
             try
             {
-                context.ExecuteNonQuery("insert into ext_qtest values (1,1,'2000-01-01','9999-12-31','a1'),(1,2,'2000-01-01','9999-12-31','a2'),(1,3,'2000-01-01','9999-12-31','a3'),"
-                    + "(1,4,'2000-01-01','2001-01-01','old'),(2,1,'2000-01-01','9999-12-31','b1')");
+                context.ExecuteNonQuery("insert into ext_qtest values (1,'2001-01-01','9999-12-31','a1'),(1,'2002-01-01','9999-12-31','a2'),(1,'2003-01-01','9999-12-31','a3'),"
+                    + "(1,'2000-01-01','2001-01-01','old'),(2,'2005-01-01','9999-12-31','b1')");
                 Func<string, int, string[]> run = (director, count) =>
                 {
                     var qi = new QueryInstance();
@@ -71,7 +71,7 @@ namespace Salary.Tests
                     qi.ExtTableDirector = director;
                     qi.ExtTableRowCount = count;
                     qi.Items.AddItem(Item("ext.v", "值"));
-                    qi.Order = "emp_id,ext.sort_index";
+                    qi.Order = "emp_id,sort_index";
                     var qr = new QueryExecutorInstance(qi, new RuntimeInfo(context), "", null).ExecuteResult(context, -1, -1);
                     var values = new string[qr.DataMatrix.Rows.Count];
                     for (int i = 0; i < values.Length; i++) values[i] = (string)qr.DataMatrix.Rows[i][0];

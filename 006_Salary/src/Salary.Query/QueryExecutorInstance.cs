@@ -173,7 +173,7 @@ namespace Salary.Query
 		/// <summary>
 		/// 扩展表在视点上有效、满足扩展表条件的行
 		/// </summary>
-		private string ExtSource(Context context,TimeScope time)
+		private string ExtRows(Context context,TimeScope time)
 		{
 			string table=_Instance.ExtTable.ToLower().StartsWith("ext_")?_Instance.ExtTable:"ext_"+_Instance.ExtTable;
 			WhereBuilder wb=new WhereBuilder();
@@ -181,6 +181,15 @@ namespace Salary.Query
 			if(_Instance.ExtTableCondition!=null && _Instance.ExtTableCondition.Exp!="")
 				wb.AddAnd(_Instance.ExtTableCondition.ToSql(context));
 			return "(select * from "+table+wb.EndString()+")";
+		}
+
+		/// <summary>
+		/// 扩展表的行，每人的行按实施日期编号为 sort_index（1起）
+		/// </summary>
+		private string ExtSource(Context context,TimeScope time)
+		{
+			string rows=ExtRows(context,time);
+			return "(select t.*, (select count(*) from "+rows+" t2 where t2.emp_id = t.emp_id and t2.implement_date <= t.implement_date) as sort_index from "+rows+" t)";
 		}
 
 		/// <summary>
@@ -202,7 +211,7 @@ namespace Salary.Query
 				default:
 					return "";
 			}
-			string rank="(select count(*) from "+ExtSource(context,time)+" e2 where e2.emp_id = ext.emp_id and e2.sort_index "+op+" ext.sort_index)";
+			string rank="(select count(*) from "+ExtRows(context,time)+" e2 where e2.emp_id = ext.emp_id and e2.implement_date "+op+" ext.implement_date)";
 			return " and "+rank+(dir=="last" || dir=="first"?" = ":" <= ")+n;
 		}
 	}
