@@ -2,6 +2,8 @@ using System;
 using System.Data;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
 using NPOI.HSSF.UserModel;
 using Salary.Common.Context;
 using Salary.DataAccess;
@@ -18,7 +20,7 @@ namespace Salary.Tests
     [Collection("QueryRules")]
     public class QueryRuleTests
     {
-        static string Root
+        internal static string Root
         {
             get
             {
@@ -141,7 +143,7 @@ namespace Salary.Tests
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(dir);
             string file = new Fetch.Report.TextBuilder(data, frame).Build(dir);
-            string[] lines = File.ReadAllText(dir + file, Encoding.Default).Split(new[] { "\r\n" }, StringSplitOptions.None);
+            string[] lines = File.ReadAllText(dir + file, Encoding.GetEncoding(936)).Split(new[] { "\r\n" }, StringSplitOptions.None);
             Assert.Equal("人员名单|2", lines[0]);
             Assert.Equal("1     |张三      |财务处", lines[1]);
             Assert.Equal("2     |Li        |人事处", lines[2]);
@@ -200,6 +202,190 @@ namespace Salary.Tests
                 Assert.Equal("姓名", s.GetRow(1).GetCell(0).StringCellValue);
                 Assert.Equal("张三", s.GetRow(2).GetCell(0).StringCellValue);
                 Assert.Equal("人事处", s.GetRow(3).GetCell(1).StringCellValue);
+            }
+        }
+    }
+
+    /// <summary>The query, report, text-output, data-compare and download jobs as a user runs them from the menu.</summary>
+    [Collection("Site")]
+    public class QueryPageTests
+    {
+        readonly Site site;
+        public QueryPageTests(Site site) { this.site = site; }
+
+        Browser LoggedOn()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            return b;
+        }
+
+        static string Target(string html, string pattern)
+        {
+            var m = Regex.Match(html, pattern, RegexOptions.Singleline);
+            Assert.True(m.Success, pattern);
+            return m.Groups[1].Value;
+        }
+
+        /// <summary>Waits for the background task the page started (its monitor dialog names it), then answers the dialog with Success.</summary>
+        void FinishTask(Browser b)
+        {
+            string id = Target(b.Html, @"btaskId=([0-9a-f-]{36})");
+            var poll = site.NewBrowser();
+            for (int i = 0; i < 120 && (i == 0 || poll.Html.Contains("<State>Running</State>")); i++)
+            {
+                Thread.Sleep(500);
+                poll.Get("/Common/GetBackgroupTaskState.aspx?taskid=" + id);
+            }
+            Assert.Contains("<State>Completed</State>", poll.Html);
+            b.PostBack("ModalDialog2", "", "ModalDialog2_ReturnValue", "Success");
+        }
+
+        [Fact]
+        public void QueryListShowsTheSavedQueriesAndDeletesOne()
+        {
+            Db.Scalar("insert into query values ('00000000-0000-0000-0000-000000000599','临时查询','','*0',0,0,'',2,null,null)");
+            var b = LoggedOn();
+            b.Get("/Query/QueryListForm.aspx");
+            Assert.Contains("人员名单", b.Html);
+            b.PostBack(Target(b.Html, @"临时查询</td>.*?__doPostBack\(&#39;[^&]*&#39;.*?__doPostBack\(&#39;([^&]*)&#39;"));
+            Assert.DoesNotContain("临时查询", b.Html);
+            Assert.Equal(0L, Convert.ToInt64(Db.Scalar("select count(*) from query where query_id='00000000-0000-0000-0000-000000000599'")));
+        }
+
+        [Fact]
+        public void SavedQueryRunsInTheDefaultPageAndExcelFormats()
+        {
+            var b = LoggedOn();
+            b.Get("/Query/ExeQuery.aspx?queryid=00000000-0000-0000-0000-000000000501");
+            Assert.EndsWith("/Query/DefaultFormat.aspx", b.Location.AbsolutePath);
+            Assert.Contains("共3条", b.Html);
+            Assert.Contains("王五", b.Html);
+            b.Get("/Query/ExeQuery.aspx?format=page&queryid=00000000-0000-0000-0000-000000000501");
+            Assert.EndsWith("/Query/PageFormat.aspx", b.Location.AbsolutePath);
+            Assert.Contains("李四", b.Html);
+            b.Get("/Query/ExeQuery.aspx?format=excel&queryid=00000000-0000-0000-0000-000000000501");
+            Assert.Contains("<td>张三</td><td>财务处</td>", b.Html);
+        }
+
+        [Fact]
+        public void ExeQueryRefusesAQueryIdThatIsNotAGuid()
+        {
+            var b = LoggedOn();
+            b.Get("/Query/ExeQuery.aspx?queryid=人员名单");
+            Assert.Contains("缺少合法QueryID", b.Html);
+        }
+
+        [Fact]
+        public void QuickQueryRunsTheChosenItemsAndConditions()
+        {
+            var b = LoggedOn();
+            b.Get("/Query/QueryExpress.aspx");
+            string url = Target(b.Html, @"__myAjax.url=""([^""]*)""") + "{0}&Param={1}&MyAjaxKey=" + Target(b.Html, @"__myAjax.myAjaxKey='([^']*)'");
+            Func<string, string, string> command = (c, p) => b.Get(string.Format(url, c, Uri.EscapeDataString(p)));
+            command("Init", "");
+            command("AddContentItem", "emp_name|姓名|");
+            command("AddContentItem", "dept_name|单位|");
+            Assert.Contains("insertConditionItem('单位','等于','人事处',0)", command("AddConditionItem", "dept_name|单位|=|等于|人事处|人事处"));
+            b.Get("/Query/" + WebUtility(Target(command("ExeQuery", "|"), @"<a t=""window"">([^<]*)<")));
+            Assert.Contains("共1条", b.Html);
+            Assert.Contains("王五", b.Html);
+        }
+
+        static string WebUtility(string s) { return System.Net.WebUtility.HtmlDecode(s); }
+
+        [Fact]
+        public void ExtensionInfoQueryFindsThePeopleWhoseRowsMatch()
+        {
+            Db.Scalar("insert into ext_学历 values (1,'2000-01-01','9999-12-31','本科'),(2,'2000-01-01','9999-12-31','硕士')");
+            try
+            {
+                var b = LoggedOn();
+                b.Get("/Query/SimpleExtInfoQuery.aspx?ExtTable=学历");
+                b.PostBack("TextButton1", "", "Operator0", "=", "Input0", "本科");
+                b.Get("/Query/" + Target(b.Html, @"window.open\('([^']*)'\)"));
+                Assert.Contains("共1条", b.Html);
+                Assert.Contains("张三", b.Html);
+            }
+            finally
+            {
+                Db.Scalar("delete from ext_学历");
+            }
+        }
+
+        [Fact]
+        public void ReportListBuildsTheExcelReportAndDownloadsIt()
+        {
+            var b = LoggedOn();
+            b.Get("/Query/ReportForm.aspx");
+            b.PostBack(Target(b.Html, @"__doPostBack\(&#39;(DgReports[^&]*reportname)&#39;"));
+            FinishTask(b);
+            Assert.Equal("/Common/FileDownload.aspx", b.Location.AbsolutePath);
+            Assert.DoesNotContain("<html", b.Html);
+        }
+
+        [Fact]
+        public void ExcelReportFromTheMenuRunsInTheBackground()
+        {
+            var b = LoggedOn();
+            b.Get("/Query/ExeReport.aspx?ReportName=人员名单");
+            b.PostBack("Button1");
+            FinishTask(b);
+            Assert.DoesNotContain("<html", b.Html);
+        }
+
+        [Fact]
+        public void TextOutputListWritesTheTextFile()
+        {
+            var b = LoggedOn();
+            b.Get("/Query/TextOutputForm.aspx");
+            b.PostBack(Target(b.Html, @"人员名单文本.*?__doPostBack\(&#39;(DgTextOutputs[^&]*Textbutton2)&#39;"));
+            Assert.Equal("/Common/FileDownload.aspx", b.Location.AbsolutePath);
+            Assert.StartsWith("人员名单|3\r\n1     |张三      |财务处\r\n", b.Html);
+        }
+
+        [Fact]
+        public void TextOutputRunsInTheBackgroundAndDownloads()
+        {
+            var b = LoggedOn();
+            b.Get("/Query/TextOutForm.aspx?TextOutName=人员名单XML");
+            b.PostBack("Button1");
+            FinishTask(b);
+            Assert.Equal("/Common/FileDownload.aspx", b.Location.AbsolutePath);
+            Assert.Equal("张三,财务处\r\n李四,财务处\r\n王五,人事处\r\n", b.Html);
+
+            b.Get("/Query/ExeXMLReport.aspx?ReportName=人员名单XML");
+            b.PostBack("Button1");
+            FinishTask(b);
+            b.Get("/Common/FileDownload.aspx");
+            Assert.Contains("王五,人事处", b.Html);
+        }
+
+        [Fact]
+        public void DataCompareListsItsDefinitionsAndComparesTwoMonths()
+        {
+            var b = LoggedOn();
+            b.Get("/Query/DataComparerDefineListForm.aspx");
+            Assert.Contains("人员变动", b.Html);
+            b.Get("/Query/DataCompareShow.aspx?dataCompareID=00000000-0000-0000-0000-000000000521");
+            Assert.Contains("数据比较没有差异", b.Html);
+        }
+
+        [Fact]
+        public void DownloadTextSendsTheUploadedFilesOfTheMonth()
+        {
+            string dir = Path.Combine(QueryRuleTests.Root, "SalaryApplicationFiles", "UploadFiles", "下级送盘", "2026-12", "财务处");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "a.txt"), "hello");
+            try
+            {
+                var b = LoggedOn();
+                b.Get("/UIP/DownloadText.aspx");
+                Assert.Contains("<Document DirectoryName=\"财务处\"><File><Name>a.txt</Name><Data dt:dt=\"bin.base64\">aGVsbG8=</Data></File></Document>", b.Html);
+            }
+            finally
+            {
+                Directory.Delete(Path.Combine(QueryRuleTests.Root, "SalaryApplicationFiles", "UploadFiles"), true);
             }
         }
     }

@@ -101,7 +101,7 @@ namespace Fetch.Report
 		{
 			currentTxtFile = txtFile;
 			FileStream fileStream = new FileStream(dir, FileMode.Create, FileAccess.Write);
-			sw = new StreamWriter(fileStream, System.Text.Encoding.Default);
+			sw = new StreamWriter(fileStream, System.Text.Encoding.GetEncoding(936));
 
 			foreach (NewTxtReportFrame.AreaRow area in currentTxtFile.GetAreaRows())
 			{

@@ -41,7 +41,7 @@ namespace Fetch.Report
 			if ("cry" == textset.CryptMethod.ToLower())
 			{
 				fs = new FileStream(f+".tmp",FileMode.Create,FileAccess.Write);
-				sw = new StreamWriter(fs, Encoding.Default);
+				sw = new StreamWriter(fs, Encoding.GetEncoding(936));
 				WriteRows();
 				sw.Close();
 				fs.Close();
@@ -51,7 +51,7 @@ namespace Fetch.Report
 			else
 			{
 				fs = new FileStream(f,FileMode.Create,FileAccess.Write);
-				sw = new StreamWriter(fs, Encoding.Default);
+				sw = new StreamWriter(fs, Encoding.GetEncoding(936));
 				WriteRows();
 				sw.Close();
 				fs.Close();
@@ -156,7 +156,7 @@ namespace Fetch.Report
 				{//写一行数据
 					string tempstr;
 					tempstr = string.Join(textset.col_filter,cols);
-					remian -= Encoding.Default.GetByteCount(tempstr);
+					remian -= Encoding.GetEncoding(936).GetByteCount(tempstr);
 					sb.Append(tempstr);
 					if (i < MainData.Rows.Count)
 					{

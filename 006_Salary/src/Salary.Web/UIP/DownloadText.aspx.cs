@@ -74,7 +74,7 @@ namespace Salary.Web.UIP
                     pnode = xDoc.CreateElement("Document");
                     Parentnode.AppendChild(pnode);
                     XmlAttribute xx = xDoc.CreateAttribute("DirectoryName");
-                    xx.InnerText = item.Substring(item.LastIndexOf("\\") + 1);
+                    xx.InnerText = item.Substring(item.LastIndexOfAny("\\/".ToCharArray()) + 1);
                     pnode.Attributes.Append(xx);
                     var newDirs = Directory.GetDirectories(item);
                     if (newDirs.Length >= 1)
