@@ -43,6 +43,15 @@ namespace Salary.DataAccess
 				if (context.Logon["DefaultDepartment"] is int)
 					DeptID = (int)context.Logon["DefaultDepartment"];
 			}
+			// 数据范围：用户的默认范围，没有时为第一个范围
+			if (context.Logon != null && context.Logon["DefaultScope"] is int)
+				Scope = Salary.Purview.ScopeDataAccess.SearchByID((int)context.Logon["DefaultScope"], context);
+			if (Scope == null)
+			{
+				Salary.Purview.Scope[] scopes = Salary.Purview.ScopeDataAccess.List(context);
+				if (scopes.Length > 0)
+					Scope = scopes[0];
+			}
 		}
 
 		/// <summary>由参数集合（如页面参数）生成，时间缺省为当前工作月</summary>

@@ -1,4 +1,4 @@
-<%@ Page Language="c#" AutoEventWireup="false" Inherits="Salary.Web.Common.Runtime.DeptTreeCover" %>
+<%@ Page Language="c#" AutoEventWireup="false" Inherits="Salary.Web.Common.Etype.DeptTreeCover" %>
 <html>
 <head><title>选择单位</title></head>
 <body>
