@@ -75,7 +75,7 @@ namespace Salary.Feedback
 				foreach(string p in files)
 				{
                     
-					string tmp = p.Replace(webPath + @"\","");
+					string tmp = p.Substring(webPath.TrimEnd(Path.DirectorySeparatorChar).Length + 1);
                     NameValue nv = new NameValue(tmp, tmp);
                     nvc.Add(nv);
 				}
