@@ -32,7 +32,7 @@
 </Columns>
 </asp:DataGrid>
 </asp:Panel>
-<common:selectitemcover_ascx id="SelectItemCover1" runat="server" />
+<common:selectitemcover_ascx id="SelectItemCover1" runat="server" Visible="False" />
 </form>
 </body>
 </html>

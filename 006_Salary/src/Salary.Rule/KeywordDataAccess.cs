@@ -21,8 +21,6 @@ namespace Salary.Rule
 		/// </summary>
 		public static void SaveToDb(Keyword keyword, Context context)
 		{
-			if (keyword.Key == null || keyword.Key.Trim() == "")
-				throw new Exception("关键字不能为空。");
 			if (keyword.ID == 0)
 			{
 				object max = context.ExecuteScalar("select max(keyword_id) from Keyword");

@@ -71,10 +71,10 @@
 </asp:Repeater>
 </asp:Panel>
 </asp:Panel>
-<rule:ruledatamodule_ascx id="RuleDataModule1" runat="server" />
-<line:rulelistmodule_ascx id="RuleListModule1" runat="server" />
-<field:fieldselect2_ascx id="FieldSelect21" runat="server" />
-<exp:expressioneditor_ascx id="ExpressionEditor1" runat="server" />
+<rule:ruledatamodule_ascx id="RuleDataModule1" runat="server" Visible="False" />
+<line:rulelistmodule_ascx id="RuleListModule1" runat="server" Visible="False" />
+<field:fieldselect2_ascx id="FieldSelect21" runat="server" Visible="False" />
+<exp:expressioneditor_ascx id="ExpressionEditor1" runat="server" Visible="False" />
 <fetch:ModalDialog id="ModalDialog1" runat="server" Visible="False" />
 </form>
 </body>

@@ -63,9 +63,9 @@
 </Columns>
 </asp:DataGrid>
 </asp:Panel>
-<param:paramdivmodule_ascx id="ParamDivModule1" runat="server" />
-<param:paramdivlistmodule_ascx id="ParamDivListModule1" runat="server" />
-<exp:expressioneditor_ascx id="ExpressionEditor1" runat="server" />
+<param:paramdivmodule_ascx id="ParamDivModule1" runat="server" Visible="False" />
+<param:paramdivlistmodule_ascx id="ParamDivListModule1" runat="server" Visible="False" />
+<exp:expressioneditor_ascx id="ExpressionEditor1" runat="server" Visible="False" />
 </form>
 </body>
 </html>
