@@ -32,7 +32,7 @@ namespace Salary.Tests
             Assert.Contains("岗位津贴基数", b.Html);
             b.PostBack("LbtSearch", "", "txtSearch", "参数表", "DdlRuleType", "-1");
             Assert.Contains("岗位津贴基数", b.Html);
-            Assert.DoesNotContain("月末结转", b.Html);
+            Assert.DoesNotContain("结转到下月", b.Html);
         }
 
         [Fact]
@@ -76,7 +76,7 @@ namespace Salary.Tests
             Assert.Contains("岗位津贴标准", b.Get("/Rule/Param/ParamListForm.aspx"));
             Assert.Contains("标准", b.Get("/Rule/Param/ParamDefine.aspx?param_id=1"));
             Assert.Contains("300", b.Get("/Rule/Param/ParamData.aspx?param_id=1"));
-            Assert.Contains("etype_id", b.Get("/Rule/Param/ParamRuleForm.aspx?ruleid=" + Param));
+            Assert.Contains("eun22", b.Get("/Rule/Param/ParamRuleForm.aspx?ruleid=" + Param));
             Assert.Contains("在职人员", b.Get("/Rule/Param/ParamDiv.aspx?div_id=1"));
         }
 

@@ -298,7 +298,7 @@ public class filemanagerform_aspx : Salary.Web.Rule.FileManagerForm, System.Web.
     }private System.Web.UI.Control __BuildControlForm1() {
         System.Web.UI.HtmlControls.HtmlForm @__ctrl;
         @__ctrl = new System.Web.UI.HtmlControls.HtmlForm();
-        base.Form1 = @__ctrl;
+        this.Form1 = @__ctrl;
         @__ctrl.ID = "Form1";
         @__ctrl.Method = "post";
         __BuildControlGridScroll();

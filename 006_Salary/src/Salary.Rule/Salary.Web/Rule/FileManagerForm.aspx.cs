@@ -21,7 +21,6 @@ namespace Salary.Web.Rule
         protected Salary.Web.Rule.FileDataModule FileDataModule1;
         protected System.Web.UI.WebControls.DataGrid DgFiles;
         protected System.Web.UI.HtmlControls.HtmlInputHidden GridScroll;
-        protected System.Web.UI.HtmlControls.HtmlForm Form1;
         protected System.Web.UI.WebControls.Label LblCaption;
         protected Fetch.WebControls.TextButton searchTxtBtn;
         protected System.Web.UI.WebControls.TextBox TxtFileKey;

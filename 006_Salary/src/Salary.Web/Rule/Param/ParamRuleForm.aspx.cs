@@ -123,6 +123,8 @@ namespace Salary.Web.Rule.Param
 				RuleDataModule1.Rule = PR.Rule;
 				RuleDataModule1.DataBind();
 				ViewState["ParamRule"] = PR;
+				DgDiv.DataSource = PR.Divs;
+				DgVal.DataSource = PR.Vals;
 				DataBind();
 			}
 			else
