@@ -66,8 +66,9 @@ INSERT INTO ExtProperty VALUES ('学历', '', 1, 1, 'n');
 INSERT INTO SubFldCfg VALUES ('学历', 'xl', 'c', '50', '学历', '学历', 0, '', 0, 'y', 'y', 0);
 INSERT INTO FldConfig (fld_name, fld_stitle, fld_inuse, fld_table, fld_type, etype, bgn_date, end_date, implement_date, disable_date)
   SELECT f.n, f.t, f.u, 'ef', f.y, e.etype_id, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'
-  FROM etypes e, (SELECT 'efc02' n, '身份证号' t, 'y' u, 'c' y UNION SELECT 'efc05', '职务', 'y', 'c' UNION SELECT 'efa01', NULL, 'n', 'a') f
+  FROM etypes e, (SELECT 'efc02' n, '人员编号' t, 'y' u, 'c' y UNION SELECT 'efc05', '身份证号', 'y', 'c' UNION SELECT 'efa01', NULL, 'n', 'a') f
   WHERE e.etype_id > 0;
+UPDATE FldConfig SET fld_can_be_null='n' WHERE fld_name='efc02';
 -- Salary rules: a month-end code rule, a formula rule on 在职人员, a queue of both, a code rule calling a customer rule
 INSERT INTO rules VALUES ('00000000-0000-0000-0000-000000000401', '月末结转', '结转到下月', 1, NULL, 0, '', 1),
   ('00000000-0000-0000-0000-000000000402', '岗位津贴', '在职人员岗位津贴', 3, NULL, 0, '', 1),
@@ -183,9 +184,9 @@ INSERT INTO DepartmentUnFix VALUES (1, NULL, NULL, 0, 0, 0, 0, NULL, '2026-12-01
   (2, NULL, NULL, 0, 0, 0, 0, NULL, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31');
 INSERT INTO EmployeeUnFix VALUES (1, '', 0, 0, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31'),
   (2, '', 0, 0, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31'), (3, '', 0, 0, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31');
--- A data-entry form 人员基本信息 (name, ID card, post) for both employee types
-INSERT INTO FormDefine VALUES ('6f1c2a50-0000-4000-8000-000000000001', '6f1c2a50-0000-4000-8000-0000000000a1', '人员基本信息', '姓名、身份证号、职务',
-  '<Items><Item field="emp_name" title="姓名" format="" expression="" readonly="n" iskey="n" invisible="n" length="0" /><Item field="efc02" title="身份证号" format="" expression="" readonly="n" iskey="n" invisible="n" length="18" /><Item field="efc05" title="职务" format="" expression="" readonly="n" iskey="n" invisible="n" length="0" /></Items>',
+-- A data-entry form 人员基本信息 (name, code, ID card) for both employee types
+INSERT INTO FormDefine VALUES ('6f1c2a50-0000-4000-8000-000000000001', '6f1c2a50-0000-4000-8000-0000000000a1', '人员基本信息', '姓名、人员编号、身份证号',
+  '<Items><Item field="emp_name" title="姓名" format="" expression="" readonly="n" iskey="n" invisible="n" length="0" /><Item field="efc02" title="人员编号" format="" expression="" readonly="n" iskey="n" invisible="n" length="0" /><Item field="efc05" title="身份证号" format="" expression="" readonly="n" iskey="n" invisible="n" length="18" /></Items>',
   '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
 INSERT INTO FormEtype VALUES ('6f1c2a50-0000-4000-8000-000000000001', 0, '*');
 INSERT INTO FormEtypeDetail VALUES ('6f1c2a50-0000-4000-8000-000000000001', 1), ('6f1c2a50-0000-4000-8000-000000000001', 2);

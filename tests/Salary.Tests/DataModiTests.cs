@@ -1,0 +1,97 @@
+using System;
+using System.Linq;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Salary.Tests
+{
+    /// <summary>Data entry and modification (JOBS section 5): each job from its menu entry after logon, against the seeded rows.</summary>
+    [Collection("Site")]
+    public class DataModiTests
+    {
+        readonly Site site;
+        public DataModiTests(Site site) { this.site = site; }
+
+        const string FormId = "6f1c2a50-0000-4000-8000-000000000001";
+
+        Browser LogOn()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            return b;
+        }
+
+        static object Scalar(string sql) => Db.Scalar(sql);
+
+        /// <summary>Sends the edited rows as the page's sendXml() does (XMLAccept keeps them in the cache) and returns the cache key.</summary>
+        string SendXml(string xml)
+        {
+            using (var http = new HttpClient())
+                return http.PostAsync(site.Url + "/Common/XMLAccept.aspx", new StringContent(xml, System.Text.Encoding.UTF8, "text/xml"))
+                    .Result.Content.ReadAsStringAsync().Result.Trim();
+        }
+
+        [Fact]
+        public void MenuReachesTheDataEntryJobs()
+        {
+            var b = LogOn();
+            foreach (var entry in new[] { "/DataModi/FormListForm.aspx", "task=多人数据修改", "task=新增人员", "task=删除人员", "task=恢复上月数据" })
+                Assert.Contains(entry, b.Html);
+        }
+
+        [Fact]
+        public void FormIsListedAndSavedAsANewForm()
+        {
+            var b = LogOn();
+            Assert.Contains("人员基本信息", b.Get("/DataModi/FormListForm.aspx"));
+            b.Get("/DataModi/FormEditForm.aspx?formid=" + FormId);
+            b.Post("__EVENTTARGET", "BtnSaveAs", "TxtFormName", "工资录入", "TimeModule1$LblBgnDate", "20261201", "TimeModule1$LblImplementDate", "20261201");
+            string id = (string)Scalar("select form_id from FormDefine where form_name='工资录入'");
+            Assert.NotEqual(FormId, id);
+            Assert.Contains("efc05", (string)Scalar("select items from FormDefine where form_id='" + id + "'"));
+            Assert.Contains("工资录入", b.Get("/DataModi/FormListForm.aspx"));
+        }
+
+        [Fact]
+        public void EmployeesAreEditedThroughAFormAndAMissingRequiredValueIsRefused()
+        {
+            var b = LogOn();
+            b.Get("/UIP/Task.aspx?task=多人数据修改&formid=" + FormId + "&empids=1");
+            Assert.Contains("张三", b.Html);
+            string key = SendXml("<Data><r a0=\"张三\" a1=\"\" a2=\"110101198001011234\"/></Data>");
+            b.Post("__EVENTTARGET", "BtnSave", "MultiFormModule1$TxtXml", key);
+            Assert.Equal("A001", Scalar("select efc02 from EmployeeFix where emp_id=1"));
+
+            b.Get("/UIP/Task.aspx?task=多人数据修改&formid=" + FormId + "&empids=1");
+            key = SendXml("<Data><r a0=\"张三\" a1=\"A101\" a2=\"110101198001011234\"/></Data>");
+            b.Post("__EVENTTARGET", "BtnSave", "MultiFormModule1$TxtXml", key);
+            Assert.Contains("保存成功", b.Html);
+            Assert.Equal("A101", Scalar("select efc02 from EmployeeFix where emp_id=1"));
+        }
+
+        [Fact]
+        public void EmployeeIsDeletedAndRecordedForTheLeaversReport()
+        {
+            var b = LogOn();
+            b.Get("/UIP/Task.aspx?task=删除人员&empids=2");
+            Assert.Contains("李四", b.Html);
+            b.Post("__EVENTTARGET", "BtnDelete");
+            Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from EmployeeFix where emp_id=2")));
+            Assert.Equal("李四", Scalar("select c00 from Ext_06工资审批表数据信息 where bblx='减员信息表' and emp_id=2"));
+        }
+
+        [Fact]
+        public void LastMonthsDataIsRestored()
+        {
+            Scalar("insert into EmployeeFixHis select emp_id,emp_name,dept_id,sec_id,etype_id,emp_password,efa01,'N001',efc05,'2026-11-01','2026-11-30','2026-11-01','9999-12-31' from EmployeeFix where emp_id=3");
+            Scalar("update EmployeeFix set sec_id=1, dept_id=1 where emp_id=3");
+            var b = LogOn();
+            b.Get("/UIP/Task.aspx?task=恢复上月数据&empids=3");
+            Assert.Contains("王五", b.Html);
+            b.Post("__EVENTTARGET", "BtnRestore");
+            Assert.Equal("N001", Scalar("select efc02 from EmployeeFix where emp_id=3"));
+            Assert.Equal(new DateTime(2026, 12, 1), Convert.ToDateTime(Scalar("select bgn_date from EmployeeFix where emp_id=3")));
+        }
+    }
+}
