@@ -37,14 +37,8 @@ namespace Salary.Tests
         static int Count(string sql) => Convert.ToInt32(Db.Scalar(sql));
 
         /// <summary>Calls an Ajax.NET method of a page as its client proxy does.</summary>
-        string Ajax(string type, string method, params string[] args)
-        {
-            var form = new System.Collections.Generic.Dictionary<string, string>();
-            for (int i = 0; i + 1 < args.Length; i += 2) form[args[i]] = args[i + 1];
-            using (var http = new System.Net.Http.HttpClient())
-                return http.PostAsync(site.Url + "/csharpwrapper/" + type + ",Salary.Web.ashx?_method=" + method,
-                    new System.Net.Http.FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
-        }
+        static string Ajax(Browser b, string type, string method, params string[] args) =>
+            b.PostTo("/csharpwrapper/" + type + ",Salary.Web.ashx?_method=" + method, args);
 
         [Fact]
         public void MenuReachesThePurviewPagesOnlyForTheAdministrator()
@@ -81,7 +75,7 @@ namespace Salary.Tests
             b.PostBack("BtnSave", "", "TxtName", "zhao", "TxtRealName", "赵六", "TxtPwd", "pw", "TxtPwdAgain", "pw");
             Assert.Equal("赵六", Db.Scalar("select real_name from Logon where login_name='zhao'"));
             Assert.Equal(1, Count("select count(*) from LogonRole where login_name='zhao' and role_id=2"));
-            Assert.True(LoginManager.login("zhao", "pw").Vertifyed);
+            Assert.True(site.NewBrowser().LogOn("zhao", "pw"));
         }
 
         [Fact]
@@ -123,11 +117,11 @@ namespace Salary.Tests
             Assert.Contains("loginClassName='FsWebLogin';DrawRoleTable()", b.Html);
             Assert.Contains("function DrawRoleTable()", b.Html);
             string page = "Salary.Web.Purview.LoginClassListForm";
-            Ajax(page, "SetAllowRole", "loginClassName", "FsWebLogin", "roleId", "2", "allow", "true");
-            Ajax(page, "SetBasicRole", "loginClassName", "FsWebLogin", "roleId", "2", "isBasic", "true");
+            Ajax(b, page, "SetAllowRole", "loginClassName", "FsWebLogin", "roleId", "2", "allow", "true");
+            Ajax(b, page, "SetBasicRole", "loginClassName", "FsWebLogin", "roleId", "2", "isBasic", "true");
             Assert.Equal("y", Db.Scalar("select is_basic from LoginClassRole where login_class='FsWebLogin' and role_id=2"));
-            Assert.Contains("录入员:checked", Ajax(page, "DrawRoleTable", "loginClassName", "FsWebLogin", "itemTemplate", "{0}:{2}|"));
-            Ajax(page, "SetAllowRole", "loginClassName", "FsWebLogin", "roleId", "2", "allow", "false");
+            Assert.Contains("录入员:checked", Ajax(b, page, "DrawRoleTable", "loginClassName", "FsWebLogin", "itemTemplate", "{0}:{2}|"));
+            Ajax(b, page, "SetAllowRole", "loginClassName", "FsWebLogin", "roleId", "2", "allow", "false");
             Assert.Equal(0, Count("select count(*) from LoginClassRole where login_class='FsWebLogin' and role_id=2"));
         }
 
@@ -222,7 +216,7 @@ namespace Salary.Tests
             Assert.Contains("身份证号", b.Html);
             Assert.Contains("Salary.Web.AjaxNet.FieldPurviewForm.ChangeSure=", b.Html);
             Assert.Contains("function ReadAction()", b.Html);
-            Assert.Contains("true", Ajax("Salary.Web.AjaxNet.FieldPurviewForm", "ChangeSure",
+            Assert.Contains("true", Ajax(b, "Salary.Web.AjaxNet.FieldPurviewForm", "ChangeSure",
                 "scope_id", "1", "etypeid", "2", "fieldname", "efc05", "purId", "2", "chose", "Write"));
             Assert.Equal(2, Convert.ToInt32(Db.Scalar("select write_purview from FieldPurview where scope_id=1 and etype_id=2 and field_name='efc05'")));
         }
