@@ -345,6 +345,23 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void TextOutputDialogAddsADefinition()
+        {
+            var b = LoggedOn();
+            b.Get("/Query/TextOutputForm.aspx");
+            b.PostBack("ImageTextButton1");
+            b.PostBack("TextOutputDataModule1$BtnOk", "", "TextOutputDataModule1$TxtName", "工资接口", "TextOutputDataModule1$TxtFormat", "rymd.xml");
+            try
+            {
+                Assert.Equal("rymd.xml", Db.Scalar("select format_file from textoutput where name='工资接口' and local_define=1"));
+            }
+            finally
+            {
+                Db.Scalar("delete from textoutput where name='工资接口'");
+            }
+        }
+
+        [Fact]
         public void TextOutputRunsInTheBackgroundAndDownloads()
         {
             var b = LoggedOn();
