@@ -332,6 +332,8 @@ namespace Salary.Tests
             b.PostBack("Button1");
             FinishTask(b);
             Assert.DoesNotContain("<html", b.Html);
+            b.Get("/reportfiles/人员名单_xls.ashx");
+            Assert.DoesNotContain("<html", b.Html);
         }
 
         [Fact]

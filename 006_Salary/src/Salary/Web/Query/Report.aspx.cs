@@ -333,6 +333,7 @@ namespace Salary.Web.Query
 				else
 				{
 					messages="正在生成"+dept_name+"，第"+nRowOfEnvRows+"个单位，共"+result.DataMatrix.Rows.Count+"个单位";
+					nextInfo.DeptID=(int)row["dept_id"];
 					newfilename= outputPath + "\\" + dept_name+ ".xls" ;
 				}
 				
