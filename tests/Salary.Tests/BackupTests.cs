@@ -11,7 +11,7 @@ namespace Salary.Tests
         public BackupTests(Site site) { this.site = site; }
 
         [Fact]
-        public void DatabaseIsBackedUpDownloadedAndListed()
+        public void DatabaseIsBackedUpDownloadedAndListedForRestore()
         {
             var b = site.NewBrowser();
             Assert.True(b.LogOn("admin", "admin"));
@@ -26,8 +26,11 @@ namespace Salary.Tests
                 zip = b.PostBytes();
             }
             Assert.True(zip.Length > 2 && zip[0] == 'P' && zip[1] == 'K');
-            b.Get("/BackupRestore/BackupRestore.aspx");
-            Assert.Contains(name, b.Html);
+            foreach (var page in new[] { "/BackupRestore/BackupRestore.aspx", "/BackupRestore/FileRestore.aspx" })
+            {
+                b.Get(page);
+                Assert.Contains(name, b.Html);
+            }
         }
     }
 }

@@ -26,6 +26,12 @@ namespace WebApp.Web.Compilation.Runtime
 		{
 		}
 
+		/// <summary>同下，偏移与长度为 uint（有的编译页这样调用）。</summary>
+		public static object ReadStringResource(Type t, uint offset, uint size)
+		{
+			return ReadStringResource(t, (int)offset, (int)size);
+		}
+
 		/// <summary>返回可交给 SetStringResourcePointer 的资源对象（运行时 TemplateControl 的 StringResourceData）。</summary>
 		public static object ReadStringResource(Type t, int offset, int size)
 		{

@@ -9,9 +9,7 @@ namespace ASPX.backuprestore {
     using Salary.Web;
     using System.Web.UI;
     using System.Web.SessionState;
-    using Salary.BackupRestore;
     using Fetch.WebControls;
-    using Salary.BackupRestore.DataActions;
     using Salary.Web.BackupRestore;
     using Salary.Web.Common;
     
