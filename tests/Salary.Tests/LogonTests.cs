@@ -1,4 +1,7 @@
+using System;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using Salary.Common.Context;
 using Salary.SystemFramework;
 using Xunit;
@@ -25,6 +28,26 @@ namespace Salary.Tests
             var b = site.NewBrowser();
             Assert.False(b.LogOn("admin", "wrong"));
             Assert.DoesNotContain("菜单管理", b.Get("/Menu/MenuManagerForm.aspx"));
+        }
+
+        [Fact]
+        public void LogoffEndsTheSession()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            b.Get("/secure/logoff.aspx");
+            b.Get("/Menu/MenuManagerForm.aspx");
+            Assert.Contains("logon.aspx", b.Location.AbsolutePath);
+        }
+
+        [Fact]
+        public void SingleSignOnWithTheDesEncodedPassword()
+        {
+            var des = new DESCryptoServiceProvider().CreateEncryptor(Encoding.UTF8.GetBytes("Salary01"), Encoding.UTF8.GetBytes("Wellatec"));
+            var plain = Encoding.UTF8.GetBytes("admin#admin");
+            var b = site.NewBrowser();
+            b.Get("/secure/logon.aspx?PWD=" + Uri.EscapeDataString(Convert.ToBase64String(des.TransformFinalBlock(plain, 0, plain.Length))));
+            Assert.Contains("系统管理", b.Html);
         }
 
         [Fact]
