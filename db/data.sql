@@ -192,3 +192,10 @@ INSERT INTO FormEtype VALUES ('6f1c2a50-0000-4000-8000-000000000001', 0, '*');
 INSERT INTO FormEtypeDetail VALUES ('6f1c2a50-0000-4000-8000-000000000001', 1), ('6f1c2a50-0000-4000-8000-000000000001', 2);
 INSERT INTO Menu VALUES (701, 1, 21, '数据库备份', '备份、恢复、下载数据库', '/BackupRestore/BackupRestore.aspx', '', '', NULL);
 INSERT INTO Menu VALUES (702, 1, 22, '恢复数据库', '从备份文件恢复数据库', '/BackupRestore/FileRestore.aspx', '', '', NULL);
+
+-- Work flow and UIP tasks
+INSERT INTO Menu VALUES (800, 8, 10, '我的任务', '等待、进行中和已完成的任务', '/UIP/TaskList.aspx', '', '', NULL),
+  (801, 8, 11, '工资向导', '设置全部人员后按向导选择要做的工作', '/UIP/Task.aspx?task=工资向导', '', '', NULL),
+  (802, 8, 12, '工资向导(无框架)', '', '/WorkFlow/NotMasteredWizard.aspx?NodeFileName=工资向导.xml&NodeID=开始', '', '', NULL),
+  (803, 8, 13, '流程状态', '流程的步骤和操作员状态', '/WorkFlow/ChangeState.aspx', '', '', NULL),
+  (804, 8, 14, '流程列表', '流程的步骤：上一步、下一步', '/WorkFlow/WorkFlowList.aspx', '', '', NULL);

@@ -119,3 +119,7 @@ CREATE TABLE report (id VARCHAR(36) PRIMARY KEY, name VARCHAR(100), format_file 
   parameters VARCHAR(500), time_style INT DEFAULT 5, local_define INT DEFAULT 0, manager VARCHAR(50), scheduler VARCHAR(200), stoped INT DEFAULT 0);
 CREATE TABLE datacomparedefine (id VARCHAR(36) PRIMARY KEY, name VARCHAR(100), target INT DEFAULT 1, etype VARCHAR(200) DEFAULT '*0', exp TEXT,
   compare_diff INT DEFAULT 1, compare_new INT DEFAULT 1, compare_del INT DEFAULT 1, projects TEXT);
+
+-- Work flows: current step (step_name '') and each operator's current state
+CREATE TABLE WorkFlowState (flow_file VARCHAR(100), step_name VARCHAR(50), login_class VARCHAR(50), login_name VARCHAR(50), current_state VARCHAR(50),
+  PRIMARY KEY (flow_file, step_name, login_class, login_name));

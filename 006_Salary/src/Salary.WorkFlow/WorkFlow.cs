@@ -12,7 +12,7 @@ namespace Salary.WorkFlow
 	/// 工作流程：资源目录 WorkFlowConfig 下每个 XML 文件定义一个流程
 	/// （&lt;WorkFlow Name Etype CurrentStep&gt;&lt;Step Name&gt;&lt;State Name/&gt;&lt;Operator LoginClass LoginName CurrentState/&gt;&lt;Allow Type ID/&gt;），
 	/// 流程所辖人员类型在当前步骤只允许运行该步骤列出的报表、文本输出等（ID 为 * 时该类全部允许）。
-	/// 当前步骤和操作员的当前状态记在流程文件中。
+	/// 当前步骤和操作员的当前状态记在表 WorkFlowState 中（没有记录时取流程文件中的值）。
 	/// </summary>
 	public class WorkFlow
 	{
@@ -55,7 +55,45 @@ namespace Salary.WorkFlow
 		{
 			XmlDocument dom = new XmlDocument();
 			dom.Load(file);
-			return new WorkFlow(dom.DocumentElement, file);
+			WorkFlow flow = new WorkFlow(dom.DocumentElement, file);
+			Context context = new SystemContext(null);
+			try
+			{
+				System.Data.IDbCommand cmd = context.db.getCommand();
+				cmd.CommandText = "select step_name,login_class,login_name,current_state from WorkFlowState where flow_file=" + context.db.DBString(flow.FlowFileName);
+				System.Data.DataSet ds = new System.Data.DataSet();
+				context.db.Fill(cmd, ds, "WorkFlowState");
+				foreach (System.Data.DataRow row in ds.Tables[0].Rows)
+				{
+					if (row["step_name"].ToString() == "")
+						flow._Define.SetAttribute("CurrentStep", row["current_state"].ToString());
+					else
+						foreach (XmlElement op in flow._Define.SelectNodes("Step[@Name=" + Quote(row["step_name"].ToString()) + "]/Operator[@LoginClass="
+							+ Quote(row["login_class"].ToString()) + " and @LoginName=" + Quote(row["login_name"].ToString()) + "]"))
+							op.SetAttribute("CurrentState", row["current_state"].ToString());
+				}
+			}
+			finally
+			{
+				context.Close();
+			}
+			return flow;
+		}
+
+		private static string Quote(string s)
+		{
+			return "'" + s.Replace("'", "") + "'";
+		}
+
+		/// <summary>记下流程（step 为空时）或某步骤中某操作员的当前状态</summary>
+		internal void SaveState(string step, string loginClass, string loginName, string state, Context context)
+		{
+			string key = " where flow_file=" + context.db.DBString(FlowFileName) + " and step_name=" + context.db.DBString(step)
+				+ " and login_class=" + context.db.DBString(loginClass) + " and login_name=" + context.db.DBString(loginName);
+			context.ExecuteNonQuery("delete from WorkFlowState" + key);
+			context.ExecuteNonQuery("insert into WorkFlowState (flow_file,step_name,login_class,login_name,current_state) values ("
+				+ context.db.DBString(FlowFileName) + "," + context.db.DBString(step) + "," + context.db.DBString(loginClass) + ","
+				+ context.db.DBString(loginName) + "," + context.db.DBString(state) + ")");
 		}
 
 		/// <summary>人员类型与所给类型有交集的流程</summary>
@@ -99,12 +137,21 @@ namespace Salary.WorkFlow
 		public void SetCurrentStep(string step, Context context)
 		{
 			_Define.SetAttribute("CurrentStep", step);
-			Save();
+			SaveState("", "", "", step, context);
 		}
 
+		/// <summary>记下流程的当前步骤</summary>
 		public void Save()
 		{
-			_Define.OwnerDocument.Save(_FileName);
+			Context context = new SystemContext(null);
+			try
+			{
+				SaveState("", "", "", CurrentStep, context);
+			}
+			finally
+			{
+				context.Close();
+			}
 		}
 
 		/// <summary>流程当前步骤是否允许运行类型为 type、标识为 id 的对象</summary>
@@ -196,7 +243,7 @@ namespace Salary.WorkFlow
 		public void SetCurrentState(string state, Context context)
 		{
 			_Define.SetAttribute("CurrentState", state);
-			_Flow.Save();
+			_Flow.SaveState(((XmlElement)_Define.ParentNode).GetAttribute("Name"), _Define.GetAttribute("LoginClass"), _Define.GetAttribute("LoginName"), state, context);
 		}
 	}
 }

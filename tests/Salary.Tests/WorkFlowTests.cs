@@ -1,0 +1,61 @@
+using System;
+using Xunit;
+
+namespace Salary.Tests
+{
+    [Collection("Site")]
+    public class WorkFlowTests
+    {
+        readonly Site site;
+        public WorkFlowTests(Site site) { this.site = site; }
+
+        Browser LoggedOn()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            return b;
+        }
+
+        [Fact]
+        public void WizardTaskLeadsFromNodeToNodeAndBackThenToItsCommand()
+        {
+            var b = LoggedOn();
+            b.Get("/UIP/Task.aspx?task=工资向导");
+            Assert.Contains("请选择要做的工作", b.Html);
+            b.Post("SelectedItem", "0", "WizardControl$btn_NextStep", "下一步");
+            Assert.Contains("选择查询方式", b.Html);
+            b.Post("WizardControl$btn_PreStep", "上一步");
+            Assert.Contains("请选择要做的工作", b.Html);
+            b.Post("SelectedItem", "1", "WizardControl$btn_NextStep", "下一步");
+            Assert.EndsWith("/UIP/TaskList.aspx", b.Location.AbsolutePath);
+            Assert.Contains("工资向导", b.Html);
+        }
+
+        [Fact]
+        public void WizardWithoutFrameAsksForAnItemBeforeCompleting()
+        {
+            var b = LoggedOn();
+            b.Get("/WorkFlow/NotMasteredWizard.aspx?NodeFileName=工资向导.xml&NodeID=开始");
+            b.Post("WizardControl$btn_Complete", "完成");
+            Assert.Contains("请选择一个项目", b.Html);
+        }
+
+        [Fact]
+        public void StepsMoveInTheListAndTheOperatorReportsItsNextState()
+        {
+            var b = LoggedOn();
+            b.Get("/WorkFlow/WorkFlowList.aspx");
+            Assert.Contains("-录入", b.Html);
+            b.Post("BtnNextStep", "下一步");
+            Assert.Equal("审核", Db.Scalar("select current_state from WorkFlowState where step_name=''"));
+            b.Get("/WorkFlow/ChangeState.aspx");
+            Assert.Contains("报告：已审核", b.Html);
+            b.PostBack("NextState", "Salary.Login.DefaultLogin/admin");
+            Assert.Equal("已审核", Db.Scalar("select current_state from WorkFlowState where step_name='审核' and login_name='admin'"));
+            Assert.Contains("已在：已审核", b.Get("/WorkFlow/ChangeState.aspx"));
+            b.Get("/WorkFlow/WorkFlowList.aspx");
+            b.Post("BtnPreStep", "上一步");
+            Assert.Equal("录入", Db.Scalar("select current_state from WorkFlowState where step_name=''"));
+        }
+    }
+}
