@@ -44,7 +44,8 @@ namespace Salary.Tests
             Assert.Contains("success", b.Html);
             b.Html = page;
             b.Location = at;
-            byte[] bag = b.PostBytes("__EVENTTARGET", U(b, "BtnSave"), U(b, "TxtVersion"), "6.1", U(b, "TxtNeedVersion"), "6.0");
+            string version = (string)Db.Scalar("select parameter_value from ApplicationParameter where parameter_name='版本'");
+            byte[] bag = b.PostBytes("__EVENTTARGET", U(b, "BtnSave"), U(b, "TxtVersion"), "9.9", U(b, "TxtNeedVersion"), version);
             Assert.True(bag.Length > 4 && bag[0] == 'P' && bag[1] == 'K', "a bag (zip) is downloaded");
 
             var a = site.NewBrowser();
@@ -54,7 +55,7 @@ namespace Salary.Tests
             Assert.Contains("工资上报", a.Html);
             a.PostBack(U(a, "BtnAccept"));
             Assert.Contains("接收成功", a.Html);
-            Assert.Equal("6.1", Db.Scalar("select parameter_value from ApplicationParameter where parameter_name='版本'"));
+            Assert.Equal("9.9", Db.Scalar("select parameter_value from ApplicationParameter where parameter_name='版本'"));
         }
 
         /// <summary>A control's name in the form (pages in the master frame have theirs prefixed).</summary>
