@@ -171,6 +171,20 @@ namespace Ajax
 			get { return false; }
 		}
 
+		/// <summary>A page whose method is called gets the request's Request, Response, Session… as when it serves the page.</summary>
+		private static void GiveContext(Page page, HttpContext context)
+		{
+			foreach (string name in new string[] { "SetContext", "SetIntrinsics" })
+			{
+				MethodInfo m = typeof(Page).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic, null, new Type[] { typeof(HttpContext) }, null);
+				if (m != null)
+				{
+					m.Invoke(page, new object[] { context });
+					return;
+				}
+			}
+		}
+
 		public void ProcessRequest(HttpContext context)
 		{
 			context.Response.ContentType = "text/plain";
@@ -183,6 +197,7 @@ namespace Ajax
 				for (int i = 0; i < ps.Length; i++)
 					args[i] = JSON.Converter.FromString(context.Request.Form[ps[i].Name], ps[i].ParameterType);
 				object target = _method.IsStatic ? null : Activator.CreateInstance(_type);
+				if (target is Page) GiveContext((Page)target, context);
 				object result = _method.Invoke(target, args);
 				sb.Append("{\"value\":");
 				JSON.Converter.ToJSON(sb, result);
