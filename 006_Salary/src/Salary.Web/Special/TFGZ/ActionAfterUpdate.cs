@@ -3,7 +3,6 @@ namespace Salary.Web.Special.TFGZ
 	using Salary.Common.Context;
 	using Salary.DataAccess;
 	using Salary.Common.ExecuteInfo;
-	using Salary.Common.Log;
 	using global::Special.Tfgz;
 	using System.Xml;
 

@@ -12,7 +12,6 @@ using Salary.Common;
 using Salary.Common.Context;
 using Salary.Common.Etype;
 using Salary.Common.Field;
-using Salary.Util;
 using Salary.Common.Time;
 using System.Data;
 using Salary.Feedback;

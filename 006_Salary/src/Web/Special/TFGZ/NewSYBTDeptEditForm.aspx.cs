@@ -10,14 +10,12 @@ using Salary.Common;
 using Salary.Common.Time;
 using Salary.Common.Context;
 using Salary.Common.Enum;
-using Salary.Common.Rule;
 using Salary.Common.Etype;
 
 using Fetch.Common;
 using Fetch.WebControls;
 
 using Salary.DataAccess;
-using Salary.DataAccess.Rule;
 
 namespace Salary.Web.Special.TFGZ
 {

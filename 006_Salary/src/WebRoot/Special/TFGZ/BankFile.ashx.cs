@@ -22,7 +22,7 @@ namespace Salary.Web.Special.TFGZ
     {
         Context context;
         TextOutput[] tasks;
-        NameValueCollection nvc = new NameValueCollection();
+        System.Collections.Specialized.NameValueCollection nvc = new System.Collections.Specialized.NameValueCollection();
         string basedir;
         string savedir = ApplicationConfiguration.ApplicationFilePath + "\\bankfiles\\";
         Guid btaskId;
@@ -53,7 +53,7 @@ namespace Salary.Web.Special.TFGZ
             foreach (TextOutput top in tasks)
             {
                 RuntimeInfo info = new RuntimeInfo(nvc, context);
-                if (!WorkFlow.WorkFlow.Allow(info.EC, "TextOutput", top.Id.ToString(), context))
+                if (!Salary.WorkFlow.WorkFlow.Allow(info.EC, "TextOutput", top.Id.ToString(), context))
                     throw new System.Exception("系统当前状态下不能运行该文本输出");
                 BackgroundTaskContainer.SetMessage(btaskId, "正在生成:" + top.Name);
                 ITextDataProvider dataprovider = TextProviderManager.GetProvider(top, context);

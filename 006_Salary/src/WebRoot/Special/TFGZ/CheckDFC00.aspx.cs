@@ -11,7 +11,7 @@ namespace Salary.Web.Special.TFGZ
 
     public class CheckDFC00 : WebViewBase
     {
-        protected TextButton TextButton1;
+        protected Fetch.WebControls.TextButton TextButton1;
         protected TextBox txbSysInfo;
         protected HtmlGenericControl divFile;
         private Feedback feedback;

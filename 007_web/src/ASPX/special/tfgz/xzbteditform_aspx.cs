@@ -16,10 +16,7 @@ namespace ASPX.special.tfgz {
     using Salary.Common;
     using Salary.Rule;
     using Salary.Purview;
-    using Special.TFGZ.ZS;
     using System.Data.OleDb;
-    using Salary.Rule.Reform.ZS;
-    using Salary.Web.Special.TFGZ;
     using Jordao.MasterPages;
 
 

@@ -11,12 +11,10 @@ using Salary.Common.Context;
 using Salary.Common.Time;
 using Salary.Common.Field;
 using Salary.Common.Etype;
-using Salary.Web.Common.Module;
 
 using Fetch.Common;
 using Fetch.DatabaseAccess;
 
-using Framework = Salary.Common.Framework;
 
 
 namespace Salary.Web.Special.Tfgz

@@ -78,7 +78,7 @@ namespace Salary.Web.Special.TFGZ
             {
                 WebContext context = new WebContext(this);//新建一个查询
                 // 构造列
-                DataTable dt = new DataTable("ParamDivScale");
+                System.Data.DataTable dt = new System.Data.DataTable("ParamDivScale");
                 DataColumn BTZLNameColumn = new DataColumn("BTZLName", typeof(string));
                 DataColumn param_div_id = new DataColumn("param_div_id", typeof(int));
                 DataColumn scale_sort = new DataColumn("scale_sort", typeof(int));

@@ -8,7 +8,6 @@ using Salary.Common;
 using Salary.Common.Context;
 using Salary.Common.Enum;
 using Salary.Common.Time;
-using Salary.Common.Rule;
 
 using Salary.DataAccess;
 using Salary.UIP;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Fetch.Common;
 using Salary.Common;
-using Salary.Common.Collation;
 using Salary.Common.Context;
 using Salary.Common.Field;
 using Salary.Common.Time;
@@ -16,6 +15,7 @@ using Salary.Purview;
 using Salary.UIP;
 using Salary.SystemFramework;
 using System.IO;
+using File = System.IO.File;
 
 namespace Salary.Web.Special.TFGZ
 {

@@ -17,7 +17,6 @@ using Fetch.Report;
 using Microsoft.ApplicationBlocks.UIProcess;
 using Salary.Common;
 using Salary.Common.Context;
-using Salary.Common.Role;
 using Salary.Query;
 using Salary.Web.Common;
 using Salary.UIP;

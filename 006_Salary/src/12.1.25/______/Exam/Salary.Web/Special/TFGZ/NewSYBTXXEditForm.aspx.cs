@@ -17,7 +17,7 @@ namespace Salary.Web.Special.TFGZ
 	/// </summary>
 	public class NewSYBTXXEditForm : Page
     {
-        protected ImageButton BtnSaveAs;
+        protected Fetch.WebControls.ImageButton BtnSaveAs;
         protected ImageTextButton BtnNew;
         protected ToolBarSeparation ToolBarSeparation2;
         protected DataGrid DgScale;
