@@ -31,13 +31,13 @@ namespace Salary.Common.Context
 			string name = Who;
 			string filePath = ApplicationConfiguration.ApplicationFilePath;
 
-			string path = Path.Combine(Path.Combine(filePath,"Documents_and_Settings"),name);
+			string path = filePath + "\\Documents_and_Settings\\" + name;
 			if(!Directory.Exists(path))
 			{
 				Directory.CreateDirectory(path);
 			}
 
-			docPath = Path.Combine(path,"mailbox.xml");
+			docPath = path + "\\mailbox.xml";
 			FileInfo fi = new FileInfo(docPath);
 			if(!fi.Exists)
 			{

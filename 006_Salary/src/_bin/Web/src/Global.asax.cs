@@ -50,7 +50,7 @@ namespace Salary.Web
 			{
 				binPath = ApplicationConfiguration.AppRoot;
 			}
-			binPath = Path.Combine(binPath,"bin");
+			binPath += "\\bin";
 			PreBegin();
 			if(MeansBegin())
 			{
@@ -120,7 +120,7 @@ namespace Salary.Web
 					SystemContext sysContext1 = new SystemContext(null);
 					for(int i=0;i<exchangefiles.Length;i++)
 					{
-						string usercode = exchangefiles[i].Replace(tempdir,"").Replace(".exchange","");
+						string usercode = Path.GetFileNameWithoutExtension(exchangefiles[i]);
 						try
 						{
 							Exchange exchange1 = new Exchange(exchangefiles[i]);
@@ -185,11 +185,11 @@ namespace Salary.Web
 		private bool MeansBegin()
 		{
 			bool updated = false;
-			foreach(string s in Directory.GetFiles(binPath,"temp_temp_*.dll"))
+			foreach(string s in Directory.GetFiles(binPath+@"\","temp_temp_*.dll"))
 			{
 				try
 				{
-					string s2 = Path.Combine(binPath,Path.GetFileName(s).Substring(10));
+					string s2 = s.Replace(@"\temp_temp_",@"\");
 					File.Copy(s,s2,true);
 					File.Delete(s);
 					updated = true;
@@ -198,13 +198,13 @@ namespace Salary.Web
 				{
 				}
 			}
-			if(Directory.Exists(Path.Combine(binPath,"Temp")))
+			if(Directory.Exists(binPath+@"\Temp"))
 			{
-				foreach(string s in Directory.GetFiles(Path.Combine(binPath,"Temp"),"*.dll"))
+				foreach(string s in Directory.GetFiles(binPath+@"\Temp","*.dll"))
 				{
 					try
 					{
-						File.Copy(s,Path.Combine(binPath,Path.GetFileName(s)),true);
+						File.Copy(s,binPath+@"\"+Path.GetFileName(s),true);
 						File.Delete(s);
 						updated = true;
 					}
