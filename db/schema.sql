@@ -123,3 +123,7 @@ CREATE TABLE datacomparedefine (id VARCHAR(36) PRIMARY KEY, name VARCHAR(100), t
 -- Work flows: current step (step_name '') and each operator's current state
 CREATE TABLE WorkFlowState (flow_file VARCHAR(100), step_name VARCHAR(50), login_class VARCHAR(50), login_name VARCHAR(50), current_state VARCHAR(50),
   PRIMARY KEY (flow_file, step_name, login_class, login_name));
+-- Batch modification definitions (Salary.DataModi.Batch): condition and items (xml); etypes
+CREATE TABLE BatchModi (batch_id VARCHAR(36) PRIMARY KEY, batch_name VARCHAR(100), batch_condition TEXT, items TEXT);
+CREATE TABLE BatchModiEtype (batch_id VARCHAR(36), etype_id INT, style VARCHAR(10));
+CREATE TABLE BatchModiEtypeDetail (batch_id VARCHAR(36), etype_id INT);

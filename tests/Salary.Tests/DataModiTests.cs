@@ -36,7 +36,7 @@ namespace Salary.Tests
         public void MenuReachesTheDataEntryJobs()
         {
             var b = LogOn();
-            foreach (var entry in new[] { "/DataModi/FormListForm.aspx", "task=多人数据修改", "task=新增人员", "task=删除人员", "task=恢复上月数据" })
+            foreach (var entry in new[] { "/DataModi/FormListForm.aspx", "task=多人数据修改", "task=新增人员", "task=删除人员", "task=恢复上月数据", "/DataModi/BatchModiListForm.aspx" })
                 Assert.Contains(entry, b.Html);
         }
 
@@ -92,6 +92,26 @@ namespace Salary.Tests
             b.Post("__EVENTTARGET", "BtnRestore");
             Assert.Equal("N001", Scalar("select efc02 from EmployeeFix where emp_id=3"));
             Assert.Equal(new DateTime(2026, 12, 1), Convert.ToDateTime(Scalar("select bgn_date from EmployeeFix where emp_id=3")));
+        }
+
+        [Fact]
+        public void BatchModificationIsSavedOnceByNameAndDeletedFromTheList()
+        {
+            var b = LogOn();
+            b.Get("/DataModi/BatchModiListForm.aspx");
+            b.Post("__EVENTTARGET", "btnAdd");
+            b.Post("__EVENTTARGET", "BtnSave", "TxtBatchName", "");
+            Assert.Contains("请输入批量修改的名称", b.Html);
+            b.Post("__EVENTTARGET", "BtnSave", "TxtBatchName", "年终调资");
+            Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from BatchModi where batch_name='年终调资'")));
+            b.Get("/DataModi/BatchModiForm.aspx");
+            b.Post("__EVENTTARGET", "BtnSave", "TxtBatchName", "年终调资");
+            Assert.Contains("已存在该名称", b.Html);
+            Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from BatchModi where batch_name='年终调资'")));
+            b.Get("/DataModi/BatchModiListForm.aspx");
+            var row = Regex.Match(b.Html, @"<tr[^>]*>(?:(?!</tr>).)*年终调资.*?</tr>", RegexOptions.Singleline).Value;
+            b.Post("__EVENTTARGET", Regex.Match(row, @"__doPostBack\(&#39;([^&]*Textbutton5)&#39;").Groups[1].Value);
+            Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from BatchModi where batch_name='年终调资'")));
         }
     }
 }
