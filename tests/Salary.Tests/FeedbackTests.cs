@@ -92,7 +92,7 @@ namespace Salary.Tests
         }
 
         [Fact]
-        public void FeedbackIsBuiltAndOpenedForApproval()
+        public void FeedbackIsBuiltCheckedAndDownloaded()
         {
             var b = site.NewBrowser();
             Assert.True(b.LogOn("admin", "admin"));
@@ -101,8 +101,13 @@ namespace Salary.Tests
             b.Post(BuildAndConfirm(b));
             Assert.Contains("SanctionForm", b.Location.AbsolutePath);
             string task = Regex.Match(b.Location.Query, "uip_taskid=([0-9a-f-]+)").Groups[1].Value;
-            string xml = b.Get("/Feedback/SanctionFormBehind.aspx?uip_taskid=" + task + "&Command=Init");
-            Assert.Contains("State=\"Success\"", xml);
+            string behind = "/Feedback/SanctionFormBehind.aspx?uip_taskid=" + task;
+            string match = Regex.Match(b.Get(behind + "&Command=Init"), "btaskId=([0-9a-f-]+)").Groups[1].Value;
+            Thread.Sleep(3000);
+            Assert.Contains("工作日期：20261201", b.Get(behind + "&Command=MatchOK&taskId=" + match));
+            string download = Regex.Match(b.Get(behind + "&Command=Build"), "src='/*(Common/FileDownload.aspx[^']*)'").Groups[1].Value;
+            byte[] zip = b.GetBytes("/" + download);
+            Assert.True(zip.Length > 4 && zip[0] == 'P' && zip[1] == 'K', "the built feedback is downloaded as a zip");
         }
 
         [Fact]

@@ -127,6 +127,9 @@ http {{ access_log off; client_body_temp_path {run};
             return Send(new HttpRequestMessage(HttpMethod.Post, FormAction()) { Content = content });
         }
 
+        /// <summary>Gets a download's bytes.</summary>
+        public byte[] GetBytes(string path) => http.GetByteArrayAsync(new Uri(Location ?? new Uri(site), path)).Result;
+
         /// <summary>Posts the current page's form like <see cref="Post"/> and returns the answer's bytes (a download).</summary>
         public byte[] PostBytes(params string[] fields)
         {
