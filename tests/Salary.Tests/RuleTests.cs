@@ -70,6 +70,16 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void ComplexAndExtPropertyEditorsStartANewRule()
+        {
+            var b = LoggedOn();
+            Assert.Contains("新增计算方法", b.Get("/Rule/Complex/ComplexRuleForm.aspx"));
+            b.Get("/Rule/ExtProperty/ExtPropertyRuleForm.aspx");
+            Assert.Contains("新增计算方法", b.Html);
+            Assert.Contains("学历", b.Html);   // the extension tables to read from
+        }
+
+        [Fact]
         public void ParameterPagesShowTheTableItsDataAndItsRule()
         {
             var b = LoggedOn();

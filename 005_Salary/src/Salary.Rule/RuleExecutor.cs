@@ -121,6 +121,13 @@ namespace Salary.Rule
 					return ((Salary.Rule.Formula.FormulaRule)Version(typeof(Salary.Rule.Formula.FormulaRule), rule)).Execute(IDCondition(), _Context);
 				case RuleType.PARAM:
 					return ((Salary.Rule.Parameter.ParamRule)Version(typeof(Salary.Rule.Parameter.ParamRule), rule)).Execute(IDCondition(), _WorkingDate, _Context);
+				case RuleType.COMPLEX:
+					Salary.Rule.Complex.ComplexRule complex = (Salary.Rule.Complex.ComplexRule)Version(typeof(Salary.Rule.Complex.ComplexRule), rule);
+					foreach (Salary.Rule.Complex.ComplexRuleParameterTable t in complex.Tables)
+						t.Table = Salary.Rule.Parameter.ParameterDataAccess.SearchByID(t.Table.ID, _Context);
+					return complex.Execute(IDCondition(), _WorkingDate, _Context);
+				case RuleType.EXTPROPERTY:
+					return ((Salary.Rule.ExtProperty.ExtPropertyRule)Version(typeof(Salary.Rule.ExtProperty.ExtPropertyRule), rule)).Execute(IDCondition(), _WorkingDate, _Context);
 				default:
 					throw new Salary.SystemFramework.ApplicationException("不能执行" + rule.RuleTypeDesc + "类型的计算方法" + rule.RuleName);
 			}

@@ -114,7 +114,17 @@ namespace Salary.Rule
 		public string TableName { get { return "RuleEtype"; } }
 		public string KeyFieldName { get { return "rule_id"; } }
 		public object KeyValue { get { return _ID.ToString(); } }
-		public EtypeSelection ES { get { return _ES; } set { _ES = value; } }
+		/// <summary>适用的人员类型；未读入或未设置时为全部人员（*0），与 RuleEtype 中没有记录时相同</summary>
+		public EtypeSelection ES
+		{
+			get
+			{
+				if (_ES == null)
+					_ES = new EtypeSelection("*0");
+				return _ES;
+			}
+			set { _ES = value; }
+		}
 		#endregion
 
 		public override string ToString()

@@ -926,7 +926,7 @@ namespace Salary.Web.Rule.Complex
 					{
 						if ( int.Parse (this.ViewState["TablePlace"].ToString() )==j)
 						{ 
-                            Parameter Table = ParameterDataAccess.SearchByID(SearchParameteTable1.ParaID, new WebContext(this));
+                            Salary.Rule.Parameter.Parameter Table = ParameterDataAccess.SearchByID(SearchParameteTable1.ParaID, new WebContext(this));
 							this._Complex.Tables[j].Table =Table;
 							this._Complex.Tables[j].Alias =SearchParameteTable1.TableAlias ; 
 							this.ViewState.Remove("ChangeTable");
@@ -943,7 +943,7 @@ namespace Salary.Web.Rule.Complex
 			else
 			{
 				ComplexRuleParameterTable cpt=new ComplexRuleParameterTable ();
-				Parameter Table = ParameterDataAccess.SearchByID(SearchParameteTable1.ParaID, new
+				Salary.Rule.Parameter.Parameter Table = ParameterDataAccess.SearchByID(SearchParameteTable1.ParaID, new
 					WebContext(this));
 				Table.LoadDetail (new WebContext (this));
 				cpt.Table =Table;

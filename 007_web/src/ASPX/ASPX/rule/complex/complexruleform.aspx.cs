@@ -374,8 +374,8 @@ namespace ASPX.rule.complex
         }
         
         private global::System.Web.UI.Control __BuildControlRuleDataModule1() {
-            global::ASPX.rule.complex.ruledatamodule_ascx @__ctrl;
-            @__ctrl = new global::ASPX.rule.complex.ruledatamodule_ascx();
+            global::ASPX.rule.ruledatamodule_ascx @__ctrl;
+            @__ctrl = new global::ASPX.rule.ruledatamodule_ascx();
             this.RuleDataModule1 = @__ctrl;
             this.RuleDataModule1.InitializeAsUserControl(this.Page);
             @__ctrl.ID = "RuleDataModule1";
