@@ -58,6 +58,32 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void QueryGivesNothingWhenAFieldIsNotReadableInTheScope()
+        {
+            var context = new SystemContext(new Salary.Login.Logon("admin"));
+            var query = Salary.Query.DataAccess.QueryDataAccess.SearchById(new Guid("00000000-0000-0000-0000-000000000501"), context);
+            var info = new RuntimeInfo(context);
+            info.Scope = Salary.Purview.ScopeDataAccess.SearchByID(1, context);
+            context.ExecuteNonQuery("insert into Purview values (999, '工资保密', '')");
+            context.ExecuteNonQuery("insert into FieldPurview values (1, 1, 'dept_name', 999, 0)");
+            try
+            {
+                var executor = new QueryExecutor(query, context, info, Salary.Common.Time.TimeScope.TimeUnit.Empty);
+                Assert.Equal(0, executor.Execute(context).Count);
+                Assert.Single(executor.PurviewLack);
+                context.ExecuteNonQuery("insert into RolePurview values (1, 999)");
+                Assert.Equal(3, executor.Execute(context)[0].DataMatrix.Rows.Count);
+                Assert.Empty(executor.PurviewLack);
+            }
+            finally
+            {
+                context.ExecuteNonQuery("delete from RolePurview where purview_id=999");
+                context.ExecuteNonQuery("delete from FieldPurview where read_purview=999");
+                context.ExecuteNonQuery("delete from Purview where purview_id=999");
+            }
+        }
+
+        [Fact]
         public void ExtensionTableDirectorPicksTheLatestOrEarliestRows()
         {
             var context = new SystemContext(null);

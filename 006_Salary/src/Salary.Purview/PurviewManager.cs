@@ -48,8 +48,21 @@ namespace Salary.Purview
 		/// </summary>
 		public static bool CanWrite(Scope scope, DataField field, EtypeCollection ec, Context context)
 		{
+			return Can("write_purview", scope, field, ec, context);
+		}
+
+		/// <summary>
+		/// 用户在范围内能否读取这些人员类型的此项目
+		/// </summary>
+		public static bool CanRead(Scope scope, DataField field, EtypeCollection ec, Context context)
+		{
+			return Can("read_purview", scope, field, ec, context);
+		}
+
+		private static bool Can(string purviewColumn, Scope scope, DataField field, EtypeCollection ec, Context context)
+		{
 			if(scope == null || scope.ID == 0) return true;
-			string sql = "select distinct write_purview from FieldPurview where write_purview<>0 and scope_id=" + scope.ID
+			string sql = "select distinct " + purviewColumn + " from FieldPurview where " + purviewColumn + "<>0 and scope_id=" + scope.ID
 				+ " and field_name=" + context.db.DBString(field.FieldName);
 			if(ec != null && ec.Count > 0)
 			{

@@ -74,6 +74,12 @@ namespace Salary.Query
 		public QueryResultCollection Execute(Context context,int from,int count)
 		{
 			QueryResultCollection qrc=new QueryResultCollection();
+			ArrayList lack=new ArrayList();
+			foreach(QueryExecutorInstance exe in _Executors)
+				foreach(string name in exe.CheckPurview(context))
+					if(!lack.Contains(name)) lack.Add(name);
+			_PurviewLack=(string[])lack.ToArray(typeof(string));
+			if(_PurviewLack.Length>0) return qrc;
 			TimeScope[] times=_TimeUnit==TimeScope.TimeUnit.Empty || _Info.Time==null?null:_Info.Time.Split(_TimeUnit);
 			foreach(QueryExecutorInstance exe in _Executors)
 			{

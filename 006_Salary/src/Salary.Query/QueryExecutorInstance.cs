@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.Text.RegularExpressions;
 using Fetch.Common;
@@ -42,7 +43,27 @@ namespace Salary.Query
 
 		public string[] PurviewLack
 		{
-			get { return new string[0]; }
+			get { return _PurviewLack; }
+		}
+		private string[] _PurviewLack=new string[0];
+
+		/// <summary>
+		/// 用户在运行范围内不能读取的查询项目（项目名），都能读取时为空
+		/// </summary>
+		public string[] CheckPurview(Context context)
+		{
+			ArrayList lack=new ArrayList();
+			EtypeCollection ec=_ES==null || _Info.EC.Count>0?_Info.EC:_ES.AllEtypes;
+			for(int i=0;i<_Instance.Items.Count;i++)
+			{
+				foreach(Salary.Common.Field.DataField field in FieldFilter.RelatedFields(_Instance.Items[i].Expression.Exp))
+				{
+					string name=field.FieldDesc==""?field.FieldName:field.FieldDesc;
+					if(!lack.Contains(name) && !Salary.Purview.PurviewManager.CanRead(_Info.Scope,field,ec,context))
+						lack.Add(name);
+				}
+			}
+			return (string[])lack.ToArray(typeof(string));
 		}
 
 		public QueryResultCollection Execute(Context context)
@@ -57,6 +78,8 @@ namespace Salary.Query
 		{
 			QueryResultCollection qrc=new QueryResultCollection();
 			qrc.Name=_Name;
+			_PurviewLack=CheckPurview(context);
+			if(_PurviewLack.Length>0) return qrc;
 			QueryResult qr=ExecuteSingle(context,from,count);
 			if(qr!=null) qrc.AddItem(qr);
 			return qrc;
