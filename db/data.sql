@@ -65,7 +65,6 @@ INSERT INTO enum VALUES (1, '性别', 'xb', '人员', '');
 INSERT INTO Enum_xb VALUES ('1', '男', 0), ('2', '女', 1);
 INSERT INTO ExtProperty VALUES ('学历', '', 1, 1, 'n');
 INSERT INTO SubFldCfg VALUES ('学历', 'xl', 'c', '50', '学历', '学历', 0, '', 0, 'y', 'y', 0);
-INSERT INTO ext_学历 VALUES (1, '2000-01-01', '9999-12-31', '本科');
 INSERT INTO FldConfig (fld_name, fld_stitle, fld_inuse, fld_table, fld_type, etype, bgn_date, end_date, implement_date, disable_date)
   SELECT f.n, f.t, f.u, 'ef', f.y, e.etype_id, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'
   FROM etypes e, (SELECT 'efc02' n, '人员编号' t, 'y' u, 'c' y UNION SELECT 'efc05', '身份证号', 'y', 'c' UNION SELECT 'efa01', NULL, 'n', 'a') f
