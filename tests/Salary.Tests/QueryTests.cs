@@ -323,20 +323,12 @@ namespace Salary.Tests
         [Fact]
         public void ExtensionInfoQueryFindsThePeopleWhoseRowsMatch()
         {
-            Db.Scalar("insert into ext_学历 values (1,'2000-01-01','9999-12-31','本科'),(2,'2000-01-01','9999-12-31','硕士')");
-            try
-            {
-                var b = LoggedOn();
-                b.Get("/Query/SimpleExtInfoQuery.aspx?ExtTable=学历");
-                b.PostBack("TextButton1", "", "Operator0", "=", "Input0", "本科");
-                b.Get("/Query/" + Target(b.Html, @"window.open\('([^']*)'\)"));
-                Assert.Contains("共1条", b.Html);
-                Assert.Contains("张三", b.Html);
-            }
-            finally
-            {
-                Db.Scalar("delete from ext_学历");
-            }
+            var b = LoggedOn();
+            b.Get("/Query/SimpleExtInfoQuery.aspx?ExtTable=学历");
+            b.PostBack("TextButton1", "", "Operator0", "=", "Input0", "本科");
+            b.Get("/Query/" + Target(b.Html, @"window.open\('([^']*)'\)"));
+            Assert.Contains("共1条", b.Html);
+            Assert.Contains("张三", b.Html);
         }
 
         [Fact]
@@ -430,7 +422,7 @@ namespace Salary.Tests
             }
             finally
             {
-                Directory.Delete(Path.Combine(QueryRuleTests.Root, "SalaryApplicationFiles", "UploadFiles"), true);
+                Directory.Delete(dir, true);
             }
         }
     }
