@@ -323,12 +323,21 @@ namespace Salary.Tests
         [Fact]
         public void ExtensionInfoQueryFindsThePeopleWhoseRowsMatch()
         {
-            var b = LoggedOn();
-            b.Get("/Query/SimpleExtInfoQuery.aspx?ExtTable=学历");
-            b.PostBack("TextButton1", "", "Operator0", "=", "Input0", "本科");
-            b.Get("/Query/" + Target(b.Html, @"window.open\('([^']*)'\)"));
-            Assert.Contains("共1条", b.Html);
-            Assert.Contains("张三", b.Html);
+            Db.Scalar("insert into ext_学历 values (1,'2000-01-01','9999-12-31','本科'),(2,'2000-01-01','9999-12-31','硕士')");
+            try
+            {
+                var b = LoggedOn();
+                b.Get("/Query/SimpleExtInfoQuery.aspx?ExtTable=学历");
+                b.PostBack("TextButton1", "", "Operator0", "=", "Input0", "本科");
+                b.Get("/Query/" + Target(b.Html, @"window.open\('([^']*)'\)"));
+                Assert.Contains("张三", b.Html);
+                Assert.DoesNotContain("李四", b.Html);
+            }
+            finally
+            {
+                Db.Scalar("delete from ext_学历 where emp_id=1 and xl='本科' limit 1");
+                Db.Scalar("delete from ext_学历 where emp_id=2 and xl='硕士' limit 1");
+            }
         }
 
         [Fact]
