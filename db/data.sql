@@ -58,6 +58,7 @@ INSERT INTO Menu VALUES (306, 3, 10, '界面管理', '数据录入界面：项�
 INSERT INTO Menu VALUES (307, 3, 11, '多人数据修改', '按界面“人员基本信息”修改所选单位人员的数据', '/UIP/Task.aspx?task=多人数据修改&formid=6f1c2a50-0000-4000-8000-000000000001&deptid=1', '', '', NULL);
 INSERT INTO Menu VALUES (308, 3, 12, '新增人员', '按界面“人员基本信息”录入新人员', '/UIP/Task.aspx?task=新增人员&formid=6f1c2a50-0000-4000-8000-000000000001&deptid=1', '', '', NULL);
 INSERT INTO Menu VALUES (309, 3, 13, '批量修改', '批量修改定义：人员类型、条件、修改项目', '/DataModi/BatchModiListForm.aspx', '', '', NULL);
+INSERT INTO Menu VALUES (312, 3, 14, '单位管理', '单位树：增加单位、单位基本信息', '/UIP/Task.aspx?task=单位管理&DeptBaseInfo=6f1c2a50-0000-4000-8000-000000000002&DeptForms=6f1c2a50-0000-4000-8000-000000000002', '', '', NULL);
 INSERT INTO Menu VALUES (310, 3, 20, '删除人员', '删除所选人员（单位、人员类型、人员编号）', '/UIP/Task.aspx?task=删除人员', '', '', NULL);
 INSERT INTO Menu VALUES (311, 3, 21, '恢复上月数据', '所选人员的数据恢复为上月', '/UIP/Task.aspx?task=恢复上月数据', '', '', NULL);
 -- A code table, an extension table, field definitions (in use and free) for both employee types
@@ -225,3 +226,8 @@ INSERT INTO Menu VALUES (900, 7, 1, '事业补贴种类', '事业补贴种类：
   (921, 7, 22, '拆分单位编码', '读取上报文件，拆分单位代码为统计上级', '/UIP/Task.aspx?task=拆分单位编码&FeedbackType=审批', '', '', NULL),
   (922, 7, 23, '人员编号', '为所选人员编号', '/UIP/Task.aspx?task=人员编号', '', '', NULL),
   (923, 7, 24, '参数表列表', '', '/Special/TFGZ/XJParamListForm.aspx', '', '', NULL);
+-- A department form 单位基本信息 (name, unit code) for the department manager
+INSERT INTO FormDefine VALUES ('6f1c2a50-0000-4000-8000-000000000002', '6f1c2a50-0000-4000-8000-0000000000a2', '单位基本信息', '单位名称、单位代码',
+  '<Items><Item field="dept_name" title="单位名称" format="" expression="" readonly="n" iskey="n" invisible="n" length="0" /><Item field="dfc00" title="单位代码" format="" expression="" readonly="n" iskey="n" invisible="n" length="0" /></Items>',
+  '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
+INSERT INTO FormEtype VALUES ('6f1c2a50-0000-4000-8000-000000000002', 0, '*');

@@ -36,7 +36,7 @@ namespace Salary.Tests
         public void MenuReachesTheDataEntryJobs()
         {
             var b = LogOn();
-            foreach (var entry in new[] { "/DataModi/FormListForm.aspx", "task=多人数据修改", "task=新增人员", "task=删除人员", "task=恢复上月数据", "/DataModi/BatchModiListForm.aspx" })
+            foreach (var entry in new[] { "/DataModi/FormListForm.aspx", "task=多人数据修改", "task=新增人员", "task=删除人员", "task=恢复上月数据", "/DataModi/BatchModiListForm.aspx", "task=单位管理" })
                 Assert.Contains(entry, b.Html);
         }
 
@@ -112,6 +112,20 @@ namespace Salary.Tests
             var row = Regex.Match(b.Html, @"<tr[^>]*>(?:(?!</tr>).)*年终调资.*?</tr>", RegexOptions.Singleline).Value;
             b.Post("__EVENTTARGET", Regex.Match(row, @"__doPostBack\(&#39;([^&]*Textbutton5)&#39;").Groups[1].Value);
             Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from BatchModi where batch_name='年终调资'")));
+        }
+
+        [Fact]
+        public void DepartmentIsAddedThroughItsBaseInfoForm()
+        {
+            var b = LogOn();
+            b.Get("/UIP/Task.aspx?task=单位管理&DeptBaseInfo=6f1c2a50-0000-4000-8000-000000000002&DeptForms=6f1c2a50-0000-4000-8000-000000000002");
+            Assert.Contains("财务处", b.Html);
+            b.Post("__EVENTTARGET", "BtnAdd");
+            string key = SendXml("<Data><r a0=\"审计处\" a1=\"003\"/></Data>");
+            b.Post("__EVENTTARGET", "SingleFormCoverModule1$BtnOk", "TxtXml", key);
+            Assert.Equal("003", Scalar("select dfc00 from DepartmentFix where dept_name='审计处'"));
+            Assert.Equal(0, Convert.ToInt32(Scalar("select dept_super from DepartmentFix where dept_name='审计处'")));
+            Assert.Contains("审计处", b.Html);
         }
     }
 }

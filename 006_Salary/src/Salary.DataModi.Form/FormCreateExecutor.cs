@@ -9,7 +9,7 @@ namespace Salary.DataModi.Form
 {
 	/// <summary>
 	/// 通过界面新建对象：PrepareData 给出一个空行，AcceptData 插入；
-	/// 单位、科室、人员类型取自运行时信息和界面的人员类型（界面有这些项目时以录入为准）
+	/// 上级单位、单位、科室、人员类型取自运行时信息和界面的人员类型（界面有这些项目时以录入为准）
 	/// </summary>
 	public class FormCreateExecutor : FormExecutorBase
 	{
@@ -35,6 +35,8 @@ namespace Salary.DataModi.Form
 				return;
 			if (_Info != null && _Info.DeptID > 0 && Category != DataTableCategoryEnum.Department)
 				obj[DataField.DeptID] = _Info.DeptID;
+			if (_Info != null && Category == DataTableCategoryEnum.Department)
+				obj[DataField.SuperDepartment] = _Info.DeptID;
 			if (_Info != null && _Info.SecID > 0 && Category == DataTableCategoryEnum.Employee)
 				obj[DataField.SecID] = _Info.SecID;
 			if (Category == DataTableCategoryEnum.Employee && Form.ES.AllEtypes.Count > 0)

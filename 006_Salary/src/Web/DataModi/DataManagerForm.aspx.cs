@@ -12,8 +12,6 @@ using Salary.Common.Time;
 using Salary.DataAccess;
 using Salary.UIP;
 using Salary.DataModi.Form;
-using Salary.Web.Application;
-using Salary.Common.Realize;
 
 namespace Salary.Web.DataModi
 {

@@ -26,8 +26,15 @@ namespace Salary.Web.DataModi
 		protected System.Web.UI.WebControls.Label lblFormName;
 		protected SingleFormModule SingleFormModule1;
 
+		/// <summary>
+		/// 是否在录入框中以回车移到下一项（key13.js）
+		/// </summary>
+		public bool NeedKey13=true;
+
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			if(NeedKey13)
+				Fetch.Common.WebPowerTools.RegistScriptFile(this.Page,"/aspnet_client/Salary.Net/key13.js");
 		}
 
 		#region Web 窗体设计器生成的代码
