@@ -62,7 +62,7 @@ namespace Salary.Web.Purview {
                 case "Select": // select it
                 {
                     string id=e.Item.Cells[0].Text;
-                    Response.Redirect("XJParamData.aspx?param_id="+id,true);
+                    Response.Redirect("../LANLEFEN/XJParamData.aspx?param_id="+id,true);
                 }
                     break;
                 case "Etype":

@@ -138,8 +138,8 @@ namespace Salary.Web.Rule.Param
 				}
 				else if(Fetch.Common.PowerTools.IsInteger( ParameterID) )
 				{
-					Parameter p=ParameterDataAccess.SearchByID(int.Parse(ParameterID),context);
-					if(p!=(Parameter)null)
+					Salary.Rule.Parameter.Parameter p=ParameterDataAccess.SearchByID(int.Parse(ParameterID),context);
+					if(p!=(Salary.Rule.Parameter.Parameter)null)
 					{
 						pg=ParameterInstanceDataAccess.SearchFirstByParameter(p,context);
 					}
@@ -157,7 +157,7 @@ namespace Salary.Web.Rule.Param
 				if(pg==null)
 				{
 					context.Close();
-					this.Page.Response.Redirect("XJParamListForm.aspx",true);
+					this.Page.Response.Redirect("../TFGZ/XJParamListForm.aspx",true);
 					return ;
 				}
 				pg.LoadDetail(context);
@@ -525,7 +525,7 @@ namespace Salary.Web.Rule.Param
 
 		private void ItbReturn_Click(object sender, System.EventArgs e)
 		{
-			this.Page.Response.Redirect("XJParamListForm.aspx");
+			this.Page.Response.Redirect("../TFGZ/XJParamListForm.aspx");
 		}
 
 		private void btnExport_Click(object sender, System.EventArgs e)

@@ -1,5 +1,5 @@
-<%@ Page language="c#" Inherits="ASPX.special.lanlefen.xjparamdata" CodeFile="XJParamData.aspx.cs" AutoEventWireup="false" validateRequest="false" enableViewStateMac="true"%>
-<%@ Register TagPrefix="uc1" TagName="TimeModule" Src="../../Common/Time/TimeModule.ascx" %>
+<%@ Page language="c#" Inherits="ASPX.special.lanlefen.xjparamdata" AutoEventWireup="false" validateRequest="false" enableViewStateMac="true"%>
+<%@ Register TagPrefix="uc1" Namespace="ASPX.common.time" Assembly="Salary.Web" %>
 <%@ Register TagPrefix="cc1" Namespace="Fetch.WebControls" Assembly="Fetch.WebControls" %>
 <HTML xmlns:o>
 	<head>
@@ -67,7 +67,7 @@
 						</tr>
 						<tr>
 							<td colspan="2">
-								<uc1:TimeModule id="TimeModule1" runat="server" visible="False" top="0px" left="0px"></uc1:TimeModule>
+								<uc1:timemodule_ascx id="TimeModule1" runat="server" visible="False" top="0px" left="0px"></uc1:timemodule_ascx>
 							</td>
 						</tr>
 						<TR>

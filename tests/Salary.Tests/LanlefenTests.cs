@@ -1,0 +1,25 @@
+using System;
+using Xunit;
+
+namespace Salary.Tests
+{
+    [Collection("Site")]
+    public class LanlefenTests
+    {
+        readonly Site site;
+        public LanlefenTests(Site site) { this.site = site; }
+
+        [Fact]
+        public void ParameterListOpensItsDataPageAndTheDataPageReturnsToTheList()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            b.Get("/Special/TFGZ/XJParamListForm.aspx");
+            b.PostBack("dgParams$ctl01$TextButton1");
+            Assert.EndsWith("/Special/LANLEFEN/XJParamData.aspx", b.Location.AbsolutePath);
+            Assert.Contains("岗位津贴标准", b.Html);
+            b.PostBack("ItbReturn");
+            Assert.EndsWith("/Special/TFGZ/XJParamListForm.aspx", b.Location.AbsolutePath);
+        }
+    }
+}
