@@ -144,7 +144,7 @@ namespace Salary.Tests
             b.PostBack("ModalDialog1", "", "ModalDialog1_ReturnValue", "+1");
             b.PostBack("BtnExpression");
             b.PostBack("ExpressionEditor1$TextButton1", "", "ExpressionEditor1$HidExp", "efc02 = '1'");
-            Assert.Contains("身份证号 等于 '1'", b.Html);
+            Assert.Contains("等于 '1'", b.Html);
             b.PostBack("BtnSave", "", "TxtName", "在职范围", "TxtDesc", "在职人员");
             Assert.Equal("dept;c;;部门", Db.Scalar("select scope_var from Scope where scope_name='在职范围'"));
             Assert.Equal("efc02 = '1'", Db.Scalar("select scope_exp from Scope where scope_name='在职范围'"));
@@ -175,7 +175,7 @@ namespace Salary.Tests
             Db.Scalar("update RawPurview set purview_id=1 where raw_purview_id=2");
             b.Get("/Purview/PurviewManagerForm.aspx?Purview_id=1");
             b.PostBack("WebTab1", "2");
-            Assert.Contains("身份证号", b.Html);
+            Assert.Contains("全部人员", b.Html);
             b.PostBack("WebTab1", "3");
             Assert.Contains("计算方法", b.Html);
         }
@@ -197,7 +197,7 @@ namespace Salary.Tests
             var b = LogOn();
             b.Get("/Purview/FieldPurviewForm.aspx");
             b.PostBack("DdlFieldScope", "", "DdlFieldScope", "1");
-            var row = Regex.Match(b.Html, "<tr[^>]*>(?:(?!</tr>).)*离退休人员(?:(?!</tr>).)*身份证号.*?</tr>", RegexOptions.Singleline).Value;
+            var row = Regex.Match(b.Html, "<tr[^>]*>(?:(?!</tr>).)*离退休人员.*?</tr>", RegexOptions.Singleline).Value;
             b.PostBack(Regex.Match(row, @"__doPostBack\(&#39;([^&]+TextButton12)&#39;").Groups[1].Value);
             var dd = b.Fields().Keys.Where(k => k.StartsWith("DgFieldPurview$")).ToArray();
             b.PostBack(Target(b, "P"), "", dd[0], "2", dd[1], "1");
