@@ -103,6 +103,23 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void AFolderSentAsXmlIsStoredInTheUsersUploadFolder()
+        {
+            var b = LoggedOn();
+            b.Get("/Common/FolderUpload.aspx");
+            string name = System.Guid.NewGuid().ToString("N") + ".txt";
+            string key = b.PostBody("/Common/XMLAccept.aspx", "<Files><File><Name>" + name + "</Name><Data>" +
+                System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("工资")) + "</Data></File></Files>").Trim();
+            Assert.StartsWith("XML", key);
+            b.PostBack("btnSend", "", "TxtXml", key);
+            string root = System.AppDomain.CurrentDomain.BaseDirectory;
+            while (!System.IO.File.Exists(System.IO.Path.Combine(root, "Salary.Web.csproj"))) root = System.IO.Path.GetDirectoryName(root.TrimEnd('/'));
+            var files = System.IO.Directory.GetFiles(System.IO.Path.Combine(root, "SalaryApplicationFiles/UploadFiles/admin"), name, System.IO.SearchOption.AllDirectories);
+            Assert.Single(files);
+            Assert.Equal("工资", System.IO.File.ReadAllText(files[0]));
+        }
+
+        [Fact]
         public void EtypesAreListedForTheExpressionEditor()
         {
             var b = LoggedOn();

@@ -149,6 +149,11 @@ http {{ access_log off; client_body_temp_path {run};
                 .Result.Content.ReadAsStringAsync().Result;
         }
 
+        /// <summary>Posts a raw body (an XML island) to a path as the client script does; returns the answer.</summary>
+        public string PostBody(string path, string body) =>
+            http.SendAsync(new HttpRequestMessage(HttpMethod.Post, new Uri(Location, path)) { Content = new StringContent(body, System.Text.Encoding.UTF8, "text/xml") })
+                .Result.Content.ReadAsStringAsync().Result;
+
         Uri FormAction() =>
             new Uri(Location, WebUtility.HtmlDecode(Regex.Match(Html, @"<form[^>]*action=""([^""]*)""", RegexOptions.IgnoreCase).Groups[1].Value));
 

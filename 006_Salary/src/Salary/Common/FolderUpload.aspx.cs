@@ -52,7 +52,7 @@ namespace Salary.Web.Common
 
 			WebContext context=new WebContext(this.Page);
 
-			string path = Salary.SystemFramework.ApplicationConfiguration.ApplicationFilePath + @"\UploadFiles\"+context.Logon.LoginName + "\\" + DateFormat.Format(DateTime.Now, "yyMMdd-hhmmss");
+			string path = Salary.SystemFramework.ApplicationConfiguration.ApplicationFilePath + @"/UploadFiles/"+context.Logon.LoginName + "/" + DateFormat.Format(DateTime.Now, "yyMMdd-hhmmss");
 			try 
 			{
 				if(!Directory.Exists(path))
@@ -63,7 +63,7 @@ namespace Salary.Web.Common
                 this["Exception"] = exc;
                 Report("Error");
 			}
-			path = path + "\\" ;
+			path = path + "/" ;
 			
 			try
 			{
