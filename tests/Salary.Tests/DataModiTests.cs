@@ -36,7 +36,7 @@ namespace Salary.Tests
         public void MenuReachesTheDataEntryJobs()
         {
             var b = LogOn();
-            foreach (var entry in new[] { "/DataModi/FormListForm.aspx", "task=多人数据修改", "task=新增人员", "task=删除人员", "task=恢复上月数据", "/DataModi/BatchModiListForm.aspx", "task=单位管理" })
+            foreach (var entry in new[] { "/DataModi/FormListForm.aspx", "task=多人数据修改", "task=新增人员", "task=删除人员", "task=恢复上月数据", "/DataModi/BatchModiListForm.aspx", "task=单位管理", "task=单人数据修改" })
                 Assert.Contains(entry, b.Html);
         }
 
@@ -126,6 +126,19 @@ namespace Salary.Tests
             Assert.Equal("003", Scalar("select dfc00 from DepartmentFix where dept_name='审计处'"));
             Assert.Equal(0, Convert.ToInt32(Scalar("select dept_super from DepartmentFix where dept_name='审计处'")));
             Assert.Contains("审计处", b.Html);
+        }
+
+        [Fact]
+        public void OneEmployeeIsEditedThroughAFormAndAnEmptyRequiredValueIsRefused()
+        {
+            var b = LogOn();
+            b.Get("/UIP/Task.aspx?task=单人数据修改&form=" + FormId + "&empids=1");
+            Assert.Contains("张三", b.Html);
+            b.Post("__EVENTTARGET", "SingleFormModule1$BtnOk", "TxtXml", SendXml("<Data><r a0=\"张三\" a1=\"\" a2=\"110101198001011234\"/></Data>"));
+            Assert.Contains("人员编号不能为空", b.Html);
+            Assert.NotEqual("", (string)Scalar("select efc02 from EmployeeFix where emp_id=1"));
+            b.Post("__EVENTTARGET", "SingleFormModule1$BtnOk", "TxtXml", SendXml("<Data><r a0=\"张三\" a1=\"A777\" a2=\"110101198001011234\"/></Data>"));
+            Assert.Equal("A777", Scalar("select efc02 from EmployeeFix where emp_id=1"));
         }
     }
 }

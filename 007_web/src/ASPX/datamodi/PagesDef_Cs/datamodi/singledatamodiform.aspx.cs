@@ -49,7 +49,7 @@ namespace ASPX.datamodi
 			ASPX.common.runtime.emplistmodule_ascx __ctrl;
 
 			EmpListModule1 = new ASPX.common.runtime.emplistmodule_ascx();
-			__ctrl = EmpListModule1;
+			__ctrl = (ASPX.common.runtime.emplistmodule_ascx)EmpListModule1;
 			EmpListModule1.InitializeAsUserControl(Page);
 			__ctrl.ID = "EmpListModule1";
 			return __ctrl;
@@ -248,7 +248,7 @@ namespace ASPX.datamodi
 			ASPX.datamodi.singleformmodule_ascx __ctrl;
 
 			SingleFormModule1 = new ASPX.datamodi.singleformmodule_ascx();
-			__ctrl = SingleFormModule1;
+			__ctrl = (ASPX.datamodi.singleformmodule_ascx)SingleFormModule1;
 			SingleFormModule1.InitializeAsUserControl(Page);
 			__ctrl.ID = "SingleFormModule1";
 			return __ctrl;

@@ -240,7 +240,7 @@ namespace Salary.Web.DataModi
 			string action = this.GetArgument("action");
 			if(action != null && action != "")
 			{
-				Salary.Web.Special.LANLEFEN.ActionAfterUpdate aau = new Salary.Web.Special.LANLEFEN.ActionAfterUpdate(this.empid, action);
+				Salary.Web.Special.TFGZ.ActionAfterUpdate aau = new Salary.Web.Special.TFGZ.ActionAfterUpdate(this.empid, action);
 				aau.ExeInfoContainer = eif.DocumentElement;
 				Salary.Common.Context.WebContext context = new Salary.Common.Context.WebContext(this.Page);
 				try
