@@ -59,9 +59,10 @@ namespace Salary.Tests
             var b = LogOn();
             b.Get("/UIP/Task.aspx?task=多人数据修改&formid=" + FormId + "&empids=1");
             Assert.Contains("张三", b.Html);
+            object before = Scalar("select efc02 from EmployeeFix where emp_id=1");
             string key = SendXml("<Data><r a0=\"张三\" a1=\"\" a2=\"110101198001011234\"/></Data>");
             b.Post("__EVENTTARGET", "BtnSave", "MultiFormModule1$TxtXml", key);
-            Assert.Equal("A001", Scalar("select efc02 from EmployeeFix where emp_id=1"));
+            Assert.Equal(before, Scalar("select efc02 from EmployeeFix where emp_id=1"));
 
             b.Get("/UIP/Task.aspx?task=多人数据修改&formid=" + FormId + "&empids=1");
             key = SendXml("<Data><r a0=\"张三\" a1=\"A101\" a2=\"110101198001011234\"/></Data>");
