@@ -145,13 +145,24 @@ namespace Fetch.WebControls.WebMenu
 			set { ViewState["MenuItemStyle"] = value; }
 		}
 
-		private bool HasSubItems
+		/// <summary>下级菜单项：子控件中的 WebMenuItem，以及子控件中的 WebMenu 的各项。</summary>
+		private System.Collections.ArrayList SubItems
 		{
 			get
 			{
-				foreach (Control c in Controls) if (c is WebMenuItem) return true;
-				return false;
+				System.Collections.ArrayList a = new System.Collections.ArrayList();
+				foreach (Control c in Controls)
+				{
+					if (c is WebMenuItem) a.Add(c);
+					else if (c is WebMenu) foreach (Control d in c.Controls) if (d is WebMenuItem) a.Add(d);
+				}
+				return a;
 			}
+		}
+
+		private bool HasSubItems
+		{
+			get { return SubItems.Count > 0; }
 		}
 
 		protected override void Render(HtmlTextWriter writer)
@@ -190,10 +201,8 @@ namespace Fetch.WebControls.WebMenu
 				writer.AddStyleAttribute("min-width", "120px");
 				writer.AddStyleAttribute("z-index", "1000");
 				writer.RenderBeginTag(HtmlTextWriterTag.Div);
-				foreach (Control c in Controls)
+				foreach (WebMenuItem sub in SubItems)
 				{
-					WebMenuItem sub = c as WebMenuItem;
-					if (sub == null) continue;
 					sub.Horizontal = false;
 					sub.RenderControl(writer);
 				}
