@@ -54,10 +54,13 @@ namespace Salary.Tests
         }
 
         [Fact]
-        public void UserListOpensTheUserEditor()
+        public void UserListDeletesAUserAndOpensTheUserEditor()
         {
+            Db.Scalar("insert into Logon values ('tmpuser', 'DefaultLogin', '临时用户', 'x', '')");
             var b = LogOn();
             b.Get("/Purview/UserListForm.aspx");
+            b.PostBack(Target(b, "3", "tmpuser"));
+            Assert.Equal(0, Count("select count(*) from Logon where login_name='tmpuser'"));
             Assert.Contains("录入员甲", b.Html);
             b.PostBack(Target(b, "clerk"));
             Assert.Contains("UserManagerForm.aspx?User_Name=clerk", b.Location.ToString());
