@@ -1,4 +1,3 @@
-<%@ Implements Interface="System.Web.SessionState.IRequiresSessionState" %>
 
 <%@ Page language="c#" Codebehind="SYZZTypeSelect.aspx.cs" AutoEventWireup="false" Inherits="Salary.Web.Special.TFGZ.SYZZTypeSelect" validateRequest="false"%>
 <%@ Register TagPrefix="cc1" Namespace="Fetch.WebControls" Assembly="Fetch.WebControls" %>

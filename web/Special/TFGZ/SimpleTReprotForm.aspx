@@ -1,4 +1,3 @@
-<%@ Implements Interface="System.Web.SessionState.IRequiresSessionState" %>
 
 <%@ Page language="c#" AutoEventWireup="false" Inherits="Salary.Web.Special.TFGZ.SimpleTReprotForm" validateRequest="false"%>
 <%@ Register TagPrefix="cc1" Namespace="Fetch.WebControls" Assembly="Fetch.WebControls" %>

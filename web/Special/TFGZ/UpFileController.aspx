@@ -1,7 +1,6 @@
 <%@ Page language="c#" Codebehind="UpFileController.aspx.cs" AutoEventWireup="false" Inherits="Salary.Web.Special.TFGZ.UpFileController" %>
 <%@ Register TagPrefix="cc1" Namespace="Fetch.WebControls" Assembly="Fetch.WebControls" %>
 <%@ Import Namespace="System"%>
-<%@ Implements Interface="System.Web.SessionState.IRequiresSessionState" %>
 <HTML>
 	<HEAD>
 		<meta content="Microsoft Visual Studio 7.0" name="GENERATOR">

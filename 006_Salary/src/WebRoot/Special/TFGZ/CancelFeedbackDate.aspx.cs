@@ -41,7 +41,7 @@ namespace Salary.Web.Special.TFGZ
                 WebPowerTools.RegistCssFile(this.Page, "/css/table.css");
                 SystemContext context = new SystemContext(null, true);
                 DateTime now = TimeController.CurrentDate(context);
-                string cmdText = "select dept_id as 单位ID,dept_name as 单位名称 from departmentfix where dept_id in " + "(select dept_id from departmentunfix where dud03 = '" + now + "' and bgn_date <= '" + now + "' and end_date > '" + now + "' and implement_date <='" + now + "' and disable_date > '" + now + "') and bgn_date < = '" + now + "' and end_date > '" + now + "' and implement_date <= '" + now + "' and disable_date > '" + now + "'";
+                string cmdText = "select dept_id as 单位ID,dept_name as 单位名称 from departmentfix where dept_id in " + "(select dept_id from departmentunfix where dud03 = '" + now + "' and bgn_date <= '" + now + "' and end_date > '" + now + "' and implement_date <='" + now + "' and disable_date > '" + now + "') and bgn_date <= '" + now + "' and end_date > '" + now + "' and implement_date <= '" + now + "' and disable_date > '" + now + "'";
                 this.ds = new DataSet();
                 IDbCommand command = context.GetCommand();
                 command.CommandText = cmdText;

@@ -1,0 +1,50 @@
+using System;
+using Xunit;
+
+namespace Salary.Tests
+{
+    [Collection("Site")]
+    public class TfgzTests
+    {
+        readonly Site site;
+        public TfgzTests(Site site) { this.site = site; }
+
+        Browser LoggedOn()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            return b;
+        }
+
+        static string Url(string title) => (string)Db.Scalar($"select url from Menu where parent_id=7 and title='{title}'");
+
+        [Theory]
+        [InlineData("岗位津贴种类", "/Special/TFGZ/XZBTEditForm.aspx")]
+        [InlineData("行政离退代码", "/Special/TFGZ/XZLTFilesEditForm.aspx")]
+        [InlineData("参与项目代码", "/Special/TFGZ/CYXMManageEditForm.aspx")]
+        [InlineData("单位查询", "/Special/TFGZ/DeptQueryForm.aspx")]
+        [InlineData("转正离退花名册", "/Special/TFGZ/ZZLTEtypeSelect.aspx")]
+        [InlineData("网络用户执行日志", "/Special/TFGZ/WebUserExeInfoBrowser.aspx")]
+        [InlineData("银行文件", "/Special/TFGZ/BankFileForm.aspx")]
+        [InlineData("生成转换密钥", "/Special/TFGZ/BuildConvertKey.aspx")]
+        [InlineData("参数表列表", "/Special/TFGZ/XJParamListForm.aspx")]
+        [InlineData("核对上报单位", "/Feedback/ReadFeedbackFile.aspx")]
+        public void MenuEntryOpensItsPage(string title, string page)
+        {
+            var b = LoggedOn();
+            b.Get(Url(title));
+            Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+            Assert.Equal(page, b.Location.AbsolutePath);
+        }
+
+        [Fact]
+        public void PersonDepartmentChoiceEndsTheTask()
+        {
+            var b = LoggedOn();
+            b.Get(Url("按人员类型或单位"));
+            Assert.Equal("/Special/TFGZ/PersonDepartment.aspx", b.Location.AbsolutePath);
+            b.Post("Button2", "按单位");
+            Assert.Equal("/", b.Location.AbsolutePath);
+        }
+    }
+}
