@@ -141,5 +141,17 @@ namespace Salary.Tests
             b.Post("__EVENTTARGET", "SingleFormModule1$BtnOk", "TxtXml", SendXml("<Data><r a0=\"张三\" a1=\"A777\" a2=\"110101198001011234\"/></Data>"));
             Assert.Equal("A777", Scalar("select efc02 from EmployeeFix where emp_id=1"));
         }
+
+        [Fact]
+        public void EmployeeIsCreatedThroughAFormInTheChosenUnit()
+        {
+            var b = LogOn();
+            b.Get("/UIP/Task.aspx?task=新增人员&formid=" + FormId + "&deptid=1");
+            b.Post("__EVENTTARGET", "SingleFormModule1$BtnOk", "TxtXml", SendXml("<Data><r a0=\"赵六\" a1=\"A004\" a2=\"110101199001011234\"/></Data>"));
+            var row = Db.Rows("select dept_id,etype_id,efc02 from EmployeeFix where emp_name='赵六'").Rows[0];
+            Assert.Equal(1, Convert.ToInt32(row["dept_id"]));
+            Assert.Equal(1, Convert.ToInt32(row["etype_id"]));
+            Assert.Equal("A004", row["efc02"]);
+        }
     }
 }

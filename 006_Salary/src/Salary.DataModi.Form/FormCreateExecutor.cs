@@ -39,8 +39,18 @@ namespace Salary.DataModi.Form
 				obj[DataField.SuperDepartment] = _Info.DeptID;
 			if (_Info != null && _Info.SecID > 0 && Category == DataTableCategoryEnum.Employee)
 				obj[DataField.SecID] = _Info.SecID;
-			if (Category == DataTableCategoryEnum.Employee && Form.ES.AllEtypes.Count > 0)
-				obj[DataField.EtypeID] = Form.ES.AllEtypes[0].ID;
+			if (Category == DataTableCategoryEnum.Employee)
+			{
+				// 界面适用的第一个具体人员类型（0 是全部人员）
+				foreach (Salary.Common.Etype.EtypeData etype in Form.ES.AllEtypes)
+				{
+					if (etype.ID > 0)
+					{
+						obj[DataField.EtypeID] = etype.ID;
+						break;
+					}
+				}
+			}
 		}
 	}
 }
