@@ -43,10 +43,10 @@ namespace Salary.DataAccess
 				if (context.Logon["DefaultDepartment"] is int)
 					DeptID = (int)context.Logon["DefaultDepartment"];
 			}
-			// 数据范围：用户的默认范围，没有时为第一个范围
+			// 数据范围：用户的默认范围，没有时为第一个范围（系统上下文没有用户，不限范围）
 			if (context.Logon != null && context.Logon["DefaultScope"] is int)
 				Scope = Salary.Purview.ScopeDataAccess.SearchByID((int)context.Logon["DefaultScope"], context);
-			if (Scope == null)
+			if (Scope == null && context.Logon != null)
 			{
 				Salary.Purview.Scope[] scopes = Salary.Purview.ScopeDataAccess.List(context);
 				if (scopes.Length > 0)
