@@ -195,6 +195,7 @@ INSERT INTO FormEtype VALUES ('6f1c2a50-0000-4000-8000-000000000001', 0, '*');
 INSERT INTO FormEtypeDetail VALUES ('6f1c2a50-0000-4000-8000-000000000001', 1), ('6f1c2a50-0000-4000-8000-000000000001', 2);
 INSERT INTO Menu VALUES (701, 1, 21, '数据库备份', '备份、恢复、下载数据库', '/BackupRestore/BackupRestore.aspx', '', '', NULL);
 INSERT INTO Menu VALUES (702, 1, 22, '恢复数据库', '从备份文件恢复数据库', '/BackupRestore/FileRestore.aspx', '', '', NULL);
+INSERT INTO Menu VALUES (703, 1, 23, '恢复删除人员', '列出并恢复已删除的人员', '/BackupRestore/RestoreEmp.aspx', '', '', NULL);
 
 -- Work flow and UIP tasks
 INSERT INTO Menu VALUES (800, 8, 10, '我的任务', '等待、进行中和已完成的任务', '/UIP/TaskList.aspx', '', '', NULL),

@@ -10,14 +10,11 @@ using System.Web.UI.HtmlControls;
 using Salary.UIP;
 using Salary.Query;
 using Salary.Common.Context;
-using Salary.Query.RuntimeSchema;
 using Salary.DataAccess;
 using System.Collections.Generic;
-using Salary.Common.Dictionary;
 using Fetch.Common;
 using Salary.Login;
 using Salary.Purview;
-using Salary.Common.Common;
 using Salary.Common.Time;
 using Salary.Common.Field;
 using Fetch.WebControls;
@@ -165,7 +162,7 @@ namespace Salary.Web.BackupRestore
             HtmlTextWriter hw = null;
             if (qr.DataMatrix != null)
             {
-                DataTable dt = qr.DataMatrix.Copy();
+                System.Data.DataTable dt = qr.DataMatrix.Copy();
                 cont.Response.AddHeader("content-disposition", "attachment;filename=" + HttpUtility.UrlEncode("删除人员列表", System.Text.Encoding.UTF8) + ".xls");
                 cont.Response.ContentType = "application nd.ms-excel";
                 cont.Response.ContentEncoding = System.Text.Encoding.UTF8;
@@ -436,7 +433,7 @@ namespace Salary.Web.BackupRestore
                 this.LblCount.Text = "第" + (pageIndex + 1) + "/" + ((rows.Length - 1) / 20 + 1) + "页，" + rows.Length + "人";
 
                 //设置数据表
-                DataTable dtNew = qr.DataMatrix.Clone();
+                System.Data.DataTable dtNew = qr.DataMatrix.Clone();
 
                 for (int i = pageIndex * 20; i < pageIndex * 20 + pageSize; i++)
                 {
