@@ -50,6 +50,8 @@ namespace Salary.Tests
             int id = Convert.ToInt32(Db.Scalar("select etype_id from etypes where etype_name='临时工' and etype_parent=1"));
             Assert.Equal(Count("select count(*) from FldConfig where etype=1"), Count("select count(*) from FldConfig where etype=" + id));
             Assert.Contains(id + ".临时工", b.Get("/DataConfig/EtypeManagerForm.aspx"));
+            Db.Scalar("delete from FldConfig where etype=" + id);
+            Db.Scalar("delete from etypes where etype_id=" + id);
         }
 
         [Fact]

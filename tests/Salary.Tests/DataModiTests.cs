@@ -74,12 +74,13 @@ namespace Salary.Tests
         [Fact]
         public void EmployeeIsDeletedAndRecordedForTheLeaversReport()
         {
+            Scalar("insert into EmployeeFix select 92,'钱七',dept_id,sec_id,etype_id,emp_password,efa01,'A092',efc05,bgn_date,end_date,implement_date,disable_date from EmployeeFix where emp_id=2");
             var b = LogOn();
-            b.Get("/UIP/Task.aspx?task=删除人员&empids=2");
-            Assert.Contains("李四", b.Html);
+            b.Get("/UIP/Task.aspx?task=删除人员&empids=92");
+            Assert.Contains("钱七", b.Html);
             b.Post("__EVENTTARGET", "BtnDelete");
-            Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from EmployeeFix where emp_id=2")));
-            Assert.Equal("李四", Scalar("select c00 from Ext_06工资审批表数据信息 where bblx='减员信息表' and emp_id=2"));
+            Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from EmployeeFix where emp_id=92")));
+            Assert.Equal("钱七", Scalar("select c00 from Ext_06工资审批表数据信息 where bblx='减员信息表' and emp_id=92"));
         }
 
         [Fact]

@@ -147,7 +147,7 @@ namespace Salary.Tests
             b.PostBack("ModalDialog1", "", "ModalDialog1_ReturnValue", "+1");
             b.PostBack("BtnExpression");
             b.PostBack("ExpressionEditor1$TextButton1", "", "ExpressionEditor1$HidExp", "efc02 = '1'");
-            Assert.Contains("等于 '1'", b.Html);
+            Assert.Contains("人员编号 等于 '1'", b.Html);
             b.PostBack("BtnSave", "", "TxtName", "在职范围", "TxtDesc", "在职人员");
             Assert.Equal("dept;c;;部门", Db.Scalar("select scope_var from Scope where scope_name='在职范围'"));
             Assert.Equal("efc02 = '1'", Db.Scalar("select scope_exp from Scope where scope_name='在职范围'"));
@@ -178,7 +178,7 @@ namespace Salary.Tests
             Db.Scalar("update RawPurview set purview_id=1 where raw_purview_id=2");
             b.Get("/Purview/PurviewManagerForm.aspx?Purview_id=1");
             b.PostBack("WebTab1", "2");
-            Assert.Contains("全部人员", b.Html);
+            Assert.Contains(">人员编号</td>", b.Html);
             b.PostBack("WebTab1", "3");
             Assert.Contains("计算方法", b.Html);
         }
@@ -238,6 +238,8 @@ namespace Salary.Tests
             Assert.Matches("<input[^>]*name=\"TxtVersion\"[^>]*disabled", clerk.Html);
             clerk.Post("TxtVersion", "9.9", "Button1", "保存");
             Assert.Equal("6.1", Db.Scalar("select parameter_value from ApplicationParameter where parameter_name='版本'"));
+            b.Get("/Common/ApplicationParameter.aspx");
+            b.Post("TxtSiteName", "工资管理中心", "TxtVersion", "6.0", "Button1", "保存");
         }
     }
 

@@ -12,6 +12,9 @@ using System.Threading;
 using MySqlConnector;
 using Xunit;
 
+// One database is shared by all tests: the collections run one after another, not side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Salary.Tests
 {
     [CollectionDefinition("Site")]
