@@ -128,6 +128,8 @@ namespace Salary.Tests
             Assert.Equal("003", Scalar("select dfc00 from DepartmentFix where dept_name='审计处'"));
             Assert.Equal(0, Convert.ToInt32(Scalar("select dept_super from DepartmentFix where dept_name='审计处'")));
             Assert.Contains("审计处", b.Html);
+            Scalar("delete from DepartmentUnFix where dept_id in (select dept_id from DepartmentFix where dept_name='审计处')");
+            Scalar("delete from DepartmentFix where dept_name='审计处'");
         }
 
         [Fact]
@@ -153,6 +155,8 @@ namespace Salary.Tests
             Assert.Equal(1, Convert.ToInt32(row["dept_id"]));
             Assert.Equal(1, Convert.ToInt32(row["etype_id"]));
             Assert.Equal("A004", row["efc02"]);
+            Scalar("delete from EmployeeUnFix where emp_id in (select emp_id from EmployeeFix where emp_name='赵六')");
+            Scalar("delete from EmployeeFix where emp_name='赵六'");
         }
     }
 }
