@@ -66,6 +66,12 @@ namespace Fetch.WebControls
 			set { ViewState["ImageUrl"] = value; }
 		}
 
+		/// <summary>设置输出到按钮标记上的属性（编译后的页面这样设置 style 等）。</summary>
+		public void SetAttribute(string name, string value)
+		{
+			Attributes[name] = value;
+		}
+
 		protected override void RenderContents(HtmlTextWriter writer)
 		{
 			if (ImageUrl != "")

@@ -153,8 +153,8 @@ INSERT INTO Menu VALUES (108, 1, 10, '站点参数', '站点名称、级别和�
 -- Queries, reports, text outputs, data compares (query helper): menu entries 500-599 under 查询
 INSERT INTO query VALUES ('00000000-0000-0000-0000-000000000501', '人员名单', '名单', '*0', 0, 0, '', 2, NULL, NULL),
   ('00000000-0000-0000-0000-000000000502', '没有部门的人员', '通用验证', '*0', 0, 0, '', 2, NULL, NULL);
-INSERT INTO query_instance VALUES ('00000000-0000-0000-0000-000000005011', '00000000-0000-0000-0000-000000000501', 0, '人员名单', '', '', '', 'dept_id,emp_id', '', 'all', 0, ''),
-  ('00000000-0000-0000-0000-000000005021', '00000000-0000-0000-0000-000000000502', 0, '没有部门的人员', 'sec_id = 0', '', '', 'emp_id', '', 'all', 0, '');
+INSERT INTO query_instance VALUES ('00000000-0000-0000-0000-000000005011', '00000000-0000-0000-0000-000000000501', 0, '人员名单', '', '', '', 'dept_id,emp_id', '', 'all', 0, '', '1900-01-01', '9999-12-31', '1900-01-01', '9999-12-31'),
+  ('00000000-0000-0000-0000-000000005021', '00000000-0000-0000-0000-000000000502', 0, '没有部门的人员', 'sec_id = 0', '', '', 'emp_id', '', 'all', 0, '', '1900-01-01', '9999-12-31', '1900-01-01', '9999-12-31');
 INSERT INTO query_item VALUES ('00000000-0000-0000-0000-000000005011', 0, '', 'emp_id', 0, '', 0, ''),
   ('00000000-0000-0000-0000-000000005011', 1, '姓名', 'emp_name', 0, '', 0, ''),
   ('00000000-0000-0000-0000-000000005011', 2, '单位', 'dept_name', 0, '', 0, ''),
@@ -171,6 +171,7 @@ INSERT INTO Menu VALUES (503, 5, 4, '人员名单(分页)', '', '/Query/ExeQuery
 INSERT INTO Menu VALUES (504, 5, 5, '快速查询', '', '/Query/QueryExpress.aspx', '', '', NULL);
 INSERT INTO Menu VALUES (505, 5, 6, '扩展信息查询', '按条件查询扩展属性表', '/Query/SimpleExtInfoQuery.aspx?ExtTable=学历', '', '', NULL);
 INSERT INTO Menu VALUES (506, 5, 7, '报表', '生成Excel报表或文本输出', '/Query/ReportForm.aspx', '', '', NULL);
+INSERT INTO Menu VALUES (520, 5, 20, '查询设计', '设计查询（Ajax）：查询项、条件、排序，保存并执行', '/AjaxNet/default.aspx', '', '', NULL);
 INSERT INTO Menu VALUES (507, 5, 8, '人员名单报表', '', '/Query/ExeReport.aspx?ReportName=人员名单', '', '', NULL);
 INSERT INTO Menu VALUES (508, 5, 9, '人员名单XML', '', '/Query/ExeXMLReport.aspx?ReportName=人员名单XML', '', '', NULL);
 INSERT INTO Menu VALUES (509, 5, 10, '文本输出', '接口文件定义与生成', '/Query/TextOutputForm.aspx', '', '', NULL);

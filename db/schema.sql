@@ -110,7 +110,8 @@ CREATE TABLE query (query_id VARCHAR(36) PRIMARY KEY, query_name VARCHAR(100), q
   modi_protected INT DEFAULT 0, local_define INT DEFAULT 0, manager VARCHAR(50) DEFAULT '', time_mode INT DEFAULT 2, bgn_date DATETIME, end_date DATETIME);
 CREATE TABLE query_instance (instance_id VARCHAR(36) PRIMARY KEY, query_id VARCHAR(36), sort_index INT DEFAULT 0, instance_name VARCHAR(100) DEFAULT '',
   where_exp TEXT, group_exp TEXT, having_exp TEXT, order_exp VARCHAR(200) DEFAULT '', ext_table VARCHAR(50) DEFAULT '',
-  ext_director VARCHAR(20) DEFAULT 'all', ext_row_count INT DEFAULT 0, ext_condition TEXT);
+  ext_director VARCHAR(20) DEFAULT 'all', ext_row_count INT DEFAULT 0, ext_condition TEXT,
+  bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
 CREATE TABLE query_item (instance_id VARCHAR(36), sort_index INT DEFAULT 0, title VARCHAR(100) DEFAULT '', expression TEXT, length INT DEFAULT 0,
   format VARCHAR(50) DEFAULT '', enum_id INT DEFAULT 0, enum_field VARCHAR(50) DEFAULT '');
 CREATE TABLE textoutput (id VARCHAR(36) PRIMARY KEY, name VARCHAR(100), format_file VARCHAR(200), provider_class VARCHAR(200) DEFAULT '',

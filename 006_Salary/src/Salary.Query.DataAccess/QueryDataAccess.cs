@@ -12,7 +12,7 @@ namespace Salary.Query.DataAccess
 	/// </summary>
 	public class QueryDataAccess
 	{
-		private static System.Data.DataTable Select(string sql,Context context)
+		internal static System.Data.DataTable Select(string sql,Context context)
 		{
 			IDbCommand cmd=context.GetCommand();
 			cmd.CommandText=sql;
@@ -21,7 +21,7 @@ namespace Salary.Query.DataAccess
 			return ds.Tables[0];
 		}
 
-		private static string Str(object v)
+		internal static string Str(object v)
 		{
 			return v==null || v is DBNull?"":v.ToString();
 		}
@@ -36,7 +36,7 @@ namespace Salary.Query.DataAccess
 			Query q=new Query();
 			q.ID=new Guid(Str(row["query_id"]));
 			q.Name=Str(row["query_name"]);
-			q.QueryAlias=Str(row["query_alias"]);
+			q.QueryAlias=Str(row["query_alias"])==""?new string[0]:Str(row["query_alias"]).Split(';');
 			q.ES=new EtypeSelection(Str(row["etype"]));
 			q.ModiProtected=Convert.ToInt32(row["modi_protected"])!=0;
 			q.LocalDefine=Convert.ToInt32(row["local_define"])!=0;
@@ -55,47 +55,71 @@ namespace Salary.Query.DataAccess
 			System.Data.DataTable dt=Select("select * from query where query_id = "+context.db.DBString(id.ToString()),context);
 			if(dt.Rows.Count==0) return null;
 			Query q=ToQuery(dt.Rows[0]);
-			System.Data.DataTable instances=Select("select * from query_instance where query_id = "+context.db.DBString(id.ToString())+" order by sort_index",context);
-			foreach(DataRow row in instances.Rows)
+			QueryInstanceList instances=QueryInstanceDataAccess.SearchByQuery(id,context);
+			for(int i=0;i<instances.Count;i++)
 			{
-				QueryInstance qi=new QueryInstance();
-				qi.ID=new Guid(Str(row["instance_id"]));
+				QueryInstance qi=instances[i];
+				QueryInstanceDataAccess.LoadDetail(qi,context);
 				qi.Query=q;
-				qi.QueryName=Str(row["instance_name"]);
-				qi.Where=new Expression(Str(row["where_exp"]));
-				qi.Group=new Expression(Str(row["group_exp"]));
-				qi.Having=new Expression(Str(row["having_exp"]));
-				qi.Order=Str(row["order_exp"]);
-				qi.ExtTable=Str(row["ext_table"]);
-				qi.ExtTableDirector=Str(row["ext_director"])==""?"all":Str(row["ext_director"]);
-				qi.ExtTableRowCount=Convert.ToInt32(row["ext_row_count"]);
-				qi.ExtTableCondition=new Expression(Str(row["ext_condition"]));
-				System.Data.DataTable items=Select("select * from query_item where instance_id = "+context.db.DBString(qi.ID.ToString())+" order by sort_index",context);
-				foreach(DataRow irow in items.Rows)
-				{
-					QueryItem item=new QueryItem();
-					item.Title=Str(irow["title"]);
-					item.Expression=new Expression(Str(irow["expression"]));
-					item.Length=Convert.ToInt32(irow["length"]);
-					item.Format=Str(irow["format"]);
-					item.EnumID=Convert.ToInt32(irow["enum_id"]);
-					item.EnumField=Str(irow["enum_field"]);
-					qi.Items.AddItem(item);
-				}
 				q.QueryInstances.AddItem(qi);
 			}
 			return q;
 		}
 
 		/// <summary>
-		/// 全部不重复的查询别名
+		/// 全部不重复的查询别名（一个查询的几个别名以分号分隔）
 		/// </summary>
 		public static string[] AliasList(Context context)
 		{
 			System.Data.DataTable dt=Select("select distinct query_alias from query where query_alias <> '' order by query_alias",context);
-			string[] list=new string[dt.Rows.Count];
-			for(int i=0;i<list.Length;i++) list[i]=Str(dt.Rows[i][0]);
+			ArrayList list=new ArrayList();
+			foreach(DataRow row in dt.Rows)
+				foreach(string alias in Str(row[0]).Split(';'))
+					if(alias!="" && !list.Contains(alias)) list.Add(alias);
+			list.Sort();
+			return (string[])list.ToArray(typeof(string));
+		}
+
+		/// <summary>
+		/// 全部查询，按名称排序
+		/// </summary>
+		public static QueryList QueryList(Context context)
+		{
+			QueryList list=new QueryList();
+			foreach(DataRow row in Select("select * from query order by query_name",context).Rows)
+				list.AddItem(ToQuery(row));
 			return list;
+		}
+
+		/// <summary>
+		/// 保存查询（不含实例）：ID 为空或库中没有时新增
+		/// </summary>
+		public static void Save(Query query,Context context)
+		{
+			if(query.ID==Guid.Empty) query.ID=Guid.NewGuid();
+			string id=context.db.DBString(query.ID.ToString());
+			string values="query_name="+context.db.DBString(query.Name)+",query_alias="+context.db.DBString(query.AliasString)
+				+",etype="+context.db.DBString(query.ES.ToString())+",modi_protected="+context.db.DBString(query.ModiProtected)
+				+",local_define="+context.db.DBString(query.LocalDefine)+",manager="+context.db.DBString(query.Manager)
+				+",time_mode="+(int)query.TimeMode+",bgn_date="+context.db.DBString(query.bgn_date>DateTime.MinValue?(object)query.bgn_date:null)
+				+",end_date="+context.db.DBString(query.end_date>DateTime.MinValue?(object)query.end_date:null);
+			if(Convert.ToInt32(context.ExecuteScalar("select count(*) from query where query_id = "+id))==0)
+				context.ExecuteNonQuery("insert into query (query_id) values ("+id+")");
+			context.ExecuteNonQuery("update query set "+values+" where query_id = "+id);
+		}
+
+		/// <summary>
+		/// 保存查询的别名：空的和重复的略去
+		/// </summary>
+		public static void SaveAlias(Query query,string[] alias,Context context,out string err)
+		{
+			err="";
+			ArrayList list=new ArrayList();
+			if(alias!=null)
+				foreach(string a in alias)
+					if(a.Trim()!="" && !list.Contains(a.Trim())) list.Add(a.Trim());
+			query.QueryAlias=(string[])list.ToArray(typeof(string));
+			context.ExecuteNonQuery("update query set query_alias = "+context.db.DBString(query.AliasString)+" where query_id = "+context.db.DBString(query.ID.ToString()));
 		}
 
 		/// <summary>
@@ -105,7 +129,7 @@ namespace Salary.Query.DataAccess
 		{
 			string sql="select * from query";
 			if(alias!=null && alias!="" && alias!="*")
-				sql+=" where query_alias = "+context.db.DBString(alias);
+				sql+=" where concat(';',query_alias,';') like "+context.db.DBString("%;"+alias+";%");
 			sql+=" order by query_name";
 			ArrayList list=new ArrayList();
 			foreach(DataRow row in Select(sql,context).Rows)

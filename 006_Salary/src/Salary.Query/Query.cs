@@ -1,5 +1,7 @@
 using System;
+using Salary.Common.Context;
 using Salary.Common.Etype;
+using Salary.Query.DataAccess;
 
 namespace Salary.Query
 {
@@ -7,7 +9,7 @@ namespace Salary.Query
 	/// 保存的查询：名称、别名、人员类型和若干查询实例
 	/// </summary>
 	[Serializable]
-	public class Query
+	public class Query : IEtypeObject
 	{
 		/// <summary>查询时间方式：单月、多月、指定</summary>
 		public enum TimeModeEnum
@@ -19,7 +21,7 @@ namespace Salary.Query
 
 		public Guid id=Guid.Empty;
 		private string _Name="";
-		private string _QueryAlias="";
+		private string[] _QueryAlias=new string[0];
 		public bool ModiProtected=false;
 		public bool LocalDefine=false;
 		public string Manager="";
@@ -45,10 +47,11 @@ namespace Salary.Query
 			set { _Name=value; }
 		}
 
-		public string QueryAlias
+		/// <summary>查询的别名（分组），保存在 query_alias 中以分号分隔</summary>
+		public string[] QueryAlias
 		{
 			get { return _QueryAlias; }
-			set { _QueryAlias=value; }
+			set { _QueryAlias=value==null?new string[0]:value; }
 		}
 
 		public string IDString
@@ -58,13 +61,47 @@ namespace Salary.Query
 
 		public string AliasString
 		{
-			get { return _QueryAlias; }
+			get { return string.Join(";",_QueryAlias); }
 		}
 
 		public EtypeSelection ES
 		{
 			get { return new EtypeSelection(_ES); }
 			set { _ES=value==null?"*0":value.ToString(); }
+		}
+
+		#region IEtypeObject：人员类型保存在查询自己的 etype 列中，没有单独的表
+		public string TableName
+		{
+			get { return ""; }
+		}
+
+		public string KeyFieldName
+		{
+			get { return ""; }
+		}
+
+		public object KeyValue
+		{
+			get { return id; }
+		}
+		#endregion
+
+		/// <summary>保存查询（不含实例）：新查询取得ID</summary>
+		public void Save(Context context)
+		{
+			QueryDataAccess.Save(this,context);
+		}
+
+		public void Delete(Context context)
+		{
+			QueryDataAccess.Delete(this,context);
+		}
+
+		/// <summary>保存别名，空的和重复的略去；err 为不能保存的别名的说明</summary>
+		public void SaveAlias(string[] alias,Context context,out string err)
+		{
+			QueryDataAccess.SaveAlias(this,alias,context,out err);
 		}
 	}
 }

@@ -43,6 +43,8 @@ namespace Salary.Query
 			for(int i=0;i<query.QueryInstances.Count;i++)
 			{
 				QueryInstance qi=query.QueryInstances[i];
+				//只执行在运行时间上有效的版本
+				if(_Info!=null && _Info.Time!=null && !qi.ValidAt(_Info.Time)) continue;
 				qi.Query=query;
 				_Executors.Add(new QueryExecutorInstance(qi,_Info,query.Name,query.ES));
 			}

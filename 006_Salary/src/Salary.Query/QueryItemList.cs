@@ -12,11 +12,17 @@ namespace Salary.Query
 		public QueryItem this[int index]
 		{
 			get { return (QueryItem)List[index]; }
+			set { List[index]=value; }
 		}
 
 		public int AddItem(QueryItem item)
 		{
 			return List.Add(item);
+		}
+
+		public void InsertItem(int index,QueryItem item)
+		{
+			List.Insert(index,item);
 		}
 
 		public QueryItem[] ToArray()

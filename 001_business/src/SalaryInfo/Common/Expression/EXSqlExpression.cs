@@ -18,6 +18,7 @@ namespace Salary.Common.Expression
 		/// </summary>
 		JavaScritp= 2,
 		JavaScript= 2,
+		clientSide= 2,
 
 		/// <summary>
 		/// 其它表达式

@@ -34,6 +34,15 @@ namespace Salary.Common.Field
 		public DataFieldCollection()
 		{
 		}
+
+		/// <summary>字段作为表达式的关键字：（字段说明，字段名）</summary>
+		public static implicit operator Fetch.Common.NameValueCollection(DataFieldCollection dfc)
+		{
+			Fetch.Common.NameValueCollection nvc = new Fetch.Common.NameValueCollection();
+			for (int i = 0; i < dfc.Count; i++)
+				nvc.Add(new Fetch.Common.NameValue(dfc[i].FieldDesc, dfc[i].FieldName));
+			return nvc;
+		}
 		
 		#region [| implement IList |]
 		#region IList 成员

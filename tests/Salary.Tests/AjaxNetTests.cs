@@ -1,0 +1,82 @@
+using System;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Salary.Tests
+{
+    /// <summary>The Ajax.NET query designer (JOBS section 12): opened from the menu, a query designed through its [AjaxMethod]s,
+    /// saved through Salary.Query and run into the query result page.</summary>
+    [Collection("Site")]
+    public class AjaxNetTests
+    {
+        readonly Site site;
+        public AjaxNetTests(Site site) { this.site = site; }
+
+        const string Page = "Salary.Web.AjaxNet.WebForm1";
+        const string Time = "20261201|20261231|20261201";
+
+        Browser LogOn(string user = "admin")
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn(user, user));
+            return b;
+        }
+
+        /// <summary>Calls a designer method as its client proxy does; returns the value's JSON, fails on an error.</summary>
+        static string Call(Browser b, string method, params string[] args)
+        {
+            var answer = b.PostTo("/csharpwrapper/" + Page + ",Salary.Web.ashx?_method=" + method, args);
+            Assert.EndsWith(",\"error\":null}", answer);
+            return answer.Substring("{\"value\":".Length, answer.Length - "{\"value\":".Length - ",\"error\":null}".Length);
+        }
+
+        /// <summary>A query instance travels to and from the client as a LosFormatter string.</summary>
+        static string Los(string json) => Regex.Match(json, "\"([^\"]+)\"").Groups[1].Value;
+
+        [Fact]
+        public void DesignerSavesAQueryAndRunsIt()
+        {
+            var b = LogOn();
+            Assert.Contains("/AjaxNet/default.aspx", b.Html);
+            b.Get("/AjaxNet/default.aspx");
+            Assert.Contains(Page + ".SaveQuery=function", b.Html);
+            Assert.Contains("LoadQuery('" + Guid.Empty + "')", b.Html);
+
+            string name = "设计的查询" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var qi = Los(Call(b, "GetQuery", "queryId", "", "time", Time));
+            qi = Los(Call(b, "SetQueryName", "qi", qi, "name", name));
+            qi = Los(Call(b, "SetQueryItem", "qi", qi, "action", "add", "index", "0", "text", "姓名", "exp", "emp_name", "len", "-1", "format", "null"));
+            qi = Los(Call(b, "SetQueryOrderBy", "qi", qi, "exp", "emp_id"));
+            var saved = Call(b, "SaveQuery", "qi", qi);
+            var id = Regex.Match(saved, "\"([0-9a-f-]{36})\"").Groups[1].Value;
+            Assert.Equal(name, Db.Scalar("select query_name from query where query_id='" + id + "'"));
+            Assert.Equal("emp_name", Db.Scalar("select expression from query_item where instance_id in (select instance_id from query_instance where query_id='" + id + "')"));
+
+            // the saved query loads again and runs into the result page
+            qi = Los(Call(b, "GetQuery", "queryId", id, "time", Time));
+            Assert.Contains("姓名", Call(b, "DrawQueryItems", "qi", qi, "itemTemplate", "{0}={1};", "editTemplate", "", "editIndex", "-1"));
+            var result = Los(Call(b, "ExecuteQuery", "qi", qi, "deptid", "", "secid", "0", "ename", "", "fromdate", "", "todate", ""));
+            b.Get("/Query/DefaultFormat.aspx?resultid=" + result);
+            Assert.Contains("张三", b.Html);
+            Assert.Contains("王五", b.Html);
+        }
+
+        [Fact]
+        public void AProtectedQueryIsSavedOnlyByItsManager()
+        {
+            var admin = LogOn();
+            var qi = Los(Call(admin, "GetQuery", "queryId", "", "time", Time));
+            qi = Los(Call(admin, "SetQueryName", "qi", qi, "name", "受保护的查询" + Guid.NewGuid().ToString("N").Substring(0, 6)));
+            qi = Los(Call(admin, "SetQueryInfo", "qi", qi, "cbProtect", "true", "DropDownList2", "1", "TxtBgnDate", "", "TxtEndDate", "",
+                "DDLExtList", "", "selExtTableDirector", "all", "txtN", ""));
+            qi = Los(Call(admin, "ProtectQuery", "qi", qi, "protect", "true"));
+            var id = Regex.Match(Call(admin, "SaveQuery", "qi", qi), "\"([0-9a-f-]{36})\"").Groups[1].Value;
+            Assert.Equal("admin", Db.Scalar("select manager from query where query_id='" + id + "'"));
+
+            var clerk = LogOn("clerk");
+            var other = Los(Call(clerk, "GetQuery", "queryId", id, "time", Time));
+            var answer = clerk.PostTo("/csharpwrapper/" + Page + ",Salary.Web.ashx?_method=SaveQuery", "qi", other);
+            Assert.Contains("本查询受保护", answer);
+        }
+    }
+}
