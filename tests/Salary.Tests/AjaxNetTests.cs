@@ -13,7 +13,6 @@ namespace Salary.Tests
         public AjaxNetTests(Site site) { this.site = site; }
 
         const string Page = "Salary.Web.AjaxNet.WebForm1";
-        const string Time = "20261201|20261231|20261201";
 
         Browser LogOn(string user = "admin")
         {
@@ -30,6 +29,18 @@ namespace Salary.Tests
             return answer.Substring("{\"value\":".Length, answer.Length - "{\"value\":".Length - ",\"error\":null}".Length);
         }
 
+        /// <summary>The page's time scope (timeScope=new TimeScope(new DateTime(y,m,d…)…)) as its client sends it back: yyyyMMdd|yyyyMMdd|yyyyMMdd.</summary>
+        static string Time(Browser b)
+        {
+            b.Get("/AjaxNet/default.aspx");
+            var dates = Regex.Matches(Regex.Match(b.Html, @"timeScope=new TimeScope\(.*?\);").Value, @"new DateTime\((\d+),(\d+),(\d+)");
+            Assert.Equal(3, dates.Count);
+            var parts = new string[3];
+            for (int i = 0; i < 3; i++)
+                parts[i] = new DateTime(int.Parse(dates[i].Groups[1].Value), int.Parse(dates[i].Groups[2].Value), int.Parse(dates[i].Groups[3].Value)).ToString("yyyyMMdd");
+            return string.Join("|", parts);
+        }
+
         /// <summary>A query instance travels to and from the client as a LosFormatter string.</summary>
         static string Los(string json) => Regex.Match(json, "\"([^\"]+)\"").Groups[1].Value;
 
@@ -38,12 +49,12 @@ namespace Salary.Tests
         {
             var b = LogOn();
             Assert.Contains("/AjaxNet/default.aspx", b.Html);
-            b.Get("/AjaxNet/default.aspx");
+            var time = Time(b);
             Assert.Contains(Page + ".SaveQuery=function", b.Html);
             Assert.Contains("LoadQuery('" + Guid.Empty + "')", b.Html);
 
             string name = "设计的查询" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            var qi = Los(Call(b, "GetQuery", "queryId", "", "time", Time));
+            var qi = Los(Call(b, "GetQuery", "queryId", "", "time", time));
             qi = Los(Call(b, "SetQueryName", "qi", qi, "name", name));
             qi = Los(Call(b, "SetQueryItem", "qi", qi, "action", "add", "index", "0", "text", "姓名", "exp", "emp_name", "len", "-1", "format", "null"));
             qi = Los(Call(b, "SetQueryOrderBy", "qi", qi, "exp", "emp_id"));
@@ -53,7 +64,7 @@ namespace Salary.Tests
             Assert.Equal("emp_name", Db.Scalar("select expression from query_item where instance_id in (select instance_id from query_instance where query_id='" + id + "')"));
 
             // the saved query loads again and runs into the result page
-            qi = Los(Call(b, "GetQuery", "queryId", id, "time", Time));
+            qi = Los(Call(b, "GetQuery", "queryId", id, "time", time));
             Assert.Contains("姓名", Call(b, "DrawQueryItems", "qi", qi, "itemTemplate", "{0}={1};", "editTemplate", "", "editIndex", "-1"));
             var result = Los(Call(b, "ExecuteQuery", "qi", qi, "deptid", "", "secid", "0", "ename", "", "fromdate", "", "todate", ""));
             b.Get("/Query/DefaultFormat.aspx?resultid=" + result);
@@ -65,16 +76,17 @@ namespace Salary.Tests
         public void AProtectedQueryIsSavedOnlyByItsManager()
         {
             var admin = LogOn();
-            var qi = Los(Call(admin, "GetQuery", "queryId", "", "time", Time));
+            var time = Time(admin);
+            var qi = Los(Call(admin, "GetQuery", "queryId", "", "time", time));
             qi = Los(Call(admin, "SetQueryName", "qi", qi, "name", "受保护的查询" + Guid.NewGuid().ToString("N").Substring(0, 6)));
+            qi = Los(Call(admin, "ProtectQuery", "qi", qi, "protect", "true"));
             qi = Los(Call(admin, "SetQueryInfo", "qi", qi, "cbProtect", "true", "DropDownList2", "1", "TxtBgnDate", "", "TxtEndDate", "",
                 "DDLExtList", "", "selExtTableDirector", "all", "txtN", ""));
-            qi = Los(Call(admin, "ProtectQuery", "qi", qi, "protect", "true"));
             var id = Regex.Match(Call(admin, "SaveQuery", "qi", qi), "\"([0-9a-f-]{36})\"").Groups[1].Value;
             Assert.Equal("admin", Db.Scalar("select manager from query where query_id='" + id + "'"));
 
             var clerk = LogOn("clerk");
-            var other = Los(Call(clerk, "GetQuery", "queryId", id, "time", Time));
+            var other = Los(Call(clerk, "GetQuery", "queryId", id, "time", time));
             var answer = clerk.PostTo("/csharpwrapper/" + Page + ",Salary.Web.ashx?_method=SaveQuery", "qi", other);
             Assert.Contains("本查询受保护", answer);
         }

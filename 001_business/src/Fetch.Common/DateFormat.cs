@@ -21,12 +21,13 @@ namespace Fetch.Common
 			return date.ToString(format, CultureInfo.InvariantCulture);
 		}
 
-		/// <summary>按常规格式识别日期串</summary>
+		/// <summary>按常规格式识别日期串，也识别紧凑的 yyyyMMdd、yyyyMM（页面的日期框、时间范围这样传递）</summary>
 		public static DateTime Format(string date)
 		{
 			DateTime d;
 			if (date != null && (DateTime.TryParse(date, CultureInfo.CurrentCulture, DateTimeStyles.None, out d)
-				|| DateTime.TryParse(date, CultureInfo.InvariantCulture, DateTimeStyles.None, out d)))
+				|| DateTime.TryParse(date, CultureInfo.InvariantCulture, DateTimeStyles.None, out d)
+				|| DateTime.TryParseExact(date.Trim(), new string[] { "yyyyMMdd", "yyyyMM" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out d)))
 				return d;
 			return ErrorDate();
 		}
