@@ -21,39 +21,55 @@ namespace Salary.Tests
             public object Load() => LoadPageStateFromPersistenceMedium();
         }
 
-        /// <summary>Gives the page a request whose form posts <paramref name="name"/>=<paramref name="value"/>.</summary>
-        static void Post(Page page, string name, string value)
+        /// <summary>Runs the page in a domain of its own: under Mono a page turns the domain's configuration into the web one,
+        /// which would hide the tests' connection string.</summary>
+        public class PageRunner : MarshalByRefObject
         {
-            var request = new HttpRequest("x.aspx", "http://localhost/x.aspx", "");
-            var field = typeof(HttpRequest).GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
-                .First(f => f.Name.Equals("form", StringComparison.OrdinalIgnoreCase) || f.Name == "_form");
-            var form = (NameValueCollection)Activator.CreateInstance(field.FieldType, true);
-            form.Add(name, value);
-            field.SetValue(request, form);
-            var context = new HttpContext(request, new HttpResponse(new StringWriter()));
-            foreach (var m in new[] { "SetContext", "SetIntrinsics" })
+            /// <summary>Saves the state, then reads it back in the next request that posts the file's name; returns the folder, file and state read.</summary>
+            public object[] RoundTrip(string first, int second)
             {
-                var set = typeof(Page).GetMethod(m, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(HttpContext) }, null);
-                if (set != null) { set.Invoke(page, new object[] { context }); break; }
+                var page = new StatePage();
+                Directory.CreateDirectory(page.Folder);
+                var before = Directory.GetFiles(page.Folder);
+                page.Save(new Pair(first, second));
+                var file = Directory.GetFiles(page.Folder).Except(before).Single();
+
+                var next = new StatePage();
+                var request = new HttpRequest("x.aspx", "http://localhost/x.aspx", "");
+                var field = typeof(HttpRequest).GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                    .First(f => f.Name.Equals("form", StringComparison.OrdinalIgnoreCase) || f.Name == "_form");
+                var form = (NameValueCollection)Activator.CreateInstance(field.FieldType, true);
+                form.Add("__VIEWSTATEFILE", Path.GetFileName(file));
+                field.SetValue(request, form);
+                var context = new HttpContext(request, new HttpResponse(new StringWriter()));
+                foreach (var m in new[] { "SetContext", "SetIntrinsics" })
+                {
+                    var set = typeof(Page).GetMethod(m, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(HttpContext) }, null);
+                    if (set != null) { set.Invoke(next, new object[] { context }); break; }
+                }
+                var state = (Pair)next.Load();
+                File.Delete(file);
+                return new object[] { page.Folder, file, state.First, state.Second };
             }
         }
 
         [Fact]
         public void PageStateIsKeptInAFileAndReadBackByItsName()
         {
-            var page = new StatePage();
-            Assert.StartsWith(Salary.SystemFramework.ApplicationConfiguration.ApplicationFilePath, page.Folder);
-            Directory.CreateDirectory(page.Folder);
-            var before = Directory.GetFiles(page.Folder);
-            page.Save(new Pair("工资", 42));
-            var file = Directory.GetFiles(page.Folder).Except(before).Single();
-
-            var next = new StatePage();
-            Post(next, "__VIEWSTATEFILE", Path.GetFileName(file));
-            var state = (Pair)next.Load();
-            Assert.Equal("工资", state.First);
-            Assert.Equal(42, state.Second);
-            File.Delete(file);
+            var domain = AppDomain.CreateDomain("page", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                var runner = (PageRunner)domain.CreateInstanceAndUnwrap(typeof(PageRunner).Assembly.FullName, typeof(PageRunner).FullName);
+                var r = runner.RoundTrip("工资", 42);
+                Assert.StartsWith(Salary.SystemFramework.ApplicationConfiguration.ApplicationFilePath, (string)r[0]);
+                Assert.StartsWith((string)r[0], (string)r[1]);
+                Assert.Equal("工资", r[2]);
+                Assert.Equal(42, r[3]);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
         }
 
         static DataTable Employees()
