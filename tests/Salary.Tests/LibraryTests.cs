@@ -25,7 +25,7 @@ namespace Salary.Tests
         /// which would hide the tests' connection string.</summary>
         public class PageRunner : MarshalByRefObject
         {
-            /// <summary>Saves the state, then reads it back in the next request that posts the file's name; returns the folder, file and state read.</summary>
+            /// <summary>Saves the state, then reads it back in the next request that posts the file's name; returns the folder, file and state read, and the application file path the domain sees.</summary>
             public object[] RoundTrip(string first, int second)
             {
                 var page = new StatePage();
@@ -49,7 +49,7 @@ namespace Salary.Tests
                 }
                 var state = (Pair)next.Load();
                 File.Delete(file);
-                return new object[] { page.Folder, file, state.First, state.Second };
+                return new object[] { page.Folder, file, state.First, state.Second, Salary.SystemFramework.ApplicationConfiguration.ApplicationFilePath };
             }
         }
 
@@ -61,7 +61,7 @@ namespace Salary.Tests
             {
                 var runner = (PageRunner)domain.CreateInstanceAndUnwrap(typeof(PageRunner).Assembly.FullName, typeof(PageRunner).FullName);
                 var r = runner.RoundTrip("工资", 42);
-                Assert.StartsWith(Salary.SystemFramework.ApplicationConfiguration.ApplicationFilePath, (string)r[0]);
+                Assert.StartsWith((string)r[4], (string)r[0]);
                 Assert.StartsWith((string)r[0], (string)r[1]);
                 Assert.Equal("工资", r[2]);
                 Assert.Equal(42, r[3]);
