@@ -13,7 +13,7 @@ namespace Salary.Tests
         static void Clear()
         {
             foreach (var t in new[] { "EmployeeFix", "EmployeeUnFix", "EmployeeFixHis", "EmployeeUnFixHis", "Ext_06工资审批表数据信息" })
-                Db.Scalar("delete from " + t + " where emp_id=95");
+                Db.Scalar("delete from " + t + " where emp_id in (95,96)");
         }
 
         /// <summary>The name of the row's 选择 check box in the list of deleted employees.</summary>
@@ -38,6 +38,9 @@ namespace Salary.Tests
 
             b.Get("/BackupRestore/RestoreEmp.aspx");
             Assert.Contains("孙七", b.Html);
+            string list = System.Text.Encoding.UTF8.GetString(b.PostBytes("__EVENTTARGET", "BtnOutput"));
+            Assert.Contains("孙七", list);
+            Assert.DoesNotContain("__VIEWSTATE", list);
             b.Post("__EVENTTARGET", "BtnOk", CheckBoxOf(b, "孙七"), "on");
             Assert.Contains("确认要恢复下列1人吗", b.Html);
             b.PostBack("BtnOk", "ok");
@@ -46,6 +49,20 @@ namespace Salary.Tests
             Assert.Equal(new DateTime(2026, 12, 1), Convert.ToDateTime(Db.Scalar("select bgn_date from EmployeeFix where emp_id=95")));
             Assert.Equal(2345.6m, Db.Scalar("select eun16 from EmployeeUnFix where emp_id=95"));
             Assert.DoesNotContain("孙七", b.Get("/BackupRestore/RestoreEmp.aspx"));
+            Clear();
+        }
+
+        [Fact]
+        public void An_employee_whose_unit_is_gone_is_not_restored()
+        {
+            Clear();
+            Db.Scalar("insert into EmployeeFixHis values (96,'周八',99,0,1,'','','C096','','2000-01-01','2026-11-30','2000-01-01','9999-12-31')");
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            b.Get("/BackupRestore/RestoreEmp.aspx");
+            b.Post("__EVENTTARGET", "BtnOk", "__EVENTARGUMENT", "ok", CheckBoxOf(b, "周八"), "on");
+            Assert.Contains("所属单位已撤销", b.Html);
+            Assert.Equal(0L, Db.Scalar("select count(*) from EmployeeFix where emp_id=96"));
             Clear();
         }
     }
