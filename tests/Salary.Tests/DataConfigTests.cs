@@ -65,6 +65,7 @@ namespace Salary.Tests
             Assert.Equal("y", Db.Scalar("select fld_inuse from FldConfig where fld_name='efa01' and etype=2 and fld_stitle='退休补贴'"));
             Assert.Equal("n", Db.Scalar("select fld_inuse from FldConfig where fld_name='efa01' and etype=1 and fld_stitle is null"));
             Assert.Contains("退休补贴", b.Html);
+            Db.Scalar("update FldConfig set fld_inuse='n', fld_stitle=null where fld_name='efa01'");
         }
 
         [Fact]
@@ -81,6 +82,9 @@ namespace Salary.Tests
             Assert.Contains("职称信息", b.Html);
             Assert.Equal("职称", Db.Scalar("select fld_stitle from SubFldCfg where fld_table_name='职称信息' and fld_name='zc'"));
             Assert.Equal(1, Count("select count(*) from information_schema.columns where table_schema=database() and table_name='ext_职称信息' and column_name='zc' and character_maximum_length=20"));
+            Db.Scalar("drop table ext_职称信息");
+            Db.Scalar("delete from SubFldCfg where fld_table_name='职称信息'");
+            Db.Scalar("delete from ExtProperty where ext_name='职称信息'");
         }
 
         [Fact]
@@ -101,6 +105,8 @@ namespace Salary.Tests
             b.Post("__EVENTTARGET", Target(b, "lbtOK"), Field(b, "txtCode"), "01", Field(b, "txtText"), "汉族");
             b.Post("__EVENTTARGET", Target(b, "BtnSave"));
             Assert.Equal("汉族", Db.Scalar("select Text from Enum_mz where Code='01'"));
+            Db.Scalar("drop table Enum_mz");
+            Db.Scalar("delete from enum where enum_table='mz'");
         }
 
         [Fact]

@@ -24,6 +24,20 @@ namespace Salary.Tests
 
         static object Scalar(string sql) => Db.Scalar(sql);
 
+        /// <summary>An employee of the test's own in unit 1, so that the seeded employees stay as other tests expect them.</summary>
+        static void AddEmployee(int id, string name, string code)
+        {
+            Scalar("insert into EmployeeFix (emp_id,emp_name,dept_id,sec_id,etype_id,emp_password,efa01,efc02,efc05,bgn_date,end_date,implement_date,disable_date)"
+                + " values (" + id + ",'" + name + "',1,1,1,'','','" + code + "','','2000-01-01','9999-12-31','2000-01-01','9999-12-31')");
+            Scalar("insert into EmployeeUnFix (emp_id,bgn_date,end_date,implement_date,disable_date) values (" + id + ",'2026-12-01','2026-12-31','2026-12-01','9999-12-31')");
+        }
+
+        static void RemoveEmployee(int id)
+        {
+            foreach (var t in new[] { "EmployeeFix", "EmployeeUnFix", "EmployeeFixHis", "EmployeeUnFixHis", "Ext_06工资审批表数据信息" })
+                Scalar("delete from " + t + " where emp_id=" + id);
+        }
+
         /// <summary>Sends the edited rows as the page's sendXml() does (XMLAccept keeps them in the cache) and returns the cache key.</summary>
         string SendXml(string xml)
         {
@@ -51,49 +65,64 @@ namespace Salary.Tests
             Assert.NotEqual(FormId, id);
             Assert.Contains("efc05", (string)Scalar("select items from FormDefine where form_id='" + id + "'"));
             Assert.Contains("工资录入", b.Get("/DataModi/FormListForm.aspx"));
+            Scalar("delete from FormDefine where form_id='" + id + "'");
+            Scalar("delete from FormEtype where form_id='" + id + "'");
+            Scalar("delete from FormEtypeDetail where form_id='" + id + "'");
         }
 
         [Fact]
         public void EmployeesAreEditedThroughAFormAndAMissingRequiredValueIsRefused()
         {
-            var b = LogOn();
-            b.Get("/UIP/Task.aspx?task=多人数据修改&formid=" + FormId + "&empids=1");
-            Assert.Contains("张三", b.Html);
-            object before = Scalar("select efc02 from EmployeeFix where emp_id=1");
-            string key = SendXml("<Data><r a0=\"张三\" a1=\"\" a2=\"110101198001011234\"/></Data>");
-            b.Post("__EVENTTARGET", "BtnSave", "MultiFormModule1$TxtXml", key);
-            Assert.Equal(before, Scalar("select efc02 from EmployeeFix where emp_id=1"));
+            AddEmployee(9003, "周八", "C001");
+            try
+            {
+                var b = LogOn();
+                b.Get("/UIP/Task.aspx?task=多人数据修改&formid=" + FormId + "&empids=9003");
+                Assert.Contains("周八", b.Html);
+                string key = SendXml("<Data><r a0=\"周八\" a1=\"\" a2=\"\"/></Data>");
+                b.Post("__EVENTTARGET", "BtnSave", "MultiFormModule1$TxtXml", key);
+                Assert.Equal("C001", Scalar("select efc02 from EmployeeFix where emp_id=9003"));
 
-            b.Get("/UIP/Task.aspx?task=多人数据修改&formid=" + FormId + "&empids=1");
-            key = SendXml("<Data><r a0=\"张三\" a1=\"A101\" a2=\"110101198001011234\"/></Data>");
-            b.Post("__EVENTTARGET", "BtnSave", "MultiFormModule1$TxtXml", key);
-            Assert.Contains("保存成功", b.Html);
-            Assert.Equal("A101", Scalar("select efc02 from EmployeeFix where emp_id=1"));
+                b.Get("/UIP/Task.aspx?task=多人数据修改&formid=" + FormId + "&empids=9003");
+                key = SendXml("<Data><r a0=\"周八\" a1=\"C101\" a2=\"110101198001011234\"/></Data>");
+                b.Post("__EVENTTARGET", "BtnSave", "MultiFormModule1$TxtXml", key);
+                Assert.Contains("保存成功", b.Html);
+                Assert.Equal("C101", Scalar("select efc02 from EmployeeFix where emp_id=9003"));
+            }
+            finally { RemoveEmployee(9003); }
         }
 
         [Fact]
         public void EmployeeIsDeletedAndRecordedForTheLeaversReport()
         {
-            Scalar("insert into EmployeeFix select 92,'钱七',dept_id,sec_id,etype_id,emp_password,efa01,'A092',efc05,bgn_date,end_date,implement_date,disable_date from EmployeeFix where emp_id=2");
-            var b = LogOn();
-            b.Get("/UIP/Task.aspx?task=删除人员&empids=92");
-            Assert.Contains("钱七", b.Html);
-            b.Post("__EVENTTARGET", "BtnDelete");
-            Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from EmployeeFix where emp_id=92")));
-            Assert.Equal("钱七", Scalar("select c00 from Ext_06工资审批表数据信息 where bblx='减员信息表' and emp_id=92"));
+            AddEmployee(9001, "孙七", "C002");
+            try
+            {
+                var b = LogOn();
+                b.Get("/UIP/Task.aspx?task=删除人员&empids=9001");
+                Assert.Contains("孙七", b.Html);
+                b.Post("__EVENTTARGET", "BtnDelete");
+                Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from EmployeeFix where emp_id=9001")));
+                Assert.Equal("孙七", Scalar("select c00 from Ext_06工资审批表数据信息 where bblx='减员信息表' and emp_id=9001"));
+            }
+            finally { RemoveEmployee(9001); }
         }
 
         [Fact]
         public void LastMonthsDataIsRestored()
         {
-            Scalar("insert into EmployeeFixHis select emp_id,emp_name,dept_id,sec_id,etype_id,emp_password,efa01,'N001',efc05,'2026-11-01','2026-11-30','2026-11-01','9999-12-31' from EmployeeFix where emp_id=3");
-            Scalar("update EmployeeFix set sec_id=1, dept_id=1 where emp_id=3");
-            var b = LogOn();
-            b.Get("/UIP/Task.aspx?task=恢复上月数据&empids=3");
-            Assert.Contains("王五", b.Html);
-            b.Post("__EVENTTARGET", "BtnRestore");
-            Assert.Equal("N001", Scalar("select efc02 from EmployeeFix where emp_id=3"));
-            Assert.Equal(new DateTime(2026, 12, 1), Convert.ToDateTime(Scalar("select bgn_date from EmployeeFix where emp_id=3")));
+            AddEmployee(9002, "吴九", "C003");
+            try
+            {
+                Scalar("insert into EmployeeFixHis select emp_id,emp_name,dept_id,sec_id,etype_id,emp_password,efa01,'N001',efc05,'2026-11-01','2026-11-30','2026-11-01','9999-12-31' from EmployeeFix where emp_id=9002");
+                var b = LogOn();
+                b.Get("/UIP/Task.aspx?task=恢复上月数据&empids=9002");
+                Assert.Contains("吴九", b.Html);
+                b.Post("__EVENTTARGET", "BtnRestore");
+                Assert.Equal("N001", Scalar("select efc02 from EmployeeFix where emp_id=9002"));
+                Assert.Equal(new DateTime(2026, 12, 1), Convert.ToDateTime(Scalar("select bgn_date from EmployeeFix where emp_id=9002")));
+            }
+            finally { RemoveEmployee(9002); }
         }
 
         [Fact]
@@ -128,21 +157,26 @@ namespace Salary.Tests
             Assert.Equal("003", Scalar("select dfc00 from DepartmentFix where dept_name='审计处'"));
             Assert.Equal(0, Convert.ToInt32(Scalar("select dept_super from DepartmentFix where dept_name='审计处'")));
             Assert.Contains("审计处", b.Html);
-            Scalar("delete from DepartmentUnFix where dept_id in (select dept_id from DepartmentFix where dept_name='审计处')");
+            Scalar("delete from DepartmentUnFix where dept_id=(select dept_id from DepartmentFix where dept_name='审计处')");
             Scalar("delete from DepartmentFix where dept_name='审计处'");
         }
 
         [Fact]
         public void OneEmployeeIsEditedThroughAFormAndAnEmptyRequiredValueIsRefused()
         {
-            var b = LogOn();
-            b.Get("/UIP/Task.aspx?task=单人数据修改&form=" + FormId + "&empids=1");
-            Assert.Contains("张三", b.Html);
-            b.Post("__EVENTTARGET", "SingleFormModule1$BtnOk", "TxtXml", SendXml("<Data><r a0=\"张三\" a1=\"\" a2=\"110101198001011234\"/></Data>"));
-            Assert.Contains("人员编号不能为空", b.Html);
-            Assert.NotEqual("", (string)Scalar("select efc02 from EmployeeFix where emp_id=1"));
-            b.Post("__EVENTTARGET", "SingleFormModule1$BtnOk", "TxtXml", SendXml("<Data><r a0=\"张三\" a1=\"A777\" a2=\"110101198001011234\"/></Data>"));
-            Assert.Equal("A777", Scalar("select efc02 from EmployeeFix where emp_id=1"));
+            AddEmployee(9004, "郑十", "C004");
+            try
+            {
+                var b = LogOn();
+                b.Get("/UIP/Task.aspx?task=单人数据修改&form=" + FormId + "&empids=9004");
+                Assert.Contains("郑十", b.Html);
+                b.Post("__EVENTTARGET", "SingleFormModule1$BtnOk", "TxtXml", SendXml("<Data><r a0=\"郑十\" a1=\"\" a2=\"\"/></Data>"));
+                Assert.Contains("人员编号不能为空", b.Html);
+                Assert.Equal("C004", Scalar("select efc02 from EmployeeFix where emp_id=9004"));
+                b.Post("__EVENTTARGET", "SingleFormModule1$BtnOk", "TxtXml", SendXml("<Data><r a0=\"郑十\" a1=\"C777\" a2=\"\"/></Data>"));
+                Assert.Equal("C777", Scalar("select efc02 from EmployeeFix where emp_id=9004"));
+            }
+            finally { RemoveEmployee(9004); }
         }
 
         [Fact]
@@ -155,8 +189,8 @@ namespace Salary.Tests
             Assert.Equal(1, Convert.ToInt32(row["dept_id"]));
             Assert.Equal(1, Convert.ToInt32(row["etype_id"]));
             Assert.Equal("A004", row["efc02"]);
-            Scalar("delete from EmployeeUnFix where emp_id in (select emp_id from EmployeeFix where emp_name='赵六')");
-            Scalar("delete from EmployeeFix where emp_name='赵六'");
+            int id = Convert.ToInt32(Scalar("select emp_id from EmployeeFix where emp_name='赵六'"));
+            RemoveEmployee(id);
         }
     }
 }
