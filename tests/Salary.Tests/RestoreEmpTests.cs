@@ -32,6 +32,7 @@ namespace Salary.Tests
                 Db.Scalar(sql);
             var b = site.NewBrowser();
             Assert.True(b.LogOn("admin", "admin"));
+            Assert.Contains("/BackupRestore/RestoreEmp.aspx", b.Html);
             b.Get("/UIP/Task.aspx?task=删除人员&empids=95");
             b.Post("__EVENTTARGET", "BtnDelete");
             Assert.Equal(0L, Db.Scalar("select count(*) from EmployeeFix where emp_id=95"));
