@@ -2,7 +2,8 @@
 // Written from its callers in this project: [AjaxMethod] methods of a type registered with
 // Utility.RegisterTypeForAjax get a client proxy (Namespace.Type.Method(args..., callback));
 // the proxy posts the arguments to {HandlerPath}/{Type},{Assembly}.ashx?_method=Name, where
-// AjaxHandlerFactory (Web.config httpHandlers) calls the method and answers {"value":…,"error":…} in JSON.
+// AjaxHandlerFactory (Web.config httpHandlers) calls the method and answers {"value":…,"error":…} in JSON
+// (a control as its HTML).
 using System;
 using System.Collections;
 using System.Configuration;
@@ -310,6 +311,14 @@ namespace Ajax.JSON
 					sb.Append('}');
 				}
 				sb.Append("]}");
+				return;
+			}
+			if (o is Control)
+			{
+				// a control (an HtmlSelect a method builds) goes to the client as its HTML
+				System.IO.StringWriter html = new System.IO.StringWriter();
+				((Control)o).RenderControl(new HtmlTextWriter(html));
+				String(sb, html.ToString());
 				return;
 			}
 			if (o is IDictionary)
