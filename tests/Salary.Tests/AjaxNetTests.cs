@@ -62,7 +62,7 @@ namespace Salary.Tests
             var saved = Call(b, "SaveQuery", "qi", qi);
             var id = Regex.Match(saved, "\"([0-9a-f-]{36})\"").Groups[1].Value;
             Assert.Equal(name, Db.Scalar("select query_name from query where query_id='" + id + "'"));
-            Assert.Contains(">" + name + "</option>", Call(b, "QueryList", "ctlId", "DDLQueryList", "style", ""));
+            Assert.Contains("value=\\\"" + id + "\\\">" + name, Call(b, "QueryList", "ctlId", "DDLQueryList", "style", ""));
             Assert.Equal("emp_name", Db.Scalar("select expression from query_item where instance_id in (select instance_id from query_instance where query_id='" + id + "')"));
 
             // the saved query loads again and runs into the result page
