@@ -208,7 +208,12 @@ namespace Salary.Tests
             b.PostBack("DgFieldPurview$ctl00$Textbutton1");
             Assert.Equal(0, Count("select count(*) from FieldPurview where scope_id=1 and read_purview<>2"));
             Assert.True(Count("select count(*) from FieldPurview where scope_id=1 and field_name='efc05'") >= 2);
+            RestoreFieldPurviews();
         }
+
+        /// <summary>Field purviews restrict what queries read: put back the seeded one only.</summary>
+        static void RestoreFieldPurviews() =>
+            Db.Scalar("delete from FieldPurview where not (scope_id=1 and etype_id=1 and field_name='efc02'); update FieldPurview set read_purview=2, write_purview=1");
 
         [Fact]
         public void AjaxFieldPurviewFormFiltersAndChangesAPurview()
@@ -222,6 +227,7 @@ namespace Salary.Tests
             Assert.Contains("true", Ajax(b, "Salary.Web.AjaxNet.FieldPurviewForm", "ChangeSure",
                 "scope_id", "1", "etypeid", "2", "fieldname", "efc05", "purId", "2", "chose", "Write"));
             Assert.Equal(2, Convert.ToInt32(Db.Scalar("select write_purview from FieldPurview where scope_id=1 and etype_id=2 and field_name='efc05'")));
+            RestoreFieldPurviews();
         }
 
         [Fact]
