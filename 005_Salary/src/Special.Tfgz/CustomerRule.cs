@@ -107,3 +107,34 @@ namespace Special.Tfgz
 		}
 	}
 }
+
+namespace Special.Tfgz
+{
+	/// <summary>
+	/// 按基本配置的 T 表定义（*.mdb.xml）生成上报用的 T 表（后台任务）。定义文件和 T 表的格式都不在本系统中：
+	/// 定义文件不存在时报告之，存在时也拒绝生成，不编造 T 表。
+	/// </summary>
+	public class NewTMaker : Fetch.Common.IBackgroundTask
+	{
+		private readonly string _XmlFile;
+		private Guid _BackgroundTaskID;
+
+		public NewTMaker(string xmlFile, string outT, Context context, Salary.DataAccess.RuntimeInfo info)
+		{
+			_XmlFile = xmlFile;
+		}
+
+		public Guid BackgroundTaskID
+		{
+			get { return _BackgroundTaskID; }
+			set { _BackgroundTaskID = value; }
+		}
+
+		public void Run()
+		{
+			if (!System.IO.File.Exists(_XmlFile))
+				throw new Salary.SystemFramework.ApplicationException("T表定义文件" + _XmlFile + "不存在。");
+			throw CustomerRule.Missing("Special.Tfgz.NewTMaker", System.IO.Path.GetFileName(_XmlFile), null);
+		}
+	}
+}

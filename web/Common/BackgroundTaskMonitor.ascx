@@ -1,0 +1,1 @@
+<%@ Control Language="C#" AutoEventWireup="false" Inherits="ASPX.common.backgroundtaskmonitor_ascx" %>
