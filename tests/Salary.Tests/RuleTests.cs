@@ -113,6 +113,13 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void TMakerPageOffersTheBuild()
+        {
+            var b = LoggedOn();
+            Assert.Contains("开始建造T表", b.Get("/Special/TFGZ/TMakerForm.aspx"));
+        }
+
+        [Fact]
         public void FileManagerListsThePolicyFiles()
         {
             var b = LoggedOn();

@@ -1,7 +1,6 @@
 <%@ Page language="c#" Codebehind="TMakerForm.aspx.cs" AutoEventWireup="false" Inherits="Salary.Web.Rule.TMakerForm" %>
 <%@ Register TagPrefix="uc1" TagName="BackgroundTaskMonitor" Src="../../Common/BackgroundTaskMonitor.ascx" %>
 <%@ Import Namespace="System"%>
-<%@ Implements Interface="System.Web.SessionState.IRequiresSessionState" %>
 <HTML>
 	<body>
 		<form id="Form1" method="post" runat="server">
