@@ -7,7 +7,11 @@ namespace Fetch.WebControls.WebMenu
 	public enum ItemStyle
 	{
 		Command,
-		Separator
+		Separator,
+		/// <summary>分隔线（同 Separator）。</summary>
+		Split = Separator,
+		/// <summary>列表项（同 Command）。</summary>
+		ListItem = Command
 	}
 
 	/// <summary>

@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Fetch.WebControls;
 using Fetch.WebControls.WebMenu;
-using Fetch.WebControls.InPlaceEdit;
 
 using Salary.Common;
 using Salary.Common.Context;
