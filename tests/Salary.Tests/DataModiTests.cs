@@ -192,5 +192,23 @@ namespace Salary.Tests
             int id = Convert.ToInt32(Scalar("select emp_id from EmployeeFix where emp_name='赵六'"));
             RemoveEmployee(id);
         }
+
+        [Fact]
+        public void SectionIsAddedFromTheDepartmentsSectionManager()
+        {
+            var b = LogOn();
+            b.Get("/UIP/Task.aspx?task=单位管理&DeptBaseInfo=6f1c2a50-0000-4000-8000-000000000002&SecBaseInfo=6f1c2a50-0000-4000-8000-000000000003");
+            b.Post("TreeView1_Command", "SectionManager", "TreeView1_Select1", "1");
+            Assert.Contains("SecManagerForm.aspx", b.Location.AbsolutePath);
+            Assert.Contains("会计科", b.Html);
+            try
+            {
+                b.Post("__EVENTTARGET", "BtnAdd");
+                b.Post("__EVENTTARGET", "SingleFormCoverModule1$BtnOk", "TxtXml", SendXml("<Data><r a0=\"出纳科\"/></Data>"));
+                Assert.Equal(1, Convert.ToInt32(Scalar("select dept_id from Section where sec_name='出纳科'")));
+                Assert.Contains("出纳科", b.Html);
+            }
+            finally { Scalar("delete from Section where sec_name='出纳科'"); }
+        }
     }
 }
