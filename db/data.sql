@@ -18,8 +18,8 @@ INSERT INTO ApplicationParameter (parameter_name, parameter_value, parameter_dat
 INSERT INTO etypes VALUES (0, '全部人员', -1, 'n', NULL), (1, '在职人员', 0, 'n', NULL), (2, '离退休人员', 0, 'n', NULL);
 INSERT INTO DepartmentFix VALUES (1, '财务处', 0, '', '001', '', 0, 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
   (2, '人事处', 0, '', '002', '', 0, 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
-INSERT INTO DepartmentUnFix VALUES (1, NULL, NULL, 0, 0, 0, 0, NULL, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
-  (2, NULL, NULL, 0, 0, 0, 0, NULL, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
+INSERT INTO DepartmentUnFix VALUES (1, NULL, NULL, 0, 0, 0, 0, 0, NULL, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
+  (2, NULL, NULL, 0, 0, 0, 0, 0, NULL, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
 INSERT INTO Section VALUES (1, '会计科', 1, 0, '', 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
   (2, '人事科', 2, 0, '', 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
 INSERT INTO EmployeeFix VALUES
@@ -184,8 +184,8 @@ INSERT INTO Menu VALUES (514, 6, 20, '下级送盘下载', '', '/UIP/DownloadTex
 INSERT INTO Menu VALUES (700, 1, 20, '历史数据', '卸载、恢复历史数据', '/BackupRestore/HistoryDataForm.aspx', '', '', NULL);
 
 -- Department and employee month rows (UnFix tables hold one row a month) for the working month 2026-12, which feedback builds read
-INSERT INTO DepartmentUnFix VALUES (1, NULL, NULL, 0, 0, 0, 0, NULL, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31'),
-  (2, NULL, NULL, 0, 0, 0, 0, NULL, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31');
+INSERT INTO DepartmentUnFix VALUES (1, NULL, NULL, 0, 0, 0, 0, 0, NULL, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31'),
+  (2, NULL, NULL, 0, 0, 0, 0, 0, NULL, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31');
 INSERT INTO EmployeeUnFix VALUES (1, '', 0, 0, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31'),
   (2, '', 0, 0, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31'), (3, '', 0, 0, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31');
 -- A data-entry form 人员基本信息 (name, code, ID card) for both employee types
@@ -229,6 +229,28 @@ INSERT INTO Menu VALUES (900, 7, 1, '事业补贴种类', '事业补贴种类：
   (921, 7, 22, '拆分单位编码', '读取上报文件，拆分单位代码为统计上级', '/UIP/Task.aspx?task=拆分单位编码&FeedbackType=审批', '', '', NULL),
   (922, 7, 23, '人员编号', '为所选人员编号', '/UIP/Task.aspx?task=人员编号', '', '', NULL),
   (923, 7, 24, '参数表列表', '', '/Special/TFGZ/XJParamListForm.aspx', '', '', NULL);
+-- The department field SYBTDeptEditForm reads and sets by its title (0 = not set)
+INSERT INTO FldConfig (fld_name, fld_stitle, fld_inuse, fld_table, fld_type, etype, bgn_date, end_date, implement_date, disable_date)
+  VALUES ('dun04', '事业基数计算方式', 'y', 'du', 'n', 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
+-- SY subsidy types (param div 48) and the parameter tables the SY subsidy pages read: 70 settings; 64, 65, 68 inclusion flags by type (1 yes, 0 no)
+INSERT INTO ParamDiv VALUES (47, '类型', 'c', 'n', ''), (48, '事业补贴种类', 'c', 'n', '');
+INSERT INTO ParamDivScale VALUES (47, 1, '1', 1, '类型1', 0, 0), (47, 2, '2', 2, '类型2', 0, 0), (48, 1, '1', 1, '物价补贴', 0, 0);
+INSERT INTO Parameter VALUES (64, '单位类型表', '事业补贴'), (65, '事业奖励表', '事业补贴'), (68, '补贴年功资', '事业补贴'), (70, '事业补贴设置', '事业补贴');
+INSERT INTO ParameterDiv VALUES (64, 1, 47), (64, 2, 48), (65, 1, 47), (65, 2, 48), (68, 1, 47), (68, 2, 48), (70, 1, 48);
+INSERT INTO ParameterVal VALUES (64, 1, '纳入应发', 'n', '', 0), (65, 1, '纳入养老金', 'n', '', 0), (68, 1, '纳入公积金', 'n', '', 0),
+  (70, 1, '类别', 'n', '', 0), (70, 2, '生效日期', 'c', '', 0), (70, 3, '失效日期', 'c', '', 0);
+INSERT INTO ParameterInstance VALUES (64, 64, '2000-01-01', 'ParamInst64', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
+  (65, 65, '2000-01-01', 'ParamInst65', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
+  (68, 68, '2000-01-01', 'ParamInst68', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
+  (70, 70, '2000-01-01', 'ParamInst70', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
+CREATE TABLE ParamInst64 (div_1 VARCHAR(100), div_2 VARCHAR(100), val_1 INT);
+CREATE TABLE ParamInst65 LIKE ParamInst64;
+CREATE TABLE ParamInst68 LIKE ParamInst64;
+CREATE TABLE ParamInst70 (div_1 VARCHAR(100), val_1 INT, val_2 VARCHAR(20), val_3 VARCHAR(20));
+INSERT INTO ParamInst64 VALUES ('1', '1', 1), ('2', '1', 1);
+INSERT INTO ParamInst65 VALUES ('1', '1', 1), ('2', '1', 0);
+INSERT INTO ParamInst68 VALUES ('1', '1', 0), ('2', '1', 0);
+INSERT INTO ParamInst70 VALUES ('1', 1, '2000-01-01', '9999-12-31');
 -- A department form 单位基本信息 (name, unit code) for the department manager
 INSERT INTO FormDefine VALUES ('6f1c2a50-0000-4000-8000-000000000002', '6f1c2a50-0000-4000-8000-0000000000a2', '单位基本信息', '单位名称、单位代码',
   '<Items><Item field="dept_name" title="单位名称" format="" expression="" readonly="n" iskey="n" invisible="n" length="0" /><Item field="dfc00" title="单位代码" format="" expression="" readonly="n" iskey="n" invisible="n" length="0" /></Items>',

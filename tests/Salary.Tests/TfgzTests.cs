@@ -46,5 +46,16 @@ namespace Salary.Tests
             b.Post("Button2", "按单位");
             Assert.Equal("/", b.Location.AbsolutePath);
         }
+
+        [Fact]
+        public void DepartmentGetsItsSYBaseTypeSet()
+        {
+            var b = LoggedOn();
+            b.Get(Url("事业补贴单位"));
+            b.PostBack("lbnotsetlist", "", "lbnotsetlist", "2:人事处");
+            b.PostBack("btnset", "", "ddlBTType", "3");
+            Assert.Contains("类型3", b.Html);
+            Assert.Equal(3, Convert.ToInt32(Db.Scalar("select max(dun04) from DepartmentUnFix where dept_id=2")));
+        }
     }
 }
