@@ -90,7 +90,7 @@ INSERT INTO RuleFile VALUES ('00000000-0000-0000-0002-000000000401', '工资调�
 
 -- A parameter table: 岗位津贴标准 by 人员类型 (one title, one value), version from 2000
 INSERT INTO ParamDiv VALUES (1, '人员类型', 'c', 'n', '');
-INSERT INTO ParamDivScale VALUES (1, 1, '1', 1, '在职人员', 0, 0), (1, 2, '2', 2, '离退休人员', 0, 0);
+INSERT INTO ParamDivScale VALUES (1, 1, '1', 1, '在职人员', 0, 0, NULL, NULL, 0, 0), (1, 2, '2', 2, '离退休人员', 0, 0, NULL, NULL, 0, 0);
 INSERT INTO Parameter VALUES (1, '岗位津贴标准', '津贴');
 INSERT INTO ParameterDiv VALUES (1, 1, 1);
 INSERT INTO ParameterVal VALUES (1, 1, '标准', 'a', '', 0);
@@ -210,7 +210,6 @@ INSERT INTO Menu VALUES (900, 7, 1, '事业补贴种类', '事业补贴种类：
   (902, 7, 3, '事业补贴单位', '按单位设置事业补贴种类', '/Special/TFGZ/SYBTDeptEditForm.aspx', '', '', NULL),
   (903, 7, 4, '事业补贴纳入', '补贴是否纳入应发、养老金、公积金', '/Special/TFGZ/SYBTNaRuEditForm.aspx', '', '', NULL),
   (904, 7, 5, '岗位津贴种类', '行政补贴种类与单位', '/UIP/Task.aspx?task=岗位津贴种类', '', '', NULL),
-  (905, 7, 6, '行政补贴标准', '行政补贴各类人员标准', '/Special/TFGZ/XZBTXXEditForm.aspx', '', '', NULL),
   (906, 7, 7, '行政离退代码', '', '/Special/TFGZ/XZLTFilesEditForm.aspx', '', '', NULL),
   (907, 7, 8, '参与项目代码', '', '/Special/TFGZ/CYXMManageEditForm.aspx', '', '', NULL),
   (908, 7, 9, '行政在职类别', '', '/UIP/Task.aspx?task=行政在职类别', '', '', NULL),
@@ -234,7 +233,7 @@ INSERT INTO FldConfig (fld_name, fld_stitle, fld_inuse, fld_table, fld_type, ety
   VALUES ('dun04', '事业基数计算方式', 'y', 'du', 'n', 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
 -- SY subsidy types (param div 48) and the parameter tables the SY subsidy pages read: 70 settings; 64, 65, 68 inclusion flags by type (1 yes, 0 no)
 INSERT INTO ParamDiv VALUES (47, '类型', 'c', 'n', ''), (48, '事业补贴种类', 'c', 'n', '');
-INSERT INTO ParamDivScale VALUES (47, 1, '1', 1, '类型1', 0, 0), (47, 2, '2', 2, '类型2', 0, 0), (48, 1, '1', 1, '物价补贴', 0, 0);
+INSERT INTO ParamDivScale VALUES (47, 1, '1', 1, '类型1', 0, 0, NULL, NULL, 0, 0), (47, 2, '2', 2, '类型2', 0, 0, NULL, NULL, 0, 0), (48, 1, '1', 1, '物价补贴', 0, 0, NULL, NULL, 0, 0);
 INSERT INTO Parameter VALUES (64, '单位类型表', '事业补贴'), (65, '事业奖励表', '事业补贴'), (68, '补贴年功资', '事业补贴'), (70, '事业补贴设置', '事业补贴');
 INSERT INTO ParameterDiv VALUES (64, 1, 47), (64, 2, 48), (65, 1, 47), (65, 2, 48), (68, 1, 47), (68, 2, 48), (70, 1, 48);
 INSERT INTO ParameterVal VALUES (64, 1, '纳入应发', 'n', '', 0), (65, 1, '纳入养老金', 'n', '', 0), (68, 1, '纳入公积金', 'n', '', 0),
@@ -251,6 +250,12 @@ INSERT INTO ParamInst64 VALUES ('1', '1', 1), ('2', '1', 1);
 INSERT INTO ParamInst65 VALUES ('1', '1', 1), ('2', '1', 0);
 INSERT INTO ParamInst68 VALUES ('1', '1', 0), ('2', '1', 0);
 INSERT INTO ParamInst70 VALUES ('1', 1, '2000-01-01', '9999-12-31');
+-- XZ subsidy types (code table 55) and a scale of type 1 under 行政物价性补贴 (param div 43; param_expression_value1 is the type)
+INSERT INTO enum VALUES (55, '行政补贴种类', 'xzbt', '补贴', '');
+CREATE TABLE Enum_xzbt LIKE Enum_xb;
+INSERT INTO Enum_xzbt VALUES ('1', '交通补贴', 0);
+INSERT INTO ParamDiv VALUES (43, '行政物价性补贴', 'c', 'n', '');
+INSERT INTO ParamDivScale VALUES (43, 1, '1', 1, '交通补贴', 1, 0, NULL, NULL, 0, 0);
 -- A department form 单位基本信息 (name, unit code) for the department manager
 INSERT INTO FormDefine VALUES ('6f1c2a50-0000-4000-8000-000000000002', '6f1c2a50-0000-4000-8000-0000000000a2', '单位基本信息', '单位名称、单位代码',
   '<Items><Item field="dept_name" title="单位名称" format="" expression="" readonly="n" iskey="n" invisible="n" length="0" /><Item field="dfc00" title="单位代码" format="" expression="" readonly="n" iskey="n" invisible="n" length="0" /></Items>',

@@ -78,7 +78,8 @@ CREATE TABLE RuleFile (file_id CHAR(36) PRIMARY KEY, file_name VARCHAR(200), fil
 CREATE TABLE ParamDiv (param_div_id INT PRIMARY KEY, param_div_name VARCHAR(100), data_type VARCHAR(5) DEFAULT 'c',
   input_type VARCHAR(5) DEFAULT 'c', match_expression TEXT);
 CREATE TABLE ParamDivScale (param_div_id INT, scale_sort INT, scale_C VARCHAR(100), scale_N DECIMAL(18,2), scale_disp VARCHAR(100),
-  param_expression_value1 INT DEFAULT 0, param_expression_value2 INT DEFAULT 0);
+  param_expression_value1 INT DEFAULT 0, param_expression_value2 INT DEFAULT 0, param_expression_value3 VARCHAR(20), param_expression_value4 VARCHAR(20),
+  param_expression_value7 INT DEFAULT 0, param_expression_value8 INT DEFAULT 0);
 CREATE TABLE Parameter (parameter_id INT PRIMARY KEY, parameter_name VARCHAR(100), category VARCHAR(100) DEFAULT '');
 CREATE TABLE ParameterDiv (parameter_id INT, div_index INT, param_div_id INT);
 CREATE TABLE ParameterVal (parameter_id INT, val_index INT, val_name VARCHAR(100), data_type VARCHAR(5), val_len VARCHAR(20), enum_id INT DEFAULT 0);

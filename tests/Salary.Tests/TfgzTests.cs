@@ -57,5 +57,17 @@ namespace Salary.Tests
             Assert.Contains("类型3", b.Html);
             Assert.Equal(3, Convert.ToInt32(Db.Scalar("select max(dun04) from DepartmentUnFix where dept_id=2")));
         }
+
+        [Fact]
+        public void XZSubsidyScaleIsAddedFromItsType()
+        {
+            var b = LoggedOn();
+            b.Get(Url("岗位津贴种类"));
+            b.PostBack("dgrItems$ctl01$Textbutton3");
+            Assert.Equal("/Special/TFGZ/XZBTXXEditForm.aspx", b.Location.AbsolutePath);
+            b.PostBack("BtnNew");
+            b.PostBack("DgScale$ctl02$lbtOK", "", "DgScale$ctl02$TxtDisp", "通讯补贴", "DgScale$ctl02$DdlistType", "行政物价性补贴");
+            Assert.Equal(1, Convert.ToInt32(Db.Scalar("select param_expression_value1 from ParamDivScale where param_div_id=43 and scale_disp='通讯补贴'")));
+        }
     }
 }

@@ -113,22 +113,22 @@ namespace Salary.Web.Special.TFGZ
                                        "FROM ParamDivScale " +
                                        "WHERE param_div_id = 43 " +
                                          "AND param_expression_value1 = {0}" +
-                                   "UNION " +
+                                   " UNION " +
                                    "SELECT param_div_id, scale_sort, scale_C, scale_disp, param_expression_value1, '行政岗位性补贴'  " +
                                        "FROM ParamDivScale " +
                                        "WHERE param_div_id = 44 " +
                                          "AND param_expression_value1 = {0}" +
-                                   "UNION " +
+                                   " UNION " +
                                    "SELECT param_div_id, scale_sort, scale_C, scale_disp, param_expression_value1, '行政福利性补贴' " +
                                        "FROM ParamDivScale " +
                                        "WHERE param_div_id = 45 " +
                                         " AND param_expression_value1 = {0}" +
-                                   "UNION " +
+                                   " UNION " +
                                    "SELECT param_div_id, scale_sort, scale_C, scale_disp, param_expression_value1, '行政奖金' " +
                                        "FROM ParamDivScale " +
                                        "WHERE  param_div_id = 46 " +
                                         " AND param_expression_value1 = {0}" +
-                                   "UNION " +
+                                   " UNION " +
                                    "SELECT param_div_id, scale_sort, scale_C, scale_disp, param_expression_value1, '行政其他补贴' " +
                                        "FROM ParamDivScale " +
                                        "WHERE param_div_id = 88 " +
