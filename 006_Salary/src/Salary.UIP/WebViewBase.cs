@@ -93,8 +93,11 @@ namespace Salary.UIP
 			return TaskState[SalaryState.RuntimeInfoKey] as RuntimeInfo;
 		}
 
+		/// <summary>存入任务状态；没有时间范围的运行时信息（如 SetFullRuntimeInfoForm 的）取任务的工作月份。</summary>
 		public void SetRuntimeInfo(RuntimeInfo info)
 		{
+			if (info != null && info.Time == null)
+				info.Time = GetWorkingDate();
 			TaskState.SetRuntimeInfo(info);
 		}
 
