@@ -96,7 +96,7 @@ CREATE TABLE ObjectPurview (scope_id INT, object_type VARCHAR(50), object_id VAR
 CREATE TABLE Ext_06工资审批表数据信息 (emp_id INT, implement_date DATETIME, disable_date DATETIME, bblx VARCHAR(50),
   c00 VARCHAR(50), c01 VARCHAR(100), c02 VARCHAR(50), c03 VARCHAR(50), c04 VARCHAR(50), c05 VARCHAR(50), c06 VARCHAR(50), c07 VARCHAR(50),
   c08 VARCHAR(50), c09 VARCHAR(50), c10 VARCHAR(50), c11 VARCHAR(50), d00 DATETIME, d01 DATETIME, d02 DATETIME, n00 INT, n01 INT, n02 INT,
-  a00 DECIMAL(18,2), a01 DECIMAL(18,2), a02 DECIMAL(18,2), a03 DECIMAL(18,2));
+  a00 DECIMAL(18,2), a01 DECIMAL(18,2), a02 DECIMAL(18,2), a03 DECIMAL(18,2), n03 INT, zxrq DATETIME);
 -- UIP tasks (Salary.UIP.SalaryTask): one row per task run; state 1 active, 2 waiting, 3 deleted, 4 ended
 CREATE TABLE UIPTask (task_id CHAR(36) PRIMARY KEY, task_name VARCHAR(100), description VARCHAR(200), login_name VARCHAR(50), state INT,
   bgn_date DATETIME, suspend_date DATETIME NULL, end_date DATETIME NULL);

@@ -69,5 +69,25 @@ namespace Salary.Tests
             b.PostBack("DgScale$ctl02$lbtOK", "", "DgScale$ctl02$TxtDisp", "通讯补贴", "DgScale$ctl02$DdlistType", "行政物价性补贴");
             Assert.Equal(1, Convert.ToInt32(Db.Scalar("select param_expression_value1 from ParamDivScale where param_div_id=43 and scale_disp='通讯补贴'")));
         }
+
+        [Fact]
+        public void FeedbackDateOfTodayIsCancelled()
+        {
+            // unit 91 (its own rows) was fed back on the working date 2026-12-01
+            Db.Scalar("insert into DepartmentFix values (91,'撤销处',0,'','091','',0,0,'2000-01-01','9999-12-31','2000-01-01','9999-12-31');"
+                + "insert into DepartmentUnFix values (91,'2026-11-01','2026-12-01',0,0,0,0,0,NULL,'2026-12-01','2026-12-31','2026-12-01','9999-12-31')");
+            try
+            {
+                var b = LoggedOn();
+                b.Get(Url("取消上报日期"));
+                Assert.Contains("撤销处", b.Html);
+                b.PostBack("DataGrid2$ctl01$Textbutton2");
+                Assert.Equal(new DateTime(2026, 11, 1), Db.Scalar("select dud03 from DepartmentUnFix where dept_id=91"));
+            }
+            finally
+            {
+                Db.Scalar("delete from DepartmentFix where dept_id=91; delete from DepartmentUnFix where dept_id=91");
+            }
+        }
     }
 }
