@@ -89,5 +89,17 @@ namespace Salary.Tests
                 Db.Scalar("delete from DepartmentFix where dept_id=91; delete from DepartmentUnFix where dept_id=91");
             }
         }
+
+        [Theory]
+        [InlineData("行政在职类别", "/Special/TFGZ/XZZZTypeSelect.aspx")]
+        [InlineData("事业在职类别", "/Special/TFGZ/SYZZTypeSelect.aspx")]
+        [InlineData("单人报表", "/Special/TFGZ/SimpleTReprotForm.aspx")]
+        public void PersonPickersListTheEmployeesOfTheWorkingMonth(string title, string page)
+        {
+            var b = LoggedOn();
+            b.Get(Url(title));
+            Assert.Equal(page, b.Location.AbsolutePath);
+            Assert.Contains("王五", b.Html);
+        }
     }
 }
