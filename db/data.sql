@@ -228,9 +228,10 @@ INSERT INTO Menu VALUES (900, 7, 1, '事业补贴种类', '事业补贴种类：
   (921, 7, 22, '拆分单位编码', '读取上报文件，拆分单位代码为统计上级', '/UIP/Task.aspx?task=拆分单位编码&FeedbackType=审批', '', '', NULL),
   (922, 7, 23, '人员编号', '为所选人员编号', '/UIP/Task.aspx?task=人员编号', '', '', NULL),
   (923, 7, 24, '参数表列表', '', '/Special/TFGZ/XJParamListForm.aspx', '', '', NULL);
--- The department field SYBTDeptEditForm reads and sets by its title (0 = not set)
+-- The department fields SYBTDeptEditForm and XZBTDeptEditForm read and set by their titles (0 = not set)
 INSERT INTO FldConfig (fld_name, fld_stitle, fld_inuse, fld_table, fld_type, etype, bgn_date, end_date, implement_date, disable_date)
-  VALUES ('dun04', '事业基数计算方式', 'y', 'du', 'n', 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
+  VALUES ('dun04', '事业基数计算方式', 'y', 'du', 'n', 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
+  ('dfn04', '机关补贴种类', 'y', 'df', 'n', 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
 -- SY subsidy types (param div 48) and the parameter tables the SY subsidy pages read: 70 settings; 64, 65, 68 inclusion flags by type (1 yes, 0 no)
 INSERT INTO ParamDiv VALUES (47, '类型', 'c', 'n', ''), (48, '事业补贴种类', 'c', 'n', '');
 INSERT INTO ParamDivScale VALUES (47, 1, '1', 1, '类型1', 0, 0, NULL, NULL, 0, 0), (47, 2, '2', 2, '类型2', 0, 0, NULL, NULL, 0, 0), (48, 1, '1', 1, '物价补贴', 0, 0, NULL, NULL, 0, 0);

@@ -38,7 +38,7 @@ CREATE TABLE EmployeeFix (emp_id INT, emp_name VARCHAR(50), dept_id INT, sec_id 
 CREATE TABLE EmployeeUnFix (emp_id INT, euc00 VARCHAR(50), eun16 DECIMAL(18,2), eun22 DECIMAL(18,2),
   bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
 CREATE TABLE DepartmentFix (dept_id INT, dept_name VARCHAR(100), dept_super INT, dept_password VARCHAR(50),
-  dfc00 VARCHAR(50), dfa01 VARCHAR(50), dfn04 DECIMAL(18,2), dfn07 DECIMAL(18,2),
+  dfc00 VARCHAR(50), dfa01 VARCHAR(50), dfn04 INT DEFAULT 0, dfn07 DECIMAL(18,2),
   bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
 CREATE TABLE DepartmentUnFix (dept_id INT, dud02 DATETIME, dud03 DATETIME, dun01 DECIMAL(18,2), dun02 DECIMAL(18,2),
   dun03 DECIMAL(18,2), dun04 INT DEFAULT 0, dun06 DECIMAL(18,2), TimeStamp DATETIME,

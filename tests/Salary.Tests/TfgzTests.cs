@@ -101,5 +101,16 @@ namespace Salary.Tests
             Assert.Equal(page, b.Location.AbsolutePath);
             Assert.Contains("王五", b.Html);
         }
+
+        [Fact]
+        public void UnitIsMovedIntoAnXZSubsidyType()
+        {
+            var b = LoggedOn();
+            b.Get(Url("岗位津贴种类"));
+            b.PostBack("dgrItems$ctl01$Textbutton4");
+            Assert.Equal("/Special/TFGZ/XZBTDeptEditForm.aspx", b.Location.AbsolutePath);
+            b.Post("lbNosetDepts", "2:人事处", "Button1", "移入");
+            Assert.Equal(1, Convert.ToInt32(Db.Scalar("select dfn04 from DepartmentFix where dept_id=2")));
+        }
     }
 }

@@ -10,12 +10,10 @@ namespace Salary.Web.Special.LANLEFEN
     using Fetch.WebControls;
     using Salary.DataAccess;
     using Salary.Common.Enum;
-    using Salary.DataAccess.List;
     using Salary.Common.Etype;
     using Salary.Common.Time;
     using Salary.Rule.Parameter;
     using Fetch.DatabaseAccess;
-    using Salary.Common.Exception;
 
     public class XZBTDeptEditForm : System.Web.UI.Page,ICommandCaller
     {
