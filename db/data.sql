@@ -206,9 +206,8 @@ INSERT INTO Menu VALUES (800, 8, 10, '我的任务', '等待、进行中和已�
   (804, 8, 14, '流程列表', '流程的步骤：上一步、下一步', '/WorkFlow/WorkFlowList.aspx', '', '', NULL);
 -- Special TFGZ pages (menu 900-999 under 专项)
 INSERT INTO Menu VALUES (900, 7, 1, '事业补贴种类', '事业补贴种类：代码、具体标准、单位', '/UIP/Task.aspx?task=事业补贴种类', '', '', NULL),
-  (901, 7, 2, '事业补贴设置', '事业补贴标准与单位', '/Special/TFGZ/SYBTEditForm.aspx', '', '', NULL),
+  (901, 7, 2, '事业补贴设置', '事业补贴标准、纳入与单位', '/Special/TFGZ/SYBTEditForm.aspx', '', '', NULL),
   (902, 7, 3, '事业补贴单位', '按单位设置事业补贴种类', '/Special/TFGZ/SYBTDeptEditForm.aspx', '', '', NULL),
-  (903, 7, 4, '事业补贴纳入', '补贴是否纳入应发、养老金、公积金', '/Special/TFGZ/SYBTNaRuEditForm.aspx', '', '', NULL),
   (904, 7, 5, '岗位津贴种类', '行政补贴种类与单位', '/UIP/Task.aspx?task=岗位津贴种类', '', '', NULL),
   (906, 7, 7, '行政离退代码', '', '/Special/TFGZ/XZLTFilesEditForm.aspx', '', '', NULL),
   (907, 7, 8, '参与项目代码', '', '/Special/TFGZ/CYXMManageEditForm.aspx', '', '', NULL),

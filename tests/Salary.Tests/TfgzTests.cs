@@ -112,5 +112,19 @@ namespace Salary.Tests
             b.Post("lbNosetDepts", "2:人事处", "Button1", "移入");
             Assert.Equal(1, Convert.ToInt32(Db.Scalar("select dfn04 from DepartmentFix where dept_id=2")));
         }
+
+        [Fact]
+        public void SYSubsidyInclusionFlagsAreSavedFromItsSettings()
+        {
+            var b = LoggedOn();
+            b.Get(Url("事业补贴设置"));
+            Assert.Contains("事业物价性补贴", b.Html);
+            b.PostBack("lbtNaru");
+            Assert.Equal("/Special/TFGZ/SYBTNaRuEditForm.aspx", b.Location.AbsolutePath);
+            b.PostBack("dgrItems$ctl01$Textbutton5");
+            b.PostBack("dgrItems$ctl01$lbtOK", "", "dgrItems$ctl01$NRYL", "否", "dgrItems$ctl01$NRGJJ", "是");
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar("select val_1 from ParamInst65 where div_1='1' and div_2='1'")));
+            Assert.Equal(1, Convert.ToInt32(Db.Scalar("select val_1 from ParamInst68 where div_1='1' and div_2='1'")));
+        }
     }
 }

@@ -65,7 +65,7 @@ namespace Salary.Web.Special.TFGZ
                         @"SELECT ParamDivScale.param_div_id, '事业其他补贴'AS BTZL,{0}.val_1, ParamDivScale.scale_sort, ParamDivScale.scale_C, ParamDivScale.scale_N, ParamDivScale.scale_disp " +
                         @"FROM {0} INNER JOIN ParamDivScale ON {0}.div_1 = ParamDivScale.scale_C " +
                         @"WHERE (ParamDivScale.param_div_id = 48 and {0}.val_1 = 5) " +
-                        "ORDER BY ParamDivScale.scale_sort";
+                        "ORDER BY scale_sort";
           sql=string.Format(sql, _table);
           DataTable dt=new System.Data.DataTable("ParamDivScale");
           dt.Columns.Add("param_div_id",typeof(int));
