@@ -254,6 +254,10 @@ INSERT INTO ParamInst70 VALUES ('1', 1, '2000-01-01', '9999-12-31');
 INSERT INTO enum VALUES (55, '行政补贴种类', 'xzbt', '补贴', '');
 CREATE TABLE Enum_xzbt LIKE Enum_xb;
 INSERT INTO Enum_xzbt VALUES ('1', '交通补贴', 0);
+-- SY subsidy types (code table 1006)
+INSERT INTO enum VALUES (1006, '事业补贴种类', 'sybt', '补贴', '');
+CREATE TABLE Enum_sybt LIKE Enum_xb;
+INSERT INTO Enum_sybt VALUES ('1', '物价补贴', 0);
 INSERT INTO ParamDiv VALUES (43, '行政物价性补贴', 'c', 'n', '');
 INSERT INTO ParamDivScale VALUES (43, 1, '1', 1, '交通补贴', 1, 0, NULL, NULL, 0, 0);
 -- A department form 单位基本信息 (name, unit code) for the department manager

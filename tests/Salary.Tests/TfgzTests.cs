@@ -126,5 +126,18 @@ namespace Salary.Tests
             Assert.Equal(0, Convert.ToInt32(Db.Scalar("select val_1 from ParamInst65 where div_1='1' and div_2='1'")));
             Assert.Equal(1, Convert.ToInt32(Db.Scalar("select val_1 from ParamInst68 where div_1='1' and div_2='1'")));
         }
+
+        [Fact]
+        public void SYSubsidyTypeIsAddedAndAnEmptyNameIsRefused()
+        {
+            var b = LoggedOn();
+            b.Get(Url("事业补贴种类"));
+            Assert.Equal("/Special/TFGZ/NewSYBTEditForm.aspx", b.Location.AbsolutePath);
+            b.PostBack("lbtAdd");
+            b.PostBack("dgrItems$ctl01$lbtOK", "", "dgrItems$ctl01$txtCode", "7", "dgrItems$ctl01$txtText", "");
+            Assert.Contains("请输入完整信息", b.Html);
+            b.PostBack("dgrItems$ctl01$lbtOK", "", "dgrItems$ctl01$txtCode", "7", "dgrItems$ctl01$txtText", "交通补贴");
+            Assert.Equal("交通补贴", Db.Scalar("select Text from Enum_sybt where Code='7'"));
+        }
     }
 }
