@@ -139,5 +139,17 @@ namespace Salary.Tests
             b.PostBack("dgrItems$ctl01$lbtOK", "", "dgrItems$ctl01$txtCode", "7", "dgrItems$ctl01$txtText", "交通补贴");
             Assert.Equal("交通补贴", Db.Scalar("select Text from Enum_sybt where Code='7'"));
         }
+
+        [Fact]
+        public void SYSubsidyScaleIsAddedUnderItsType()
+        {
+            var b = LoggedOn();
+            b.Get(Url("事业补贴种类"));
+            b.PostBack("dgrItems$ctl01$lbtDetail");
+            Assert.Equal("/Special/TFGZ/NewSYBTXXEditForm.aspx", b.Location.AbsolutePath);
+            b.PostBack("BtnNew");
+            b.PostBack("DgScale$ctl01$lbtOK", "", "DgScale$ctl01$TxtDisp", "住房补贴", "DgScale$ctl01$DdlistType", "事业福利性补贴");
+            Assert.Equal(1, Convert.ToInt32(Db.Scalar("select param_expression_value1 from ParamDivScale where param_div_id=1003 and scale_disp='住房补贴'")));
+        }
     }
 }

@@ -108,10 +108,10 @@ namespace Salary.Web.Special.TFGZ
 
 				int total =0;
 				string strSQL = @"SELECT param_div_id, scale_sort, scale_C, scale_disp, param_expression_value1, '事业物价性补贴' AS BTSuoShu FROM ParamDivScale WHERE param_div_id = 1001 AND param_expression_value1 = {0}" +
-					@"UNION SELECT param_div_id, scale_sort, scale_C, scale_disp, param_expression_value1, '事业岗位性补贴'  FROM ParamDivScale WHERE param_div_id = 1002 AND param_expression_value1 = {0}"+
-					@"UNION SELECT param_div_id, scale_sort, scale_C, scale_disp, param_expression_value1, '事业福利性补贴' FROM ParamDivScale WHERE param_div_id = 1003  AND param_expression_value1 = {0}"+
-					@"UNION SELECT param_div_id, scale_sort, scale_C, scale_disp, param_expression_value1, '事业奖金' FROM ParamDivScale WHERE  param_div_id = 1004  AND param_expression_value1 = {0}" +
-					@"UNION SELECT param_div_id, scale_sort, scale_C, scale_disp, param_expression_value1, '事业其他补贴' FROM ParamDivScale WHERE param_div_id = 1005  AND param_expression_value1 = {0}";
+					@" UNION SELECT param_div_id, scale_sort, scale_C, scale_disp, param_expression_value1, '事业岗位性补贴'  FROM ParamDivScale WHERE param_div_id = 1002 AND param_expression_value1 = {0}"+
+					@" UNION SELECT param_div_id, scale_sort, scale_C, scale_disp, param_expression_value1, '事业福利性补贴' FROM ParamDivScale WHERE param_div_id = 1003  AND param_expression_value1 = {0}"+
+					@" UNION SELECT param_div_id, scale_sort, scale_C, scale_disp, param_expression_value1, '事业奖金' FROM ParamDivScale WHERE  param_div_id = 1004  AND param_expression_value1 = {0}" +
+					@" UNION SELECT param_div_id, scale_sort, scale_C, scale_disp, param_expression_value1, '事业其他补贴' FROM ParamDivScale WHERE param_div_id = 1005  AND param_expression_value1 = {0}";
 				strSQL = string.Format(strSQL,BTType);
 				db.ExecuteReader(strSQL);
 				while(db.Reader.Read())
