@@ -151,5 +151,22 @@ namespace Salary.Tests
             b.PostBack("DgScale$ctl01$lbtOK", "", "DgScale$ctl01$TxtDisp", "住房补贴", "DgScale$ctl01$DdlistType", "事业福利性补贴");
             Assert.Equal(1, Convert.ToInt32(Db.Scalar("select param_expression_value1 from ParamDivScale where param_div_id=1003 and scale_disp='住房补贴'")));
         }
+
+        [Fact]
+        public void PayRiseApprovalsAreCountedByUnitAndMonth()
+        {
+            Db.Scalar("insert into Ext_06工资审批表数据信息 (emp_id,implement_date,disable_date,bblx,n03,zxrq) values (1,'2026-12-01','9999-12-31','工资变动',1,'2026-12-01')");
+            try
+            {
+                var b = LoggedOn();
+                b.Get(Url("增资表"));
+                Assert.Equal("/Special/TFGZ/ZZBPreForm.aspx", b.Location.AbsolutePath);
+                Assert.Matches("财务处.*2026年12月", System.Text.RegularExpressions.Regex.Replace(b.Html, "<[^>]+>|\\s", ""));
+            }
+            finally
+            {
+                Db.Scalar("delete from Ext_06工资审批表数据信息 where bblx='工资变动'");
+            }
+        }
     }
 }

@@ -116,6 +116,9 @@ namespace Salary.Query
 			for(int i=0;i<items.Length && i<dt.Columns.Count;i++)
 			{
 				string col=items[i].Expression.Exp.Trim();
+				Match alias=Regex.Match(col,@"\s+as\s+(\w+)$",RegexOptions.IgnoreCase);	// "year(zxrq) as nian" keeps its name
+				if(alias.Success)
+					col=alias.Groups[1].Value;
 				if(!Regex.IsMatch(col,@"^[\w\.]+$") || dt.Columns.Contains(col) && dt.Columns.IndexOf(col)!=i)
 					col="Col"+i;
 				dt.Columns[i].ColumnName=col;
