@@ -139,7 +139,7 @@ INSERT INTO LogonRole VALUES ('clerk', 2);
 INSERT INTO Scope VALUES (1, '全部人员', '所有人员类型', '', '');
 INSERT INTO ScopeEtype VALUES (1, 0, '*');
 INSERT INTO ScopeEtypeDetail VALUES (1, 0), (1, 1), (1, 2);
-INSERT INTO FieldPurview VALUES (1, 1, 'efc02', 2, 1);
+INSERT INTO FieldPurview VALUES (1, 1, 'efc02', 2, 1), (1, 0, 'dfn04', 2, 1);
 INSERT INTO ObjectPurview VALUES (1, 'DeleteEmployee', 'DeleteEmployee', '删除人员', '删除人员', 1);
 INSERT INTO Menu VALUES (100, 2, 1, '用户', '用户列表与编辑', '/Purview/UserListForm.aspx', '', '', 1);
 INSERT INTO Menu VALUES (101, 2, 2, '登录类', '登录类允许和基本的角色', '/Purview/LoginClassListForm.aspx', '', '', 1);
