@@ -211,9 +211,9 @@ namespace Salary.Tests
             RestoreFieldPurviews();
         }
 
-        /// <summary>Field purviews restrict what queries read: put back the seeded one only.</summary>
+        /// <summary>Field purviews restrict what queries read: put back the seeded ones only.</summary>
         static void RestoreFieldPurviews() =>
-            Db.Scalar("delete from FieldPurview where not (scope_id=1 and etype_id=1 and field_name='efc02'); update FieldPurview set read_purview=2, write_purview=1");
+            Db.Scalar("delete from FieldPurview where not (scope_id=1 and (etype_id=1 and field_name='efc02' or etype_id=0 and field_name='dfn04')); update FieldPurview set read_purview=2, write_purview=1");
 
         [Fact]
         public void AjaxFieldPurviewFormFiltersAndChangesAPurview()
