@@ -32,6 +32,24 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void SuspendedTaskIsContinuedAtItsStep()
+        {
+            var b = LoggedOn();
+            b.Get("/UIP/Task.aspx?task=工资向导");
+            b.Post("SelectedItem", "0", "WizardControl$btn_NextStep", "下一步");
+            Assert.Contains("选择查询方式", b.Html);
+            const string waiting = "select count(*) from UIPTask where login_name='admin' and state=2";
+            long before = (long)Db.Scalar(waiting);
+            b.Get("/UIP/TaskList.aspx?state=1");
+            b.PostBack("DataGrid1$ctl01$BtnSuspend");
+            Assert.Equal(before + 1, Db.Scalar(waiting));
+            b.Get("/UIP/TaskList.aspx");
+            b.PostBack("DataGrid1$ctl01$BtnActive");
+            Assert.EndsWith("/WorkFlow/Wizard.aspx", b.Location.AbsolutePath);
+            Assert.Contains("请选择要做的工作", b.Html);
+        }
+
+        [Fact]
         public void WizardWithoutFrameAsksForAnItemBeforeCompleting()
         {
             var b = LoggedOn();
