@@ -168,5 +168,25 @@ namespace Salary.Tests
                 Db.Scalar("delete from Ext_06工资审批表数据信息 where bblx='工资变动'");
             }
         }
+
+        [Fact]
+        public void SYSubsidySettingIsAddedWithItsParameterRows()
+        {
+            var b = LoggedOn();
+            b.Get(Url("事业补贴设置"));
+            b.PostBack("BtnAdd");
+            b.PostBack("dgrItems$ctl02$lbtOK", "", "dgrItems$ctl02$DdlBTZL", "事业奖金", "dgrItems$ctl02$txtText", "取暖补贴");
+            try
+            {
+                var code = (string)Db.Scalar("select scale_C from ParamDivScale where param_div_id=48 and scale_disp='取暖补贴'");
+                Assert.Equal(4, Convert.ToInt32(Db.Scalar("select val_1 from ParamInst70 where div_1='" + code + "'")));
+                Assert.Equal(16L, Db.Scalar("select count(*) from ParamInst68 where div_2='" + code + "'"));
+            }
+            finally
+            {
+                Db.Scalar("delete from ParamInst70 where div_1<>'1'; delete from ParamInst64 where div_2<>'1'; delete from ParamInst65 where div_2<>'1';"
+                    + "delete from ParamInst68 where div_2<>'1'; delete from ParamDivScale where param_div_id=48 and scale_C<>'1'");
+            }
+        }
     }
 }

@@ -285,7 +285,7 @@ namespace Salary.Web.Special.TFGZ
 		/// <returns></returns>
 		private string GetMaxScale_C()
 		{
-			string sql= "SELECT MAX(convert(int,scale_C)) FROM ParamDivScale WHERE (param_div_id = 48)";
+			string sql= "SELECT MAX(cast(scale_C as signed)) FROM ParamDivScale WHERE (param_div_id = 48)";
 			WebContext context= new WebContext(this);
 			object result = context.ExecuteScalar(sql);
 			if (result == null || result is DBNull)
