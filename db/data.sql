@@ -270,3 +270,6 @@ INSERT INTO FormDefine VALUES ('6f1c2a50-0000-4000-8000-000000000003', '6f1c2a50
   '<Items><Item field="sec_name" title="科室名称" format="" expression="" readonly="n" iskey="n" invisible="n" length="0" /></Items>',
   '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
 INSERT INTO FormEtype VALUES ('6f1c2a50-0000-4000-8000-000000000003', 0, '*');
+-- Data entry, second half (menu 330-349 under 数据维护)
+INSERT INTO Menu VALUES (330, 3, 30, '数据导入', '按导入定义把 Excel 各列导入到已有人员', '/DataModi/ImportForm.aspx', '', '', NULL),
+  (331, 3, 31, '导入新人员', '按导入定义把 Excel 各行导入为新人员', '/DataModi/ImportCreateForm.aspx', '', '', NULL);

@@ -129,3 +129,7 @@ CREATE TABLE WorkFlowState (flow_file VARCHAR(100), step_name VARCHAR(50), login
 CREATE TABLE BatchModi (batch_id VARCHAR(36) PRIMARY KEY, batch_name VARCHAR(100), batch_condition TEXT, items TEXT);
 CREATE TABLE BatchModiEtype (batch_id VARCHAR(36), etype_id INT, style VARCHAR(10));
 CREATE TABLE BatchModiEtypeDetail (batch_id VARCHAR(36), etype_id INT);
+-- Import definitions (Salary.DataModi.Import): columns (text "col,field,title,key;…"); etypes
+CREATE TABLE ImportDefine (import_id VARCHAR(36) PRIMARY KEY, import_name VARCHAR(100), items TEXT);
+CREATE TABLE ImportEtype (import_id VARCHAR(36), etype_id INT, style VARCHAR(10));
+CREATE TABLE ImportEtypeDetail (import_id VARCHAR(36), etype_id INT);

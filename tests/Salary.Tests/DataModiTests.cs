@@ -210,5 +210,31 @@ namespace Salary.Tests
             }
             finally { Scalar("delete from Section where sec_name='出纳科'"); }
         }
+
+        [Fact]
+        public void ImportIsDefinedAndRunOnTheKeyedEmployees()
+        {
+            AddEmployee(9101, "钱一", "D001");
+            try
+            {
+                var b = LogOn();
+                Assert.Contains("/DataModi/ImportForm.aspx", b.Html);
+                b.Get("/DataModi/ImportForm.aspx");
+                b.Post("__EVENTTARGET", "BtnSave", "ImportName", "编号导入", "Items", "col0,emp_id,人员,1;col1,efc02,人员编号,0;");
+                Assert.Contains("col1,efc02,人员编号,0;", (string)Scalar("select items from ImportDefine where import_name='编号导入'"));
+                b.Post("__EVENTTARGET", "First", "TxtXml", SendXml("<Matrix><Row><Col>人员</Col><Col>人员编号</Col></Row><Row><Col>9101</Col><Col>D101</Col></Row></Matrix>"));
+                b.Post("__EVENTTARGET", "BtnRun");
+                for (int i = 0; i < 50 && (string)Scalar("select efc02 from EmployeeFix where emp_id=9101") != "D101"; i++)
+                    System.Threading.Thread.Sleep(200);
+                Assert.Equal("D101", Scalar("select efc02 from EmployeeFix where emp_id=9101"));
+                b.Post("__EVENTTARGET", "ModalDialog2", "ModalDialog2_ReturnValue", "Success");
+                Assert.Contains("导入成功", b.Html);
+            }
+            finally
+            {
+                RemoveEmployee(9101);
+                Scalar("delete from ImportDefine where import_name='编号导入'");
+            }
+        }
     }
 }

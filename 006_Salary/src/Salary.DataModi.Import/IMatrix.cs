@@ -45,3 +45,33 @@ namespace Salary.DataModi.Import
 		}
 	}
 }
+
+namespace Salary.DataModi.Import
+{
+	/// <summary>页面读出的 Excel 表（Fetch.Common.Matrix，列从 1 起）：列名 colN 为第 N+1 列</summary>
+	public class MatrixToIMatrix : IMatrix
+	{
+		private Fetch.Common.Matrix matrix;
+
+		public MatrixToIMatrix(Fetch.Common.Matrix matrix)
+		{
+			this.matrix = matrix;
+		}
+
+		public int RowCount
+		{
+			get { return matrix.RowCount; }
+		}
+
+		public bool HasColumn(string colName)
+		{
+			int n;
+			return colName.StartsWith("col") && int.TryParse(colName.Substring(3), out n) && n < matrix.ColCount;
+		}
+
+		public object this[int row, string colName]
+		{
+			get { return matrix[row + 1, int.Parse(colName.Substring(3)) + 1]; }
+		}
+	}
+}

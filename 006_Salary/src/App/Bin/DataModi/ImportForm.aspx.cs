@@ -12,7 +12,6 @@ using Salary.UIP;
 using Salary.Common;
 using Salary.Common.Time;
 using Salary.Common.Context;
-using Salary.Common.Location;
 using Salary.Common.Etype;
 using Salary.Common.Field;
 using Salary.Common.Enum;
