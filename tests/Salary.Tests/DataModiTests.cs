@@ -236,5 +236,23 @@ namespace Salary.Tests
                 Scalar("delete from ImportDefine where import_name='编号导入'");
             }
         }
+
+        [Fact]
+        public void ImportCreatesNewEmployeesInTheirUnits()
+        {
+            var b = LogOn();
+            b.Get("/DataModi/ImportCreateForm.aspx");
+            b.Post("__EVENTTARGET", "First", "ImportName", "新人员导入", "Items", "col0,emp_name,姓名,0;col1,efc02,人员编号,0;col2,dept_id,单位,0;",
+                "TxtXml", SendXml("<Matrix><Row><Col>姓名</Col><Col>编号</Col><Col>单位</Col></Row><Row><Col>冯二</Col><Col>E101</Col><Col>2</Col></Row></Matrix>"));
+            b.Post("__EVENTTARGET", "BtnRun");
+            for (int i = 0; i < 50 && Convert.ToInt32(Scalar("select count(*) from EmployeeFix where emp_name='冯二'")) == 0; i++)
+                System.Threading.Thread.Sleep(200);
+            var rows = Db.Rows("select emp_id,dept_id,etype_id,efc02 from EmployeeFix where emp_name='冯二'").Rows;
+            Assert.Equal(1, rows.Count);
+            RemoveEmployee(Convert.ToInt32(rows[0]["emp_id"]));
+            Assert.Equal(2, Convert.ToInt32(rows[0]["dept_id"]));
+            Assert.Equal(1, Convert.ToInt32(rows[0]["etype_id"]));
+            Assert.Equal("E101", rows[0]["efc02"]);
+        }
     }
 }
