@@ -254,5 +254,21 @@ namespace Salary.Tests
             Assert.Equal(1, Convert.ToInt32(rows[0]["etype_id"]));
             Assert.Equal("E101", rows[0]["efc02"]);
         }
+
+        [Fact]
+        public void ExtensionInfoOfAnEmployeeIsReplacedByTheEditedGrid()
+        {
+            AddEmployee(9102, "陈三", "D002");
+            try
+            {
+                var b = LogOn();
+                b.Get("/DataModi/ExtInfoForm.aspx?empid=9102&info=学历");
+                Assert.Contains("学历", b.Html);
+                b.Post("__EVENTTARGET", "BtnSave", "TxtXml", SendXml("<Matrix><Row><Col>本科</Col><Col></Col></Row></Matrix>"));
+                Assert.Equal("本科", Scalar("select xl from ext_学历 where emp_id=9102"));
+                Assert.Contains("本科", b.Html);
+            }
+            finally { Scalar("delete from ext_学历 where emp_id=9102"); RemoveEmployee(9102); }
+        }
     }
 }

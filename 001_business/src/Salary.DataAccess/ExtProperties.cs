@@ -21,6 +21,22 @@ namespace Salary.DataAccess
 			EmpID = empId;
 			Time = time;
 		}
+
+		/// <summary>当前时间范围中的扩展属性</summary>
+		public ExtProperties(int empId, Context context) : this(empId, new TimeScope(context), context)
+		{
+		}
+
+		public int EmpId
+		{
+			get { return EmpID; }
+		}
+
+		/// <summary>扩展属性表 name 中本人的记录</summary>
+		public ExtProperty GetProperty(string name, Context context)
+		{
+			return new ExtProperty(this, new ExtTable(name, context), context);
+		}
 	}
 
 	/// <summary>
@@ -106,6 +122,61 @@ namespace Salary.DataAccess
 				if (values.Contains(et.Fields[i].Desc))
 					r[et.Fields[i].Name] = values[et.Fields[i].Desc] ?? DBNull.Value;
 			rows.Rows.Add(r);
+		}
+
+		/// <summary>现行的记录，按编号排列</summary>
+		public DataRow[] GetRows(DateTime date)
+		{
+			return rows.Select(null, "sort_index");
+		}
+
+		/// <summary>页面表格的标题：各项目的描述，最后一列（隐藏）为记录编号</summary>
+		public Fetch.Common.Matrix GetTitleMatrix()
+		{
+			Fetch.Common.Matrix m = new Fetch.Common.Matrix(et.Fields.Count + 1, 1);
+			for (int i = 0; i < et.Fields.Count; i++)
+				m[1, i + 1] = et.Fields[i].Desc;
+			m[1, et.Fields.Count + 1] = "sort_index";
+			return m;
+		}
+
+		/// <summary>页面表格的数据：每条现行记录一行，列同 GetTitleMatrix</summary>
+		public Fetch.Common.Matrix GetDataMatrix(Context context)
+		{
+			DataRow[] rs = GetRows(props.Time.FromDate);
+			Fetch.Common.Matrix m = new Fetch.Common.Matrix(et.Fields.Count + 1, rs.Length);
+			for (int r = 0; r < rs.Length; r++)
+			{
+				for (int i = 0; i < et.Fields.Count; i++)
+					m[r + 1, i + 1] = rs[r][et.Fields[i].Name] is DBNull ? "" : Convert.ToString(rs[r][et.Fields[i].Name]);
+				m[r + 1, et.Fields.Count + 1] = Convert.ToString(rs[r]["sort_index"]);
+			}
+			return m;
+		}
+
+		/// <summary>页面表格新增行的空白数据</summary>
+		public Fetch.Common.Matrix GetBlankRowMatrix(Context context)
+		{
+			Fetch.Common.Matrix m = new Fetch.Common.Matrix(et.Fields.Count + 1, 1);
+			for (int i = 1; i <= et.Fields.Count + 1; i++)
+				m[1, i] = "";
+			return m;
+		}
+
+		/// <summary>以页面交回的表格（列同 GetTitleMatrix，空格为空值）替换现行的全部记录并写回</summary>
+		public void AcceptMatrix(Fetch.Common.Matrix matrix, Context context)
+		{
+			System.Data.DataTable dt = new System.Data.DataTable();
+			for (int i = 0; i < et.Fields.Count; i++)
+				dt.Columns.Add(et.Fields[i].Name, typeof(object));
+			for (int r = 1; r <= matrix.RowCount; r++)
+			{
+				DataRow row = dt.NewRow();
+				for (int i = 0; i < et.Fields.Count && i < matrix.ColCount; i++)
+					row[i] = matrix[r, i + 1] == null || Convert.ToString(matrix[r, i + 1]) == "" ? DBNull.Value : matrix[r, i + 1];
+				dt.Rows.Add(row);
+			}
+			AcceptMatrix(new DataTableToIMatrix(dt), context);
 		}
 
 		/// <summary>以矩阵中的记录（列为项目名）替换现行的全部记录并写回</summary>

@@ -12,13 +12,10 @@ using Salary.Common;
 using Salary.Common.Context;
 using Salary.Common.Field;
 using Salary.Common.Enum;
-using Salary.Common.XmlConfig;
 using Salary.Common.Time;
-using Salary.Common.Schema;
 using Salary.DataAccess;
 using Salary.Web;
 using Salary.Web.Common;
-using Salary.Web.Component;
 
 namespace Salary.Web.DataModi
 {
