@@ -270,5 +270,20 @@ namespace Salary.Tests
             }
             finally { Scalar("delete from ext_学历 where emp_id=9102"); RemoveEmployee(9102); }
         }
+
+        [Fact]
+        public void ExtensionInfoIsAddedToTheChosenEmployee()
+        {
+            AddEmployee(9103, "褚四", "D003");
+            try
+            {
+                var b = LogOn();
+                b.Get("/DataModi/SingleAddExtInfoEditForm.aspx?empids=9103&property=学历");
+                Assert.Contains("褚四", b.Html);
+                b.Post("__EVENTTARGET", "ExtInfoModule1$BtnSave", "ExtInfoModule1$TxtXml", SendXml("<Matrix><Row><Col>硕士</Col><Col></Col></Row></Matrix>"));
+                Assert.Equal("硕士", Scalar("select xl from ext_学历 where emp_id=9103"));
+            }
+            finally { Scalar("delete from ext_学历 where emp_id=9103"); RemoveEmployee(9103); }
+        }
     }
 }

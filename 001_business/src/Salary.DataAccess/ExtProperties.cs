@@ -11,6 +11,7 @@ using Salary.DataModi.Import;
 namespace Salary.DataAccess
 {
 	/// <summary>一个人员在某时间范围中的扩展属性</summary>
+	[Serializable]
 	public class ExtProperties
 	{
 		public int EmpID;
@@ -108,10 +109,45 @@ namespace Salary.DataAccess
 			return -1;
 		}
 
+		/// <summary>删除编号为 sortIndex 的记录；-1 为 Select/Last 选中的当前记录</summary>
 		public void Delete(int sortIndex)
 		{
+			if (sortIndex == -1)
+			{
+				if (current != null && current.RowState != DataRowState.Deleted)
+					current.Delete();
+				return;
+			}
 			foreach (DataRow r in rows.Select("sort_index=" + sortIndex))
 				r.Delete();
+		}
+
+		private DataRow[] selected = new DataRow[0];
+		private DataRow current;
+
+		/// <summary>按条件选出现行的记录（按编号排列）</summary>
+		public void Select(string filter)
+		{
+			selected = rows.Select(filter, "sort_index");
+			current = null;
+		}
+
+		/// <summary>选中的最后一条记录成为当前记录；没有选出记录时返回 false</summary>
+		public bool Last()
+		{
+			if (selected.Length == 0)
+				return false;
+			current = selected[selected.Length - 1];
+			return true;
+		}
+
+		/// <summary>页面表格（列同 GetTitleMatrix）第 row 行的值，键为项目的描述（AcceptSingleListDictionary 用）</summary>
+		public ListDictionary GetListDictionary(Fetch.Common.Matrix matrix, int row)
+		{
+			ListDictionary values = new ListDictionary();
+			for (int i = 0; i < et.Fields.Count && i < matrix.ColCount; i++)
+				values[et.Fields[i].Desc] = matrix[row, i + 1] == null || Convert.ToString(matrix[row, i + 1]) == "" ? null : matrix[row, i + 1];
+			return values;
 		}
 
 		/// <summary>追加一条记录，键为项目的描述</summary>
