@@ -274,3 +274,6 @@ INSERT INTO FormEtype VALUES ('6f1c2a50-0000-4000-8000-000000000003', 0, '*');
 INSERT INTO Menu VALUES (330, 3, 30, '数据导入', '按导入定义把 Excel 各列导入到已有人员', '/DataModi/ImportForm.aspx', '', '', NULL),
   (331, 3, 31, '导入新人员', '按导入定义把 Excel 各行导入为新人员', '/DataModi/ImportCreateForm.aspx', '', '', NULL),
   (332, 3, 32, '增加学历', '为所选单位的人员逐个增加扩展信息“学历”', '/DataModi/SingleAddExtInfoEditForm.aspx?deptid=1&property=学历', '', '', NULL);
+
+-- TFGZ after-update action
+INSERT INTO Menu VALUES (930, 7, 90, '修改后动作', '对人员执行修改后的动作', '/Special/TFGZ/ActionAfterUpdateExeForm.aspx?empid=1&Action=退休', '', '', NULL);

@@ -21,5 +21,16 @@ namespace Salary.Tests
             b.PostBack("ItbReturn");
             Assert.EndsWith("/Special/TFGZ/XJParamListForm.aspx", b.Location.AbsolutePath);
         }
+    
+        [Fact]
+        public void AfterUpdateActionRunsForTheEmployeeFromTheMenu()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            Assert.Contains("/Special/TFGZ/ActionAfterUpdateExeForm.aspx?empid=1", b.Get("/default.aspx"));
+            b.Get("/Special/TFGZ/ActionAfterUpdateExeForm.aspx?empid=1&Action=退休");
+            Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+            Assert.DoesNotContain("Exception", b.Html);
+        }
     }
 }
