@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
@@ -10,26 +12,86 @@ namespace Salary.Tests
         readonly Site site;
         public BackupTests(Site site) { this.site = site; }
 
+        /// <summary>Backs the database up from its page under a new name; the page is posted back (as its task monitor does)
+        /// until the backup has finished; returns the name and the zip that then comes down.</summary>
+        static string Backup(Browser b, out byte[] zip)
+        {
+            b.Get("/BackupRestore/BackupRestore.aspx");
+            string name = "backup" + DateTime.Now.Ticks;
+            b.Post("txt_BakFileName", name, "btnBackup", "备份");
+            zip = new byte[0];
+            for (int i = 0; i < 60 && !IsZip(zip); i++)
+            {
+                Thread.Sleep(1000);
+                zip = b.PostBytes();
+            }
+            return name;
+        }
+
+        static bool IsZip(byte[] data) => data.Length > 2 && data[0] == 'P' && data[1] == 'K';
+
+        /// <summary>The postback target of a command of the backup list's row for <paramref name="name"/>.</summary>
+        static string Command(Browser b, string name, string command) =>
+            Regex.Match(b.Html, name + @"</span>.*?__doPostBack\(&#39;([^&]*" + command + ")&#39;", RegexOptions.Singleline).Groups[1].Value;
+
         [Fact]
         public void DatabaseIsBackedUpDownloadedAndListedForRestore()
         {
             var b = site.NewBrowser();
             Assert.True(b.LogOn("admin", "admin"));
-            b.Get("/BackupRestore/BackupRestore.aspx");
-            string name = "backup" + DateTime.Now.Ticks;
-            b.Post("txt_BakFileName", name, "btnBackup", "备份");
-            // the page is posted back (as its task monitor does) until the backup has finished; then its zip comes down
-            byte[] zip = new byte[0];
-            for (int i = 0; i < 60 && !(zip.Length > 2 && zip[0] == 'P' && zip[1] == 'K'); i++)
-            {
-                Thread.Sleep(1000);
-                zip = b.PostBytes();
-            }
-            Assert.True(zip.Length > 2 && zip[0] == 'P' && zip[1] == 'K');
-            foreach (var page in new[] { "/BackupRestore/BackupRestore.aspx", "/BackupRestore/FileRestore.aspx" })
+            string name = Backup(b, out byte[] zip);
+            Assert.True(IsZip(zip));
+            foreach (var page in new[] { "/BackupRestore/FileRestore.aspx", "/BackupRestore/BackupRestore.aspx" })
             {
                 b.Get(page);
                 Assert.Contains(name, b.Html);
+            }
+            Delete(b, name);
+        }
+
+        /// <summary>Deletes the backup from the current page's list: it leaves the list, and its files the disk.</summary>
+        static void Delete(Browser b, string name)
+        {
+            string page = b.Location.AbsolutePath;
+            b.PostBack(Command(b, name, "lbtDelete"));
+            Assert.DoesNotContain(name, b.Get(page));
+            string file = Path.Combine(QueryRuleTests.Root, "SalaryApplicationFiles", "DatabaseBackup", name);
+            for (int i = 0; i < 20 && File.Exists(file + ".zip"); i++) Thread.Sleep(500);
+            Assert.False(File.Exists(file) || File.Exists(file + ".zip"));
+        }
+
+        [Fact]
+        public void A_backup_restored_from_its_page_brings_the_database_back_and_restarts_the_site()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            string name = Backup(b, out _);
+            Db.Scalar("insert into report (id, name) values ('restore-marker', '恢复前')");
+            try
+            {
+                b.Get("/BackupRestore/FileRestore.aspx");
+                Assert.True(IsZip(b.PostBytes("__EVENTTARGET", Command(b, name, "lbtDown"))));
+                b.Get("/BackupRestore/FileRestore.aspx");
+                b.PostBack(Command(b, name, "Textbutton1"));
+                for (int i = 0; i < 60 && !b.Html.Contains("按确定后会退出工资管理系统"); i++)
+                {
+                    Thread.Sleep(1000);
+                    b.Post();
+                }
+                Assert.Equal(0L, Db.Scalar("select count(*) from report where id='restore-marker'"));
+                // the site restarts: the session ends, and the administrator logs on again
+                for (int i = 0; i < 60 && b.Location.AbsolutePath != "/secure/logon.aspx"; i++)
+                {
+                    Thread.Sleep(500);
+                    b.Get("/BackupRestore/FileRestore.aspx");
+                }
+                Assert.True(b.LogOn("admin", "admin"));
+                b.Get("/BackupRestore/FileRestore.aspx");
+                Delete(b, name);
+            }
+            finally
+            {
+                Db.Scalar("delete from report where id='restore-marker'");
             }
         }
     }

@@ -408,6 +408,56 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void DataCompareIsDefinedSavedAndRunOverTwoMonths()
+        {
+            var b = LoggedOn();
+            b.Get("/Query/DataComparerDefineForm.aspx");
+            b.PostBack("BtnFieldSelect");
+            b.PostBack("BtnFieldSelect", "", "FieldSelect$SelectedField", "dept_id", "FieldSelect$SelectedFieldDesc", "单位ID");
+            b.PostBack("BtnSave", "", "TxtName", "调动比较");
+            // November is history; in December 李四 moves from 财务处 to 人事处
+            Db.Scalar("insert into employeefixhis select * from employeefix");
+            Db.Scalar("insert into departmentfixhis select * from departmentfix");
+            Db.Scalar("update employeefix set dept_id=2 where emp_id=2");
+            try
+            {
+                Assert.Equal("dept_id:单位ID", Db.Scalar("select projects from datacomparedefine where name='调动比较'"));
+                Assert.Contains("调动比较", b.Html);
+                b.PostBack("BtnExecute");
+                Assert.EndsWith("/Query/ExcelFormat.aspx", b.Location.AbsolutePath);
+                Assert.Matches(new Regex("李四.*财务处.*2026-11-01.*李四.*人事处.*2026-12-01", RegexOptions.Singleline), b.Html);
+            }
+            finally
+            {
+                Db.Scalar("update employeefix set dept_id=1 where emp_id=2");
+                Db.Scalar("delete from employeefixhis");
+                Db.Scalar("delete from departmentfixhis");
+                Db.Scalar("delete from datacomparedefine where name='调动比较'");
+            }
+        }
+
+        [Fact]
+        public void ReportDialogRegistersANewReport()
+        {
+            var b = LoggedOn();
+            b.Get("/Query/ReportForm.aspx");
+            b.PostBack("ImageTextButton1");
+            b.PostBack("ReportDataModule1$BtnOk", "", "ReportDataModule1$TxtName", "工资汇总", "ReportDataModule1$TxtFormat", "工资汇总.xml",
+                "ReportDataModule1$TxtFile", "工资汇总.xls", "ReportDataModule1$DrpType", "4");
+            try
+            {
+                var row = Db.Rows("select * from report where name='工资汇总'").Rows[0];
+                Assert.Equal("工资汇总.xls", row["excel_file"]);
+                Assert.Equal(4, Convert.ToInt32(row["time_style"]));
+                Assert.Equal(1, Convert.ToInt32(row["local_define"]));
+            }
+            finally
+            {
+                Db.Scalar("delete from report where name='工资汇总'");
+            }
+        }
+
+        [Fact]
         public void DataCompareListsItsDefinitionsAndComparesTwoMonths()
         {
             var b = LoggedOn();

@@ -43,22 +43,32 @@ namespace Salary.DataAccess
 				if (context.Logon["DefaultDepartment"] is int)
 					DeptID = (int)context.Logon["DefaultDepartment"];
 			}
-			// 数据范围：用户的默认范围，没有时为第一个范围（系统上下文没有用户，不限范围）
-			if (context.Logon != null && context.Logon["DefaultScope"] is int)
-				Scope = Salary.Purview.ScopeDataAccess.SearchByID((int)context.Logon["DefaultScope"], context);
-			if (Scope == null && context.Logon != null)
-			{
-				Salary.Purview.Scope[] scopes = Salary.Purview.ScopeDataAccess.List(context);
-				if (scopes.Length > 0)
-					Scope = scopes[0];
-			}
+			Scope = DefaultScope(context);
 		}
 
-		/// <summary>由参数集合（如页面参数）生成，时间缺省为当前工作月</summary>
+		/// <summary>由参数集合（如页面参数）生成，时间缺省为当前工作月，数据范围为用户的默认范围</summary>
 		public RuntimeInfo(NameValueCollection nvc, Context context)
 		{
 			Time = new TimeScope(context);
+			Scope = DefaultScope(context);
 			FromNameValueCollection(nvc, context);
+		}
+
+		/// <summary>数据范围：用户的默认范围，没有时为第一个范围（系统上下文没有用户，不限范围）</summary>
+		private static Salary.Purview.Scope DefaultScope(Context context)
+		{
+			if (context.Logon == null)
+				return null;
+			Salary.Purview.Scope scope = null;
+			if (context.Logon["DefaultScope"] is int)
+				scope = Salary.Purview.ScopeDataAccess.SearchByID((int)context.Logon["DefaultScope"], context);
+			if (scope == null)
+			{
+				Salary.Purview.Scope[] scopes = Salary.Purview.ScopeDataAccess.List(context);
+				if (scopes.Length > 0)
+					scope = scopes[0];
+			}
+			return scope;
 		}
 
 		private static int[] ToIDs(string s)

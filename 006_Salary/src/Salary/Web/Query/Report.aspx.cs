@@ -42,6 +42,8 @@ namespace Salary.Web.Query
         string reportname="";
 		public string BuildedFile="";
 		protected Salary.Web.Common.Runtime.RuntimeInfoModule RuntimeInfoModule1;
+		protected Fetch.WebControls.ImageTextButton ImageTextButton1;
+		protected Salary.Web.Query.ReportDataModule ReportDataModule1;
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
@@ -102,6 +104,7 @@ namespace Salary.Web.Query
 			this.BtnCurrentMonth.Click += new System.EventHandler(this.BtnCurrentMonth_Click);
 			this.BtnLastMonth.Click += new System.EventHandler(this.BtnLastMonth_Click);
 			this.DgReports.ItemCommand += new System.Web.UI.WebControls.DataGridCommandEventHandler(this.DgReports_ItemCommand);
+			this.ImageTextButton1.Click += new System.EventHandler(this.ImageTextButton1_Click);
 			this.Load += new System.EventHandler(this.Page_Load);
 
 		}
@@ -129,6 +132,14 @@ namespace Salary.Web.Query
 			}
 		}
 
+
+		private void ImageTextButton1_Click(object sender, System.EventArgs e)
+		{
+			ReportDataModule1.Switch="Add";
+			ReportDataModule1.Title="增加报表";
+			ReportDataModule1.DataBind();
+			ReportDataModule1.Show();
+		}
 
 		private void BtnCurrentMonth_Click(object sender, System.EventArgs e)
 		{
