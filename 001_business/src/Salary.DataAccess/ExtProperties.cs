@@ -160,6 +160,15 @@ namespace Salary.DataAccess
 			rows.Rows.Add(r);
 		}
 
+		/// <summary>以若干条记录（键为项目的描述）替换现行的全部记录（覆盖模式），由 SaveDirect 写回</summary>
+		public void AcceptListDictionaryArray(ListDictionary[] values, Context context)
+		{
+			foreach (DataRow r in rows.Select())
+				r.Delete();
+			foreach (ListDictionary v in values)
+				AcceptSingleListDictionary(v, context);
+		}
+
 		/// <summary>现行的记录，按编号排列</summary>
 		public DataRow[] GetRows(DateTime date)
 		{

@@ -43,14 +43,22 @@ namespace Salary.SystemFramework
 		/// <summary>资源目录 Resource 中的文件（名称可含子目录，用 \ 分隔）</summary>
 		public static string GetResourceFileName(string keyName)
 		{
-			return Path.GetFullPath(Path.Combine(Path.Combine(ApplicationFilePath, "Resource"), ToLocal(keyName).TrimStart(Path.DirectorySeparatorChar)));
+			return Folder(Path.GetFullPath(Path.Combine(Path.Combine(ApplicationFilePath, "Resource"), ToLocal(keyName).TrimStart(Path.DirectorySeparatorChar))), keyName);
 		}
 
 		/// <summary>用户个人目录 Documents_and_Settings\登录名 中的文件</summary>
 		public static string GetResourceFileName(string loginName, string keyName)
 		{
 			string dir = Path.Combine(Path.Combine(ApplicationFilePath, "Documents_and_Settings"), loginName);
-			return Path.GetFullPath(Path.Combine(dir, ToLocal(keyName).TrimStart(Path.DirectorySeparatorChar)));
+			return Folder(Path.GetFullPath(Path.Combine(dir, ToLocal(keyName).TrimStart(Path.DirectorySeparatorChar))), keyName);
+		}
+
+		/// <summary>以 \ 结尾的名称是目录（如页面列出的保存目录）：没有时建立</summary>
+		private static string Folder(string path, string keyName)
+		{
+			if (keyName.EndsWith("\\"))
+				Directory.CreateDirectory(path);
+			return path;
 		}
 
 		/// <summary>重新启动应用（如恢复数据库之后）</summary>

@@ -8,7 +8,6 @@ using Salary.Common;
 using Salary.Common.Enum;
 using Salary.Common.Etype;
 using Salary.Common.Field;
-using Salary.Common.Schema;
 using Salary.DataAccess;
 using Salary.DataConfig.Field;
 using Salary.DataModi.ExtPropertyBatchModi;
@@ -509,7 +508,7 @@ namespace Salary.Web.DataModi
 					ri.Time=this.Info.Time;
 					ri.EmpID=empId;
 
-					Salary.Web.Special.LANLEFEN.ActionAfterUpdate a=new Salary.Web.Special.LANLEFEN.ActionAfterUpdate(empId,action);
+					Salary.Web.Special.TFGZ.ActionAfterUpdate a=new Salary.Web.Special.TFGZ.ActionAfterUpdate(empId,action);
 					Fetch.Common.BackgroundTaskContainer.SetMessage(this.BackgroundTaskID,"对"+empName+"执行"+action);
 					a.ExeInfoContainer=this.eif;
 

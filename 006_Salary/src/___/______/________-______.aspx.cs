@@ -9,6 +9,7 @@ using Salary.DataModi.ExtPropertyBatchModi;
 using Salary.Common.Field;
 using Salary.Common.Expression;
 using Salary.Rule.Parameter;
+using Parameter = Salary.Rule.Parameter.Parameter;
 using Salary.Common.Context;
 using DataRow=Salary.DataModi.ExtPropertyBatchModi.DSExtBatchModi.ParameterItemRow;
 using Fetch.Common;
@@ -97,7 +98,7 @@ namespace Salary.Web.DataModi
             RuntimeInfoModule1.Init();
             if( !IsPostBack )
             {
-                string[] names = DataConfig.Field.ExtTable.TableList(c,1);
+                string[] names = Salary.DataConfig.Field.ExtTable.TableList(c,1);
                 this.DdlExtInfo.DataSource = names;
                 this.DdlExtInfo.DataBind();
                 this.DdlExtInfo.SelectedIndex = 0;

@@ -25,7 +25,6 @@ namespace Salary.Web.DataModi
 	using Salary.DataConfig.Field;
 	using Salary.DataConfig;
 	using Salary.Common.DataSqlHelper;
-	using Salary.DataAccess.Normal;
 	using Fetch.Common;
 	using Fetch.WebControls;
 	using ApplicationException=Salary.SystemFramework.ApplicationException;
