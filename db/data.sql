@@ -274,6 +274,13 @@ INSERT INTO FormEtype VALUES ('6f1c2a50-0000-4000-8000-000000000003', 0, '*');
 INSERT INTO Menu VALUES (330, 3, 30, '数据导入', '按导入定义把 Excel 各列导入到已有人员', '/DataModi/ImportForm.aspx', '', '', NULL),
   (331, 3, 31, '导入新人员', '按导入定义把 Excel 各行导入为新人员', '/DataModi/ImportCreateForm.aspx', '', '', NULL),
   (332, 3, 32, '增加学历', '为所选单位的人员逐个增加扩展信息“学历”', '/DataModi/SingleAddExtInfoEditForm.aspx?deptid=1&property=学历', '', '', NULL);
+-- Extension info: edit per employee, batch modifications, import (menu 344-349)
+INSERT INTO Menu VALUES (344, 3, 44, '扩展信息修改', '所选单位的人员逐个修改扩展信息', '/DataModi/ExtInfoEditForm.aspx?deptid=1&property=学历', '', '', NULL),
+  (345, 3, 45, '扩展信息批量修改', '扩展信息批量修改：项目、公式、参数', '/DataModi/ExtInfoBatchModiForm1.aspx', '', '', NULL),
+  (346, 3, 46, '扩展属性批量修改定义', '定义扩展属性的批量修改：共同项目、按条件的公式和参数表', '/DataModi/ExtPropBatchEditForm.aspx', '', '', NULL),
+  (347, 3, 47, '执行扩展属性批量修改', '对所选单位的人员执行保存的扩展属性批量修改', '/DataModi/ExtPropBatchEditDisplayForm.aspx?deptid=1', '', '', NULL),
+  (348, 3, 48, '批量增加学历', '为所选单位的人员批量增加扩展信息“学历”', '/DataModi/SimpleExtInfoBatchModiForm.aspx?property=学历&deptid=1', '', '', NULL),
+  (349, 3, 49, '扩展属性导入', '把 Excel 中的扩展属性导入到已有人员', '/DataModi/ExtpropertyImportForm.aspx', '', '', NULL);
 
 -- TFGZ after-update action
 INSERT INTO Menu VALUES (930, 7, 90, '修改后动作', '对人员执行修改后的动作', '/Special/TFGZ/ActionAfterUpdateExeForm.aspx?empid=1&Action=退休', '', '', NULL);

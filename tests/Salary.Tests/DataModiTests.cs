@@ -25,14 +25,14 @@ namespace Salary.Tests
         static object Scalar(string sql) => Db.Scalar(sql);
 
         /// <summary>An employee of the test's own in unit 1, so that the seeded employees stay as other tests expect them.</summary>
-        static void AddEmployee(int id, string name, string code)
+        internal static void AddEmployee(int id, string name, string code)
         {
             Scalar("insert into EmployeeFix (emp_id,emp_name,dept_id,sec_id,etype_id,emp_password,efa01,efc02,efc05,bgn_date,end_date,implement_date,disable_date)"
                 + " values (" + id + ",'" + name + "',1,1,1,'','','" + code + "','','2000-01-01','9999-12-31','2000-01-01','9999-12-31')");
             Scalar("insert into EmployeeUnFix (emp_id,bgn_date,end_date,implement_date,disable_date) values (" + id + ",'2026-12-01','2026-12-31','2026-12-01','9999-12-31')");
         }
 
-        static void RemoveEmployee(int id)
+        internal static void RemoveEmployee(int id)
         {
             foreach (var t in new[] { "EmployeeFix", "EmployeeUnFix", "EmployeeFixHis", "EmployeeUnFixHis", "Ext_06工资审批表数据信息" })
                 Scalar("delete from " + t + " where emp_id=" + id);

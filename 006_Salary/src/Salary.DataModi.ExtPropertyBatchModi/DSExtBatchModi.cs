@@ -28,12 +28,13 @@ namespace Salary.DataModi.ExtPropertyBatchModi
 			foreach (string name in columns)
 			{
 				DataColumn c = table.Columns.Add(name, name == "id" || name.EndsWith("_id") ? typeof(int) : typeof(string));
-				c.DefaultValue = c.DataType == typeof(int) ? (object)0 : "";
-			}
-			if (table.Columns.Contains("id"))
-			{
-				table.Columns["id"].AutoIncrement = true;
-				table.Columns["id"].AutoIncrementSeed = 1;
+				if (name == "id")
+				{
+					c.AutoIncrement = true;
+					c.AutoIncrementSeed = 1;
+				}
+				else
+					c.DefaultValue = c.DataType == typeof(int) ? (object)0 : "";
 			}
 			Tables.Add(table);
 		}

@@ -1,0 +1,162 @@
+using System;
+using System.IO;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Xunit;
+
+namespace Salary.Tests
+{
+    /// <summary>Extension info (JOBS section 5): edit per employee, batch modifications and their definitions, import; each from its menu entry.</summary>
+    [Collection("Site")]
+    public class ExtBatchTests
+    {
+        readonly Site site;
+        public ExtBatchTests(Site site) { this.site = site; }
+
+        Browser LogOn()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            return b;
+        }
+
+        static object Scalar(string sql) => Db.Scalar(sql);
+
+        string SendXml(string xml)
+        {
+            using (var http = new HttpClient())
+                return http.PostAsync(site.Url + "/Common/XMLAccept.aspx", new StringContent(xml, System.Text.Encoding.UTF8, "text/xml"))
+                    .Result.Content.ReadAsStringAsync().Result.Trim();
+        }
+
+        static void Remove(int id) { Scalar("delete from ext_学历 where emp_id=" + id); DataModiTests.RemoveEmployee(id); }
+
+        [Fact]
+        public void MenuReachesTheExtensionInfoJobs()
+        {
+            var b = LogOn();
+            foreach (var entry in new[] { "/DataModi/ExtInfoEditForm.aspx", "/DataModi/ExtInfoBatchModiForm1.aspx", "/DataModi/ExtPropBatchEditForm.aspx",
+                "/DataModi/ExtPropBatchEditDisplayForm.aspx", "/DataModi/SimpleExtInfoBatchModiForm.aspx", "/DataModi/ExtpropertyImportForm.aspx" })
+                Assert.Contains(entry, b.Html);
+        }
+
+        [Fact]
+        public void ExtensionInfoOfTheChosenEmployeesIsEditedOneByOne()
+        {
+            DataModiTests.AddEmployee(9201, "蒋一", "F001");
+            try
+            {
+                var b = LogOn();
+                b.Get("/DataModi/ExtInfoEditForm.aspx?empids=9201&property=学历");
+                Assert.Contains("蒋一", b.Html);
+                b.Post("__EVENTTARGET", "ExtInfoModule1$BtnSave", "ExtInfoModule1$TxtXml", SendXml("<Matrix><Row><Col>博士</Col><Col></Col></Row></Matrix>"));
+                Assert.Equal("博士", Scalar("select xl from ext_学历 where emp_id=9201"));
+            }
+            finally { Remove(9201); }
+        }
+
+        [Fact]
+        public void BatchModificationShellListsTheFieldsAndSwitchesPanels()
+        {
+            var b = LogOn();
+            b.Get("/DataModi/ExtInfoBatchModiForm1.aspx");
+            Assert.DoesNotContain("ListBox1", b.Html);
+            b.Post("__EVENTTARGET", "BtnCommon");
+            Assert.Matches("<select[^>]*ListBox1[^>]*>\\s*<option[^>]*>学历</option>", b.Html);
+        }
+
+        /// <summary>Defines a public modification of 学历 whose common item is the given value, as a user does on the definition page.</summary>
+        static void DefineBatch(Browser b, string name, string value)
+        {
+            b.Get("/DataModi/ExtPropBatchEditForm.aspx");
+            b.Post("__EVENTTARGET", "BtnCommonAddItem");
+            b.PostBack("Textbutton2");
+            b.PostBack("ExpressionEditor1$TextButton1", "", "ExpressionEditor1$HidExp", "&apos;" + value + "&apos;");
+            b.Post("__EVENTTARGET", "BtnSaveAs", "TxtName", name, "CheckBox1", "on");
+        }
+
+        static string Definition(string name) =>
+            Path.Combine(AppDomain.CurrentDomain.BaseDirectory.Substring(0, AppDomain.CurrentDomain.BaseDirectory.IndexOf("/tests/")), "SalaryApplicationFiles/Resource/扩展属性批量修改/学历", name + ".xml");
+
+        [Fact]
+        public void BatchModificationIsDefinedAndSavedByName()
+        {
+            var b = LogOn();
+            try
+            {
+                DefineBatch(b, "补大专", "大专");
+                Assert.Contains("补大专", b.Html);
+                var xml = File.ReadAllText(Definition("补大专"));
+                Assert.Contains("<col_name>学历</col_name>", xml);
+                Assert.Contains("大专", xml);
+            }
+            finally { File.Delete(Definition("补大专")); }
+        }
+
+        [Fact]
+        public void SavedBatchModificationIsExecutedOnTheChosenEmployees()
+        {
+            DataModiTests.AddEmployee(9202, "沈二", "F002");
+            var b = LogOn();
+            try
+            {
+                DefineBatch(b, "补中专", "中专");
+                b.Get("/DataModi/ExtPropBatchEditDisplayForm.aspx?property=学历&batchName=补中专&empids=9202");
+                b.Post("__EVENTTARGET", "BtnExecute");
+                Assert.Equal("中专", Scalar("select xl from ext_学历 where emp_id=9202"));
+                Assert.Contains("修改成功", b.Html);
+            }
+            finally { File.Delete(Definition("补中专")); Remove(9202); }
+        }
+
+        [Fact]
+        public void ExtensionInfoIsAddedToAllChosenEmployeesAtOnce()
+        {
+            DataModiTests.AddEmployee(9203, "韩三", "F003");
+            DataModiTests.AddEmployee(9204, "杨四", "F004");
+            try
+            {
+                var b = LogOn();
+                b.Get("/DataModi/SimpleExtInfoBatchModiForm.aspx?property=学历&empids=9203,9204");
+                b.Post("__EVENTTARGET", "TextButton1", "Input0", "高中");
+                Assert.Equal(2, Convert.ToInt32(Scalar("select count(*) from ext_学历 where emp_id in (9203,9204) and xl='高中'")));
+                Assert.Contains("修改成功", b.Html);
+            }
+            finally { Remove(9203); Remove(9204); }
+        }
+
+        /// <summary>Pastes rows (number, name, 学历) and runs the import; waits for the background task and answers its dialog.</summary>
+        void Import(Browser b, string name, string xl, string answer)
+        {
+            b.Post("__EVENTTARGET", "First", "TxtXml", SendXml("<Matrix><Row><Col></Col><Col>姓名</Col><Col>学历</Col></Row><Row><Col>1</Col><Col>" + name + "</Col><Col>" + xl + "</Col></Row></Matrix>"));
+            b.Post("__EVENTTARGET", "BtnRun");
+            string id = Regex.Match(b.Html, @"btaskId=([0-9a-f-]{36})").Groups[1].Value;
+            var poll = site.NewBrowser();
+            for (int i = 0; i < 60 && (i == 0 || poll.Html.Contains("<State>Running</State>")); i++)
+            {
+                Thread.Sleep(300);
+                poll.Get("/Common/GetBackgroupTaskState.aspx?taskid=" + id);
+            }
+            b.Post("__EVENTTARGET", "ModalDialog1", "ModalDialog1_ReturnValue", answer);
+        }
+
+        [Fact]
+        public void ExtensionPropertiesAreImportedAndAnUnknownEmployeeIsRefused()
+        {
+            DataModiTests.AddEmployee(9205, "朱五", "F005");
+            try
+            {
+                var b = LogOn();
+                b.Get("/DataModi/ExtpropertyImportForm.aspx?property=学历&KeyFields=emp_name");
+                Import(b, "朱五", "硕士", "Success");
+                Assert.Equal("硕士", Scalar("select xl from ext_学历 where emp_id=9205"));
+                Assert.Contains("导入成功", b.Html);
+                Import(b, "朱无", "研究生", "Error");
+                Assert.Contains("朱无,找不到", b.Html);
+                Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from ext_学历 where xl='研究生'")));
+            }
+            finally { Remove(9205); }
+        }
+    }
+}
