@@ -23,9 +23,9 @@ INSERT INTO DepartmentUnFix VALUES (1, NULL, NULL, 0, 0, 0, 0, 0, NULL, '2000-01
 INSERT INTO Section VALUES (1, '会计科', 1, 0, '', 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
   (2, '人事科', 2, 0, '', 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
 INSERT INTO EmployeeFix VALUES
-  (1, '张三', 1, 1, 1, '', '', 'A001', '110101198001011234', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
-  (2, '李四', 1, 1, 1, '', '', 'A002', '110101198102021234', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
-  (3, '王五', 2, 2, 2, '', '', 'B001', '110101195003031234', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
+  (1, '张三', 1, 1, 1, '', '', 'A001', '110101198001011234', '1', '1', '1990-07-01', '11', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
+  (2, '李四', 1, 1, 1, '', '', 'A002', '110101198102021234', '1', '1', '1995-07-01', '', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
+  (3, '王五', 2, 2, 2, '', '', 'B001', '110101195003031234', '', '', '1970-07-01', '', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
 INSERT INTO EmployeeUnFix VALUES (1, '', 0, 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
   (2, '', 0, 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
   (3, '', 0, 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
@@ -284,3 +284,20 @@ INSERT INTO Menu VALUES (344, 3, 44, '扩展信息修改', '所选单位的人�
 
 -- TFGZ after-update action
 INSERT INTO Menu VALUES (930, 7, 90, '修改后动作', '对人员执行修改后的动作', '/Special/TFGZ/ActionAfterUpdateExeForm.aspx?empid=1&Action=退休', '', '', NULL);
+
+-- TFGZ employee fields that the in-service category pickers and the retirement pages read (efc08 职务工资待遇 codes in table 90)
+INSERT INTO FldConfig (fld_name, fld_stitle, fld_inuse, fld_table, fld_type, etype, bgn_date, end_date, implement_date, disable_date)
+  SELECT f.n, f.t, 'y', 'ef', f.y, e.etype_id, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'
+  FROM etypes e, (SELECT 'efc06' n, '身份' t, 'c' y UNION SELECT 'efc07', '进入单位原因', 'c' UNION SELECT 'efd01', '参加工作时间', 'd'
+  UNION SELECT 'efc08', '职务工资待遇', 'c') f WHERE e.etype_id > 0;
+INSERT INTO enum VALUES (90, '职务工资待遇', 'zwgzdy', '工资', '');
+CREATE TABLE Enum_zwgzdy LIKE Enum_xb;
+INSERT INTO Enum_zwgzdy VALUES ('11', '正处级', 0), ('12', '副处级', 1);
+-- the assessment history the retirement type page checks (khnd year, khjg result)
+INSERT INTO ExtProperty VALUES ('考核结果历史记录', '', 1, 1, 'n');
+INSERT INTO SubFldCfg VALUES ('考核结果历史记录', 'khnd', 'c', '4', '考核年度', '考核年度', 0, '', 0, 'y', 'y', 0),
+  ('考核结果历史记录', 'khjg', 'c', '10', '考核结果', '考核结果', 0, '', 0, 'y', 'y', 1);
+CREATE TABLE ext_考核结果历史记录 (emp_id INT NOT NULL, implement_date DATETIME, disable_date DATETIME, khnd VARCHAR(4) NULL, khjg VARCHAR(10) NULL);
+INSERT INTO ext_考核结果历史记录 VALUES (1, '2026-01-01', '9999-12-31', '2025', '1');
+-- TFGZ retirement (在职转离退休): the chosen employee's type and date, then the conversion
+INSERT INTO Menu VALUES (931, 7, 91, '在职转离退休', '张三转为离退休人员', '/UIP/Task.aspx?task=在职转离退休&empids=1', '', '', NULL);

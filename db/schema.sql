@@ -34,6 +34,7 @@ CREATE TABLE FldConfig (fld_name VARCHAR(50), fld_stitle VARCHAR(100), fld_ltitl
 -- Employees, departments, sections (and their history copies)
 CREATE TABLE EmployeeFix (emp_id INT, emp_name VARCHAR(50), dept_id INT, sec_id INT, etype_id INT,
   emp_password VARCHAR(50), efa01 VARCHAR(50), efc02 VARCHAR(50), efc05 VARCHAR(50),
+  efc06 VARCHAR(50), efc07 VARCHAR(50), efd01 DATETIME, efc08 VARCHAR(50),
   bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
 CREATE TABLE EmployeeUnFix (emp_id INT, euc00 VARCHAR(50), eun16 DECIMAL(18,2), eun22 DECIMAL(18,2),
   bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);

@@ -188,5 +188,80 @@ namespace Salary.Tests
                     + "delete from ParamInst68 where div_2<>'1'; delete from ParamDivScale where param_div_id=48 and scale_C<>'1'");
             }
         }
+
+        [Theory]
+        [InlineData("行政在职类别")]
+        [InlineData("事业在职类别")]
+        public void InServiceCategoryIsChosenFromThePersonsEntryAndWorkDate(string title)
+        {
+            var b = LoggedOn();
+            b.Get(Url(title));
+            b.PostBack("Textbutton2");
+            Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+            Assert.Equal("/", b.Location.AbsolutePath);
+        }
+
+        [Fact]
+        public void RetirementTypeNeedsLastYearsAssessment()
+        {
+            var b = LoggedOn();
+            b.Get(Url("在职转离退休"));
+            Assert.Equal("/Special/TFGZ/NewEmpRetireLTxType.aspx", b.Location.AbsolutePath);
+            Assert.Contains("正处级", b.Html);
+            b.Post("LtxDate", "20280101", "Button1", "确定");
+            Assert.Contains("请将该人员考核结果补充完毕", b.Html);
+            b.Post("LtxDate", "2026-6", "Button1", "确定");
+            Assert.Contains("日期格式不正确", b.Html);
+            b.Post("LtxDate", "20260601", "Button1", "确定");
+            Assert.Equal("/", b.Location.AbsolutePath);
+        }
+
+        [Fact]
+        public void EtypeReportChoiceEndsWithTheWorkingEtypes()
+        {
+            var b = LoggedOn();
+            b.Get(Url("转正离退花名册"));
+            b.Post("Button2", "离退");
+            Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+            Assert.Equal("/", b.Location.AbsolutePath);
+        }
+
+        [Fact]
+        public void SubordinateDiskIsUploadedIntoItsUnitsFolder()
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(dir);
+            string mdb = System.IO.Path.Combine(dir, "sy.mdb");
+            var factory = (System.Data.Common.DbProviderFactory)Type.GetType("Mono.Data.Sqlite.SqliteFactory, Mono.Data.Sqlite, Version=4.0.0.0, Culture=neutral, PublicKeyToken=0738eb9f132ed756", true).GetField("Instance").GetValue(null);
+            using (var cn = factory.CreateConnection())
+            {
+                cn.ConnectionString = "Data Source=" + mdb;
+                cn.Open();
+                var cmd = cn.CreateCommand();
+                cmd.CommandText = "create table SCTAG (id text, code text); insert into SCTAG values ('1','01'); create table SCJB1 (SCJB100 text); insert into SCJB1 values ('001')";
+                cmd.ExecuteNonQuery();
+            }
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!System.IO.File.Exists(System.IO.Path.Combine(root, "Salary.Web.csproj"))) root = System.IO.Path.GetDirectoryName(root.TrimEnd('/'));
+            string dest = System.IO.Path.Combine(root, "SalaryApplicationFiles/UploadFiles/下级送盘/2026-12/财务处/事业");
+            if (System.IO.Directory.Exists(dest)) System.IO.Directory.Delete(dest, true);
+            try
+            {
+                var b = LoggedOn();
+                b.Get(Url("下级送盘"));
+                Assert.Equal("/Common/FolderUpload.aspx", b.Location.AbsolutePath);
+                string key = b.PostBody("/Common/XMLAccept.aspx", "<Files><File><Name>sy.mdb</Name><Data>" +
+                    Convert.ToBase64String(System.IO.File.ReadAllBytes(mdb)) + "</Data></File></Files>").Trim();
+                b.PostBack("btnSend", "", "TxtXml", key);
+                Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+                Assert.True(System.IO.File.Exists(System.IO.Path.Combine(dest, "sy.mdb")));
+                Assert.True(System.IO.File.Exists(System.IO.Path.Combine(dest, "SRC/sy.mdb")));
+            }
+            finally
+            {
+                System.IO.Directory.Delete(dir, true);
+                if (System.IO.Directory.Exists(dest)) System.IO.Directory.Delete(dest, true);
+            }
+        }
     }
 }

@@ -27,6 +27,12 @@ namespace Salary.DataAccess
 			get { return ID; }
 		}
 
+		/// <summary>本人在扩展属性表 name 中的现行记录</summary>
+		public ExtProperty GetExtPorperty(string name)
+		{
+			return new ExtProperties(EmpID, Context).GetProperty(name, Context);
+		}
+
 		/// <summary>人员类型</summary>
 		public EtypeData Etype
 		{

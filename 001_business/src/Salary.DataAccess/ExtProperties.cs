@@ -125,11 +125,24 @@ namespace Salary.DataAccess
 		private DataRow[] selected = new DataRow[0];
 		private DataRow current;
 
-		/// <summary>按条件选出现行的记录（按编号排列）</summary>
-		public void Select(string filter)
+		/// <summary>按条件选出现行的记录（按编号排列），返回选出的条数</summary>
+		public int Select(string filter)
 		{
 			selected = rows.Select(filter, "sort_index");
 			current = null;
+			return selected.Length;
+		}
+
+		/// <summary>当前记录中项目（项目名或描述）的值</summary>
+		public object this[string name]
+		{
+			get
+			{
+				for (int i = 0; i < et.Fields.Count; i++)
+					if (et.Fields[i].Desc == name)
+						name = et.Fields[i].Name;
+				return current[name] is DBNull ? "" : current[name];
+			}
 		}
 
 		/// <summary>选中的最后一条记录成为当前记录；没有选出记录时返回 false</summary>

@@ -56,7 +56,9 @@ namespace Salary.Common.Field
 		Employee = EmployeeFix,
 		UnCommonUseForEmployee = EmployeeUnFix,
 		Department = DepartmentFix,
-		UnCommonUseForDepartMent = DepartmentUnFix
+		UnCommonUseForDepartMent = DepartmentUnFix,
+		// 按人员取其人员类型（LXXZForm 的 QuickIDs）
+		Employee_baseinfo = Etype
 	}
 
 	/// <summary>

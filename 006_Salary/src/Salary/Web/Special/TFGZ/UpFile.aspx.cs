@@ -164,8 +164,8 @@ namespace Salary.Web.Special.TFGZ
 					return;
 				}
 				path=(string)dir;
-				if(!path.EndsWith("\\"))
-					path+="\\";
+				if(!path.EndsWith("/"))
+					path+="/";
 				if(File.Exists(path+"tag.txt"))
 					fileType=FileType.JG;
 				else
@@ -241,8 +241,8 @@ namespace Salary.Web.Special.TFGZ
 				return;
 			}
 			Salary.Common.Context.Context cont=new Salary.Common.Context.WebContext(Page);
-			string destPath=SystemFramework.ApplicationConfiguration.ApplicationFilePath+"\\UploadFiles\\下级送盘\\";
-			destPath+=Fetch.Common.DateFormat.Format(Salary.Common.Time.TimeController.CurrentDate(cont),"yyyy-MM")+"\\"+dwmc+"\\";
+			string destPath=SystemFramework.ApplicationConfiguration.ApplicationFilePath+"/UploadFiles/下级送盘/";
+			destPath+=Fetch.Common.DateFormat.Format(Salary.Common.Time.TimeController.CurrentDate(cont),"yyyy-MM")+"/"+dwmc+"/";
 			try
 			{
 				switch(this.fileType)
@@ -270,7 +270,7 @@ namespace Salary.Web.Special.TFGZ
 				}
 				if(!Directory.Exists(destPath))
 					Directory.CreateDirectory(destPath);
-				destPath+="\\";
+				destPath+="/";
 				if(!Directory.Exists(destPath+"SRC"))
 					Directory.CreateDirectory(destPath+"SRC");
 				//保存上报文件地址,供返回上报结果页面使用
@@ -278,12 +278,12 @@ namespace Salary.Web.Special.TFGZ
 				if(this.fileType!=FileType.SY)
 				{
 					File.Copy(@path+"Tag.txt",@destPath+"Tag.txt",true);
-					File.Copy(@path+"Tag.txt",@destPath+"SRC\\Tag.txt",true);
+					File.Copy(@path+"Tag.txt",@destPath+"SRC/Tag.txt",true);
 				}
 				this.dbFile=destPath+this.dbFile.Replace(path,"").Replace(destPath,"");//设置上报文件的路径
 				int n=Directory.GetFiles(destPath).Length;//判断路径下已有的文件个数
 				#region 生成与其不同名的电子文件
-				string filename=dbFile.Substring(dbFile.LastIndexOf(@"\")+1,dbFile.LastIndexOf(@".")-dbFile.LastIndexOf(@"\")-1);
+				string filename=dbFile.Substring(dbFile.LastIndexOf("/")+1,dbFile.LastIndexOf(@".")-dbFile.LastIndexOf("/")-1);
 				string newName=string.Empty;
 				if(n==0)
 				{
@@ -306,7 +306,7 @@ namespace Salary.Web.Special.TFGZ
 						}
 					}
 				}
-				File.Copy(@dbFile.Replace(destPath,path),@dbFile.Replace(destPath,destPath+@"SRC\"),true);
+				File.Copy(@dbFile.Replace(destPath,path),@dbFile.Replace(destPath,destPath+"SRC/"),true);
 				if(newName!=null && newName!=string.Empty && newName!="")
 					dbFile=dbFile.Replace(filename,newName);
 				#endregion
