@@ -57,7 +57,7 @@ namespace Salary.Tests
         public void An_employee_whose_unit_is_gone_is_not_restored()
         {
             Clear();
-            Db.Scalar("insert into EmployeeFixHis values (96,'周八',99,0,1,'','','C096','','2000-01-01','2026-11-30','2000-01-01','9999-12-31')");
+            Db.Scalar("insert into EmployeeFixHis values (96,'周八',99,0,1,'','','C096','','','',NULL,'','2000-01-01','2026-11-30','2000-01-01','9999-12-31')");
             var b = site.NewBrowser();
             Assert.True(b.LogOn("admin", "admin"));
             b.Get("/BackupRestore/RestoreEmp.aspx");

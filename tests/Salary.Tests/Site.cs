@@ -108,13 +108,18 @@ http {{ access_log off; client_body_temp_path {run};
             for (int i = 0; i + 1 < fields.Length; i += 2) form[Name(fields[i], form.Keys)] = fields[i + 1];
             var action = Regex.Match(Html, @"<form[^>]*action=""([^""]*)""", RegexOptions.IgnoreCase).Groups[1].Value;
             return Send(new HttpRequestMessage(HttpMethod.Post, new Uri(Location, WebUtility.HtmlDecode(action)))
-                { Content = new FormUrlEncodedContent(form) });
+                { Content = Encoded(form) });
         }
 
         /// <summary>Raises a control's postback event (__doPostBack(target, argument)).</summary>
         public string PostBack(string target, string argument = "", params string[] fields) =>
             Post(new[] { "__EVENTTARGET", Name(target, Regex.Matches(Html, @"__doPostBack\((?:'|&#39;)([^'&]+)").Cast<Match>().Select(m => m.Groups[1].Value)),
                 "__EVENTARGUMENT", argument }.Concat(fields).ToArray());
+
+        // FormUrlEncodedContent refuses a value over 65519 characters (a long __VIEWSTATE)
+        static HttpContent Encoded(IEnumerable<KeyValuePair<string, string>> form) =>
+            new StringContent(string.Join("&", form.Select(kv => WebUtility.UrlEncode(kv.Key) + "=" + WebUtility.UrlEncode(kv.Value))),
+                System.Text.Encoding.UTF8, "application/x-www-form-urlencoded");
 
         static string Name(string id, IEnumerable<string> names) =>
             names.FirstOrDefault(n => n == id) ?? names.FirstOrDefault(n => n.EndsWith("$" + id) || n.EndsWith(":" + id) || n.EndsWith("_" + id)) ?? id;
@@ -138,7 +143,7 @@ http {{ access_log off; client_body_temp_path {run};
         {
             var form = Fields();
             for (int i = 0; i + 1 < fields.Length; i += 2) form[fields[i]] = fields[i + 1];
-            var r = http.SendAsync(new HttpRequestMessage(HttpMethod.Post, FormAction()) { Content = new FormUrlEncodedContent(form) }).Result;
+            var r = http.SendAsync(new HttpRequestMessage(HttpMethod.Post, FormAction()) { Content = Encoded(form) }).Result;
             Location = r.RequestMessage.RequestUri;
             return r.Content.ReadAsByteArrayAsync().Result;
         }
@@ -148,7 +153,7 @@ http {{ access_log off; client_body_temp_path {run};
         {
             var form = new Dictionary<string, string>();
             for (int i = 0; i + 1 < fields.Length; i += 2) form[fields[i]] = fields[i + 1];
-            return http.SendAsync(new HttpRequestMessage(HttpMethod.Post, new Uri(Location, path)) { Content = new FormUrlEncodedContent(form) })
+            return http.SendAsync(new HttpRequestMessage(HttpMethod.Post, new Uri(Location, path)) { Content = Encoded(form) })
                 .Result.Content.ReadAsStringAsync().Result;
         }
 
