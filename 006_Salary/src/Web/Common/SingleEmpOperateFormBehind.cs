@@ -293,7 +293,7 @@ namespace Salary.Web.Common
                     }
                     if (!opItems[i].IsConditionNull())
                     {
-                        checkInfo.AddtionalCondition = new Expression(opItems[i].Condition);
+                        checkInfo.AddtionalCondition = new Salary.Common.Expression.Expression(opItems[i].Condition);
                     }
                     exists = checkInfo.QuickIDs(Salary.Common.Field.DataTable.EmployeeFix, context).Length > 0;
                     ht[key] = exists;
@@ -412,7 +412,7 @@ namespace Salary.Web.Common
                     }
                     if (!actions[i].IsConditionNull())
                     {
-                        checkInfo.AddtionalCondition = new Expression(actions[i].Condition);
+                        checkInfo.AddtionalCondition = new Salary.Common.Expression.Expression(actions[i].Condition);
                     }
 
                     exists = checkInfo.QuickIDs(Salary.Common.Field.DataTable.EmployeeFix, context).Length > 0;

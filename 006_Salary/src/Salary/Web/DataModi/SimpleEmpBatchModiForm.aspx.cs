@@ -12,12 +12,9 @@ using Salary.UIP;
 using Salary.Common.Context;
 using Salary.Common.Etype;
 using Salary.DataAccess;
-using Salary.DataModi.Archive;
 using Salary.DataModi.Form;
 using Salary.DataModi.ExtPropertyBatchModi;
-using Salary.DataModi.Condition;
 using Salary.Common.Field;
-using Salary.Common.Util;
 using Salary.Common.Time;
 using Salary.Common.Expression;
 using Salary.Common.Enum;
@@ -26,7 +23,7 @@ using Fetch.WebControls;
 using Fetch.Common;
 using Salary.Query;
 using System.Xml;
-using Salary.Web.Special.LANLEFEN;
+using Salary.Web.Special.TFGZ;
 using Salary.SystemFramework;
 
 namespace Salary.Web.DataModi

@@ -73,7 +73,7 @@ namespace Salary.Web.DataModi
 					EmpListModule1.SetRuntimeInfo(ri);
 				}
 
-				Query.QueryResult qr=Query.QueryExecutor.BaseInfo(ri,wc);
+				Salary.Query.QueryResult qr=Salary.Query.QueryExecutor.BaseInfo(ri,wc);
 
 				if(qr!=null)
 				{

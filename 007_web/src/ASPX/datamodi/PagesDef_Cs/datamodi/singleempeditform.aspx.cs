@@ -16,7 +16,7 @@ namespace ASPX.datamodi
 			ASPX.datamodi.singleformmodule_ascx __ctrl;
 
 			SingleFormModule1 = new ASPX.datamodi.singleformmodule_ascx();
-			__ctrl = SingleFormModule1;
+			__ctrl = (ASPX.datamodi.singleformmodule_ascx)SingleFormModule1;
 			SingleFormModule1.InitializeAsUserControl(Page);
 			__ctrl.ID = "SingleFormModule1";
 			__ctrl.Visible = false;
@@ -28,7 +28,7 @@ namespace ASPX.datamodi
 			ASPX.datamodi.extinfomodule_ascx __ctrl;
 
 			ExtInfoModule1 = new ASPX.datamodi.extinfomodule_ascx();
-			__ctrl = ExtInfoModule1;
+			__ctrl = (ASPX.datamodi.extinfomodule_ascx)ExtInfoModule1;
 			ExtInfoModule1.InitializeAsUserControl(Page);
 			__ctrl.ID = "ExtInfoModule1";
 			__ctrl.Visible = false;
@@ -40,7 +40,7 @@ namespace ASPX.datamodi
 			ASPX.datamodi.singleaddextinfomodule_ascx __ctrl;
 
 			SingleAddExtInfoModule1 = new ASPX.datamodi.singleaddextinfomodule_ascx();
-			__ctrl = SingleAddExtInfoModule1;
+			__ctrl = (ASPX.datamodi.singleaddextinfomodule_ascx)SingleAddExtInfoModule1;
 			SingleAddExtInfoModule1.InitializeAsUserControl(Page);
 			__ctrl.ID = "SingleAddExtInfoModule1";
 			__ctrl.Visible = false;
