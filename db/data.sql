@@ -281,6 +281,10 @@ INSERT INTO Menu VALUES (344, 3, 44, '扩展信息修改', '所选单位的人�
   (347, 3, 47, '执行扩展属性批量修改', '对所选单位的人员执行保存的扩展属性批量修改', '/DataModi/ExtPropBatchEditDisplayForm.aspx?deptid=1', '', '', NULL),
   (348, 3, 48, '批量增加学历', '为所选单位的人员批量增加扩展信息“学历”', '/DataModi/SimpleExtInfoBatchModiForm.aspx?property=学历&deptid=1', '', '', NULL),
   (349, 3, 49, '扩展属性导入', '把 Excel 中的扩展属性导入到已有人员', '/DataModi/ExtpropertyImportForm.aspx', '', '', NULL);
+-- Single-employee operations, complex edit, form batch modification (menu 350-352)
+INSERT INTO Menu VALUES (350, 3, 40, '单人操作', '选人员，分页修改其基本信息、学历，执行删除、恢复等操作', '/Common/SingleEmpOperateForm.aspx?CommandParameter=单人操作&deptid=1', '', '', NULL),
+  (351, 3, 41, '综合数据修改', '所选单位的人员逐个修改“人员基本信息”与学历', '/DataModi/ComplexDataModiForm.aspx?form=6f1c2a50-0000-4000-8000-000000000001&property=学历&deptid=1', '', '', NULL),
+  (352, 3, 42, '表单批量修改', '按界面“人员基本信息”批量修改所选单位的人员，然后执行修改后动作', '/DataModi/SimpleEmpBatchModiForm.aspx?formid=6f1c2a50-0000-4000-8000-000000000001&deptid=1&action=批量修改', '', '', NULL);
 
 -- TFGZ after-update action
 INSERT INTO Menu VALUES (930, 7, 90, '修改后动作', '对人员执行修改后的动作', '/Special/TFGZ/ActionAfterUpdateExeForm.aspx?empid=1&Action=退休', '', '', NULL);

@@ -569,7 +569,7 @@ namespace Salary.Web.Common
                 {
                     i = i + "&notmastered=yes";
                 }
-                return base.Request.ApplicationPath + i;
+                return base.Request.ApplicationPath.TrimEnd('/') + i;
             }
             return "";
         }
@@ -705,11 +705,11 @@ namespace Salary.Web.Common
             string url;
             if (action.URL.IndexOf("?") > 0)
             {
-                url = this.Page.Request.ApplicationPath + action.URL + "&empid=" + this.EmpID + "&notmastered=yes";
+                url = this.Page.Request.ApplicationPath.TrimEnd('/') + action.URL + "&empid=" + this.EmpID + "&notmastered=yes";
             }
             else
             {
-                url = this.Page.Request.ApplicationPath + action.URL + "?empid=" + this.EmpID + "&notmastered=yes";
+                url = this.Page.Request.ApplicationPath.TrimEnd('/') + action.URL + "?empid=" + this.EmpID + "&notmastered=yes";
             }
             string paramete = "";
             string actionScript = "";
