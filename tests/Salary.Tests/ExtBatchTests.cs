@@ -95,19 +95,44 @@ namespace Salary.Tests
         }
 
         [Fact]
-        public void SavedBatchModificationIsExecutedOnTheChosenEmployees()
+        public void SavedBatchModificationIsExecutedAndItsFormulaOverridesTheCommonItemWhereItsConditionHolds()
         {
             DataModiTests.AddEmployee(9202, "沈二", "F002");
+            DataModiTests.AddEmployee(9206, "秦六", "F006");
             var b = LogOn();
             try
             {
-                DefineBatch(b, "补中专", "中专");
-                b.Get("/DataModi/ExtPropBatchEditDisplayForm.aspx?property=学历&batchName=补中专&empids=9202");
+                DefineBatch(b, "按编号", "中专");
+                b.PostBack("WebTab1", "1");
+                b.Post("__EVENTTARGET", "BtnFormulaNew");
+                b.Post("__EVENTTARGET", "BtnItemCondition");
+                b.PostBack("ExpressionEditor1$TextButton1", "", "ExpressionEditor1$HidExp", "efc02 = &apos;F006&apos;");
+                b.Post("__EVENTTARGET", "BtnFormulaAddItem");
+                b.PostBack("Textbutton2");
+                b.PostBack("ExpressionEditor1$TextButton1", "", "ExpressionEditor1$HidExp", "&apos;本科&apos;");
+                b.Post("__EVENTTARGET", "BtnSave");
+                b.Get("/DataModi/ExtPropBatchEditDisplayForm.aspx?property=学历&batchName=按编号&empids=9202,9206");
                 b.Post("__EVENTTARGET", "BtnExecute");
                 Assert.Equal("中专", Scalar("select xl from ext_学历 where emp_id=9202"));
+                Assert.Equal("本科", Scalar("select xl from ext_学历 where emp_id=9206"));
                 Assert.Contains("修改成功", b.Html);
             }
-            finally { File.Delete(Definition("补中专")); Remove(9202); }
+            finally { File.Delete(Definition("按编号")); Remove(9202); Remove(9206); }
+        }
+
+        [Fact]
+        public void BatchAddInCoverModeReplacesTheCurrentRecords()
+        {
+            DataModiTests.AddEmployee(9207, "尤七", "F007");
+            Scalar("insert into ext_学历 values (9207,'2000-01-01','9999-12-31','初中')");
+            try
+            {
+                var b = LogOn();
+                b.Get("/DataModi/SimpleExtInfoBatchModiForm.aspx?property=学历&empids=9207&SupplementMode=no");
+                b.Post("__EVENTTARGET", "TextButton1", "Input0", "大学");
+                Assert.Equal("大学", Scalar("select group_concat(xl) from ext_学历 where emp_id=9207 and disable_date='9999-12-31'"));
+            }
+            finally { Remove(9207); }
         }
 
         [Fact]
