@@ -1,4 +1,6 @@
 using System.IO;
+using System.Text.RegularExpressions;
+using System.Threading;
 using Xunit;
 
 namespace Salary.Tests
@@ -25,14 +27,16 @@ namespace Salary.Tests
             b.Post(button, text);
         }
 
+        /// <summary>unit 9 with employee 90, whose August 2026 lies in the history tables</summary>
+        const string August = "insert into DepartmentFixHis values (9,'历史处',0,'','009','',0,0,'2000-01-01','2026-11-30','2000-01-01','9999-12-31');"
+            + "insert into DepartmentUnFixHis values (9,NULL,NULL,0,0,0,0,0,NULL,'2026-08-01','2026-08-31','2026-08-01','9999-12-31');"
+            + "insert into EmployeeFixHis values (90,'赵六',9,0,1,'','','C001','','','',NULL,'','2000-01-01','2026-11-30','2000-01-01','9999-12-31');"
+            + "insert into EmployeeUnFixHis values (90,'',1234.5,0,'2026-08-01','2026-08-31','2026-08-01','9999-12-31')";
+
         [Fact]
         public void A_month_of_history_is_unloaded_to_a_file_and_loaded_back()
         {
-            // unit 9 with employee 90, whose August 2026 lies in the history tables
-            History("insert into DepartmentFixHis values (9,'历史处',0,'','009','',0,0,'2000-01-01','2026-11-30','2000-01-01','9999-12-31');"
-                + "insert into DepartmentUnFixHis values (9,NULL,NULL,0,0,0,0,0,NULL,'2026-08-01','2026-08-31','2026-08-01','9999-12-31');"
-                + "insert into EmployeeFixHis values (90,'赵六',9,0,1,'','','C001','','','',NULL,'','2000-01-01','2026-11-30','2000-01-01','9999-12-31');"
-                + "insert into EmployeeUnFixHis values (90,'',1234.5,0,'2026-08-01','2026-08-31','2026-08-01','9999-12-31')");
+            History(August);
             var b = site.NewBrowser();
             Assert.True(b.LogOn("admin", "admin"));
             Choose(b, "Export", "Btn2_ok", "卸载");
@@ -42,6 +46,38 @@ namespace Salary.Tests
             Choose(b, "ImportMonth", "Btn3_ok", "恢复");
             Assert.Equal(1234.5m, Db.Scalar("select eun16 from EmployeeUnFixHis where emp_id=90 and bgn_date='2026-08-01'"));
             Assert.Equal(1L, Db.Scalar("select count(*) from DepartmentUnFixHis where dept_id=9"));
+            History(null);
+        }
+
+        [Fact]
+        public void History_files_are_zipped_for_download_deleted_and_uploaded_back()
+        {
+            History(August);
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            Choose(b, "Export", "Btn2_ok", "卸载");
+
+            b.Post("RBLFirst", "Zip", "Button1_ok", "下一步");
+            b.Post("RadioButtonList1", "Zip", "Btn_5_OK", "确定");
+            string task = Regex.Match(b.Html, @"ShowBT\('([0-9a-f-]{36})'").Groups[1].Value;
+            var poll = site.NewBrowser();
+            for (int i = 0; i < 60 && !poll.Get("/Common/GetBackgroupTaskState.aspx?taskid=" + task).Contains("<State>Completed</State>"); i++)
+                Thread.Sleep(500);
+            b.Post("__EVENTTARGET", "BTPostBack", "__EVENTARGUMENT", "ZipSuccess");
+            byte[] zip = b.GetBytes(Regex.Match(b.Html, @"ifr_myajax_hdf'\).src='([^']*)'").Groups[1].Value);
+            Assert.True(zip.Length > 2 && zip[0] == 'P' && zip[1] == 'K');
+
+            b.Post("RBLFirst", "Zip", "Button1_ok", "下一步");
+            b.Post("RadioButtonList1", "Delete", "Btn_5_OK", "确定");
+            b.PostBack("Btn_5_OK", "ConfirmDelete");
+            b.Post("RBLFirst", "ImportMonth", "Button1_ok", "下一步");
+            Assert.DoesNotContain("2026年8月", b.Html);
+
+            b.Get("/BackupRestore/HistoryDataForm.aspx");
+            b.Post("RBLFirst", "UnZip", "Button1_ok", "下一步");
+            b.PostFile("InputFile", "history.his.zip", zip, "Btn_6_OK", "上传");
+            Choose(b, "ImportMonth", "Btn3_ok", "恢复");
+            Assert.Equal(1234.5m, Db.Scalar("select eun16 from EmployeeUnFixHis where emp_id=90 and bgn_date='2026-08-01'"));
             History(null);
         }
     }

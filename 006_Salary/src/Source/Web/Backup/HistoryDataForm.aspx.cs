@@ -457,7 +457,7 @@ namespace Salary.Web.BackupRestore
             Guid key = Guid.NewGuid();
             Session["FileInfo" + key] = fi;
 
-            string Url = Request.ApplicationPath + "/Common/FileDownload.aspx?key=" + key;
+            string Url = Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx?key=" + key;
             if (fname != "")
                 Url += "&FileName=" + fname;
             return Url;
