@@ -426,6 +426,9 @@ namespace Salary.Tests
                 b.PostBack("BtnExecute");
                 Assert.EndsWith("/Query/ExcelFormat.aspx", b.Location.AbsolutePath);
                 Assert.Matches(new Regex("李四.*财务处.*2026-11-01.*李四.*人事处.*2026-12-01", RegexOptions.Singleline), b.Html);
+                b.Get("/Query/DataComparerDefineListForm.aspx");
+                b.PostBack(Target(b.Html, @"调动比较</a>.*?__doPostBack\(&#39;([^&]*Textbutton5)&#39;"));
+                Assert.Equal(0L, Db.Scalar("select count(*) from datacomparedefine where name='调动比较'"));
             }
             finally
             {
@@ -454,6 +457,31 @@ namespace Salary.Tests
             finally
             {
                 Db.Scalar("delete from report where name='工资汇总'");
+            }
+        }
+
+        [Fact]
+        public void ValidationFromTheMenuListsTheRowsItsQueriesFind()
+        {
+            var b = LoggedOn();
+            string url = Target(b.Html, @"(/Query/ValidateExecuteForm.aspx\?[^&]*)&#39;");
+            Db.Scalar("update employeefix set sec_id=0 where emp_id=3");
+            try
+            {
+                b.Get(url);
+                string task = Target(b.Html, @"backgroundTaskId='([0-9a-f-]{36})'");
+                for (int i = 0; i < 60 && b.Location.AbsolutePath.EndsWith("ValidateExecuteForm.aspx"); i++)
+                {
+                    Thread.Sleep(500);
+                    b.Post("__EVENTARGUMENT", task);
+                }
+                Assert.Equal("/Query/DefaultFormat.aspx", b.Location.AbsolutePath);
+                Assert.Contains("王五", b.Html);
+                Assert.DoesNotContain("张三", b.Html);
+            }
+            finally
+            {
+                Db.Scalar("update employeefix set sec_id=2 where emp_id=3");
             }
         }
 
