@@ -38,23 +38,18 @@ namespace Salary.Feedback
 
 			Parameter param = new Parameter(int.Parse(this.KeyValue),"");
 			object obj;
-			for(int i=0;i<4;i++)
+			DataRow[] _divs=source.Tables["ParameterDiv"].Select("","div_index");
+			for(int i=0;i<_divs.Length;i++)
 			{
-				obj=header.Rows[0][2+i];
+				obj=_divs[i]["param_div_id"];
 				if(obj is DBNull)
 					break;
 				ParamDiv div = new ParamDiv((int)obj);
-				DataTable ParamDiv=source.Tables["ParamDiv"];
-				DataRow[] _divs=ParamDiv.Select("param_div_id="+obj);
-
-				div.DataType = new SupportedType((string)_divs[0]["param_div_type"]);
 				param.Divs.Add(div);
 			}
-			obj=header.Rows[0][6];
-			if(!(obj is DBNull))
+			foreach(DataRow val in source.Tables["ParameterVal"].Select("","val_index"))
 			{
-				param.Vals.Clear();
-				param.Vals.FromString(((string)obj).Trim());
+				param.SetVal(param.Vals.Count+1,(string)val["val_name"],new SupportedType((string)val["data_type"]),val["val_len"] as string);
 			}
 
 

@@ -115,9 +115,10 @@ namespace Salary.Tests
         {
             var b = site.NewBrowser();
             Assert.True(b.LogOn("admin", "admin"));
+            Db.Scalar("insert into ext_学历 values (2, '2026-12-01', '9999-12-31', '博士'), (2, '2026-12-01', '9999-12-31', '硕士')");
             byte[] disk = BuildDisk(b);
-            Assert.True(disk.Length > 4 && disk[0] == 'P' && disk[1] == 'K', "a zip is downloaded");
-            Db.Scalar("update EmployeeFix set efc02='X9' where emp_id=2");
+            Assert.True(disk.Length > 4 && disk[0] == (byte)80, System.Text.Encoding.UTF8.GetString(disk));
+            Db.Scalar("update EmployeeFix set efc02='X9' where emp_id=2; delete from ext_学历 where emp_id=2");
 
             b.Get(Task("接收上报", "FeedbackType=" + Uri.EscapeDataString("审批")));
             b.PostFile(U(b, "InputFile"), "disk.zip", disk, "__EVENTTARGET", PostTarget(b, "TextButton1"));
@@ -130,6 +131,8 @@ namespace Salary.Tests
             Thread.Sleep(5000);
             Assert.Contains("State=\"Success\"", b.Get(behind + "&Command=ReceiveOK&taskId=" + receive));
             Assert.Equal("A002", Db.Scalar("select efc02 from EmployeeFix where emp_id=2"));
+            Assert.Equal("博士,硕士", Db.Scalar("select group_concat(xl order by xl) from ext_学历 where emp_id=2"));
+            Db.Scalar("delete from ext_学历 where emp_id=2");
         }
 
         [Fact]
@@ -188,6 +191,33 @@ namespace Salary.Tests
             back.Accept(context);
             Assert.Contains("版本不符合", back.ErrorMessage.Single());
             Assert.NotEqual("9.1", context.ExecuteScalar("select parameter_value from ApplicationParameter where parameter_name='版本'"));
+        }
+
+        [Fact]
+        public void ParameterTableBagBringsItsDefinitionAndRows()
+        {
+            Context context = NewContext();
+            const string drop = "delete from Parameter where parameter_id=901; delete from ParameterDiv where parameter_id=901;"
+                + " delete from ParameterVal where parameter_id=901; delete from ParameterInstance where parameter_id=901; drop table if exists ParamInst901";
+            Db.Scalar(drop + "; insert into Parameter values (901, '交换测试表', '测试'); insert into ParameterDiv values (901, 1, 1);"
+                + " insert into ParameterVal values (901, 1, '标准', 'a', '', 0);"
+                + " insert into ParameterInstance values (901, 901, '2000-01-01', 'ParamInst901', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');"
+                + " create table ParamInst901 (div_1 VARCHAR(100), val_1 DECIMAL(18,2)); insert into ParamInst901 values ('1', 300.5), ('2', 120)");
+            string bag = Path.Combine(ApplicationConfiguration.ApplicationFilePath, "Temp", Guid.NewGuid() + ".exchange");
+            Exchange e = Exchange.GetBlank(bag);
+            e.AddEntity("标准表", "901", "交换测试表");
+            e.SetComment(new DTOComment { Version = "", NeedVersions = new string[0] });
+            e.Generate(context);
+            Assert.Empty(e.ErrorMessage);
+            Db.Scalar(drop);
+
+            Exchange back = new Exchange(bag);
+            back.Accept(context);
+            Assert.Empty(back.ErrorMessage);
+            Assert.Equal("标准", Db.Scalar("select val_name from ParameterVal where parameter_id=901"));
+            Assert.Equal(300.5m, Convert.ToDecimal(Db.Scalar("select val_1 from ParamInst901 where div_1='1'")));
+            Assert.Equal(2L, Db.Scalar("select count(*) from ParamInst901"));
+            Db.Scalar(drop);
         }
 
         [Fact]

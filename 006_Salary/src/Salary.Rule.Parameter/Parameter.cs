@@ -203,14 +203,5 @@ namespace Salary.Rule.Parameter
 		{
 			return List.Add(val);
 		}
-
-		/// <summary>从 UnSchemedFieldCollection 的字符串形式（交换包中的结果定义）读入</summary>
-		public void FromString(string value)
-		{
-			Salary.Common.Field.UnSchemedFieldCollection fields = new Salary.Common.Field.UnSchemedFieldCollection();
-			fields.FromString(value);
-			for (int i = 0; i < fields.Count; i++)
-				Add(new ParameterVal(fields[i].Name, fields[i].DataType, fields[i].Len));
-		}
 	}
 }

@@ -40,6 +40,7 @@ namespace Salary.Feedback
             IDbCommand querycomm = context.GetCommand();
             querycomm.CommandText = "select * from " + tabName;
             DataTable dt2 = context.db.FillSchema(querycomm, SchemaType.Source, SS, tabName);
+            dt2.Columns.Add("sort_index", typeof(int));
 
             if (!framenode.IsConditionNull() && framenode.Condition != "" && framenode.Condition != null)
             {
@@ -72,6 +73,7 @@ namespace Salary.Feedback
 
             int lastempid = 0;
             bool AddAll = false;
+            int sortIndex = 0;
 
             while (context.Reader.Read())
             {
@@ -87,6 +89,7 @@ namespace Salary.Feedback
                 if (lastempid == 0 || lastempid != empid)
                 {
                     lastempid = empid;
+                    sortIndex = 0;
                     AddAll = false;
                     DataRow[] empinforows = EmpInfo.Select("emp_id=" + empid);
                     if (empinforows.Length > 0)
@@ -99,6 +102,7 @@ namespace Salary.Feedback
                     }
                 }
 
+                drow["sort_index"] = ++sortIndex;
                 bool CholeRow = false;
 
                 if (AddAll)
