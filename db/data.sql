@@ -305,3 +305,9 @@ CREATE TABLE ext_考核结果历史记录 (emp_id INT NOT NULL, implement_date D
 INSERT INTO ext_考核结果历史记录 VALUES (1, '2026-01-01', '9999-12-31', '2025', '1');
 -- TFGZ retirement (在职转离退休): the chosen employee's type and date, then the conversion
 INSERT INTO Menu VALUES (931, 7, 91, '在职转离退休', '张三转为离退休人员', '/UIP/Task.aspx?task=在职转离退休&empids=1', '', '', NULL);
+-- TFGZ 增资表 (ZZBPreForm's detail report ReportConfig/增资表): the pay-rise rows of 06工资审批表数据信息 by person
+INSERT INTO query VALUES ('00000000-0000-0000-0000-000000000932', '增资人员', '增资表', '*0', 0, 0, '', 2, NULL, NULL);
+INSERT INTO query_instance VALUES ('00000000-0000-0000-0000-000000009321', '00000000-0000-0000-0000-000000000932', 0, '增资人员', 'ext.bblx=''工资变动''', '', '', 'dept_id,emp_id', '06工资审批表数据信息', 'all', 0, '', '1900-01-01', '9999-12-31', '1900-01-01', '9999-12-31');
+INSERT INTO query_item VALUES ('00000000-0000-0000-0000-000000009321', 0, '姓名', 'emp_name', 0, '', 0, ''),
+  ('00000000-0000-0000-0000-000000009321', 1, '单位', 'dept_name', 0, '', 0, ''),
+  ('00000000-0000-0000-0000-000000009321', 2, '执行日期', 'ext.zxrq', 0, '', 0, '');

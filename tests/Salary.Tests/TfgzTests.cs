@@ -162,6 +162,10 @@ namespace Salary.Tests
                 b.Get(Url("增资表"));
                 Assert.Equal("/Special/TFGZ/ZZBPreForm.aspx", b.Location.AbsolutePath);
                 Assert.Matches("财务处.*2026年12月", System.Text.RegularExpressions.Regex.Replace(b.Html, "<[^>]+>|\\s", ""));
+                b.PostBack("deptname");
+                Assert.Equal("/Common/FileDownload.aspx", b.Location.AbsolutePath);
+                var sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(new System.IO.MemoryStream(b.GetBytes("/Common/FileDownload.aspx"))).GetSheet("增资表");
+                Assert.Equal("张三", sheet.GetRow(2).GetCell(0).StringCellValue);
             }
             finally
             {
