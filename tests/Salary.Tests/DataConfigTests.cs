@@ -27,6 +27,11 @@ namespace Salary.Tests
             return m.Groups[1].Value;
         }
 
+        /// <summary>The postback target of the link <paramref name="id"/> in the grid row showing <paramref name="text"/>.</summary>
+        static string RowTarget(Browser b, string text, string id) =>
+            Regex.Match(Regex.Match(b.Html, "<tr[^>]*>(?:(?!</tr>).)*" + text + ".*?</tr>", RegexOptions.Singleline).Value,
+                @"__doPostBack\(&#39;([^&]*" + id + ")&#39;").Groups[1].Value;
+
         static string Field(Browser b, string id) => b.Fields().Keys.First(k => k.EndsWith("$" + id) || k == id);
 
         static int Count(string sql) => Convert.ToInt32(Db.Scalar(sql));
@@ -41,7 +46,7 @@ namespace Salary.Tests
         }
 
         [Fact]
-        public void EtypeIsAddedUnderItsParentWithTheParentsFields()
+        public void EtypeIsAddedUnderItsParentWithTheParentsFieldsRenamedStoppedAndOpensItsFields()
         {
             var b = LogOn();
             b.Get("/DataConfig/EtypeManagerForm.aspx");
@@ -50,6 +55,17 @@ namespace Salary.Tests
             int id = Convert.ToInt32(Db.Scalar("select etype_id from etypes where etype_name='临时工' and etype_parent=1"));
             Assert.Equal(Count("select count(*) from FldConfig where etype=1"), Count("select count(*) from FldConfig where etype=" + id));
             Assert.Contains(id + ".临时工", b.Get("/DataConfig/EtypeManagerForm.aspx"));
+
+            b.Post(tree + "_Command", "RenameOk", tree + "_Select1", id.ToString(), "TxtEtypeName", "临时聘用");
+            b.Post(tree + "_Command", "Stop", tree + "_Select1", id.ToString());
+            Assert.Equal("y", Db.Scalar("select stoped from etypes where etype_id=" + id));
+            b.Post(tree + "_Command", "RenameOk", tree + "_Select1", id.ToString(), "TxtEtypeName", "停用后改名");   // a stopped type keeps its name
+            b.Post(tree + "_Command", "Stop", tree + "_Select1", id.ToString());
+            Assert.Equal("n", Db.Scalar("select stoped from etypes where etype_id=" + id));
+            Assert.Equal("临时聘用", Db.Scalar("select etype_name from etypes where etype_id=" + id));
+            b.Post(tree + "_Command", "FieldConfig", tree + "_Select1", id.ToString());
+            Assert.EndsWith("/DataConfig/FieldManagerForm.aspx", b.Location.AbsolutePath);
+            Assert.Equal("etype=" + id, b.Location.Query.TrimStart('?'));
             Db.Scalar("delete from FldConfig where etype=" + id);
             Db.Scalar("delete from etypes where etype_id=" + id);
         }
@@ -88,7 +104,7 @@ namespace Salary.Tests
         }
 
         [Fact]
-        public void CodeTableIsAddedWithAnItemAndABadTableNameIsRefused()
+        public void CodeTableIsAddedWithItemsMovedAndDeletedAndABadTableNameIsRefused()
         {
             var b = LogOn();
             b.Get("/_Enum/EnumListForm.aspx");
@@ -101,23 +117,38 @@ namespace Salary.Tests
             b.Post("__EVENTTARGET", Target(b, "lbtAdd"));
             b.Post("__EVENTTARGET", Target(b, "lbtOK"), Field(b, "txtEnum_Name"), "民族", Field(b, "txtEnum_Table"), "mz", Field(b, "txtEnum_Category"), "人员");
             Assert.Contains("EnumEditForm.aspx", b.Location.AbsolutePath);
-            b.Post("__EVENTTARGET", Target(b, "lbtAdd"));
-            b.Post("__EVENTTARGET", Target(b, "lbtOK"), Field(b, "txtCode"), "01", Field(b, "txtText"), "汉族");
+            foreach (var item in new[] { "01 汉族", "02 回族", "03 满族" })
+            {
+                b.Post("__EVENTTARGET", Target(b, "lbtAdd"));
+                b.Post("__EVENTTARGET", Target(b, "lbtOK"), Field(b, "txtCode"), item.Split(' ')[0], Field(b, "txtText"), item.Split(' ')[1]);
+            }
+            b.Post("__EVENTTARGET", RowTarget(b, "回族", "lbtUp"));
+            b.Post("__EVENTTARGET", RowTarget(b, "满族", "lbtDelete"));
             b.Post("__EVENTTARGET", Target(b, "BtnSave"));
-            Assert.Equal("汉族", Db.Scalar("select Text from Enum_mz where Code='01'"));
+            Assert.Equal("回族,汉族", Db.Scalar("select group_concat(Text order by sort) from Enum_mz"));
             Db.Scalar("drop table Enum_mz");
             Db.Scalar("delete from enum where enum_table='mz'");
         }
 
         [Fact]
-        public void MemoIsAddedAndListed()
+        public void MemoIsAddedEditedAndDeletedAndOneWithoutContentIsRefused()
         {
             var b = LogOn();
             string name = "备忘" + Guid.NewGuid().ToString("N").Substring(0, 6);
             b.Get("/Memo/MemoManager.aspx");
             b.Post("__EVENTTARGET", Target(b, "LbtAdd"));
+            b.Post("__EVENTTARGET", Target(b, "LbtOk"), Field(b, "TxtName"), name, Field(b, "TxtContent"), "", Field(b, "TxtDate"), "2026-12-25");
+            Assert.Contains("请输入属性", b.Html);
+            Assert.DoesNotContain(name, b.Get("/Memo/MemoManager.aspx"));
+            b.Post("__EVENTTARGET", Target(b, "LbtAdd"));
             b.Post("__EVENTTARGET", Target(b, "LbtOk"), Field(b, "TxtName"), name, Field(b, "TxtContent"), "月底前发放", Field(b, "TxtDate"), "2026-12-25");
             Assert.Contains(name, b.Get("/Memo/MemoManager.aspx"));
+
+            b.Post("__EVENTTARGET", RowTarget(b, name, "LbtEdit"));
+            b.Post("__EVENTTARGET", Target(b, "LbtOk"), Field(b, "TxtContent"), "月底前发放完毕");
+            Assert.Contains("月底前发放完毕", b.Get("/Memo/MemoManager.aspx"));
+            b.Post("__EVENTTARGET", RowTarget(b, name, "LbtDelete"));
+            Assert.DoesNotContain(name, b.Get("/Memo/MemoManager.aspx"));
         }
 
         [Fact]
@@ -134,6 +165,26 @@ namespace Salary.Tests
             var del = Regex.Match(row, @"__doPostBack\(&#39;([^&]*lbtDelete)&#39;").Groups[1].Value;
             b.Post("__EVENTTARGET", del);
             Assert.Equal(0, Count("select count(*) from ErrorMessage where error_id=" + id));
+        }
+
+        [Fact]
+        public void ErrorsOfOneSenderAreDeletedByDateRange()
+        {
+            Db.Scalar("insert into ErrorMessage (login_name,login_real_name,error_message,error_date,error_title) values " +
+                "('errtest','测试员','a','2020-01-05','一月错误'), ('errtest','测试员','b','2020-03-01','三月错误'), ('errother','他人','c','2020-01-06','他人错误')");
+            try
+            {
+                var b = LogOn();
+                b.Get("/Common/ErrorMessage/ErrorMessageForm.aspx");
+                b.Post("__EVENTTARGET", Target(b, "lbtDleAll"));
+                b.Post("__EVENTTARGET", Target(b, "DeleteError1$BtnOk"), Field(b, "ddlLogon"), "errtest",
+                    Field(b, "DeleteError1$TxtBeginDate"), "20200101", Field(b, "DeleteError1$TxtEndDate"), "20200131");
+                Assert.Equal("他人错误,三月错误", Db.Scalar("select group_concat(error_title order by error_date) from ErrorMessage where login_name in ('errtest','errother')"));
+            }
+            finally
+            {
+                Db.Scalar("delete from ErrorMessage where login_name in ('errtest','errother')");
+            }
         }
     }
 }
