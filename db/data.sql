@@ -226,7 +226,8 @@ INSERT INTO Menu VALUES (900, 7, 1, '事业补贴种类', '事业补贴种类：
   (920, 7, 21, '核对上报单位', '读取上报文件，核对站点名称', '/UIP/Task.aspx?task=核对上报单位&FeedbackType=审批', '', '', NULL),
   (921, 7, 22, '拆分单位编码', '读取上报文件，拆分单位代码为统计上级', '/UIP/Task.aspx?task=拆分单位编码&FeedbackType=审批', '', '', NULL),
   (922, 7, 23, '人员编号', '为所选人员编号', '/UIP/Task.aspx?task=人员编号', '', '', NULL),
-  (923, 7, 24, '参数表列表', '', '/Special/TFGZ/XJParamListForm.aspx', '', '', NULL);
+  (923, 7, 24, '参数表列表', '', '/Special/TFGZ/XJParamListForm.aspx', '', '', NULL),
+  (990, 7, 90, '增资表(ZS)', 'ZS版增资、转正、新进人员表', '/UIP/Task.aspx?task=ZS增资表', '', '', NULL);
 -- The department fields SYBTDeptEditForm and XZBTDeptEditForm read and set by their titles (0 = not set)
 INSERT INTO FldConfig (fld_name, fld_stitle, fld_inuse, fld_table, fld_type, etype, bgn_date, end_date, implement_date, disable_date)
   VALUES ('dun04', '事业基数计算方式', 'y', 'du', 'n', 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),

@@ -75,6 +75,28 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void FieldSelectAndExpressionEditorGetTheirFieldsAndTranslationFromTheDemoMethods()
+        {
+            var b = LogOn();
+            var time = Time(b);
+            Assert.Contains("Salary.Web.AjaxNet.DemoMethods.GetCommonFields=function", b.Html);
+            var qi = Los(Call(b, "GetQuery", "queryId", "", "time", time));
+            var ext = Los(Call(b, "GetExtField", "qi", qi));
+            string Demo(string method, params string[] args)
+            {
+                var answer = b.PostTo("/csharpwrapper/Salary.Web.AjaxNet.DemoMethods,Salary.Web.ashx?_method=" + method, args);
+                Assert.EndsWith(",\"error\":null}", answer);
+                return answer;
+            }
+            var fields = Demo("GetCommonFields", "etypes", "+1", "time", time, "fixFieldsInclude", "true", "dataType", "", "table", "", "sortBy", "name", "str_extField", ext);
+            Assert.Contains("人员编号", fields);
+            Assert.Contains("emp_name", fields);
+            Assert.DoesNotContain("emp_name", Demo("GetCommonFields", "etypes", "+1", "time", time, "fixFieldsInclude", "false", "dataType", "", "table", "", "sortBy", "name", "str_extField", ext));
+            Assert.Contains("人员编号 等于 '1'", Demo("Translate", "exp", "efc02 = '1'", "etype", "+1", "time", time, "str_extField", ext));
+            Assert.Contains("在职人员", Demo("EtypeSelectionDesc", "etypes", "+1"));
+        }
+
+        [Fact]
         public void AProtectedQueryIsSavedOnlyByItsManager()
         {
             var admin = LogOn();

@@ -38,5 +38,23 @@ namespace Salary.Tests
             Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
             Assert.DoesNotContain("Exception", b.Html);
         }
+
+        [Fact]
+        public void ZSPayRiseBuilderFromTheMenuCountsApprovalsByUnitAndMonth()
+        {
+            Db.Scalar("insert into Ext_06工资审批表数据信息 (emp_id,implement_date,disable_date,bblx,n03,zxrq) values (1,'2026-11-01','9999-12-31','工资变动',1,'2026-11-01')");
+            try
+            {
+                var b = site.NewBrowser();
+                Assert.True(b.LogOn("admin", "admin"));
+                b.Get((string)Db.Scalar("select url from Menu where title='增资表(ZS)'"));
+                Assert.Equal("/Special/TFGZ/ZSZZBPreForm.aspx", b.Location.AbsolutePath);
+                Assert.Matches("财务处.*2026年11月", System.Text.RegularExpressions.Regex.Replace(b.Html, "<[^>]+>|\\s", ""));
+            }
+            finally
+            {
+                Db.Scalar("delete from Ext_06工资审批表数据信息 where bblx='工资变动' and implement_date='2026-11-01'");
+            }
+        }
     }
 }
