@@ -53,12 +53,13 @@ namespace Salary.Tests
         [Fact]
         public void WebUserLogsOnByUnitAndNameAndTheLogonIsLogged()
         {
+            long before = Convert.ToInt64(Db.Scalar("select count(*) from WebLogin_Log where uid=1"));
             var b = site.NewBrowser();
             b.Get("/Special/TFGZ/WebLogon.aspx");
             b.PostBack("drpDepts", "", "drpDepts", "财务处");
             b.Post("drpUsers", "1", "TxtPassword", "1234", "BtnLogin", "登录");
             Assert.Contains("系统管理", b.Html);
-            Assert.Equal(1L, Db.Scalar("select count(*) from WebLogin_Log where uid=1"));
+            Assert.Equal(before + 1, Convert.ToInt64(Db.Scalar("select count(*) from WebLogin_Log where uid=1")));
         }
 
         [Fact]
