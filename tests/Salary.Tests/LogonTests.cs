@@ -71,5 +71,42 @@ namespace Salary.Tests
             Assert.True(b.LogOn("admin", "admin"));
             Assert.Contains("升级出现错误", b.Get("/DefaultBehind.aspx?Command=Init"));
         }
+
+        [Fact]
+        public void HomePageQueryPanelRunsThePredefinedTaskQueryForItsRoleOnly()
+        {
+            // the two predefined task queries the panels run (ids fixed in DefaultBehind), the second for the coming months
+            foreach (var q in new[] { "00000000-3487-4b2a-9e5b-6fb20963f47c", "00000000-3487-4b2a-9e5b-6fb20963f47d" })
+                Db.Scalar($"insert into query values ('{q}','本月提醒','','*0',0,0,'',2,NULL,NULL); insert into query_instance values ('{q.Replace("00000000-", "00000001-")}','{q}',0,'本月提醒','','','','dept_id,emp_id','','all',0,'','1900-01-01','9999-12-31','1900-01-01','9999-12-31');"
+                    + $" insert into query_item values ('{q.Replace("00000000-", "00000001-")}',0,'姓名','emp_name',0,'',0,'')");
+            Db.Scalar("insert into Role values (18,'工作提醒',''); insert into LogonRole values ('clerk',18)");
+            try
+            {
+                var clerk = site.NewBrowser();
+                Assert.True(clerk.LogOn("clerk", "clerk"));
+                Assert.Contains("本月需要进行的工作提醒", clerk.Get("/DefaultBehind.aspx?Command=Init"));
+                Assert.Contains("未来几个月需要进行的工作", clerk.Html);
+                Assert.Contains("张三", clerk.Html);
+                var admin = site.NewBrowser();
+                Assert.True(admin.LogOn("admin", "admin"));
+                Assert.DoesNotContain("本月需要进行的工作提醒", admin.Get("/DefaultBehind.aspx?Command=Init"));
+            }
+            finally
+            {
+                Db.Scalar("delete from query_item where instance_id like '00000001-3487-%'; delete from query_instance where query_id like '00000000-3487-%';"
+                    + " delete from query where query_id like '00000000-3487-%'; delete from LogonRole where role_id=18; delete from Role where role_id=18");
+            }
+        }
+
+        [Fact]
+        public void ContextOnANamedDataSourceServesTheLoggedOnUserAndSendsOthersToLogon()
+        {
+            var b = site.NewBrowser();
+            b.Get("/Common/Runtime/DeptTreeModule.aspx?server=WebData");
+            Assert.Equal("/secure/logon.aspx", b.Location.AbsolutePath);
+            Assert.Contains("ReturnUrl=/Common/Runtime/DeptTreeModule.aspx", Uri.UnescapeDataString(b.Location.Query));
+            Assert.True(b.LogOn("admin", "admin"));
+            Assert.Contains("人事处", b.Get("/Common/Runtime/DeptTreeModule.aspx?server=WebData"));
+        }
     }
 }

@@ -20,6 +20,8 @@ namespace Salary.Tests
             Assert.Contains("密码更新成功", b.Html);
             Assert.True(site.NewBrowser().LogOn("user1", "5678"));
             Assert.False(site.NewBrowser().LogOn("user1", "1234"));
+            b.PostBack("BtnOk", "", "TxtPwd", "5678", "TxtNewPwd", "1234", "TxtConfirmPwd", "1234");   // put the seeded password back
+            Assert.True(site.NewBrowser().LogOn("user1", "1234"));
         }
     }
 }
