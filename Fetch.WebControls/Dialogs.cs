@@ -6,8 +6,8 @@ using System.Web.UI.WebControls;
 namespace Fetch.WebControls
 {
 	/// <summary>
-	/// 模式对话框：页面把 Visible 置为 true 时，浏览器在页面载入后打开 Url；
-	/// 对话框页设置 window.returnValue（或调用 window.opener.Fetch_ModalDialog_Return(值)）后关闭，
+	/// 模式对话框：页面把 Visible 置为 true 时，浏览器在页面载入后打开 Url（/aspnet_client/Fetch/Dialog.js 的
+	/// Fetch_Dialog 代替 showModalDialog，把它框在页面上）；对话框页设置 window.returnValue 后关闭，
 	/// 本控件把返回值回发，ReturnValue 取得它并引发 SelectOK。Visible 只管一次显示。
 	/// </summary>
 	public class ModalDialog : WebControl, IPostBackEventHandler
@@ -88,17 +88,18 @@ namespace Fetch.WebControls
 		{
 			string url = Url;
 			if (url == "") return;
-			url = ResolveUrl(url);
-			string post = ReturnsValue && Page != null ? Page.ClientScript.GetPostBackEventReference(this, "OK") : "";
+			if (url.StartsWith("~")) url = VirtualPathUtility.ToAbsolute(url);
+			if (!ReturnsValue)
+			{
+				writer.Write("<script type=\"text/javascript\">window.open('" + Js(url) + "','" + ClientID + "','" + OpenFeatures(DialogFeatures) + "');</script>");
+				return;
+			}
+			string post = Page.ClientScript.GetPostBackEventReference(this, "OK");
+			writer.Write("<script type=\"text/javascript\" src=\"" + VirtualPathUtility.ToAbsolute("~/aspnet_client/Fetch/Dialog.js") + "\"></script>");
 			writer.Write("<script type=\"text/javascript\">\n(function(){");
-			writer.Write("var id='" + ClientID + "',arg='" + Js(Parameter) + "',done=false,rv;");
-			writer.Write("function back(v){if(done)return;done=true;");
-			if (post != "")
-				writer.Write("if(v===undefined||v===null)return;var f=document.forms[0],i=document.createElement('input');i.type='hidden';i.name=id+'_ReturnValue';i.value=v;f.appendChild(i);" + post + ";");
-			writer.Write("}window.Fetch_ModalDialog_Return=back;");
-			writer.Write("function open(){var w=window.open('" + Js(url) + "',id,'" + OpenFeatures(DialogFeatures) + "');if(!w)return;");
-			writer.Write("var t=setInterval(function(){try{if(!w.dialogArguments)w.dialogArguments=arg;if(w.returnValue!==undefined)rv=w.returnValue;}catch(e){}");
-			writer.Write("if(w.closed){clearInterval(t);back(rv);}},200);}");
+			writer.Write("var id='" + ClientID + "';");
+			writer.Write("function back(v){if(v===undefined||v===null)return;var f=document.forms[0],i=document.createElement('input');i.type='hidden';i.name=id+'_ReturnValue';i.value=v;f.appendChild(i);" + post + ";}");
+			writer.Write("function open(){Fetch_Dialog('" + Js(url) + "','" + Js(DialogFeatures) + "','" + Js(Parameter) + "',back);}");
 			writer.Write("if(window.addEventListener)window.addEventListener('load',open);else open();");
 			writer.Write("})();\n</script>");
 		}

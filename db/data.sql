@@ -54,6 +54,7 @@ INSERT INTO Menu VALUES (302, 3, 3, '扩展属性表', '扩展属性表及其项
 INSERT INTO Menu VALUES (303, 3, 4, '信息代码', '通用代码表', '/_Enum/EnumListForm.aspx', '', '', NULL);
 INSERT INTO Menu VALUES (304, 8, 1, '备忘录', '', '/Memo/MemoManager.aspx', '', '', NULL);
 INSERT INTO Menu VALUES (305, 1, 10, '错误日志', '', '/Common/ErrorMessage/ErrorMessageForm.aspx', '', '', NULL);
+INSERT INTO Menu VALUES (13, 1, 11, '执行日志', '按操作员、日期、项目、人员或单位查看修改记录', '/Common/ExeInfoBrowser.aspx', '', '', NULL);
 INSERT INTO Menu VALUES (306, 3, 10, '界面管理', '数据录入界面：项目、格式、人员类型、别名', '/DataModi/FormListForm.aspx', '', '', NULL);
 INSERT INTO Menu VALUES (307, 3, 11, '多人数据修改', '按界面“人员基本信息”修改所选单位人员的数据', '/UIP/Task.aspx?task=多人数据修改&formid=6f1c2a50-0000-4000-8000-000000000001&deptid=1', '', '', NULL);
 INSERT INTO Menu VALUES (308, 3, 12, '新增人员', '按界面“人员基本信息”录入新人员', '/UIP/Task.aspx?task=新增人员&formid=6f1c2a50-0000-4000-8000-000000000001&deptid=1', '', '', NULL);
@@ -71,6 +72,8 @@ INSERT INTO FldConfig (fld_name, fld_stitle, fld_inuse, fld_table, fld_type, ety
   SELECT f.n, f.t, f.u, 'ef', f.y, e.etype_id, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'
   FROM etypes e, (SELECT 'efc02' n, '人员编号' t, 'y' u, 'c' y UNION SELECT 'efc05', '身份证号', 'y', 'c' UNION SELECT 'efa01', NULL, 'n', 'a') f
   WHERE e.etype_id > 0;
+-- The other top-level employee types the runtime-info selection offers (*3, *4 and their pairs), no fields of their own
+INSERT INTO etypes VALUES (3, '离职人员', 0, 'n', NULL), (4, '聘用人员', 0, 'n', NULL);
 UPDATE FldConfig SET fld_can_be_null='n' WHERE fld_name='efc02';
 -- Salary rules: a month-end code rule, a formula rule on 在职人员, a queue of both, a code rule calling a customer rule
 INSERT INTO rules VALUES ('00000000-0000-0000-0000-000000000401', '月末结转', '结转到下月', 1, NULL, 0, '', 1),

@@ -28,6 +28,8 @@ namespace Salary.Tests
             Assert.Contains("在职人员", b.Html);
             b.Post("TvEtype_Command", "Select", "TvEtype_Select1", "1");
             Assert.Equal("1", Hidden(b.Html, "return_etype_string"));
+            Assert.Contains("window.pp()", b.Html);
+            Assert.Contains("function pp(){window.returnValue=document.getElementById('return_etype_string').value;window.close();}", b.Html);
         }
 
         [Fact]
@@ -49,6 +51,8 @@ namespace Salary.Tests
             Assert.Contains("人事处", b.Html);
             b.Post("TVDept_Command", "Select", "TVDept_Select1", "2");
             Assert.Equal("2", Hidden(b.Html, "return_string"));
+            Assert.Contains("<Script>ppp();</script>", b.Html);
+            Assert.Contains("function ppp(){window.returnValue=document.getElementById(\"return_string\").value;window.close();}", b.Html);
             Assert.Equal("人事处", b.Get("/Common/GetDeptName.aspx?deptid=2").Trim());
         }
 
@@ -68,6 +72,7 @@ namespace Salary.Tests
             b.Get("/Common/Runtime/MultiDeptTreeModule.aspx?Value=");
             b.Post("TVDept_Command", "AddAll", "TVDept_Select1", "1");
             Assert.Equal("*1", Hidden(b.Html, "return_string"));
+            Assert.Contains("function ppp(){window.returnValue=document.getElementById('return_string').value;window.close();}", b.Html);
 
             // its keyword buttons are kept through the page's Ajax.NET method
             string url = Regex.Match(b.Html, @"__ajaxCall\('([^']+)','AddChild'").Groups[1].Value;
@@ -88,17 +93,108 @@ namespace Salary.Tests
             Assert.Contains("人事处", b.Html);
         }
 
+        /// <summary>Opens the runtime-info selection and runs its Init; gives the answer of its behind page to a command.</summary>
+        static System.Func<string, string, string> RuntimeInfo(Browser b) => RuntimeInfo(b, out _);
+
+        static System.Func<string, string, string> RuntimeInfo(Browser b, out string page)
+        {
+            page = b.Get("/Common/Runtime/RuntimeInfoForm.aspx");
+            string key = Regex.Match(b.Html, @"myAjaxKey='([^']+)'").Groups[1].Value;
+            string url = Regex.Match(b.Html, @"__myAjax\.url=""([^""]+)""").Groups[1].Value;
+            System.Func<string, string, string> command = (name, param) => b.Get(url + name + "&Param=" + param + "&MyAjaxKey=" + key);
+            command("Init", "");
+            return command;
+        }
+
         [Fact]
         public void RuntimeInfoSelectionNarrowsToOneUnit()
         {
             var b = LoggedOn();
-            b.Get("/Common/Runtime/RuntimeInfoForm.aspx");
-            string key = Regex.Match(b.Html, @"myAjaxKey='([^']+)'").Groups[1].Value;
-            string url = Regex.Match(b.Html, @"__myAjax\.url=""([^""]+)""").Groups[1].Value;
-            b.Get(url + "Init&Param=&MyAjaxKey=" + key);
-            var answer = b.Get(url + "SingleDepartment&Param=2&MyAjaxKey=" + key);
+            var command = RuntimeInfo(b);
+            var answer = command("SingleDepartment", "2");
             Assert.Contains("result=\"success\"", answer);
             Assert.Contains("人事处", answer);
+            Assert.Contains("共1人", answer);
+
+            // the unit tree dialog (its ppp() hands the chosen unit back, see ChosenUnitComesBackFromTheDeptTree…)
+            Assert.Matches(@"<a t=""dialog""[^>]*arg=""MultiDepartmentReturn[^>]*>/*/Common/Runtime/DeptTreeModule.aspx</a>", command("MultiDepartment", ""));
+            answer = command("MultiDepartmentReturn", "1");
+            Assert.Contains("财务处", answer);
+            Assert.Contains("共2人", answer);
+        }
+
+        /// <summary>Opens the page a ModalDialog framed over the opener (Dialog.js) and returns to the opener.</summary>
+        static string OpenDialog(Browser b)
+        {
+            string opener = b.Html; var at = b.Location;
+            string url = Regex.Match(opener, @"Fetch_Dialog\('([^']+)'").Groups[1].Value;
+            Assert.Contains("/aspnet_client/Fetch/Dialog.js", opener);
+            string dialog = b.Get(url);
+            b.Html = opener; b.Location = at;
+            return dialog;
+        }
+
+        [Fact]
+        public void SimpleRuntimeInfoTakesTheEtypesAndTheSectionItsDialogsReturn()
+        {
+            var b = LoggedOn();
+            b.Get("/Common/Runtime/SimpleRuntimeInfoForm.aspx");
+            b.PostBack("BtnEtype2");
+            var cover = OpenDialog(b);
+            Assert.Contains("getElementById(\"EtypeSelectPage\").contentWindow.document.getElementById(\"return_etype_string\").value;window.close()", cover);
+            Assert.Contains("document.all.EtypeSelectPage.src='EtypeSelect.aspx", cover);
+            string opener = b.Html; var at = b.Location;
+            b.Get("/Common/Etype/EtypeSelect.aspx?Value=%2B1");
+            b.Post("TvEtype_Command", "AddAll", "TvEtype_Select1", "2");
+            string es = Hidden(b.Html, "return_etype_string");
+            Assert.Equal("+1,*2", es);
+            b.Html = opener; b.Location = at;
+            b.PostBack("ModalDialog1", "", "ModalDialog1_ReturnValue", es);
+            Assert.Contains("人员类型：在职人员,离退休人员", b.Html);
+
+            b.PostBack("BtnDept2");
+            b.PostBack("ModalDialog1", "", "ModalDialog1_ReturnValue", "1");
+            b.PostBack("BtnSec2");
+            opener = b.Html; at = b.Location;
+            OpenDialog(b);
+            b.Get("/Common/Runtime/SecTreeModule.aspx?DeptID=1");
+            b.Post("TVSec_Command", "Select", "TVSec_Select1", "1");
+            Assert.Equal("1", Hidden(b.Html, "return_string"));
+            Assert.Contains("function ppp(){window.returnValue=document.getElementById('return_string').value;window.close();}", b.Html);
+            b.Html = opener; b.Location = at;
+            b.PostBack("ModalDialog1", "", "ModalDialog1_ReturnValue", "1");
+            Assert.Contains("会计科", b.Html);
+        }
+
+        [Fact]
+        public void RuntimeInfoSelectionOpensAgainOnTheEtypesChosenBefore()
+        {
+            var b = LoggedOn();
+            var command = RuntimeInfo(b, out string page);
+            Assert.Contains("<option value=\"*1,*2\">", page);
+            Assert.Contains("result=\"success\"", command("Etype", "*1,*2"));
+            var answer = command("Init", "");
+            Assert.Contains("result=\"success\"", answer);
+            Assert.Contains("*1,*2", answer);
+        }
+
+        [Fact]
+        public void RuntimeInfoConditionComesBackFromTheExpressionEditorDialog()
+        {
+            var b = LoggedOn();
+            var command = RuntimeInfo(b, out string page);
+            Assert.Contains("id=\"BtnCondition\" onclick=\"C('Condition')\"", page);
+            var dialog = Regex.Match(command("Condition", ""), @"<a t=""dialog""[^>]*arg=""ConditionReturn[^>]*>([^<]+)</a>").Groups[1].Value;
+            Assert.Contains("ExpressionEditorForm.aspx", dialog);
+            b.Get("/" + System.Net.WebUtility.HtmlDecode(dialog).TrimStart('/'));   // as Dialog.js opens it
+            Assert.Contains("<textarea id=\"ExpressionEditor_Text\"", b.Html);
+            Assert.Contains("/Common/Expression/ExpressionEditor.js", b.Html);
+            Assert.Contains("ExpressionEditor_Init();", b.Html);
+            b.PostBack("ExpressionEditor1$TextButton1", "", "ExpressionEditor1$HidExp", "efc02 = 'A001'");
+            Assert.Contains("returnValue='efc02 = \\u0027A001\\u0027';window.close();", b.Html);
+            var answer = command("ConditionReturn", System.Uri.EscapeDataString("efc02 = 'A001'"));
+            Assert.Contains("result=\"success\"", answer);
+            Assert.Contains("人员编号 等于 'A001'", answer);
             Assert.Contains("共1人", answer);
         }
 
@@ -135,6 +231,116 @@ namespace Salary.Tests
             var link = Regex.Match(b.Html, @"href=""(FileDownload\.aspx\?key=[^""]+)""").Groups[1].Value;
             Assert.NotEqual("", link);
             Assert.Contains("<SysKeywords>", b.Get("/Common/" + link));
+        }
+
+        [Fact]
+        public void ACopiedExpressionIsPastedBack()
+        {
+            var b = LoggedOn();
+            b.Get("/Common/Expression/CopyPastExpression.aspx?mode=paste");
+            b.PostBody("/Common/Expression/CopyPastExpression.aspx?mode=copy", "<Expression>efc02 = '1'</Expression>");
+            Assert.Equal("<Expression>efc02 = '1'</Expression>", b.Get("/Common/Expression/CopyPastExpression.aspx?mode=paste").Trim());
+        }
+
+        [Fact]
+        public void CoversFrameTheirPage()
+        {
+            var b = LoggedOn();
+            Assert.Contains("document.all.DeptTreePage.src='DeptTreeModule.aspx?rand=", b.Get("/Common/Runtime/DeptTreeCover.aspx"));
+            Assert.Contains("<iframe id=\"DeptTreePage\"", b.Html);
+            b.Get("/Common/DialogCover.aspx?url=/Common/GetDeptName.aspx&deptid=2");
+            Assert.Contains("<iframe id=\"CustomPage\"", b.Html);
+            Assert.Contains("document.all.CustomPage.src='/Common/GetDeptName.aspx?url=/Common/GetDeptName.aspx&deptid=2'", b.Html);
+            Assert.Contains("window.returnValue=w.returnValue;window.close();", b.Html);
+        }
+
+        [Fact]
+        public void WorkingMonthIsNotMovedBackward()
+        {
+            var b = LoggedOn();
+            b.Get("/Common/Runtime/MonthSelect.aspx");
+            string first = Regex.Match(b.Html, @"<option[^>]*value=""(\d{6})""").Groups[1].Value;
+            b.Post("DdlMonth", first, "jz", "x");
+            Assert.Contains("新设置的工资发放表执行时间必须晚于当前时间", b.Html);
+        }
+
+        [Fact]
+        public void ExecutionLogIsSearchedForTheUnitTheSingleEmpDialogReturns()
+        {
+            var b = LoggedOn();
+            Assert.Contains("/Common/ExeInfoBrowser.aspx", b.Get("/default.aspx"));
+            b.Get("/Common/ExeInfoBrowser.aspx");
+            b.PostBack("Textbutton3");
+            string opener = b.Html; var at = b.Location;
+            OpenDialog(b);
+            b.Get("/Common/Runtime/SingleEmpSelectForm.aspx");
+            string key = Regex.Match(b.Html, @"myAjaxKey='([^']+)'").Groups[1].Value;
+            string url = Regex.Match(b.Html, @"__RuntimeInfoModule_myAjax\.url=""([^""]+)""").Groups[1].Value;
+            b.PostTo(url + "Init&Param=&MyAjaxKey=" + key);
+            Assert.Contains("人事处", b.PostTo(url + "SingleDepartment&Param=2&MyAjaxKey=" + key));
+            b.Post("RadioButtonList1", "2", "btnConfirm", "确定");
+            string value = Regex.Match(b.Html, @"^<Script>returnValue = '([^']*)';window.close\(\);</Script>").Groups[1].Value;
+            Assert.Equal("Dept:2:人事处", value);
+            b.Html = opener; b.Location = at;
+            b.PostBack("ModalDialog1", "", "ModalDialog1_ReturnValue", value);
+            Assert.Contains("单位：人事处，单位ID：2", b.Html);
+            b.PostBack("BtnField");
+            Assert.Contains("机关补贴种类", b.Html);   // the field picker lists the unit's fields
+            b.Post("SelectedField", "dfn04", "SelectedFieldDesc", "机关补贴种类");
+            Assert.Matches(@"id=""[^""]*BtnField""[^>]*>\s*机关补贴种类", b.Html);
+            b.Post("BtnSearch", "搜索");
+            Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+            Assert.Contains("单位：人事处，单位ID：2", b.Html);
+        }
+
+        [Fact]
+        public void AnErrorSentFromTheErrorDialogIsLoggedForTheAdministrator()
+        {
+            var b = LoggedOn();
+            b.Get("/Common/Dialog/WebDialogErrorCover.aspx?Title=x");
+            Assert.Contains("document.all.ErrorPage.src='WebDialogError.aspx?Title=x'", b.Html);
+            Assert.Contains("id=\"btnSend\"", b.Html);
+            string title = "出错" + System.Guid.NewGuid().ToString("N").Substring(0, 6);
+            b.Post("ErrorMessage", "保存失败", "ErrorTitle", title);
+            Assert.Contains("document.getElementById(\"btnSend\").disabled=true", b.Html);
+            Assert.Equal(1, System.Convert.ToInt32(Db.Scalar("select count(*) from ErrorMessage where login_name='admin' and error_message='保存失败' and error_title='" + title + "'")));
+            Db.Scalar("delete from ErrorMessage where error_title='" + title + "'");
+        }
+
+        [Fact]
+        public void BackgroundTaskMonitorHandsTheFinishedReportBackToItsPage()
+        {
+            var b = LoggedOn();
+            b.Get("/Query/ExeReport.aspx?ReportName=人员名单");
+            b.PostBack("Button1");
+            string opener = b.Html; var at = b.Location;
+            string monitor = OpenDialog(b);
+            Assert.Contains("/scripts/progressbar.js", monitor);
+            string id = Regex.Match(monitor, @"backgroundTaskId='([0-9a-f-]{36})'").Groups[1].Value;
+            Assert.Contains("/Common/GetBackgroupTaskState.aspx?taskid=", b.Get("/scripts/progressbar.js"));
+            for (int i = 0; i < 120 && (i == 0 || b.Html.Contains("<State>Running</State>")); i++)
+            {
+                System.Threading.Thread.Sleep(500);
+                b.Get("/Common/GetBackgroupTaskState.aspx?taskid=" + id);
+            }
+            b.Html = monitor; b.Location = new System.Uri(at, Regex.Match(opener, @"Fetch_Dialog\('([^']+)'").Groups[1].Value);
+            b.Post("__EVENTTARGET", "", "__EVENTARGUMENT", id);   // as progressbar.js posts when the task stops
+            Assert.Contains("returnMessage='Success'", b.Html);
+            Assert.Contains("window.returnValue=returnMessage;window.close();", b.Html);
+            b.Html = opener; b.Location = at;
+            b.PostBack("ModalDialog2", "", "ModalDialog2_ReturnValue", "Success");
+            Assert.DoesNotContain("<html", b.Html);
+        }
+
+        [Fact]
+        public void ParameterTableIsDownloadedAsExcel()
+        {
+            var b = LoggedOn();
+            b.Get("/Rule/Param/ParamData.aspx?param_id=1");
+            b.PostBack("Imagetextbutton1");
+            Assert.Equal("/Common/Excel.aspx", b.Location.AbsolutePath);
+            Assert.Contains("<table", b.Html);
+            Assert.Contains("300", b.Html);
         }
     }
 }

@@ -91,13 +91,13 @@ namespace Salary.Tests
         [Fact]
         public void EtypeSelection_gives_the_etype_condition()
         {
-            // seed tree: 0 全部人员 with children 1 在职人员 and 2 离退休人员
+            // seed tree: 0 全部人员 with children 1 在职人员, 2 离退休人员, 3 离职人员, 4 聘用人员
             Assert.Equal("1=1", new EtypeSelection("*0").ToConditionString());
             Assert.Equal("etype_id in (1)", new EtypeSelection("+1").ToConditionString());
-            Assert.Equal("etype_id in (0,1)", new EtypeSelection("*0,-2").ToConditionString());
-            Assert.Equal("etype_id in (0,1)", new EtypeSelection("-2,*0").ToConditionString());
-            Assert.Equal("etype_id in (0,2)", new EtypeSelection("*0,/1").ToConditionString());
-            Assert.Equal("+0,+2", new EtypeSelection("*0,-1").AllEtypes.GetES().ToString());
+            Assert.Equal("etype_id in (0,1,3,4)", new EtypeSelection("*0,-2").ToConditionString());
+            Assert.Equal("etype_id in (0,1,3,4)", new EtypeSelection("-2,*0").ToConditionString());
+            Assert.Equal("etype_id in (0,2,3,4)", new EtypeSelection("*0,/1").ToConditionString());
+            Assert.Equal("+0,+2,+3,+4", new EtypeSelection("*0,-1").AllEtypes.GetES().ToString());
         }
 
         [Fact]

@@ -80,17 +80,11 @@ MyAjax.prototype.Apply = function (doc, text) {
 	}
 };
 
-// Opens url; when the window closes having set window.returnValue, ajaxName.Command(returnCommand, value, wait).
+// Opens url as a dialog (Dialog.js); when it closes having set window.returnValue, ajaxName.Command(returnCommand, value, wait).
 MyAjax.OpenDialog = function (url, param, ajaxName, returnCommand, wait) {
-	var w = window.open(url, "_blank", "width=600,height=450,resizable=yes,scrollbars=yes");
-	if (!w) return;
-	var rv;
-	var t = setInterval(function () {
-		try { if (!w.dialogArguments) w.dialogArguments = param; if (w.returnValue !== undefined) rv = w.returnValue; } catch (e) { }
-		if (w.closed) {
-			clearInterval(t);
-			var ajax = window[ajaxName];
-			if (rv !== undefined && rv !== null && ajax) ajax.Command(returnCommand, rv, wait);
-		}
-	}, 200);
+	Fetch_Dialog(url, "", param, function (rv) {
+		var ajax = window[ajaxName];
+		if (rv !== undefined && rv !== null && ajax) ajax.Command(returnCommand, rv, wait);
+	});
 };
+document.write('<script type="text/javascript" src="' + (window.__RootPath || "") + '/aspnet_client/Fetch/Dialog.js"></' + 'script>');
