@@ -342,5 +342,15 @@ namespace Salary.Tests
             Assert.Contains("<table", b.Html);
             Assert.Contains("300", b.Html);
         }
+
+        [Fact]
+        public void TimeScopeChosenInItsPopUpIsTakenByTheFieldManager()
+        {
+            var b = LoggedOn();
+            b.Get("/DataConfig/FieldManagerForm.aspx");
+            b.PostBack("BtnTimeScope");
+            b.PostBack("TimeScopeModule1$BtnOk", "", "TxtFromDate", "20250101", "TxtToDate", "20251231", "TxtViewPoint", "20251231");
+            Assert.Matches(@"id=""[^""]*BtnTimeScope""[^>]*title=""[^""]*2025", b.Html);
+        }
     }
 }
