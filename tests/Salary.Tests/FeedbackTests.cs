@@ -81,7 +81,7 @@ namespace Salary.Tests
             b.PostBack(Regex.Match(b.Html, @"__doPostBack\('([^']*)',''\);\} window.setTimeout").Groups[1].Value);
             Thread.Sleep(5000);
             return new[] { "__EVENTTARGET", Regex.Match(b.Html, @"__doPostBack\('([^']*)','OK'\)").Groups[1].Value, "__EVENTARGUMENT", "OK",
-                Regex.Match(b.Html, @"var id='([^']*)',arg=").Groups[1].Value + "_ReturnValue", "Success" };
+                Regex.Match(b.Html, @"var id='([^']*)'").Groups[1].Value + "_ReturnValue", "Success" };
         }
 
         /// <summary>Menu 自动生成上报盘: the feedback disk of the site's departments is built in the background and downloaded.</summary>
