@@ -135,11 +135,6 @@ http {{ access_log off; client_body_temp_path {run};
             return Send(new HttpRequestMessage(HttpMethod.Post, FormAction()) { Content = content });
         }
 
-        /// <summary>The form url-encoded (FormUrlEncodedContent refuses a value, such as a large __VIEWSTATE, over 65519 characters).</summary>
-        static HttpContent Encoded(Dictionary<string, string> form) =>
-            new StringContent(string.Join("&", form.Select(kv => WebUtility.UrlEncode(kv.Key) + "=" + WebUtility.UrlEncode(kv.Value))),
-                System.Text.Encoding.UTF8, "application/x-www-form-urlencoded");
-
         /// <summary>Gets a download's bytes.</summary>
         public byte[] GetBytes(string path) => http.GetByteArrayAsync(new Uri(Location ?? new Uri(site), path)).Result;
 
