@@ -3,6 +3,7 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 using Salary.Common.Context;
+using Salary.Feedback;
 using Salary.SystemFramework;
 using Xunit;
 
@@ -38,6 +39,20 @@ namespace Salary.Tests
             b.Get("/secure/logoff.aspx");
             b.Get("/Menu/MenuManagerForm.aspx");
             Assert.Contains("logon.aspx", b.Location.AbsolutePath);
+        }
+
+        [Fact]
+        public void LogoffSuspendsTheUsersRunningTask()
+        {
+            const string suspended = "select count(*) from UIPTask where login_name='clerk' and state=2";
+            long before = Convert.ToInt64(Db.Scalar(suspended));
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("clerk", "clerk"));
+            b.Get("/UIP/Task.aspx?task=工资向导");
+            Assert.Contains("请选择要做的工作", b.Html);
+            b.Get("/secure/logoff.aspx");
+            for (int i = 0; i < 20 && Convert.ToInt64(Db.Scalar(suspended)) == before; i++) System.Threading.Thread.Sleep(500);
+            Assert.Equal(before + 1, Convert.ToInt64(Db.Scalar(suspended)));
         }
 
         [Fact]
@@ -107,6 +122,34 @@ namespace Salary.Tests
             Assert.Contains("ReturnUrl=/Common/Runtime/DeptTreeModule.aspx", Uri.UnescapeDataString(b.Location.Query));
             Assert.True(b.LogOn("admin", "admin"));
             Assert.Contains("人事处", b.Get("/Common/Runtime/DeptTreeModule.aspx?server=WebData"));
+        }
+
+        [Fact]
+        public void ABagLeftForTheNextStartIsAcceptedWhenTheSiteStarts()
+        {
+            ApplicationConfiguration.OnApplicationStart(Path.Combine(site.Root, "web"));
+            string dir = Path.Combine(ApplicationConfiguration.ApplicationFilePath, "ExchangeTemp"), bag = Path.Combine(dir, "admin.exchange");
+            Directory.CreateDirectory(dir);
+            Db.Scalar("insert into Menu values (991, 8, 91, '启动时接收', '', '/default.aspx?bag=1', '', '', NULL)");
+            try
+            {
+                var e = Exchange.GetBlank(bag);
+                e.AddEntity("菜单", "991", "启动时接收");
+                e.SetComment(new DTOComment { Version = "", NeedVersions = new string[0] });
+                e.Generate(new SystemContext(new LogonBase()));
+                Db.Scalar("delete from Menu where menu_id=991");
+                File.SetLastWriteTimeUtc(Path.Combine(site.Root, "web", "Web.config"), DateTime.UtcNow);   // the site restarts
+                var b = site.NewBrowser();
+                for (int i = 0; i < 60 && (!b.LogOn("admin", "admin") || File.Exists(bag)); i++) System.Threading.Thread.Sleep(1000);
+                Assert.False(File.Exists(bag));
+                Assert.Equal("启动时接收", Db.Scalar("select title from Menu where menu_id=991"));
+                Assert.Contains("启动时接收", b.Get("/default.aspx"));
+            }
+            finally
+            {
+                Db.Scalar("delete from Menu where menu_id=991");
+                File.Delete(bag);
+            }
         }
     }
 }
