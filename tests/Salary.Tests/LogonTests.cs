@@ -130,24 +130,24 @@ namespace Salary.Tests
             ApplicationConfiguration.OnApplicationStart(Path.Combine(site.Root, "web"));
             string dir = Path.Combine(ApplicationConfiguration.ApplicationFilePath, "ExchangeTemp"), bag = Path.Combine(dir, "admin.exchange");
             Directory.CreateDirectory(dir);
-            Db.Scalar("insert into Menu values (991, 8, 91, '启动时接收', '', '/default.aspx?bag=1', '', '', NULL)");
+            Db.Scalar("insert into Menu values (9901, 8, 91, '启动时接收', '', '/default.aspx?bag=1', '', '', NULL)");
             try
             {
                 var e = Exchange.GetBlank(bag);
-                e.AddEntity("菜单", "991", "启动时接收");
+                e.AddEntity("菜单", "9901", "启动时接收");
                 e.SetComment(new DTOComment { Version = "", NeedVersions = new string[0] });
                 e.Generate(new SystemContext(new LogonBase()));
-                Db.Scalar("delete from Menu where menu_id=991");
+                Db.Scalar("delete from Menu where menu_id=9901");
                 File.SetLastWriteTimeUtc(Path.Combine(site.Root, "web", "Web.config"), DateTime.UtcNow);   // the site restarts
                 var b = site.NewBrowser();
                 for (int i = 0; i < 60 && (!b.LogOn("admin", "admin") || File.Exists(bag)); i++) System.Threading.Thread.Sleep(1000);
                 Assert.False(File.Exists(bag));
-                Assert.Equal("启动时接收", Db.Scalar("select title from Menu where menu_id=991"));
+                Assert.Equal("启动时接收", Db.Scalar("select title from Menu where menu_id=9901"));
                 Assert.Contains("启动时接收", b.Get("/default.aspx"));
             }
             finally
             {
-                Db.Scalar("delete from Menu where menu_id=991");
+                Db.Scalar("delete from Menu where menu_id=9901");
                 File.Delete(bag);
             }
         }
