@@ -71,7 +71,7 @@ namespace Salary.Tests
         }
 
         [Fact]
-        public void FreeFieldIsTakenIntoUseForTheChosenEtype()
+        public void FreeFieldIsTakenIntoUseForTheChosenEtypeAndStopped()
         {
             var b = LogOn();
             b.Get("/DataConfig/FieldManagerForm.aspx?etype=2");
@@ -81,6 +81,9 @@ namespace Salary.Tests
             Assert.Equal("y", Db.Scalar("select fld_inuse from FldConfig where fld_name='efa01' and etype=2 and fld_stitle='退休补贴'"));
             Assert.Equal("n", Db.Scalar("select fld_inuse from FldConfig where fld_name='efa01' and etype=1 and fld_stitle is null"));
             Assert.Contains("退休补贴", b.Html);
+            b.Post("__EVENTTARGET", Target(b, "BtnAddField"), "__EVENTARGUMENT", "efa01");   // the field's button opens it for editing
+            b.Post("__EVENTTARGET", Target(b, "FieldEditModule1$BtnStop"));
+            Assert.Equal("n", Db.Scalar("select fld_inuse from FldConfig where fld_name='efa01' and etype=2"));
             Db.Scalar("update FldConfig set fld_inuse='n', fld_stitle=null where fld_name='efa01'");
         }
 
