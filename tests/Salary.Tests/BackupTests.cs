@@ -94,5 +94,18 @@ namespace Salary.Tests
                 Db.Scalar("delete from report where id='restore-marker'");
             }
         }
+
+        [Fact]
+        public void The_backup_pages_refuse_a_backup_without_a_name_and_a_restore_without_a_zip()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            b.Get("/BackupRestore/BackupRestore.aspx");
+            b.Post("txt_BakFileName", " ", "btnBackup", "备份");
+            Assert.Contains("请提供备份文件名！", b.Html);
+            b.Get("/BackupRestore/FileRestore.aspx");
+            b.Post("Hidden1", "backup.sql", "BtnSubmit", "确定");
+            Assert.Contains("请选择正确的恢复数据库！", b.Html);
+        }
     }
 }

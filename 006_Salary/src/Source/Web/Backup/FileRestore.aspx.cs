@@ -143,7 +143,7 @@ namespace Salary.Web.BackupRestore
                 Dialog1.ShowMessage("请选择正确的恢复数据库！");
                 return;
             }
-            string RestoreFile = TextBoxHiddenTwo.Value.Trim().ToString().ToLower();
+            string RestoreFile = TextBoxHiddenTwo.Value.Trim().ToString();
             string FileName = Path.GetFileName(filename);
             int position = FileName.LastIndexOf(".");
             FileName = FileName.Substring(0, position);
