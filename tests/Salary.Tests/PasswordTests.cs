@@ -14,6 +14,10 @@ namespace Salary.Tests
             var b = site.NewBrowser();
             Assert.True(b.LogOn("user1", "1234"));
             b.Get("/Purview/ChangeUserPwdForm.aspx");
+            b.PostBack("BtnOk", "", "TxtPwd", "1234", "TxtNewPwd", "5678", "TxtConfirmPwd", "5679");
+            Assert.Contains("新密码与确认密码不同", b.Html);
+            b.PostBack("BtnOk", "", "TxtPwd", "1234", "TxtNewPwd", "56'78", "TxtConfirmPwd", "56'78");
+            Assert.Contains("新密码中请不要包含以下字符", b.Html);
             b.PostBack("BtnOk", "", "TxtPwd", "wrong", "TxtNewPwd", "5678", "TxtConfirmPwd", "5678");
             Assert.Contains("密码输入错误", b.Html);
             b.PostBack("BtnOk", "", "TxtPwd", "1234", "TxtNewPwd", "5678", "TxtConfirmPwd", "5678");
