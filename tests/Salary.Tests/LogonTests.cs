@@ -55,13 +55,19 @@ namespace Salary.Tests
             Assert.Equal(before + 1, Convert.ToInt64(Db.Scalar(suspended)));
         }
 
+        /// <summary>"user#password" encoded as the portal does for ?PWD= (DES with the EncodeSettings key and IV).</summary>
+        static string Des(string text)
+        {
+            var des = new DESCryptoServiceProvider().CreateEncryptor(Encoding.UTF8.GetBytes("Salary01"), Encoding.UTF8.GetBytes("Wellatec"));
+            var plain = Encoding.UTF8.GetBytes(text);
+            return Uri.EscapeDataString(Convert.ToBase64String(des.TransformFinalBlock(plain, 0, plain.Length)));
+        }
+
         [Fact]
         public void SingleSignOnWithTheDesEncodedPassword()
         {
-            var des = new DESCryptoServiceProvider().CreateEncryptor(Encoding.UTF8.GetBytes("Salary01"), Encoding.UTF8.GetBytes("Wellatec"));
-            var plain = Encoding.UTF8.GetBytes("admin#admin");
             var b = site.NewBrowser();
-            b.Get("/secure/logon.aspx?PWD=" + Uri.EscapeDataString(Convert.ToBase64String(des.TransformFinalBlock(plain, 0, plain.Length))));
+            b.Get("/secure/logon.aspx?PWD=" + Des("admin#admin"));
             Assert.Contains("系统管理", b.Html);
         }
 
@@ -75,6 +81,22 @@ namespace Salary.Tests
             b.Post("drpUsers", "1", "TxtPassword", "1234", "BtnLogin", "登录");
             Assert.Contains("系统管理", b.Html);
             Assert.Equal(before + 1, Convert.ToInt64(Db.Scalar("select count(*) from WebLogin_Log where uid=1")));
+        }
+
+        [Fact]
+        public void WebUserLogsOnByCodeOrByDesSingleSignOnAndAWrongPasswordIsRefused()
+        {
+            const string logged = "select count(*) from WebLogin_Log where uid=1";
+            long before = Convert.ToInt64(Db.Scalar(logged));
+            var b = site.NewBrowser();
+            b.Get("/Special/TFGZ/WebLogon.aspx");
+            b.PostBack("rblLoginType", "", "rblLoginType", "2");
+            b.Post("tbUserID", "1", "TxtPassword", "4321", "BtnLogin", "登录");
+            Assert.DoesNotContain("系统管理", b.Html);
+            b.Post("tbUserID", "1", "TxtPassword", "1234", "BtnLogin", "登录");
+            Assert.Contains("系统管理", b.Html);
+            Assert.Contains("系统管理", site.NewBrowser().Get("/Special/TFGZ/WebLogon.aspx?PWD=" + Des("1#1234")));
+            Assert.Equal(before + 2, Convert.ToInt64(Db.Scalar(logged)));
         }
 
         [Fact]
