@@ -74,11 +74,38 @@ namespace Salary.Tests
             b.Get("/Purview/UserManagerForm.aspx");
             b.PostBack("BtnSave", "", "TxtName", "", "TxtRealName", "无名");
             Assert.Contains("新用户必须输入登录名", b.Html);
+            b.PostBack("BtnSave", "", "TxtName", "clerk", "TxtRealName", "重名", "TxtPwd", "pw", "TxtPwdAgain", "pw");
+            Assert.Contains("该用户名已存在", b.Html);
+            b.PostBack("BtnSave", "", "TxtName", "zhao", "TxtRealName", "赵六", "TxtPwd", "", "TxtPwdAgain", "");
+            Assert.Contains("新用户必须输入密码", b.Html);
+            Assert.Equal(0, Count("select count(*) from Logon where login_name='zhao'"));
             b.Post("SelectItems1$ListNotOwned", "2", "SelectItems1$Button1", "3");
             b.PostBack("BtnSave", "", "TxtName", "zhao", "TxtRealName", "赵六", "TxtPwd", "pw", "TxtPwdAgain", "pw");
             Assert.Equal("赵六", Db.Scalar("select real_name from Logon where login_name='zhao'"));
             Assert.Equal(1, Count("select count(*) from LogonRole where login_name='zhao' and role_id=2"));
             Assert.True(site.NewBrowser().LogOn("zhao", "pw"));
+        }
+
+        [Fact]
+        public void UserEditorSavesAUsersPropertyAndRefusesOneWithoutValue()
+        {
+            Db.Scalar("insert into Logon values ('propuser', 'DefaultLogin', '属性用户', 'x', '')");
+            try
+            {
+                var b = LogOn();
+                b.Get("/Purview/UserManagerForm.aspx?User_Name=propuser");
+                b.PostBack("WebTab1", "1");
+                b.PostBack(Target(b, "增加"));
+                b.PostBack(Target(b, "确定"), "", Field(b, "TxtExtProp"), "工号", Field(b, "TxtValue"), "");
+                Assert.Contains("必须输入值", b.Html);
+                b.PostBack(Target(b, "确定"), "", Field(b, "TxtExtProp"), "工号", Field(b, "TxtValue"), "A01");
+                b.PostBack("BtnSave");
+                Assert.Equal("工号|c|A01", ((string)Db.Scalar("select ext_props from Logon where login_name='propuser'")).Trim('~'));
+            }
+            finally
+            {
+                Db.Scalar("delete from Logon where login_name='propuser'");
+            }
         }
 
         [Fact]
