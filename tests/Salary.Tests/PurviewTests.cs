@@ -182,6 +182,22 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void ScopeEditorOpensThePurviewTabsOnlyOfASavedScopeAndDeletesIt()
+        {
+            var b = LogOn();
+            b.Get("/Purview/ScopeManagerForm.aspx");
+            b.PostBack("WebTab1", "1");
+            Assert.Contains("请先保存当前范围", b.Html);
+            b.PostBack("BtnSave", "", "TxtName", "临时范围", "TxtDesc", "");
+            Assert.Equal(1, Count("select count(*) from Scope where scope_name='临时范围'"));
+            b.PostBack("WebTab1", "2");
+            Assert.Contains("<th scope=\"col\">计算方法</th><th scope=\"col\">执行</th><th scope=\"col\">修改</th>", b.Html);   // the rules' object purviews
+            b.PostBack("BtnDelete");
+            Assert.EndsWith("/Purview/ScopeListForm.aspx", b.Location.AbsolutePath);
+            Assert.Equal(0, Count("select count(*) from Scope where scope_name='临时范围'"));
+        }
+
+        [Fact]
         public void PurviewListShowsThePurviews()
         {
             var b = LogOn();
