@@ -139,6 +139,28 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void RoleAndPurviewEditorsSaveACopyAndDeleteIt()
+        {
+            var b = LogOn();
+            b.Get("/Purview/RoleManagerForm.aspx?Role_id=2");
+            b.PostBack("BtnSaveAs", "", "TxtName", "录入员副本");
+            int role = Convert.ToInt32(Db.Scalar("select role_id from Role where role_name='录入员副本'"));
+            Assert.Equal(Count("select count(*) from RolePurview where role_id=2"), Count("select count(*) from RolePurview where role_id=" + role));
+            Assert.Equal("录入员", Db.Scalar("select role_name from Role where role_id=2"));
+            b.Get("/Purview/RoleManagerForm.aspx?Role_id=" + role);
+            b.PostBack("BtnDelete");
+            Assert.Equal(0, Count("select count(*) from Role where role_id=" + role));
+
+            b.Get("/Purview/PurviewManagerForm.aspx?Purview_id=2");
+            b.PostBack("BtnSaveAs", "", "TxtName", "数据录入副本");
+            int purview = Convert.ToInt32(Db.Scalar("select purview_id from Purview where purview_name='数据录入副本'"));
+            Assert.Equal("数据录入", Db.Scalar("select purview_name from Purview where purview_id=2"));
+            b.Get("/Purview/PurviewManagerForm.aspx?Purview_id=" + purview);
+            b.PostBack("BtnDelete");
+            Assert.Equal(0, Count("select count(*) from Purview where purview_id=" + purview));
+        }
+
+        [Fact]
         public void LoginClassListShowsTheClassesAndSetsAllowedAndBasicRoles()
         {
             var b = LogOn();
