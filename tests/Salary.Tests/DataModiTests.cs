@@ -289,78 +289,101 @@ namespace Salary.Tests
         [Fact]
         public void SingleEmployeeOperationsShowTheEmployeesTabsAndActions()
         {
-            AddEmployee(9201, "卫五", "F001");
+            AddEmployee(9221, "卫五", "F001");
             try
             {
                 var b = LogOn();
                 Assert.Contains("/Common/SingleEmpOperateForm.aspx", b.Html);
-                b.Get("/Common/SingleEmpOperateForm.aspx?CommandParameter=单人操作&empid=9201");
+                b.Get("/Common/SingleEmpOperateForm.aspx?CommandParameter=单人操作&empid=9221");
                 string url = Regex.Match(b.Html, @"__myAjax.url=""([^""]*)""").Groups[1].Value + "{0}&Param={1}&MyAjaxKey=" + Regex.Match(b.Html, @"__myAjax\.myAjaxKey='([^']+)'").Groups[1].Value;
                 string init = b.Get(string.Format(url, "Init", ""));
                 Assert.True(init.Contains("卫五"), init);
                 Assert.Contains("删除人员", init);
-                Assert.Contains("SingleEmpEditForm.aspx?notmastered=yes&amp;mode=SingleForm&amp;empid=9201&amp;formid=" + FormId, init);
+                Assert.Contains("SingleEmpEditForm.aspx?notmastered=yes&amp;mode=SingleForm&amp;empid=9221&amp;formid=" + FormId, init);
                 string tab = b.Get(string.Format(url, "SetTab", "学历"));
-                Assert.Contains("mode=ExtInfo&amp;empid=9201&amp;property=学历", tab);
+                Assert.Contains("mode=ExtInfo&amp;empid=9221&amp;property=学历", tab);
                 string action = b.Get(string.Format(url, "Action", "Delete"));
-                Assert.Contains("modalAction('/UIP/Task.aspx?task=删除人员&amp;empid=9201", action);
+                Assert.Contains("modalAction('/UIP/Task.aspx?task=删除人员&amp;empid=9221", action);
             }
-            finally { RemoveEmployee(9201); }
+            finally { RemoveEmployee(9221); }
         }
 
         [Fact]
         public void SingleEmployeeIsEditedThroughTheFormOfItsTab()
         {
-            AddEmployee(9202, "蒋六", "F002");
+            AddEmployee(9222, "蒋六", "F002");
             try
             {
                 var b = LogOn();
-                b.Get("/DataModi/SingleEmpEditForm.aspx?notmastered=yes&mode=SingleForm&empid=9202&formid=" + FormId + "&");
+                b.Get("/DataModi/SingleEmpEditForm.aspx?notmastered=yes&mode=SingleForm&empid=9222&formid=" + FormId + "&");
                 Assert.Contains("蒋六", b.Html);
                 b.Post("__EVENTTARGET", "SingleFormModule1$BtnOk", "TxtXml", SendXml("<Data><r a0=\"蒋六\" a1=\"F202\" a2=\"\"/></Data>"));
-                Assert.Equal("F202", Scalar("select efc02 from EmployeeFix where emp_id=9202"));
+                Assert.Equal("F202", Scalar("select efc02 from EmployeeFix where emp_id=9222"));
                 Assert.Contains("ReportUpdateOK()", b.Html);
             }
-            finally { RemoveEmployee(9202); }
+            finally { RemoveEmployee(9222); }
         }
 
         [Fact]
         public void ComplexEditSavesTheFormOfTheChosenEmployee()
         {
-            AddEmployee(9203, "沈七", "F003");
+            AddEmployee(9223, "沈七", "F003");
             try
             {
                 var b = LogOn();
                 Assert.Contains("/DataModi/ComplexDataModiForm.aspx", b.Html);
-                b.Get("/DataModi/ComplexDataModiForm.aspx?form=" + FormId + "&property=学历&empids=9203");
+                b.Get("/DataModi/ComplexDataModiForm.aspx?form=" + FormId + "&property=学历&empids=9223");
                 Assert.Contains("沈七", b.Html);
                 b.Post("__EVENTTARGET", "SingleFormModule1$BtnOk", "TxtXml", SendXml("<Data><r a0=\"沈七\" a1=\"F303\" a2=\"\"/></Data>"));
-                Assert.Equal("F303", Scalar("select efc02 from EmployeeFix where emp_id=9203"));
+                Assert.Equal("F303", Scalar("select efc02 from EmployeeFix where emp_id=9223"));
                 Assert.Contains("修改成功", b.Html);
             }
-            finally { RemoveEmployee(9203); }
+            finally { RemoveEmployee(9223); }
         }
 
         [Fact]
         public void FormBatchModificationChangesEveryChosenEmployeeAndSkipsEmptyItems()
         {
-            AddEmployee(9204, "韩八", "F004");
-            AddEmployee(9205, "杨九", "F005");
+            AddEmployee(9224, "韩八", "F004");
+            AddEmployee(9225, "杨九", "F005");
             try
             {
                 var b = LogOn();
                 Assert.Contains("/DataModi/SimpleEmpBatchModiForm.aspx", b.Html);
-                b.Get("/DataModi/SimpleEmpBatchModiForm.aspx?formid=" + FormId + "&empids=9204,9205&action=批量修改");
+                b.Get("/DataModi/SimpleEmpBatchModiForm.aspx?formid=" + FormId + "&empids=9224,9225&action=批量修改");
                 Assert.Contains("身份证号", b.Html);
                 b.Post("__EVENTTARGET", "TextButton1", "Input0", "", "Input1", "", "Input2", "110101198001010000");
                 for (int i = 0; i < 50 && Convert.ToInt32(Scalar("select count(*) from EmployeeFix where efc05='110101198001010000'")) < 2; i++)
                     System.Threading.Thread.Sleep(200);
-                Assert.Equal(2, Convert.ToInt32(Scalar("select count(*) from EmployeeFix where emp_id in (9204,9205) and efc05='110101198001010000'")));
-                Assert.Equal("F004", Scalar("select efc02 from EmployeeFix where emp_id=9204"));
+                Assert.Equal(2, Convert.ToInt32(Scalar("select count(*) from EmployeeFix where emp_id in (9224,9225) and efc05='110101198001010000'")));
+                Assert.Equal("F004", Scalar("select efc02 from EmployeeFix where emp_id=9224"));
                 b.Post("__EVENTTARGET", "ModalDialog2", "__EVENTARGUMENT", "OK", "ModalDialog2_ReturnValue", "Success");
                 Assert.Contains("修改成功", b.Html);
             }
-            finally { RemoveEmployee(9204); RemoveEmployee(9205); }
+            finally { RemoveEmployee(9224); RemoveEmployee(9225); }
+        }
+
+        [Fact]
+        public void FormBatchModificationReportsTheEmployeeItCannotChangeAndKeepsHisData()
+        {
+            AddEmployee(9226, "朱十", "F006");
+            try
+            {
+                var b = LogOn();
+                b.Get("/DataModi/SimpleEmpBatchModiForm.aspx?formid=" + FormId + "&empids=9226&action=批量修改");
+                b.Post("__EVENTTARGET", "TextButton1", "Input2", new string('1', 60));
+                string id = Regex.Match(b.Html, @"btaskId=([0-9a-f-]{36})").Groups[1].Value;
+                var poll = site.NewBrowser();
+                for (int i = 0; i < 60 && (i == 0 || poll.Html.Contains("<State>Running</State>")); i++)
+                {
+                    System.Threading.Thread.Sleep(300);
+                    poll.Get("/Common/GetBackgroupTaskState.aspx?taskid=" + id);
+                }
+                b.Post("__EVENTTARGET", "ModalDialog2", "__EVENTARGUMENT", "OK", "ModalDialog2_ReturnValue", "Success");
+                Assert.Contains("对朱十执行批量修改信息时失败", b.Html);
+                Assert.Equal("", Scalar("select efc05 from EmployeeFix where emp_id=9226"));
+            }
+            finally { RemoveEmployee(9226); }
         }
     }
 }
