@@ -217,7 +217,8 @@ namespace Salary.Tests
             b.Post("LtxDate", "2026-6", "Button1", "确定");
             Assert.Contains("日期格式不正确", b.Html);
             b.Post("LtxDate", "20260601", "Button1", "确定");
-            Assert.Equal("/", b.Location.AbsolutePath);
+            Assert.Equal("/Special/TFGZ/NewEmpRetire2to4.aspx", b.Location.AbsolutePath);
+            Assert.Contains("1990-07-01", b.Html);
         }
 
         [Fact]

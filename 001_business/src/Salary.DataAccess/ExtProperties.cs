@@ -130,7 +130,19 @@ namespace Salary.DataAccess
 		{
 			selected = rows.Select(filter, "sort_index");
 			current = null;
+			position = -1;
 			return selected.Length;
+		}
+
+		private int position = -1;
+
+		/// <summary>选中的下一条记录成为当前记录；没有了时返回 false</summary>
+		public bool Next()
+		{
+			if (position + 1 >= selected.Length)
+				return false;
+			current = selected[++position];
+			return true;
 		}
 
 		/// <summary>当前记录中项目（项目名或描述）的值</summary>
