@@ -327,7 +327,7 @@ namespace Salary.Tests
             try
             {
                 var b = LoggedOn();
-                b.Get("/Query/SimpleExtInfoQuery.aspx?ExtTable=学历");
+                b.Get("/Query/SimpleExtInfoQuery.aspx?property=学历");
                 b.PostBack("TextButton1", "", "Operator0", "=", "Input0", "本科");
                 b.Get("/Query/" + Target(b.Html, @"window.open\('([^']*)'\)"));
                 Assert.Contains("张三", b.Html);
