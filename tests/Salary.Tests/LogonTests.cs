@@ -161,6 +161,7 @@ namespace Salary.Tests
                 e.Generate(new SystemContext(new LogonBase()));
                 Db.Scalar("delete from Menu where menu_id=9901");
                 File.SetLastWriteTimeUtc(Path.Combine(site.Root, "web", "Web.config"), DateTime.UtcNow);   // the site restarts
+                System.Threading.Thread.Sleep(5000);   // a request that meets the old application's unload may never be answered
                 var b = site.NewBrowser();
                 for (int i = 0; i < 60 && (!b.LogOn("admin", "admin") || File.Exists(bag)); i++) System.Threading.Thread.Sleep(1000);
                 Assert.False(File.Exists(bag));
