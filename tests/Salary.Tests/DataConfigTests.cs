@@ -77,14 +77,15 @@ namespace Salary.Tests
             b.Get("/DataConfig/FieldManagerForm.aspx?etype=2");
             Assert.Contains("efa01", b.Html);
             b.Post("__EVENTTARGET", Target(b, "BtnAddField"), Field(b, "DdlFree"), "efa01");
-            b.Post("__EVENTTARGET", Target(b, "FieldEditModule1$BtnOk"), Field(b, "TxtName"), "退休补贴");
+            b.Post("__EVENTTARGET", Target(b, "FieldEditModule1$BtnOk"), Field(b, "TxtName"), "退休补贴", Field(b, "TxtAlias"), "TXBT", Field(b, "DdlEnum"), "1");
             Assert.Equal("y", Db.Scalar("select fld_inuse from FldConfig where fld_name='efa01' and etype=2 and fld_stitle='退休补贴'"));
+            Assert.Equal("TXBT,1", Db.Scalar("select concat(fld_ltitle, ',', fld_enum) from FldConfig where fld_name='efa01' and etype=2"));
             Assert.Equal("n", Db.Scalar("select fld_inuse from FldConfig where fld_name='efa01' and etype=1 and fld_stitle is null"));
             Assert.Contains("退休补贴", b.Html);
             b.Post("__EVENTTARGET", Target(b, "BtnAddField"), "__EVENTARGUMENT", "efa01");   // the field's button opens it for editing
             b.Post("__EVENTTARGET", Target(b, "FieldEditModule1$BtnStop"));
             Assert.Equal("n", Db.Scalar("select fld_inuse from FldConfig where fld_name='efa01' and etype=2"));
-            Db.Scalar("update FldConfig set fld_inuse='n', fld_stitle=null where fld_name='efa01'");
+            Db.Scalar("update FldConfig set fld_inuse='n', fld_stitle=null, fld_ltitle=null, fld_enum=0 where fld_name='efa01'");
         }
 
         [Fact]
