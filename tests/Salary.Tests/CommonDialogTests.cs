@@ -352,5 +352,19 @@ namespace Salary.Tests
             b.PostBack("TimeScopeModule1$BtnOk", "", "TxtFromDate", "20250101", "TxtToDate", "20251231", "TxtViewPoint", "20251231");
             Assert.Matches(@"id=""[^""]*BtnTimeScope""[^>]*title=""[^""]*2025", b.Html);
         }
+
+        [Fact]
+        public void ExecutionLogShowsTheLatestOperation()
+        {
+            var b = LoggedOn();
+            b.Get("/Special/TFGZ/ActionAfterUpdateExeForm.aspx?empid=1&Action=退休");   // an operation that writes a log
+            b.Get("/Common/ExeInfoBrowser.aspx");
+            b.Post("BtnSearch", "搜索");
+            var row = Regex.Match(b.Html, @"__doPostBack\((?:'|&#39;)(dgRoles[^'&]*TextButton1)").Groups[1].Value;
+            b.PostBack(row);
+            Assert.Equal("/Common/ExeinfoDisplay.aspx", b.Location.AbsolutePath);
+            Assert.Contains("<li>数据修改记录,系统管理员,", b.Html);
+            Assert.Matches("<li>数据修改记录,系统管理员,[^<]*<ul><li>", b.Html);   // the operation's own lines under it
+        }
     }
 }
