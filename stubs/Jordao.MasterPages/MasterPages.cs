@@ -107,8 +107,11 @@ namespace Jordao.MasterPages
 
 		private void OnPreRequestHandlerExecute(object sender, EventArgs e)
 		{
-			Page page = ((HttpApplication)sender).Context.Handler as Page;
+			HttpContext http = ((HttpApplication)sender).Context;
+			Page page = http.Handler as Page;
 			if (page == null || page.GetType().IsDefined(typeof(NotMasteredAttribute), true)) return;
+			// 在框架或对话框中打开的页面带 notmastered=yes，不套母版
+			if (http.Request.QueryString["notmastered"] == "yes") return;
 			string master = ConfigurationManager.AppSettings["MasterPages.MasterControl"];
 			if (master == null || master == "") return;
 			page.PreInit += delegate(object s, EventArgs a)

@@ -317,6 +317,7 @@ namespace Salary.Tests
                 var b = LogOn();
                 b.Get("/DataModi/SingleEmpEditForm.aspx?notmastered=yes&mode=SingleForm&empid=9222&formid=" + FormId + "&");
                 Assert.Contains("蒋六", b.Html);
+                Assert.DoesNotContain("UltraWebListbar2_AfterItemSelected", b.Html);
                 b.Post("__EVENTTARGET", "SingleFormModule1$BtnOk", "TxtXml", SendXml("<Data><r a0=\"蒋六\" a1=\"F202\" a2=\"\"/></Data>"));
                 Assert.Equal("F202", Scalar("select efc02 from EmployeeFix where emp_id=9222"));
                 Assert.Contains("ReportUpdateOK()", b.Html);
