@@ -35,17 +35,18 @@ CREATE TABLE FldConfig (fld_name VARCHAR(50), fld_stitle VARCHAR(100), fld_ltitl
 CREATE TABLE EmployeeFix (emp_id INT, emp_name VARCHAR(50), dept_id INT, sec_id INT, etype_id INT,
   emp_password VARCHAR(50), efa01 VARCHAR(50), efc02 VARCHAR(50), efc05 VARCHAR(50),
   efc06 VARCHAR(50), efc07 VARCHAR(50), efd01 DATETIME, efc08 VARCHAR(50),
-  bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
+  bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME, PRIMARY KEY (emp_id, bgn_date));
 CREATE TABLE EmployeeUnFix (emp_id INT, euc00 VARCHAR(50), eun16 DECIMAL(18,2), eun22 DECIMAL(18,2),
-  bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
+  bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME, PRIMARY KEY (emp_id, bgn_date));
 CREATE TABLE DepartmentFix (dept_id INT, dept_name VARCHAR(100), dept_super INT, dept_password VARCHAR(50),
   dfc00 VARCHAR(50), dfa01 VARCHAR(50), dfn04 INT DEFAULT 0, dfn07 DECIMAL(18,2),
-  bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
+  bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME, PRIMARY KEY (dept_id, bgn_date));
 CREATE TABLE DepartmentUnFix (dept_id INT, dud02 DATETIME, dud03 DATETIME, dun01 DECIMAL(18,2), dun02 DECIMAL(18,2),
   dun03 DECIMAL(18,2), dun04 INT DEFAULT 0, dun06 DECIMAL(18,2), TimeStamp DATETIME,
-  bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
+  bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME, PRIMARY KEY (dept_id, bgn_date));
 CREATE TABLE Section (sec_id INT, sec_name VARCHAR(100), dept_id INT, sec_super INT, sec_password VARCHAR(50),
-  sfn01 DECIMAL(18,2), bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME);
+  sfn01 DECIMAL(18,2), bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME,
+  PRIMARY KEY (dept_id, sec_id, bgn_date));
 CREATE TABLE EmployeeFixHis LIKE EmployeeFix;
 CREATE TABLE EmployeeUnFixHis LIKE EmployeeUnFix;
 CREATE TABLE DepartmentFixHis LIKE DepartmentFix;

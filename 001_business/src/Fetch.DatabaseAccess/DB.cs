@@ -238,6 +238,9 @@ namespace Fetch.DatabaseAccess
 			{
 				case "getdate()": return "now()";
 			}
+			// SQL Server 的重建索引（dbcc dbreindex(表)）：MariaDB 重建表及其索引
+			if (key.StartsWith("dbcc dbreindex(", StringComparison.OrdinalIgnoreCase) && key.EndsWith(")"))
+				return "optimize table " + DBKeyTrans(key.Substring(15, key.Length - 16));
 			if (key.StartsWith("[") && key.EndsWith("]") && key.Length > 2)
 				return "`" + key.Substring(1, key.Length - 2) + "`";
 			return key;

@@ -212,7 +212,7 @@ namespace Salary.Common.Context
             {
                 sqlcmd.Transaction = _trans;
             }
-            sqlcmd.CommandText = sql;
+            sqlcmd.CommandText = db.DBKeyTrans(sql);
             sqlcmd.CommandTimeout = timeout;
             try
             {
