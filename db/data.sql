@@ -75,6 +75,10 @@ INSERT INTO FldConfig (fld_name, fld_stitle, fld_inuse, fld_table, fld_type, ety
 -- The other top-level employee types the runtime-info selection offers (*3, *4 and their pairs), no fields of their own
 INSERT INTO etypes VALUES (3, '离职人员', 0, 'n', NULL), (4, '聘用人员', 0, 'n', NULL);
 UPDATE FldConfig SET fld_can_be_null='n' WHERE fld_name='efc02';
+-- the month items the rules write (岗位津贴, its base): month-end and restore carry them over
+INSERT INTO FldConfig (fld_name, fld_stitle, fld_inuse, fld_table, fld_type, etype, bgn_date, end_date, implement_date, disable_date)
+  SELECT f.n, f.t, 'y', 'eu', 'n', e.etype_id, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'
+  FROM etypes e, (SELECT 'eun16' n, '岗位津贴' t UNION SELECT 'eun22', '岗位津贴基数') f WHERE e.etype_id > 0;
 -- Salary rules: a month-end code rule, a formula rule on 在职人员, a queue of both, a code rule calling a customer rule
 INSERT INTO rules VALUES ('00000000-0000-0000-0000-000000000401', '月末结转', '结转到下月', 1, NULL, 0, '', 1),
   ('00000000-0000-0000-0000-000000000402', '岗位津贴', '在职人员岗位津贴', 3, NULL, 0, '', 1),

@@ -355,7 +355,7 @@ namespace Salary.Feedback
 	public class DTOComment
 	{
 		public string Version;
-		public string[] NeedVersions;
+		public string[] NeedVersions = new string[0];
 		public DateTime BuildDate;
 		public DateTime WorkingDate;
 		public string Builder;

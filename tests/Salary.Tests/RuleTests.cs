@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
@@ -48,6 +49,99 @@ namespace Salary.Tests
             Assert.Equal(7m, Convert.ToDecimal(Db.Scalar("select eun16 from employeeunfix where emp_id=3")));  // 离退休人员
             b.PostBack("", task);
             Assert.DoesNotContain("Exception", b.Html);
+        }
+
+        /// <summary>Opens the execute page for a rule and waits for its background task to end; returns the task's state xml.</summary>
+        static string Execute(Browser b, string query)
+        {
+            b.Get("/Common/RuleExecuteForm.aspx?" + query);
+            string task = Regex.Match(b.Html, "backgroundTaskId='([^']*)'").Groups[1].Value, state = "";
+            for (int i = 0; i < 60 && !Regex.IsMatch(state, "<State>(Completed|Error)</State>"); i++, Thread.Sleep(500))
+                state = b.PostTo("/Common/GetBackgroupTaskState.aspx?taskid=" + task);
+            return state;
+        }
+
+        [Fact]
+        public void CustomerCodeRuleReportsEachEmployeeItCouldNotCalculate()
+        {
+            string state = Execute(LoggedOn(), "RuleID=" + CustomerCode + "&empids=1,2");
+            Assert.Contains("<State>Error</State>", state);
+            Assert.Contains("不在本系统中，未对张三计算", state);   // the customer rule it calls is not in this system
+            Assert.Contains("未对李四计算", state);
+        }
+
+        [Fact]
+        public void RestoreLastMonthRunAsACodeRuleTakesTheEmployeeBackFromHistory()
+        {
+            const string rule = "00000000-0000-0000-0000-000000000490";
+            Db.Scalar($"insert into rules values ('{rule}', '恢复上月', '', 1, NULL, 0, '', 1)");
+            Db.Scalar($"insert into RuleVersion values ('00000000-0000-0000-0001-000000000490', '{rule}', '恢复上月', '<Detail class=\"RestoreLastMonth\" dll=\"\" parameters=\"\" condition=\"\" />', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31')");
+            Db.Scalar("insert into EmployeeFix values (9003, '郑十', 1, 1, 1, '', '', 'C903', '', '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31')");
+            Db.Scalar("insert into EmployeeUnFix values (9003, '', 0, 0, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31')");
+            Db.Scalar("insert into EmployeeFixHis values (9003, '郑十', 1, 1, 1, '', '', 'N903', '', '2026-11-01', '2026-11-30', '2026-11-01', '9999-12-31')");
+            Db.Scalar("insert into EmployeeUnFixHis values (9003, '', 88, 0, '2026-11-01', '2026-11-30', '2026-11-01', '9999-12-31')");
+            try
+            {
+                Assert.Contains("<State>Completed</State>", Execute(LoggedOn(), "RuleID=" + rule + "&empids=9003"));
+                Assert.Equal("N903", Db.Scalar("select efc02 from EmployeeFix where emp_id=9003"));
+                Assert.Equal(88m, Db.Scalar("select eun16 from EmployeeUnFix where emp_id=9003 and bgn_date='2026-12-01'"));
+            }
+            finally
+            {
+                foreach (var t in new[] { "EmployeeFix", "EmployeeUnFix", "EmployeeFixHis", "EmployeeUnFixHis" })
+                    Db.Scalar("delete from " + t + " where emp_id=9003");
+                Db.Scalar($"delete from RuleVersion where rule_id='{rule}'; delete from rules where rule_id='{rule}'");
+            }
+        }
+
+        /// <summary>A rule of the test's own (removed afterwards) with one version whose detail is <paramref name="detail"/>.</summary>
+        static void WithRule(string id, int type, string detail, Action run)
+        {
+            Db.Scalar($"insert into rules values ('{id}', '测试{type}', '', {type}, NULL, 0, '', 1)");
+            Db.Scalar($"insert into RuleVersion values ('{id.Substring(0, 19)}1{id.Substring(20)}', '{id}', '测试', '{detail}', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31')");
+            try { run(); }
+            finally { Db.Scalar($"delete from RuleVersion where rule_id='{id}'; delete from rules where rule_id='{id}'"); }
+        }
+
+        [Fact]
+        public void ComplexRuleSetsTheValueItsJoinedParameterTableGives()
+        {
+            WithRule("00000000-0000-0000-0000-000000000491", 7,
+                "<Detail mode=\"1\" condition=\"\" where=\"\"><Table param=\"1\" alias=\"p\" relation=\"p.div_1 = employeefix.etype_id\" /><Set field=\"eun22\" exp=\"p.val_1 + 1\" /></Detail>", () =>
+            {
+                Db.Scalar("update employeeunfix set eun22=0");
+                try
+                {
+                    Assert.Contains("<State>Completed</State>", Execute(LoggedOn(), "RuleID=00000000-0000-0000-0000-000000000491&empids=1,3"));
+                    Assert.Equal(301m, Db.Scalar("select eun22 from employeeunfix where emp_id=1 and bgn_date='2026-12-01'"));
+                    Assert.Equal(121m, Db.Scalar("select eun22 from employeeunfix where emp_id=3 and bgn_date='2026-12-01'"));
+                    Assert.Equal(0m, Db.Scalar("select eun22 from employeeunfix where emp_id=2 and bgn_date='2026-12-01'"));
+                }
+                finally { Db.Scalar("update employeeunfix set eun22=0"); }
+            });
+        }
+
+        [Fact]
+        public void ExtPropertyRuleTakesTheLatestRecordOrClears()
+        {
+            Db.Scalar("insert into ext_学历 values (2, '2010-01-01', '9999-12-31', '本科'), (2, '2020-01-01', '9999-12-31', '硕士'), (1, '2030-01-01', '9999-12-31', '博士')");
+            Db.Scalar("update employeeunfix set euc00='旧'");
+            WithRule("00000000-0000-0000-0000-000000000492", 6,
+                "<Detail table=\"学历\" mode=\"2\" condition=\"\" filter=\"\"><Set field=\"euc00\" exp=\"xl\" /></Detail>", () =>
+            {
+                try
+                {
+                    Assert.Contains("<State>Completed</State>", Execute(LoggedOn(), "RuleID=00000000-0000-0000-0000-000000000492&empids=1,2"));
+                    Assert.Equal("硕士", Db.Scalar("select euc00 from employeeunfix where emp_id=2 and bgn_date='2026-12-01'"));
+                    Assert.Equal("0", Db.Scalar("select euc00 from employeeunfix where emp_id=1 and bgn_date='2026-12-01'"));   // no record in force: cleared
+                    Assert.Equal("旧", Db.Scalar("select euc00 from employeeunfix where emp_id=3 and bgn_date='2026-12-01'"));
+                }
+                finally
+                {
+                    Db.Scalar("delete from ext_学历 where emp_id in (1,2) and implement_date in ('2010-01-01','2020-01-01','2030-01-01')");
+                    Db.Scalar("update employeeunfix set euc00=''");
+                }
+            });
         }
 
         [Fact]
@@ -113,10 +207,52 @@ namespace Salary.Tests
         }
 
         [Fact]
-        public void TMakerPageOffersTheBuild()
+        public void ValidationListsTheEmployeesItsQueriesFind()
+        {
+            Db.Scalar("insert into EmployeeFix values (9004, '冯十一', 1, 0, 1, '', '', 'C904', '', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31')");
+            Db.Scalar("insert into EmployeeUnFix values (9004, '', 0, 0, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31')");
+            try
+            {
+                var b = LoggedOn();
+                Assert.Contains("ValidateName=通用验证", b.Get("/default.aspx"));
+                b.Get("/Query/ValidateExecuteForm.aspx?ValidateName=通用验证");
+                string task = Regex.Match(b.Html, "backgroundTaskId='([^']*)'").Groups[1].Value;
+                for (int i = 0; i < 60 && !b.PostTo("/Common/GetBackgroupTaskState.aspx?taskid=" + task).Contains("<State>Completed"); i++) Thread.Sleep(500);
+                b.PostBack("", task);
+                Assert.EndsWith("/Query/DefaultFormat.aspx", b.Location.AbsolutePath);
+                Assert.Contains("冯十一", b.Html);
+                Assert.DoesNotContain("张三", b.Html);
+            }
+            finally
+            {
+                Db.Scalar("delete from EmployeeFix where emp_id=9004; delete from EmployeeUnFix where emp_id=9004");
+            }
+        }
+
+        [Fact]
+        public void ParameterRuleIsExportedAsAnExchangeBag()
+        {
+            var b = LoggedOn();
+            b.Get("/Rule/Param/ParamRuleForm.aspx?ruleid=" + Param);
+            byte[] bag = b.PostBytes("__EVENTTARGET", "btnExport");
+            string file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllBytes(file, bag);
+            try { Assert.Equal(Param, new Salary.Feedback.Exchange(file).ExchangeEntites.Single().KeyValue); }
+            finally { System.IO.File.Delete(file); }
+        }
+
+        [Fact]
+        public void TMakerCopiesTheBlankTableAndRunsTheMakerInTheBackground()
         {
             var b = LoggedOn();
             Assert.Contains("开始建造T表", b.Get("/Special/TFGZ/TMakerForm.aspx"));
+            b.Post("Button1", "按下本按钮，开始建造T表，可能需要一段时间，请耐心等待");
+            string task = Regex.Match(b.Html, "backgroundTaskId='([^']*)'").Groups[1].Value;
+            Assert.NotEqual("", task);
+            for (int i = 0; i < 60 && !Regex.IsMatch(b.PostTo("/Common/GetBackgroupTaskState.aspx?taskid=" + task), "<State>(Completed|Error)"); i++) Thread.Sleep(500);
+            b.Post();
+            Assert.Contains("TMaker.xml", b.Html);   // the T table definition is not in this system: the maker reports it
+            Assert.Contains("开始建造T表", b.Html);
         }
 
         [Fact]

@@ -47,7 +47,8 @@ http {{ access_log off; client_body_temp_path {run};
             for (int i = 0; ; i++)
             {
                 var b = new Browser(Url);
-                if (b.LogOn("admin", "admin")) break;
+                try { if (b.LogOn("admin", "admin")) break; }
+                catch (AggregateException) when (i < 30) { }   // nginx not listening yet
                 if (i > 30 || (i > 2 && b.Status == HttpStatusCode.InternalServerError))
                 {
                     Dispose();

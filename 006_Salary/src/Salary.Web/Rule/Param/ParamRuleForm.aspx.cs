@@ -65,6 +65,7 @@ namespace Salary.Web.Rule.Param
 			BtnRuleData.Click += new EventHandler(BtnRuleData_Click);
 			BtnDescription.Click += new EventHandler(BtnDescription_Click);
 			BtnCondition.Click += new EventHandler(BtnCondition_Click);
+			btnExport.Click += new EventHandler(btnExport_Click);
 			DdlParam.SelectedIndexChanged += new EventHandler(DdlParam_SelectedIndexChanged);
 			DgDiv.ItemCommand += new DataGridCommandEventHandler(DgDiv_ItemCommand);
 			DgVal.ItemCommand += new DataGridCommandEventHandler(DgVal_ItemCommand);
@@ -329,6 +330,28 @@ namespace Salary.Web.Rule.Param
 		{
 			string url = "../RuleDescripForm.aspx?notmastered=yes&ruleid=" + PR.RuleID;
 			RegisterStartupScript("Load", "<script>window.showModalDialog('" + url + "','','status=no;scroll=no;help=no;');</script>");
+		}
+
+		/// <summary>把计算方法（工资计算方法）导出为交换包下载</summary>
+		private void btnExport_Click(object sender, EventArgs e)
+		{
+			WebContext context = new WebContext(this);
+			string outPath = System.IO.Path.Combine(System.IO.Path.Combine(Salary.SystemFramework.ApplicationConfiguration.ApplicationFilePath, "Temp"), Guid.NewGuid().ToString() + ".exchange");
+			Salary.Feedback.Exchange exchange = Salary.Feedback.Exchange.GetBlank(outPath);
+			exchange.AddEntity("工资计算方法", PR.RuleID.ToString(), PR.Rule.RuleName);
+			Salary.Feedback.DTOComment comment = exchange.GetComment();
+			comment.WorkingDate = TimeController.CurrentDate(context);
+			comment.BuildDate = DateTime.Today;
+			comment.Builder = context.Logon.RealName;
+			exchange.SetComment(comment);
+			exchange.Generate(context);
+			if (exchange.ErrorMessage.Length > 0)
+			{
+				Dialog.ShowMessage("发生如下错误\r\n" + string.Join("\r\n", exchange.ErrorMessage));
+				return;
+			}
+			Session["FileInfo"] = new System.IO.FileInfo(outPath);
+			Response.Redirect(Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx?FileName=" + PR.Rule.RuleName + DateFormat.Format(TimeController.CurrentDate(context), "yyyy-MM-dd") + ".exchange&DeleteFile=yes", false);
 		}
 
 		private void TimeModule1_SelectedIndexChanged(object sender, EventArgs e)
