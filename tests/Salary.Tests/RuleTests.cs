@@ -76,9 +76,9 @@ namespace Salary.Tests
             const string rule = "00000000-0000-0000-0000-000000000490";
             Db.Scalar($"insert into rules values ('{rule}', '恢复上月', '', 1, NULL, 0, '', 1)");
             Db.Scalar($"insert into RuleVersion values ('00000000-0000-0000-0001-000000000490', '{rule}', '恢复上月', '<Detail class=\"RestoreLastMonth\" dll=\"\" parameters=\"\" condition=\"\" />', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31')");
-            Db.Scalar("insert into EmployeeFix values (9003, '郑十', 1, 1, 1, '', '', 'C903', '', '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31')");
+            Db.Scalar("insert into EmployeeFix (emp_id,emp_name,dept_id,sec_id,etype_id,emp_password,efa01,efc02,efc05,bgn_date,end_date,implement_date,disable_date) values (9003, '郑十', 1, 1, 1, '', '', 'C903', '', '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31')");
             Db.Scalar("insert into EmployeeUnFix values (9003, '', 0, 0, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31')");
-            Db.Scalar("insert into EmployeeFixHis values (9003, '郑十', 1, 1, 1, '', '', 'N903', '', '2026-11-01', '2026-11-30', '2026-11-01', '9999-12-31')");
+            Db.Scalar("insert into EmployeeFixHis (emp_id,emp_name,dept_id,sec_id,etype_id,emp_password,efa01,efc02,efc05,bgn_date,end_date,implement_date,disable_date) values (9003, '郑十', 1, 1, 1, '', '', 'N903', '', '2026-11-01', '2026-11-30', '2026-11-01', '9999-12-31')");
             Db.Scalar("insert into EmployeeUnFixHis values (9003, '', 88, 0, '2026-11-01', '2026-11-30', '2026-11-01', '9999-12-31')");
             try
             {
@@ -209,7 +209,7 @@ namespace Salary.Tests
         [Fact]
         public void ValidationListsTheEmployeesItsQueriesFind()
         {
-            Db.Scalar("insert into EmployeeFix values (9004, '冯十一', 1, 0, 1, '', '', 'C904', '', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31')");
+            Db.Scalar("insert into EmployeeFix (emp_id,emp_name,dept_id,sec_id,etype_id,emp_password,efa01,efc02,efc05,bgn_date,end_date,implement_date,disable_date) values (9004, '冯十一', 1, 0, 1, '', '', 'C904', '', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31')");
             Db.Scalar("insert into EmployeeUnFix values (9004, '', 0, 0, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31')");
             try
             {
