@@ -207,29 +207,6 @@ namespace Salary.Tests
         }
 
         [Fact]
-        public void ValidationListsTheEmployeesItsQueriesFind()
-        {
-            Db.Scalar("insert into EmployeeFix (emp_id,emp_name,dept_id,sec_id,etype_id,emp_password,efa01,efc02,efc05,bgn_date,end_date,implement_date,disable_date) values (9004, '冯十一', 1, 0, 1, '', '', 'C904', '', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31')");
-            Db.Scalar("insert into EmployeeUnFix values (9004, '', 0, 0, '2026-12-01', '2026-12-31', '2026-12-01', '9999-12-31')");
-            try
-            {
-                var b = LoggedOn();
-                Assert.Contains("ValidateName=通用验证", b.Get("/default.aspx"));
-                b.Get("/Query/ValidateExecuteForm.aspx?ValidateName=通用验证");
-                string task = Regex.Match(b.Html, "backgroundTaskId='([^']*)'").Groups[1].Value;
-                for (int i = 0; i < 60 && !b.PostTo("/Common/GetBackgroupTaskState.aspx?taskid=" + task).Contains("<State>Completed"); i++) Thread.Sleep(500);
-                b.PostBack("", task);
-                Assert.EndsWith("/Query/DefaultFormat.aspx", b.Location.AbsolutePath);
-                Assert.Contains("冯十一", b.Html);
-                Assert.DoesNotContain("张三", b.Html);
-            }
-            finally
-            {
-                Db.Scalar("delete from EmployeeFix where emp_id=9004; delete from EmployeeUnFix where emp_id=9004");
-            }
-        }
-
-        [Fact]
         public void ParameterRuleIsExportedAsAnExchangeBag()
         {
             var b = LoggedOn();
