@@ -219,6 +219,13 @@ namespace Salary.Tests
             b.Post("LtxDate", "20260601", "Button1", "确定");
             Assert.Equal("/Special/TFGZ/NewEmpRetire2to4.aspx", b.Location.AbsolutePath);
             Assert.Contains("1990-07-01", b.Html);
+            // the pension formula is the customer's, not in the system: the page refuses and the employee stays in service
+            b.Post("Button_Confirm", "计算离退休费用");
+            Assert.Contains("岗位工资必需为正金额", b.Html);
+            b.Get(b.Location.PathAndQuery);
+            b.Post("Textbox_gwgz", "2000", "Textbox_xjgz", "800", "Button_Confirm", "计算离退休费用");
+            Assert.Contains("客户计算规则离退休费计算不在本系统中", b.Html);
+            Assert.Equal(1, Convert.ToInt32(Db.Scalar("select etype_id from EmployeeFix where emp_id=1")));
         }
 
         [Fact]
