@@ -105,9 +105,32 @@ namespace Salary.Tests
             string match = Regex.Match(b.Get(behind + "&Command=Init"), "btaskId=([0-9a-f-]+)").Groups[1].Value;
             Thread.Sleep(3000);
             Assert.Contains("工作日期：20261201", b.Get(behind + "&Command=MatchOK&taskId=" + match));
-            string download = Regex.Match(b.Get(behind + "&Command=Build"), "src='/*(Common/FileDownload.aspx[^']*)'").Groups[1].Value;
+            Assert.Contains(">A002<", b.Get(behind + "&Command=SelectTab&Newtab=" + Uri.EscapeDataString("行政工资信息")));   // browse a node's rows
+            string download = Regex.Match(b.Get(behind + "&Command=Build"), "src='/(Common/FileDownload.aspx[^']*)'").Groups[1].Value;
             byte[] zip = b.GetBytes("/" + download);
             Assert.True(zip.Length > 4 && zip[0] == 'P' && zip[1] == 'K', "the built feedback is downloaded as a zip");
+        }
+
+        /// <summary>Menu 接收上报: the disk is read and its people are matched to this site's; gives the behind page's address.</summary>
+        static string ReadAndMatch(Browser b, byte[] disk)
+        {
+            b.Get(Task("接收上报", "FeedbackType=" + Uri.EscapeDataString("审批")));
+            b.PostFile(U(b, "InputFile"), "disk.zip", disk, "__EVENTTARGET", PostTarget(b, "TextButton1"));
+            Assert.Contains("SanctionCompareForm", b.Location.AbsolutePath);
+            string behind = "/Feedback/SanctionCompareFormBehind.aspx?uip_taskid=" + Regex.Match(b.Location.Query, "uip_taskid=([0-9a-f-]+)").Groups[1].Value;
+            string match = Regex.Match(b.Get(behind + "&Command=Init"), "btaskId=([0-9a-f-]+)").Groups[1].Value;
+            Thread.Sleep(3000);
+            Assert.Contains("State=\"Success\"", b.Get(behind + "&Command=MatchOK&taskId=" + match));
+            return behind;
+        }
+
+        /// <summary>The checked rows are received in the background; gives the answer to its end.</summary>
+        static string Receive(Browser b, string behind)
+        {
+            string receive = Regex.Match(b.Get(behind + "&Command=Receive"), "btaskId=([0-9a-f-]+)").Groups[1].Value;
+            Thread.Sleep(5000);
+            Assert.Contains("State=\"Success\"", b.Get(behind + "&Command=ReceiveOK&taskId=" + receive));
+            return b.Html;
         }
 
         [Fact]
@@ -117,22 +140,33 @@ namespace Salary.Tests
             Assert.True(b.LogOn("admin", "admin"));
             Db.Scalar("insert into ext_学历 values (2, '2026-12-01', '9999-12-31', '博士'), (2, '2026-12-01', '9999-12-31', '硕士')");
             byte[] disk = BuildDisk(b);
-            Assert.True(disk.Length > 4 && disk[0] == (byte)80, System.Text.Encoding.UTF8.GetString(disk));
+            Assert.True(disk.Length > 4 && disk[0] == 'P' && disk[1] == 'K', "a zip is downloaded");
             Db.Scalar("update EmployeeFix set efc02='X9' where emp_id=2; delete from ext_学历 where emp_id=2");
-
-            b.Get(Task("接收上报", "FeedbackType=" + Uri.EscapeDataString("审批")));
-            b.PostFile(U(b, "InputFile"), "disk.zip", disk, "__EVENTTARGET", PostTarget(b, "TextButton1"));
-            Assert.Contains("SanctionCompareForm", b.Location.AbsolutePath);
-            string behind = "/Feedback/SanctionCompareFormBehind.aspx?uip_taskid=" + Regex.Match(b.Location.Query, "uip_taskid=([0-9a-f-]+)").Groups[1].Value;
-            string match = Regex.Match(b.Get(behind + "&Command=Init"), "btaskId=([0-9a-f-]+)").Groups[1].Value;
-            Thread.Sleep(3000);
-            Assert.Contains("State=\"Success\"", b.Get(behind + "&Command=MatchOK&taskId=" + match));
-            string receive = Regex.Match(b.Get(behind + "&Command=Receive"), "btaskId=([0-9a-f-]+)").Groups[1].Value;
-            Thread.Sleep(5000);
-            Assert.Contains("State=\"Success\"", b.Get(behind + "&Command=ReceiveOK&taskId=" + receive));
+            Receive(b, ReadAndMatch(b, disk));
             Assert.Equal("A002", Db.Scalar("select efc02 from EmployeeFix where emp_id=2"));
             Assert.Equal("博士,硕士", Db.Scalar("select group_concat(xl order by xl) from ext_学历 where emp_id=2"));
             Db.Scalar("delete from ext_学历 where emp_id=2");
+        }
+
+        [Fact]
+        public void RefusedRowsAreNotReceivedAndGoBackOnAReturnDisk()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            byte[] disk = BuildDisk(b);
+            Db.Scalar("update EmployeeFix set efc02='X9' where emp_id=2");
+            try
+            {
+                string behind = ReadAndMatch(b, disk);
+                Assert.Contains("上报信息共", b.Get(behind + "&Command=SelectTab&Newtab=" + Uri.EscapeDataString("行政工资信息")));   // units compared
+                b.Get(behind + "&Command=UnSelectAll");
+                string download = Regex.Match(Receive(b, behind), "src='/(Common/FileDownload.aspx[^']*)'").Groups[1].Value;
+                Assert.Contains("返回盘", download);
+                byte[] back = b.GetBytes("/" + download);
+                Assert.True(back.Length > 4 && back[0] == 'P' && back[1] == 'K', "the return disk is downloaded");
+                Assert.Equal("X9", Db.Scalar("select efc02 from EmployeeFix where emp_id=2"));
+            }
+            finally { Db.Scalar("update EmployeeFix set efc02='A002' where emp_id=2"); }
         }
 
         [Fact]
@@ -191,6 +225,56 @@ namespace Salary.Tests
             back.Accept(context);
             Assert.Contains("版本不符合", back.ErrorMessage.Single());
             Assert.NotEqual("9.1", context.ExecuteScalar("select parameter_value from ApplicationParameter where parameter_name='版本'"));
+        }
+
+        [Fact]
+        public void EveryKindOfElementComesBackFromABag()
+        {
+            Context context = NewContext();
+            string rule = "00000000-0000-0000-0000-000000000402", sql = Guid.NewGuid().ToString("N");
+            string sqlFile = ApplicationConfiguration.GetResourceFileName("SQL\\" + sql + ".sql");
+            string report = ApplicationConfiguration.GetResourceFileName("ReportConfig\\人员名单.xls");
+            string web = Path.Combine(ApplicationConfiguration.AppRoot, "Feedback", "ReadFeedbackFile.aspx");
+            byte[] reportBytes = File.ReadAllBytes(report), webBytes = File.ReadAllBytes(web);
+            File.WriteAllText(sqlFile, "insert into Enum_xb values ('9', '未说明',\n 9);\n");
+            string bag = Path.Combine(ApplicationConfiguration.ApplicationFilePath, "Temp", Guid.NewGuid() + ".exchange");
+            Exchange e = Exchange.GetBlank(bag);
+            e.AddEntity("工资计算方法", rule, "岗位津贴");
+            e.AddEntity("通用信息代码", "1", "性别");
+            e.AddEntity("扩展信息", "学历", "学历");
+            e.AddEntity("报表", "人员名单", "人员名单");
+            e.AddEntity("网页", "Feedback/ReadFeedbackFile.aspx", "");
+            e.AddEntity("菜单", "603", "接收交换包");
+            e.AddEntity("数据库变更", sql, sql);
+            e.SetComment(new DTOComment { Version = "", NeedVersions = new string[0] });
+            e.Generate(context);
+            Assert.Empty(e.ErrorMessage);
+            File.Delete(sqlFile);
+            File.Delete(report);
+            File.Delete(web);
+            Db.Scalar("update rules set rule_name='X' where rule_id='" + rule + "'; delete from RuleKeyword where rule_id='" + rule + "';"
+                + " update Enum_xb set Text='X' where Code='2'; update SubFldCfg set fld_stitle='X' where fld_table_name='学历';"
+                + " update Menu set title='X' where menu_id=603");
+            try
+            {
+                Exchange back = new Exchange(bag);
+                back.Accept(context);
+                Assert.Empty(back.ErrorMessage);
+                Assert.Equal("岗位津贴", Db.Scalar("select rule_name from rules where rule_id='" + rule + "'"));
+                Assert.Equal(1L, Db.Scalar("select count(*) from RuleKeyword where rule_id='" + rule + "'"));
+                Assert.Equal("女", Db.Scalar("select Text from Enum_xb where Code='2'"));
+                Assert.Equal("学历", Db.Scalar("select fld_stitle from SubFldCfg where fld_table_name='学历'"));
+                Assert.Equal("接收交换包", Db.Scalar("select title from Menu where menu_id=603"));
+                Assert.Equal("未说明", Db.Scalar("select Text from Enum_xb where Code='9'"));
+                Assert.Equal(reportBytes, File.ReadAllBytes(report));
+                Assert.Equal(webBytes, File.ReadAllBytes(web));
+            }
+            finally
+            {
+                Db.Scalar("delete from Enum_xb where Code='9'");
+                if (!File.Exists(report)) File.WriteAllBytes(report, reportBytes);
+                if (!File.Exists(web)) File.WriteAllBytes(web, webBytes);
+            }
         }
 
         [Fact]

@@ -36,9 +36,9 @@ namespace Fetch.Common
 		public Table TblKey;
 		public Table TblDataTitle;
 		public Table TblKeyTitle;
-		/// <summary>为 false 时不画键列的数据行。</summary>
+		/// <summary>键列的行是否由客户端的数据岛（IE 数据绑定）填出；为 false 时调用者再改动画出的行。这里都在服务器端画出。</summary>
 		public bool TblKeyBind = true;
-		/// <summary>为 false 时不画数据列的数据行。</summary>
+		/// <summary>数据列的行是否由客户端的数据岛填出；同上，这里都在服务器端画出。</summary>
 		public bool TblDataBind = true;
 		/// <summary>标题中相邻相同的格子是否合并。</summary>
 		public bool TitleSpan = true;
@@ -163,8 +163,8 @@ namespace Fetch.Common
 		{
 			DrawTitle(TblKeyTitle, true);
 			DrawTitle(TblDataTitle, false);
-			if (TblKeyBind) DrawBody(TblKey, true);
-			if (TblDataBind) DrawBody(TblData, false);
+			DrawBody(TblKey, true);
+			DrawBody(TblData, false);
 		}
 
 		/// <summary>把标题与数据（显示文字）画进 ExcelTable，供导出 Excel。</summary>

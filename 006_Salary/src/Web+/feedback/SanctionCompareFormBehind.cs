@@ -2473,7 +2473,7 @@ namespace Salary.Web.Feedback
                 FileInfo fi = new FileInfo(putfile);
                 Guid newGuid = Guid.NewGuid();
                 base.Session["FileInfo" + newGuid] = fi;
-                string url = this.Page.Request.ApplicationPath + "/Common/FileDownload.aspx?key=" + newGuid;
+                string url = this.Page.Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx?key=" + newGuid;
                 if (fileName != "")
                 {
                     url = url + "&FileName=" + fileName;

@@ -648,6 +648,9 @@ namespace Salary.Feedback
 			if (flag == 4)
 				str = str + ",CONSTRAINT PK_" +tableName + " Primary key(dept_id)";
 
+			if (flag == 0 && String.Compare(tableName,"SysInfo",true)==0)
+				str = str + ",CONSTRAINT PK_" +tableName + " Primary key([" + table.Columns[0].ColumnName + "])";
+
 
 			str+=")";
 

@@ -614,7 +614,7 @@ namespace Salary.Web.Feedback
 				this.Session["FileInfo"+cache] = fi;
 
 				
-				string url = ""+this.Request.ApplicationPath+"/Common/FileDownload.aspx?key="+cache;
+				string url = ""+this.Request.ApplicationPath.TrimEnd('/')+"/Common/FileDownload.aspx?key="+cache;
 				if (fileName != "")
 					url += "&FileName="+fileName;
 
