@@ -194,6 +194,28 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void DepartmentIsRemovedFromTheTreesContextMenu()
+        {
+            Scalar("insert into DepartmentFix values (9301,'撤销处',0,'','930','',0,0,'2000-01-01','9999-12-31','2000-01-01','9999-12-31')");
+            Scalar("insert into DepartmentUnFix (dept_id,bgn_date,end_date,implement_date,disable_date) values (9301,'2026-12-01','2026-12-31','2026-12-01','9999-12-31')");
+            try
+            {
+                var b = LogOn();
+                b.Get("/UIP/Task.aspx?task=单位管理&DeptBaseInfo=6f1c2a50-0000-4000-8000-000000000002&DeptForms=6f1c2a50-0000-4000-8000-000000000002");
+                Assert.Contains("撤销处", b.Html);
+                b.Post("TreeView1_Command", "Remove", "TreeView1_Select1", "9301");
+                Assert.Equal(0L, Scalar("select count(*) from DepartmentFix where dept_id=9301"));
+                Assert.Equal(0L, Scalar("select count(*) from DepartmentUnFix where dept_id=9301"));
+                Assert.DoesNotContain("撤销处", b.Html);
+            }
+            finally
+            {
+                Scalar("delete from DepartmentFix where dept_id=9301");
+                Scalar("delete from DepartmentUnFix where dept_id=9301");
+            }
+        }
+
+        [Fact]
         public void SectionIsAddedFromTheDepartmentsSectionManager()
         {
             var b = LogOn();

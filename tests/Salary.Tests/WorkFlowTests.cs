@@ -50,6 +50,23 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void StoppedTaskGoesToTheHistoryAndIsDeletedFromIt()
+        {
+            var b = LoggedOn();
+            b.Get("/UIP/Task.aspx?task=工资向导");
+            const string count = "select count(*) from UIPTask where login_name='admin' and state=";
+            long active = (long)Db.Scalar(count + 1), history = (long)Db.Scalar(count + 4), deleted = (long)Db.Scalar(count + 3);
+            b.Get("/UIP/TaskList.aspx?state=1");
+            b.PostBack("DataGrid1$ctl01$BtnStop");
+            Assert.Equal(active - 1, Db.Scalar(count + 1));
+            Assert.Equal(history + 1, Db.Scalar(count + 4));
+            b.Get("/UIP/TaskList.aspx?state=4");
+            b.PostBack("DataGrid1$ctl01$BtnDelete");
+            Assert.Equal(history, Db.Scalar(count + 4));
+            Assert.Equal(deleted + 1, Db.Scalar(count + 3));
+        }
+
+        [Fact]
         public void WizardWithoutFrameAsksForAnItemBeforeCompleting()
         {
             var b = LoggedOn();
