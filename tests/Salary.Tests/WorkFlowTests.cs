@@ -17,6 +17,14 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void MenuReachesTheTaskAndWorkFlowJobs()
+        {
+            var b = LoggedOn();
+            foreach (var entry in new[] { "/UIP/TaskList.aspx", "task=工资向导", "/WorkFlow/NotMasteredWizard.aspx", "/WorkFlow/ChangeState.aspx", "/WorkFlow/WorkFlowList.aspx" })
+                Assert.Contains(entry, b.Html);
+        }
+
+        [Fact]
         public void WizardTaskLeadsFromNodeToNodeAndBackThenToItsCommand()
         {
             var b = LoggedOn();
