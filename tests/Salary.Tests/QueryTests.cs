@@ -287,6 +287,8 @@ namespace Salary.Tests
             Assert.EndsWith("/Query/DefaultFormat.aspx", b.Location.AbsolutePath);
             Assert.Contains("共3条", b.Html);
             Assert.Contains("王五", b.Html);
+            b.PostBack("BtnExcel");
+            Assert.Contains("<td>张三</td><td>财务处</td>", b.Get(Target(b.Html, @"ifr_myajax_fileDownload'\).src='([^']*)'")));
             b.Get("/Query/ExeQuery.aspx?format=page&queryid=00000000-0000-0000-0000-000000000501");
             Assert.EndsWith("/Query/PageFormat.aspx", b.Location.AbsolutePath);
             Assert.Contains("李四", b.Html);

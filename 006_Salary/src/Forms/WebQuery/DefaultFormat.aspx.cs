@@ -448,7 +448,7 @@ namespace Salary.Web.Query
 			string s="";
 			int rowsPerPage=0;
 			if(PowerTools.IsInteger(TxtRowPerPage.Text))rowsPerPage=int.Parse(TxtRowPerPage.Text);
-			s=Request.ApplicationPath+"/Query/ExcelFormat.aspx?notmastered=yes&rowsperpage="+rowsPerPage.ToString()+"&resultid="+g.ToString();
+			s=Request.ApplicationPath.TrimEnd('/')+"/Query/ExcelFormat.aspx?notmastered=yes&rowsperpage="+rowsPerPage.ToString()+"&resultid="+g.ToString();
 			Page.RegisterStartupScript("Download","<script>if(document.all('ifr_myajax_fileDownload')==null){window.document.body.insertAdjacentHTML('afterBegin', \"<iframe id='ifr_myajax_fileDownload' src='about:blank' style='display:none;visibility:hidden'></iframe>\")}document.all('ifr_myajax_fileDownload').src='"+s+"';</script>");
 		}
 
