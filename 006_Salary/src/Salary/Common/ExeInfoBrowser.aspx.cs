@@ -237,7 +237,7 @@ namespace Salary.Web.Common
 
                     string infoName = elist[e.Item.ItemIndex].InfoName;
                     DateTime modiDate = elist[e.Item.ItemIndex].ModiDate;
-                    Response.Redirect("ExeinfoDisplay.aspx?display=yes&info_name=" + infoName + "&modi_date=" + DateFormat.Format(modiDate, "yyyy-MM-dd"));
+                    Response.Redirect("ExeinfoDisplay.aspx?display=yes&info_name=" + HttpUtility.UrlEncode(infoName) + "&modi_date=" + DateFormat.Format(modiDate, "yyyy-MM-dd"));
 
                 }
             }
