@@ -104,6 +104,7 @@ namespace Salary.Tests
                 b.Post("__EVENTTARGET", "BtnDelete");
                 Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from EmployeeFix where emp_id=9001")));
                 Assert.Equal("孙七", Scalar("select c00 from Ext_06工资审批表数据信息 where bblx='减员信息表' and emp_id=9001"));
+                Assert.Contains("window.returnValue='yes'", b.Get("/Common/YesNoPage.html"));
             }
             finally { RemoveEmployee(9001); }
         }
