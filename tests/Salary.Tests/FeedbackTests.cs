@@ -170,6 +170,17 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void DataCheckGivesItsExecutionInfo()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            string behind = ReadAndMatch(b, BuildDisk(b));
+            string check = Regex.Match(b.Get(behind + "&Command=Check"), "btaskId=([0-9a-f-]+)").Groups[1].Value;
+            Thread.Sleep(5000);
+            Assert.Matches("ExeinfoDisplay.aspx\\?info_name=[0-9a-f-]+&", b.Get(behind + "&Command=CheckOK&taskId=" + check));
+        }
+
+        [Fact]
         public void ReceivingAFileOfNoKnownFrameIsRefused()
         {
             var b = site.NewBrowser();

@@ -2664,6 +2664,7 @@ namespace Salary.Web.Feedback
             else
             {
                 context = new WebContext(this.Page);
+                eif = ExceuteInformation.GenerateExceuteInformation(Guid.NewGuid().ToString(), context.Logon, "接盘数据比较");
             }
             Update actor = new Update(new WebContext(this.Page), new Salary.Common.Etype.EtypeCollection());
             FeedbackReceiver fr = new FeedbackReceiver(this.feedback, back, Match, eif, actor);
