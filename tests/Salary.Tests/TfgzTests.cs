@@ -239,6 +239,55 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void PickedPersonsAreNumberedAfterTheHighestNumberOfTheirUnit()
+        {
+            Db.Scalar("update EmployeeFix set efc02='00007' where emp_id=2");
+            try
+            {
+                var b = LoggedOn();
+                b.Get(Url("人员编号"));
+                Assert.Equal("/Common/Runtime/RuntimeInfoForm.aspx", b.Location.AbsolutePath);
+                string key = System.Text.RegularExpressions.Regex.Match(b.Html, @"myAjaxKey='([^']+)'").Groups[1].Value;
+                string url = System.Text.RegularExpressions.Regex.Match(b.Html, @"__myAjax\.url=""([^""]+)""").Groups[1].Value;
+                Func<string, string, string> command = (name, param) => b.Get(url + name + "&Param=" + param + "&MyAjaxKey=" + key);
+                command("Init", "");
+                Assert.Contains("已选1人", command("CheckOne", "1|true"));
+                string next = System.Text.RegularExpressions.Regex.Match(command("OK", ""), @"window.location='([^']+)'").Groups[1].Value;
+                Assert.StartsWith("/Special/TFGZ/SetEfc02Form.aspx", next);
+                b.Get(next);
+                Assert.Equal("/", b.Location.AbsolutePath);
+                Assert.Equal("00008", Db.Scalar("select efc02 from EmployeeFix where emp_id=1"));
+                Assert.Equal("B001", Db.Scalar("select efc02 from EmployeeFix where emp_id=3"));
+            }
+            finally
+            {
+                Db.Scalar("update EmployeeFix set efc02=case emp_id when 1 then 'A001' else 'A002' end where emp_id in (1,2)");
+            }
+        }
+
+        [Fact]
+        public void WebUsersExecutionLogListsTheirOperations()
+        {
+            // a log that WebExeInfo.Save keeps for the web user 张三 (its file, and its row in ExecuteInfo)
+            string name = Guid.NewGuid().ToString(), dir = System.IO.Path.Combine(site.Root, "SalaryApplicationFiles/ExecuteInformation/2026-12-05");
+            System.IO.Directory.CreateDirectory(dir);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, name), "<?xml version=\"1.0\" encoding=\"utf-8\"?><ExecuteInfo Message=\"数据修改记录\" Executor=\"张三\" ExecutorID=\"1\"><Action EmpID=\"1\" Command=\"退休\" /></ExecuteInfo>");
+            Db.Scalar("insert into ExecuteInfo values (1,'2026-12-05 10:00:00','" + name + "')");
+            try
+            {
+                var b = LoggedOn();
+                b.Get(Url("网络用户执行日志"));
+                b.Post("BtnSearch", "搜索");
+                Assert.Matches("张三\\s*2026-12-5 10:00", System.Text.RegularExpressions.Regex.Replace(b.Html, "<[^>]+>", ""));
+            }
+            finally
+            {
+                Db.Scalar("delete from ExecuteInfo where exeinfo_name='" + name + "'");
+                System.IO.File.Delete(System.IO.Path.Combine(dir, name));
+            }
+        }
+
+        [Fact]
         public void SubordinateDiskIsUploadedIntoItsUnitsFolder()
         {
             string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N"));
