@@ -41,9 +41,12 @@ namespace Fetch.DatabaseAccess
 			set { _BackgroundTaskID = value; }
 		}
 
+		/// <summary>备份文件的 zip（备份时压缩；已有且不旧于备份文件时直接返回，不再重写：Mono 下载页可能仍开着它）</summary>
 		public string GetZipFile()
 		{
 			string zip = BackFullFile + ".zip";
+			if (File.Exists(zip) && File.GetLastWriteTimeUtc(zip) >= File.GetLastWriteTimeUtc(BackFullFile))
+				return zip;
 			using (ZipOutputStream s = new ZipOutputStream(File.Create(zip)))
 			{
 				s.PutNextEntry(new ZipEntry(Path.GetFileName(BackFullFile)));
