@@ -34,7 +34,7 @@ CREATE TABLE FldConfig (fld_name VARCHAR(50), fld_stitle VARCHAR(100), fld_ltitl
 -- Employees, departments, sections (and their history copies)
 CREATE TABLE EmployeeFix (emp_id INT, emp_name VARCHAR(50), dept_id INT, sec_id INT, etype_id INT,
   emp_password VARCHAR(50), efa01 VARCHAR(50), efc02 VARCHAR(50), efc05 VARCHAR(50),
-  efc06 VARCHAR(50), efc07 VARCHAR(50), efd01 DATETIME, efc08 VARCHAR(50),
+  efc06 VARCHAR(50), efc07 VARCHAR(50), efd01 DATETIME, efc08 VARCHAR(50), efd02 DATETIME,
   bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME, PRIMARY KEY (emp_id, bgn_date));
 CREATE TABLE EmployeeUnFix (emp_id INT, euc00 VARCHAR(50), eun16 DECIMAL(18,2), eun22 DECIMAL(18,2),
   bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME, PRIMARY KEY (emp_id, bgn_date));
@@ -98,7 +98,7 @@ CREATE TABLE ObjectPurview (scope_id INT, object_type VARCHAR(50), object_id VAR
 CREATE TABLE Ext_06工资审批表数据信息 (emp_id INT, implement_date DATETIME, disable_date DATETIME, bblx VARCHAR(50),
   c00 VARCHAR(50), c01 VARCHAR(100), c02 VARCHAR(50), c03 VARCHAR(50), c04 VARCHAR(50), c05 VARCHAR(50), c06 VARCHAR(50), c07 VARCHAR(50),
   c08 VARCHAR(50), c09 VARCHAR(50), c10 VARCHAR(50), c11 VARCHAR(50), d00 DATETIME, d01 DATETIME, d02 DATETIME, n00 INT, n01 INT, n02 INT,
-  a00 DECIMAL(18,2), a01 DECIMAL(18,2), a02 DECIMAL(18,2), a03 DECIMAL(18,2), n03 INT, zxrq DATETIME);
+  a00 DECIMAL(18,2), a01 DECIMAL(18,2), a02 DECIMAL(18,2), a03 DECIMAL(18,2), n03 INT, zxrq DATETIME, bdrq DATETIME, bdyy VARCHAR(100));
 -- UIP tasks (Salary.UIP.SalaryTask): one row per task run; state 1 active, 2 waiting, 3 deleted, 4 ended
 CREATE TABLE UIPTask (task_id CHAR(36) PRIMARY KEY, task_name VARCHAR(100), description VARCHAR(200), login_name VARCHAR(50), state INT,
   bgn_date DATETIME, suspend_date DATETIME NULL, end_date DATETIME NULL);
@@ -135,3 +135,8 @@ CREATE TABLE BatchModiEtypeDetail (batch_id VARCHAR(36), etype_id INT);
 CREATE TABLE ImportDefine (import_id VARCHAR(36) PRIMARY KEY, import_name VARCHAR(100), items TEXT);
 CREATE TABLE ImportEtype (import_id VARCHAR(36), etype_id INT, style VARCHAR(10));
 CREATE TABLE ImportEtypeDetail (import_id VARCHAR(36), etype_id INT);
+-- the old system's T tables that InputTData imports from data.mdb (only the columns the code names: unit code, month, matched employee)
+CREATE TABLE T101 (T10100 VARCHAR(50), T10132 DATETIME, emp_id INT);
+CREATE TABLE TCGZ1 (TCGZ101 VARCHAR(50), TCGZ132 DATETIME, emp_id INT);
+CREATE TABLE T103 (T10300 VARCHAR(50), T10336 DATETIME, emp_id INT);
+CREATE TABLE TCLTGZ1 (TCLTGZ100 VARCHAR(50), emp_id INT);

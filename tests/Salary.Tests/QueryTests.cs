@@ -126,7 +126,7 @@ namespace Salary.Tests
             context.ExecuteNonQuery("insert into departmentfixhis select * from departmentfix");
             context.ExecuteNonQuery("delete from employeefix where emp_id=3");
             context.ExecuteNonQuery("update employeefix set dept_id=2 where emp_id=2");
-            context.ExecuteNonQuery("insert into employeefix values (4,'赵六',2,0,1,'','','','','','',NULL,'','2026-12-01','9999-12-31','2000-01-01','9999-12-31')");
+            context.ExecuteNonQuery("insert into employeefix values (4,'赵六',2,0,1,'','','','','','',NULL,'',NULL,'2026-12-01','9999-12-31','2000-01-01','9999-12-31')");
             try
             {
                 var define = Salary.Query.DataAccess.DataCompareDefineDataAccess.SearcherById(new Guid("00000000-0000-0000-0000-000000000521"), context);

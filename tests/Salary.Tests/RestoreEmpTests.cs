@@ -25,9 +25,9 @@ namespace Salary.Tests
         {
             // employee 95, with November 2026 archived in the history tables by the month end
             Clear();
-            foreach (var sql in ("insert into EmployeeFix values (95,'孙七',1,1,1,'','','C095','','','',NULL,'','2000-01-01','9999-12-31','2000-01-01','9999-12-31');"
+            foreach (var sql in ("insert into EmployeeFix values (95,'孙七',1,1,1,'','','C095','','','',NULL,'',NULL,'2000-01-01','9999-12-31','2000-01-01','9999-12-31');"
                 + "insert into EmployeeUnFix values (95,'',0,0,'2026-12-01','2026-12-31','2026-12-01','9999-12-31');"
-                + "insert into EmployeeFixHis values (95,'孙七',1,1,1,'','','C095','','','',NULL,'','2000-01-01','2026-11-30','2000-01-01','9999-12-31');"
+                + "insert into EmployeeFixHis values (95,'孙七',1,1,1,'','','C095','','','',NULL,'',NULL,'2000-01-01','2026-11-30','2000-01-01','9999-12-31');"
                 + "insert into EmployeeUnFixHis values (95,'',2345.6,0,'2026-11-01','2026-11-30','2026-11-01','9999-12-31')").Split(';'))
                 Db.Scalar(sql);
             var b = site.NewBrowser();
@@ -57,7 +57,7 @@ namespace Salary.Tests
         public void An_employee_whose_unit_is_gone_is_not_restored()
         {
             Clear();
-            Db.Scalar("insert into EmployeeFixHis values (96,'周八',99,0,1,'','','C096','','','',NULL,'','2000-01-01','2026-11-30','2000-01-01','9999-12-31')");
+            Db.Scalar("insert into EmployeeFixHis values (96,'周八',99,0,1,'','','C096','','','',NULL,'',NULL,'2000-01-01','2026-11-30','2000-01-01','9999-12-31')");
             var b = site.NewBrowser();
             Assert.True(b.LogOn("admin", "admin"));
             b.Get("/BackupRestore/RestoreEmp.aspx");

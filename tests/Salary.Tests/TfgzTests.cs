@@ -288,6 +288,85 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void OlderRetirementTypeAndDateGoToTheConversion()
+        {
+            var b = LoggedOn();
+            b.Get(Url("在职转离退休(旧)"));
+            Assert.Equal("/Special/TFGZ/EmpRetireLTxType.aspx", b.Location.AbsolutePath);
+            b.Post("DropDownList1", "离休", "LtxDate", "20260601", "Button1", "确定");
+            Assert.Equal("/Special/TFGZ/EmpRetire2to4.aspx", b.Location.AbsolutePath);
+            Assert.Equal("张三", b.Fields()["Textbox2"]);
+            Assert.Equal(new DateTime(2026, 6, 1), DateTime.Parse(b.Fields()["Textbox6"]));
+            // the pension formula is the customer's: the page refuses and the employee stays in service
+            b.Post("Button1", "计算并转为离退休人员");
+            Assert.Contains("客户计算规则离退休费计算不在本系统中", b.Html);
+            Assert.Equal(1, Convert.ToInt32(Db.Scalar("select etype_id from EmployeeFix where emp_id=1")));
+        }
+
+        [Fact]
+        public void ApprovalFormListsOpenTheChosenForm()
+        {
+            Db.Scalar("insert into Ext_06工资审批表数据信息 (emp_id,implement_date,disable_date,bblx,zxrq,bdrq,bdyy) values (1,'2026-12-01','9999-12-31','工资变动','2026-12-01','2026-11-15','晋级'),"
+                + "(3,'2026-11-01','9999-12-31','工资变动','2026-11-01','2026-10-20','调资'),(3,'2026-11-01','9999-12-31','离退休审批表','2026-11-01','2026-11-01','退休')");
+            // 王五 retired on 2026-12-01: his list is of November, when he was in service (the history tables)
+            Db.Scalar("insert into EmployeeFixHis values (3,'王五',2,2,1,'','','B001','','','',NULL,'',NULL,'2000-01-01','2026-11-30','2000-01-01','9999-12-31')");
+            Db.Scalar("insert into EmployeeUnFixHis values (3,'',0,0,'2026-11-01','2026-11-30','2026-11-01','9999-12-31')");
+            try
+            {
+                var b = LoggedOn();
+                b.Get(Url("个人审批表"));
+                Assert.Contains("张三 工资变动 2026-11-15 晋级", b.Html);
+                b.PostBack("Button1", System.Net.WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Match(b.Html, "__doPostBack\\(&#39;Button1&#39;,&#39;(.*?)&#39;\\)").Groups[1].Value));
+                Assert.Equal("/Query/ExeReport.aspx", b.Location.AbsolutePath);
+                Assert.Equal("?notmastered=yes&empid=1&reportName=工资变动&condition=ext.zxrq='2026-12-01'", Uri.UnescapeDataString(b.Location.Query));
+                b.Get(Url("离退休人员审批表"));
+                Assert.Contains("王五 工资变动 2026-10-20 调资", b.Html);
+                Assert.DoesNotContain("离退休审批表", b.Html);
+                Assert.Contains("reporttype=lthistory", b.Html);
+            }
+            finally
+            {
+                Db.Scalar("delete from Ext_06工资审批表数据信息 where bdyy in ('晋级','调资','退休')");
+                Db.Scalar("delete from EmployeeFixHis where emp_id=3");
+                Db.Scalar("delete from EmployeeUnFixHis where emp_id=3");
+            }
+        }
+
+        [Fact]
+        public void TTablesAreImportedAndTheirComparisonIsRefused()
+        {
+            var b = LoggedOn();
+            b.Get(Url("T表比较"));
+            Assert.Equal("/Special/TFGZ/InputTData.aspx", b.Location.AbsolutePath);
+            b.PostBack("btnInput");
+            Assert.Contains("目录下未找到 data.mdb 文件！", b.Html);
+            string mdb = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "data.mdb");
+            var factory = (System.Data.Common.DbProviderFactory)Type.GetType("Mono.Data.Sqlite.SqliteFactory, Mono.Data.Sqlite, Version=4.0.0.0, Culture=neutral, PublicKeyToken=0738eb9f132ed756", true).GetField("Instance").GetValue(null);
+            using (var cn = factory.CreateConnection())
+            {
+                cn.ConnectionString = "Data Source=" + mdb;
+                cn.Open();
+                var cmd = cn.CreateCommand();
+                cmd.CommandText = "create table T101 (T10100 text, T10132 text, T10101 text); insert into T101 values ('001','2026-12-01 00:00:00','x'), ('009','2026-12-01 00:00:00','y')";
+                cmd.ExecuteNonQuery();
+            }
+            try
+            {
+                b.PostBack("btnInput");
+                Assert.Contains("旧系统T表T101的列与新系统的对照不在本系统中", b.Html);
+                Assert.Equal("001", Db.Scalar("select group_concat(T10100) from T101"));
+                b.Get(Url("T表比较"));
+                b.PostBack("btnCompare");
+                Assert.Contains("的列与新系统的对照不在本系统中", b.Html);
+            }
+            finally
+            {
+                System.IO.File.Delete(mdb);
+                Db.Scalar("delete from T101");
+            }
+        }
+
+        [Fact]
         public void SubordinateDiskIsUploadedIntoItsUnitsFolder()
         {
             string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N"));

@@ -119,6 +119,8 @@ namespace Salary.Query
 				Match alias=Regex.Match(col,@"\s+as\s+(\w+)$",RegexOptions.IgnoreCase);	// "year(zxrq) as nian" keeps its name
 				if(alias.Success)
 					col=alias.Groups[1].Value;
+				else if(Regex.IsMatch(col,@"^\w+\.\w+$"))	// "ext.bdrq" is named bdrq, as the database names it (GrspbList reads it so)
+					col=col.Substring(col.IndexOf('.')+1);
 				if(!Regex.IsMatch(col,@"^[\w\.]+$") || dt.Columns.Contains(col) && dt.Columns.IndexOf(col)!=i)
 					col="Col"+i;
 				dt.Columns[i].ColumnName=col;

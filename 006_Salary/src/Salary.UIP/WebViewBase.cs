@@ -17,6 +17,15 @@ namespace Salary.UIP
 	/// </summary>
 	public class WebViewBase : WebFormView
 	{
+		/// <summary>编译好的视图（ASP.NET 1.1，没有事件验证）按 Web.config 的 pages enableEventValidation：Mono 只为有标记的页设置它，
+		/// 否则带参数的回发（GrspbList 的 GetPostBackEventReference(Button1,地址)）被拒绝。</summary>
+		public WebViewBase()
+		{
+			System.Web.Configuration.PagesSection pages = System.Web.Configuration.WebConfigurationManager.GetSection("system.web/pages") as System.Web.Configuration.PagesSection;
+			if (pages != null)
+				EnableEventValidation = pages.EnableEventValidation;
+		}
+
 		protected override ControllerBase CreateController(Navigator navigator)
 		{
 			return new SalaryController(navigator);

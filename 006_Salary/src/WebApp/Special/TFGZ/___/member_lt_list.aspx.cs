@@ -110,7 +110,7 @@ namespace Salary.Web.Special.TFGZ
 
                     HtmlGenericControl button = new HtmlGenericControl("span");
                     button.InnerText = name + " " + bblx + " " + bdrq + " " + bdyy;
-                    button.Attributes["onclick"] = this.Page.GetPostBackEventReference(this.Button1,"../../Query/ExeReport.aspx?reporttype=lthistory&notmastered=yes&empid="+row["emp_id"]+"&reportName="+bblx+"&condition=ext.zxrq='"+zxrq+"'");
+                    button.Attributes["onclick"] = this.Page.GetPostBackEventReference(this.Button1,"../../Query/ExeReport.aspx?reporttype=lthistory&notmastered=yes&empid="+row["emp_id"]+"&reportName="+Server.UrlEncode(bblx)+"&condition=ext.zxrq=%27"+zxrq+"%27");
                     button.Attributes["class"] = "button";
                     button.Style["width"] = "100%";
                     PlaceHolder1.Controls.Add(button);

@@ -88,7 +88,7 @@ namespace Salary.Web.Special.TFGZ
 						HtmlGenericControl dv=new HtmlGenericControl("span");
 						dv.InnerText=name+" "+type+" "+date+" "+bdyy;
  						dv.Attributes["onclick"]=
-							this.Page.GetPostBackEventReference(Button1,"../../Query/ExeReport.aspx?notmastered=yes&empid="+dr["emp_id"]+"&reportName="+type+"&condition=ext.zxrq='"+date1+"'");
+							this.Page.GetPostBackEventReference(Button1,"../../Query/ExeReport.aspx?notmastered=yes&empid="+dr["emp_id"]+"&reportName="+Server.UrlEncode(type)+"&condition=ext.zxrq=%27"+date1+"%27");
 						dv.Attributes["class"]="button";
 						dv.Style["width"]="100%";
 						PlaceHolder1.Controls.Add(dv);

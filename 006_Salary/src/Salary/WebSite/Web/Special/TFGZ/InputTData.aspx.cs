@@ -56,7 +56,7 @@ namespace Salary.Web.Special.TFGZ
 			}
 		}
 
-		private string dir="c:\\";
+		private string dir=System.IO.Path.GetTempPath();
 		private string fileName="data.mdb";
 		public string[] TTable=new string[]{"T101","TCGZ1","T103","TCLTGZ1"} ;
 
