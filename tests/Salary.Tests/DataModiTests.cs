@@ -115,7 +115,7 @@ namespace Salary.Tests
             AddEmployee(9002, "吴九", "C003");
             try
             {
-                Scalar("insert into EmployeeFixHis select emp_id,emp_name,dept_id,sec_id,etype_id,emp_password,efa01,'N001',efc05,efc06,efc07,efd01,efc08,'2026-11-01','2026-11-30','2026-11-01','9999-12-31' from EmployeeFix where emp_id=9002");
+                Scalar("insert into EmployeeFixHis select emp_id,emp_name,dept_id,sec_id,etype_id,emp_password,efa01,'N001',efc05,efc06,efc07,efd01,efc08,efd02,'2026-11-01','2026-11-30','2026-11-01','9999-12-31' from EmployeeFix where emp_id=9002");
                 var b = LogOn();
                 b.Get("/UIP/Task.aspx?task=恢复上月数据&empids=9002");
                 Assert.Contains("吴九", b.Html);
