@@ -334,7 +334,8 @@ INSERT INTO SubFldCfg VALUES ('06工资审批表数据信息', 'bdrq', 'd', '', 
   ('06工资审批表数据信息', 'bdyy', 'c', '100', '变动原因', '变动原因', 0, '', 0, 'y', 'y', 8);
 INSERT INTO FldConfig (fld_name, fld_stitle, fld_inuse, fld_table, fld_type, etype, bgn_date, end_date, implement_date, disable_date)
   SELECT 'efd02', '批准离退时间', 'y', 'ef', 'd', etype_id, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31' FROM etypes WHERE etype_id > 0;
-INSERT INTO Menu VALUES (924, 7, 25, '个人审批表', '张三的工资审批表，打开审批表报表', '/Special/TFGZ/GrspbList.aspx?empids=1', '', '', NULL),
-  (925, 7, 26, '离退休人员审批表', '王五离退休前一月的审批表', '/Special/TFGZ/LtGrSpbList.aspx?empids=3', '', '', NULL),
-  (926, 7, 27, '在职转离退休(旧)', '张三的离退休类型和时间，然后转换', '/UIP/Task.aspx?task=在职转离退休(旧)&empids=1', '', '', NULL),
-  (927, 7, 28, 'T表比较', '导入旧系统T表（data.mdb）并与新系统比较', '/UIP/Task.aspx?task=T表比较&etype=*1,*2', '', '', NULL);
+INSERT INTO Menu VALUES (924, 7, 25, '个人审批表', '所选人员的工资审批表，打开审批表报表', '/UIP/Task.aspx?task=个人审批表', '', '', NULL),
+  (925, 7, 26, '离退休人员审批表', '所选离退休人员离退休前一月的审批表', '/UIP/Task.aspx?task=离退休人员审批表', '', '', NULL),
+  (926, 7, 27, '在职转离退休(旧)', '所选人员的离退休类型和时间，然后转换', '/UIP/Task.aspx?task=在职转离退休(旧)', '', '', NULL),
+  (927, 7, 28, 'T表比较', '导入旧系统T表（data.mdb）并与新系统比较', '/UIP/Task.aspx?task=T表比较&etype=*1,*2', '', '', NULL),
+  (928, 7, 29, '在职转离退休1-3', '所选人员（类型1→3）的离退休类型和时间，然后计算并转为离退休人员', '/UIP/Task.aspx?task=在职转离退休1-3', '', '', NULL);

@@ -18,6 +18,19 @@ namespace Salary.Tests
 
         static string Url(string title) => (string)Db.Scalar($"select url from Menu where parent_id=7 and title='{title}'");
 
+        /// <summary>Picks person emp in the task's person picker (RuntimeInfoForm's ajax commands) and goes on to the next page; gives the picker's count.</summary>
+        static string Pick(Browser b, int emp)
+        {
+            Assert.Equal("/Common/Runtime/RuntimeInfoForm.aspx", b.Location.AbsolutePath);
+            string key = System.Text.RegularExpressions.Regex.Match(b.Html, @"myAjaxKey='([^']+)'").Groups[1].Value;
+            string url = System.Text.RegularExpressions.Regex.Match(b.Html, @"__myAjax\.url=""([^""]+)""").Groups[1].Value;
+            Func<string, string, string> command = (name, param) => b.Get(url + name + "&Param=" + param + "&MyAjaxKey=" + key);
+            command("Init", "");
+            string count = command("CheckOne", emp + "|true");
+            b.Get(System.Text.RegularExpressions.Regex.Match(command("OK", ""), @"window.location='([^']+)'").Groups[1].Value);
+            return count;
+        }
+
         [Theory]
         [InlineData("岗位津贴种类", "/Special/TFGZ/XZBTEditForm.aspx")]
         [InlineData("行政离退代码", "/Special/TFGZ/XZLTFilesEditForm.aspx")]
@@ -246,15 +259,7 @@ namespace Salary.Tests
             {
                 var b = LoggedOn();
                 b.Get(Url("人员编号"));
-                Assert.Equal("/Common/Runtime/RuntimeInfoForm.aspx", b.Location.AbsolutePath);
-                string key = System.Text.RegularExpressions.Regex.Match(b.Html, @"myAjaxKey='([^']+)'").Groups[1].Value;
-                string url = System.Text.RegularExpressions.Regex.Match(b.Html, @"__myAjax\.url=""([^""]+)""").Groups[1].Value;
-                Func<string, string, string> command = (name, param) => b.Get(url + name + "&Param=" + param + "&MyAjaxKey=" + key);
-                command("Init", "");
-                Assert.Contains("已选1人", command("CheckOne", "1|true"));
-                string next = System.Text.RegularExpressions.Regex.Match(command("OK", ""), @"window.location='([^']+)'").Groups[1].Value;
-                Assert.StartsWith("/Special/TFGZ/SetEfc02Form.aspx", next);
-                b.Get(next);
+                Assert.Contains("已选1人", Pick(b, 1));
                 Assert.Equal("/", b.Location.AbsolutePath);
                 Assert.Equal("00008", Db.Scalar("select efc02 from EmployeeFix where emp_id=1"));
                 Assert.Equal("B001", Db.Scalar("select efc02 from EmployeeFix where emp_id=3"));
@@ -292,6 +297,7 @@ namespace Salary.Tests
         {
             var b = LoggedOn();
             b.Get(Url("在职转离退休(旧)"));
+            Pick(b, 1);
             Assert.Equal("/Special/TFGZ/EmpRetireLTxType.aspx", b.Location.AbsolutePath);
             b.Post("DropDownList1", "离休", "LtxDate", "20260601", "Button1", "确定");
             Assert.Equal("/Special/TFGZ/EmpRetire2to4.aspx", b.Location.AbsolutePath);
@@ -304,22 +310,40 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void RetirementOf1to3ListsThePickedPersonsItemsAndRefusesTheCalculation()
+        {
+            var b = LoggedOn();
+            b.Get(Url("在职转离退休1-3"));
+            Pick(b, 1);
+            b.Post("DropDownList1", "退休", "LtxDate", "20260601", "Button1", "确定");
+            Assert.Equal("/Special/TFGZ/EmpRetire1to3.aspx", b.Location.AbsolutePath);
+            Assert.Equal("张三", b.Fields()["Textbox2"]);
+            Assert.Equal("2026-06-01", b.Fields()["Textbox6"]);
+            // the pension formula is the customer's: the page refuses and the employee stays in service
+            b.Post("Button2", "计算");
+            Assert.Contains("客户计算规则离退休费计算不在本系统中", b.Html);
+            Assert.Equal(1, Convert.ToInt32(Db.Scalar("select etype_id from EmployeeFix where emp_id=1")));
+        }
+
+        [Fact]
         public void ApprovalFormListsOpenTheChosenForm()
         {
             Db.Scalar("insert into Ext_06工资审批表数据信息 (emp_id,implement_date,disable_date,bblx,zxrq,bdrq,bdyy) values (1,'2026-12-01','9999-12-31','工资变动','2026-12-01','2026-11-15','晋级'),"
                 + "(3,'2026-11-01','9999-12-31','工资变动','2026-11-01','2026-10-20','调资'),(3,'2026-11-01','9999-12-31','离退休审批表','2026-11-01','2026-11-01','退休')");
-            // 王五 retired on 2026-12-01: his list is of November, when he was in service (the history tables)
-            Db.Scalar("insert into EmployeeFixHis values (3,'王五',2,2,1,'','','B001','','','',NULL,'',NULL,'2000-01-01','2026-11-30','2000-01-01','9999-12-31')");
+            // 王五 retired on 2026-12-01: his list is of November (the history tables); the picker narrows it to his etype (2)
+            Db.Scalar("insert into EmployeeFixHis values (3,'王五',2,2,2,'','','B001','','','',NULL,'',NULL,'2000-01-01','2026-11-30','2000-01-01','9999-12-31')");
             Db.Scalar("insert into EmployeeUnFixHis values (3,'',0,0,'2026-11-01','2026-11-30','2026-11-01','9999-12-31')");
             try
             {
                 var b = LoggedOn();
                 b.Get(Url("个人审批表"));
+                Pick(b, 1);
                 Assert.Contains("张三 工资变动 2026-11-15 晋级", b.Html);
                 b.PostBack("Button1", System.Net.WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Match(b.Html, "__doPostBack\\(&#39;Button1&#39;,&#39;(.*?)&#39;\\)").Groups[1].Value));
                 Assert.Equal("/Query/ExeReport.aspx", b.Location.AbsolutePath);
                 Assert.Equal("?notmastered=yes&empid=1&reportName=工资变动&condition=ext.zxrq='2026-12-01'", Uri.UnescapeDataString(b.Location.Query));
                 b.Get(Url("离退休人员审批表"));
+                Pick(b, 3);
                 Assert.Contains("王五 工资变动 2026-10-20 调资", b.Html);
                 Assert.DoesNotContain("离退休审批表", b.Html);
                 Assert.Contains("reporttype=lthistory", b.Html);
