@@ -61,18 +61,23 @@ namespace Salary.Tests
         }
 
         [Fact]
-        public void A_backup_restored_from_its_page_brings_the_database_back_and_restarts_the_site()
+        public void A_downloaded_backup_uploaded_on_the_restore_page_brings_the_database_back_and_restarts_the_site()
         {
             var b = site.NewBrowser();
             Assert.True(b.LogOn("admin", "admin"));
             string name = Backup(b, out _);
             Db.Scalar("insert into report (id, name) values ('restore-marker', '恢复前')");
+            string upload = Path.Combine(QueryRuleTests.Root, "SalaryApplicationFiles", "DatabaseBackup", name + "up");
             try
             {
                 b.Get("/BackupRestore/FileRestore.aspx");
-                Assert.True(IsZip(b.PostBytes("__EVENTTARGET", Command(b, name, "lbtDown"))));
+                byte[] zip = b.PostBytes("__EVENTTARGET", Command(b, name, "lbtDown"));
+                Assert.True(IsZip(zip));
+                // 确定 runs copyFile(), which posts the chosen file with its name in Hidden1
                 b.Get("/BackupRestore/FileRestore.aspx");
-                b.PostBack(Command(b, name, "Textbutton1"));
+                Assert.Contains("function copyFile()", b.Html);
+                Assert.Contains("name=\"InputFile\"", b.Html);
+                b.PostFile("InputFile", name + "up.zip", zip, "Hidden1", name + "up.zip", "HiddenForCheck", "", "BtnSubmit", "确定");
                 for (int i = 0; i < 60 && !b.Html.Contains("按确定后会退出工资管理系统"); i++)
                 {
                     Thread.Sleep(1000);
@@ -92,6 +97,8 @@ namespace Salary.Tests
             finally
             {
                 Db.Scalar("delete from report where id='restore-marker'");
+                File.Delete(upload);
+                File.Delete(upload + ".zip");
             }
         }
 

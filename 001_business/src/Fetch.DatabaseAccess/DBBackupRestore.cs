@@ -56,6 +56,21 @@ namespace Fetch.DatabaseAccess
 			return zip;
 		}
 
+		/// <summary>备份文件的 zip 比它新（上传的备份）或只有 zip 时，把 zip 中的文件解出为备份文件</summary>
+		private void UnzipNewer()
+		{
+			string zip = BackFullFile + ".zip";
+			if (!File.Exists(zip) || File.Exists(BackFullFile) && File.GetLastWriteTimeUtc(BackFullFile) >= File.GetLastWriteTimeUtc(zip))
+				return;
+			using (ZipInputStream s = new ZipInputStream(File.OpenRead(zip)))
+			{
+				s.GetNextEntry();
+				using (FileStream f = File.Create(BackFullFile))
+					s.CopyTo(f);
+			}
+			File.SetLastWriteTimeUtc(BackFullFile, File.GetLastWriteTimeUtc(zip));
+		}
+
 		public void Run()
 		{
 			switch (Action)
@@ -68,6 +83,7 @@ namespace Fetch.DatabaseAccess
 					break;
 				case "Restore":
 					BackgroundTaskContainer.SetMessage(_BackgroundTaskID, "正在恢复数据库");
+					UnzipNewer();
 					Client("mariadb", "", BackFullFile);
 					break;
 				case "Delete":

@@ -148,6 +148,12 @@ namespace Salary.Web.BackupRestore
             int position = FileName.LastIndexOf(".");
             FileName = FileName.Substring(0, position);
             RestoreFile = RestoreFile + "\\" + FileName;
+            HttpPostedFile upload = Request.Files["InputFile"]; //copyFile() 随表单上传的备份文件，放到备份目录
+            if (upload != null && upload.ContentLength > 0)
+            {
+                Directory.CreateDirectory(TextBoxHiddenTwo.Value);
+                upload.SaveAs(RestoreFile + ".zip");
+            }
             RestoreDB(RestoreFile);
         }
 
