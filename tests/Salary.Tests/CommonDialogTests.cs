@@ -123,6 +123,28 @@ namespace Salary.Tests
             Assert.Contains("共2人", answer);
         }
 
+        [Fact]
+        public void RuntimeInfoSelectionTakesATimeScope()
+        {
+            var b = LoggedOn();
+            var command = RuntimeInfo(b);
+            command("SingleDepartment", "2");
+            var answer = command("SetTime", System.Uri.EscapeDataString("20000101\u254b99991231\u254b20261201\u254bfalse"));   // as SetTime() joins the module's boxes
+            Assert.Contains("result=\"success\"", answer);
+            Assert.Contains("时间范围：20000101起", answer);
+            Assert.Contains("共1人", answer);
+        }
+
+        [Fact]
+        public void APersonPickedInTheLeftListIsOpened()
+        {
+            var b = LoggedOn();
+            b.Get("/DataModi/SingleAddExtInfoEditForm.aspx?deptid=1&property=" + System.Uri.EscapeDataString("学历"));   // menu 增加学历
+            Assert.DoesNotContain("李四(在职人员", b.Html);
+            b.PostBack(Regex.Match(b.Html, @"__doPostBack\((?:'|&#39;)([^'&]*EmpListModule1\$DLName\$[^'&]*)(?:'|&#39;)[^>]*>李四<").Groups[1].Value);
+            Assert.Contains("李四(在职人员,财务处,会计科)", b.Html);
+        }
+
         /// <summary>Opens the page a ModalDialog framed over the opener (Dialog.js) and returns to the opener.</summary>
         static string OpenDialog(Browser b)
         {

@@ -10,7 +10,7 @@
 		<input type="hidden" id="HidRootPath" runat="server" />
 		<asp:Panel id="Panel1" runat="server">
 			<asp:TextBox id="TxtDeptName" runat="server" />
-			<cc1:TextButton id="TextButton1" runat="server" Text="查找" />
+			<cc1:TextButton id="TextButton1" runat="server" Text="多选" />
 		</asp:Panel>
 		<cc1:TreeView id="TVDept" runat="server" Width="300px" Height="400px" />
 	</form>

@@ -317,7 +317,7 @@ namespace Salary.Common.DataSqlHelper
    {
     if (FromTables[i].TimeEnabled&&_suffix!="")
      s+=_suffix;
-    if (time.FromDate==TimeController.CurrentDate(context))
+    if (time.FromDate==TimeController.CurrentDate(context)||!FromTables[i].TimeEnabled)
      s+=FromTables[i].TableName;
     else
     {
