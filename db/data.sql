@@ -292,7 +292,8 @@ INSERT INTO Menu VALUES (344, 3, 44, '扩展信息修改', '所选单位的人�
 -- Single-employee operations, complex edit, form batch modification (menu 350-352)
 INSERT INTO Menu VALUES (350, 3, 40, '单人操作', '选人员，分页修改其基本信息、学历，执行删除、恢复等操作', '/Common/SingleEmpOperateForm.aspx?CommandParameter=单人操作&deptid=1', '', '', NULL),
   (351, 3, 41, '综合数据修改', '所选单位的人员逐个修改“人员基本信息”与学历', '/DataModi/ComplexDataModiForm.aspx?form=6f1c2a50-0000-4000-8000-000000000001&property=学历&deptid=1', '', '', NULL),
-  (352, 3, 42, '表单批量修改', '按界面“人员基本信息”批量修改所选单位的人员，然后执行修改后动作', '/DataModi/SimpleEmpBatchModiForm.aspx?formid=6f1c2a50-0000-4000-8000-000000000001&deptid=1&action=批量修改', '', '', NULL);
+  (352, 3, 42, '表单批量修改', '按界面“人员基本信息”批量修改所选单位的人员，然后执行修改后动作', '/DataModi/SimpleEmpBatchModiForm.aspx?formid=6f1c2a50-0000-4000-8000-000000000001&deptid=1&action=批量修改', '', '', NULL),
+  (353, 3, 43, '张三的学历', '一个人的扩展信息“学历”（页面参数 empid、info）', '/DataModi/ExtInfoForm.aspx?empid=1&info=学历', '', '', NULL);
 
 -- TFGZ after-update action
 INSERT INTO Menu VALUES (930, 7, 90, '修改后动作', '对人员执行修改后的动作', '/Special/TFGZ/ActionAfterUpdateExeForm.aspx?empid=1&Action=退休', '', '', NULL);

@@ -166,6 +166,10 @@ namespace Salary.Tests
         public void OneEmployeeIsEditedThroughAFormAndAnEmptyRequiredValueIsRefused()
         {
             AddEmployee(9004, "郑十", "C004");
+            string logs = System.IO.Path.Combine(site.Root, "SalaryApplicationFiles/ExecuteInformation");
+            foreach (var log in System.IO.Directory.Exists(logs) ? System.IO.Directory.GetFiles(logs, "*", System.IO.SearchOption.AllDirectories) : new string[0])
+                if (System.IO.File.ReadAllText(log).Contains("ID1=\"9004\""))
+                    System.IO.File.Delete(log);   // logs of earlier runs for this person
             try
             {
                 var b = LogOn();
@@ -176,6 +180,15 @@ namespace Salary.Tests
                 Assert.Equal("C004", Scalar("select efc02 from EmployeeFix where emp_id=9004"));
                 b.Post("__EVENTTARGET", "SingleFormModule1$BtnOk", "TxtXml", SendXml("<Data><r a0=\"郑十\" a1=\"C777\" a2=\"\"/></Data>"));
                 Assert.Equal("C777", Scalar("select efc02 from EmployeeFix where emp_id=9004"));
+
+                // the change, and not the refused entry, is in the execution log that the log browser finds for this person
+                b.Get("/Common/ExeInfoBrowser.aspx");
+                b.PostBack("Textbutton3");
+                b.PostBack("ModalDialog1", "", "ModalDialog1_ReturnValue", "Emp:9004:郑十");
+                b.Post("BtnSearch", "搜索");
+                b.PostBack(Regex.Match(b.Html, @"__doPostBack\((?:'|&#39;)(dgRoles[^'&]*TextButton1)").Groups[1].Value);
+                Assert.Contains("Update Object=Employee ID1=9004 Field=efc02 Value=C777", b.Html);
+                Assert.Single(Regex.Matches(b.Html, "Field=efc02"));
             }
             finally { RemoveEmployee(9004); }
         }

@@ -37,7 +37,7 @@ namespace Salary.Tests
         {
             var b = LogOn();
             foreach (var entry in new[] { "/DataModi/ExtInfoEditForm.aspx", "/DataModi/ExtInfoBatchModiForm1.aspx", "/DataModi/ExtPropBatchEditForm.aspx",
-                "/DataModi/ExtPropBatchEditDisplayForm.aspx", "/DataModi/SimpleExtInfoBatchModiForm.aspx", "/DataModi/ExtpropertyImportForm.aspx" })
+                "/DataModi/ExtPropBatchEditDisplayForm.aspx", "/DataModi/SimpleExtInfoBatchModiForm.aspx", "/DataModi/ExtpropertyImportForm.aspx", "/DataModi/ExtInfoForm.aspx" })
                 Assert.Contains(entry, b.Html);
         }
 

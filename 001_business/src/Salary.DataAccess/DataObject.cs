@@ -191,18 +191,31 @@ namespace Salary.DataAccess
 			Log("Delete");
 		}
 
-		/// <summary>在调用者的执行信息中记下这次修改</summary>
+		/// <summary>在调用者的执行信息中记下这次修改：每个字段一行（Field、Value），
+		/// ID1 为人员或单位，科室的 ID1 为单位、ID2 为科室，如执行信息浏览（LocalExeInfo.ExeInfoList）按它们查找</summary>
 		private void Log(string action)
 		{
 			if (_Caller == null || _Caller.ExeInfoContainer == null)
 				return;
 			XmlElement container = _Caller.ExeInfoContainer;
-			XmlElement e = container.OwnerDocument.CreateElement(action);
-			e.SetAttribute("Object", GetType().Name);
-			e.SetAttribute("ID", _ID.ToString());
-			foreach (string name in _Changed.Keys)
-				e.SetAttribute(name, Convert.ToString(_Values[name]));
-			container.AppendChild(e);
+			ArrayList names = new ArrayList(_Changed.Keys);
+			if (names.Count == 0)
+				names.Add(null);
+			foreach (string name in names)
+			{
+				XmlElement e = container.OwnerDocument.CreateElement(action);
+				e.SetAttribute("Object", GetType().Name);
+				bool section = KeyField == "sec_id";
+				e.SetAttribute("ID1", section ? Convert.ToString(_Values["dept_id"]) : _ID.ToString());
+				if (section)
+					e.SetAttribute("ID2", _ID.ToString());
+				if (name != null)
+				{
+					e.SetAttribute("Field", name);
+					e.SetAttribute("Value", Convert.ToString(_Values[name]));
+				}
+				container.AppendChild(e);
+			}
 		}
 	}
 }

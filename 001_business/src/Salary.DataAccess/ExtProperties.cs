@@ -304,7 +304,7 @@ namespace Salary.DataAccess
 			{
 				XmlElement e = exeInfo.OwnerDocument.CreateElement(r.RowState == DataRowState.Deleted ? "Delete" : "Insert");
 				e.SetAttribute("Object", Table);
-				e.SetAttribute("ID", props.EmpID.ToString());
+				e.SetAttribute("ID1", props.EmpID.ToString());
 				exeInfo.AppendChild(e);
 			}
 		}

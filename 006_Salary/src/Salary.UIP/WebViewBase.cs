@@ -37,7 +37,7 @@ namespace Salary.UIP
 			get
 			{
 				if (Controller != null && Controller.State is SalaryState) return (SalaryState)Controller.State;
-				string key = "UIP.PageState:" + Request.Path.ToLower();
+				string key = PageStateKey;
 				SalaryState s = Session[key] as SalaryState;
 				if (s == null)
 				{
@@ -49,6 +49,20 @@ namespace Salary.UIP
 				}
 				return s;
 			}
+		}
+
+		private string PageStateKey
+		{
+			get { return "UIP.PageState:" + Request.Path.ToLower(); }
+		}
+
+		/// <summary>请求结束时，任务的执行信息里有修改记录就存入执行日志（后台任务随后写入的记录，在本页下一次请求结束时存入）。</summary>
+		protected override void OnUnload(EventArgs e)
+		{
+			ExceuteInformation info = Controller != null || (Context.Session != null && Context.Session[PageStateKey] != null) ? TaskState.GetExecuteInfo() : null;
+			if (info != null && info.DocumentElement != null && info.DocumentElement.HasChildNodes)
+				info.Save();
+			base.OnUnload(e);
 		}
 
 		/// <summary>任务的状态；不在任务中时为 null。</summary>
