@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
@@ -33,19 +34,26 @@ namespace Salary.Tests
             + "insert into EmployeeFixHis values (90,'赵六',9,0,1,'','','C001','','','',NULL,'',NULL,'2000-01-01','2026-11-30','2000-01-01','9999-12-31');"
             + "insert into EmployeeUnFixHis values (90,'',1234.5,0,'2026-08-01','2026-08-31','2026-08-01','9999-12-31')";
 
+        /// <summary>unit 9's August 2026 in the history tables, every column</summary>
+        static string Month() => string.Join(";", new[] { "EmployeeUnFixHis where emp_id=90", "DepartmentUnFixHis where dept_id=9" }.Select(t =>
+            string.Join("|", Db.Rows("select * from " + t).Rows.Cast<System.Data.DataRow>().Select(r => string.Join(",", r.ItemArray)))));
+
         [Fact]
-        public void A_month_of_history_is_unloaded_to_a_file_and_loaded_back()
+        public void A_month_of_history_is_unloaded_to_a_file_and_the_unit_loaded_back_the_same()
         {
             History(August);
+            string before = Month();
             var b = site.NewBrowser();
             Assert.True(b.LogOn("admin", "admin"));
             Choose(b, "Export", "Btn2_ok", "卸载");
             Assert.Equal(0L, Db.Scalar("select count(*) from EmployeeUnFixHis where emp_id=90"));
             Assert.Equal(0L, Db.Scalar("select count(*) from DepartmentUnFixHis where dept_id=9"));
 
-            Choose(b, "ImportMonth", "Btn3_ok", "恢复");
-            Assert.Equal(1234.5m, Db.Scalar("select eun16 from EmployeeUnFixHis where emp_id=90 and bgn_date='2026-08-01'"));
-            Assert.Equal(1L, Db.Scalar("select count(*) from DepartmentUnFixHis where dept_id=9"));
+            // reloaded by unit: unit 9's box is ticked
+            b.Get("/BackupRestore/HistoryDataForm.aspx");
+            b.Post("RBLFirst", "ImportDept", "Button1_ok", "下一步");
+            b.Post(Regex.Match(b.Html, @"name=""([^""]*)"" value=""9""").Groups[1].Value, "9", "Btn4_ok", "恢复");
+            Assert.Equal(before, Month());
             History(null);
         }
 
