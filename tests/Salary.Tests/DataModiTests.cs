@@ -50,7 +50,7 @@ namespace Salary.Tests
         public void MenuReachesTheDataEntryJobs()
         {
             var b = LogOn();
-            foreach (var entry in new[] { "/DataModi/FormListForm.aspx", "task=多人数据修改", "task=新增人员", "task=删除人员", "task=恢复上月数据", "/DataModi/BatchModiListForm.aspx", "task=单位管理", "task=单人数据修改" })
+            foreach (var entry in new[] { "/DataModi/FormListForm.aspx", "task=多人数据修改", "task=新增人员", "task=删除所选人员", "task=恢复所选人员上月数据", "/DataModi/BatchModiListForm.aspx", "task=单位管理", "task=单人数据修改" })
                 Assert.Contains(entry, b.Html);
         }
 
@@ -99,7 +99,8 @@ namespace Salary.Tests
             try
             {
                 var b = LogOn();
-                b.Get("/UIP/Task.aspx?task=删除人员&empids=9001");
+                b.Get("/UIP/Task.aspx?task=删除所选人员");   // the menu's task picks the persons first
+                TfgzTests.Pick(b, 9001);
                 Assert.Contains("孙七", b.Html);
                 b.Post("__EVENTTARGET", "BtnDelete");
                 Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from EmployeeFix where emp_id=9001")));
@@ -117,7 +118,8 @@ namespace Salary.Tests
             {
                 Scalar("insert into EmployeeFixHis select emp_id,emp_name,dept_id,sec_id,etype_id,emp_password,efa01,'N001',efc05,efc06,efc07,efd01,efc08,efd02,'2026-11-01','2026-11-30','2026-11-01','9999-12-31' from EmployeeFix where emp_id=9002");
                 var b = LogOn();
-                b.Get("/UIP/Task.aspx?task=恢复上月数据&empids=9002");
+                b.Get("/UIP/Task.aspx?task=恢复所选人员上月数据");
+                TfgzTests.Pick(b, 9002);
                 Assert.Contains("吴九", b.Html);
                 b.Post("__EVENTTARGET", "BtnRestore");
                 Assert.Equal("N001", Scalar("select efc02 from EmployeeFix where emp_id=9002"));

@@ -19,7 +19,7 @@ namespace Salary.Tests
         static string Url(string title) => (string)Db.Scalar($"select url from Menu where parent_id=7 and title='{title}'");
 
         /// <summary>Picks person emp in the task's person picker (RuntimeInfoForm's ajax commands) and goes on to the next page; gives the picker's count.</summary>
-        static string Pick(Browser b, int emp)
+        internal static string Pick(Browser b, int emp)
         {
             Assert.Equal("/Common/Runtime/RuntimeInfoForm.aspx", b.Location.AbsolutePath);
             string key = System.Text.RegularExpressions.Regex.Match(b.Html, @"myAjaxKey='([^']+)'").Groups[1].Value;
