@@ -100,6 +100,7 @@ namespace Salary.Tests
             Assert.Contains("BuildeFeedbackForm", b.Location.AbsolutePath);
             b.Post(BuildAndConfirm(b));
             Assert.Contains("SanctionForm", b.Location.AbsolutePath);
+            Assert.Contains("Sanction.js", b.Html);   // the client script that sends the page's commands
             string task = Regex.Match(b.Location.Query, "uip_taskid=([0-9a-f-]+)").Groups[1].Value;
             string behind = "/Feedback/SanctionFormBehind.aspx?uip_taskid=" + task;
             string match = Regex.Match(b.Get(behind + "&Command=Init"), "btaskId=([0-9a-f-]+)").Groups[1].Value;
@@ -117,6 +118,7 @@ namespace Salary.Tests
             b.Get(Task("接收上报", "FeedbackType=" + Uri.EscapeDataString("审批")));
             b.PostFile(U(b, "InputFile"), "disk.zip", disk, "__EVENTTARGET", PostTarget(b, "TextButton1"));
             Assert.Contains("SanctionCompareForm", b.Location.AbsolutePath);
+            Assert.Matches("(?s)<HTML><HEAD>.*/Feedback/Sanction.js", b.Html);   // the client script that sends the page's commands
             string behind = "/Feedback/SanctionCompareFormBehind.aspx?uip_taskid=" + Regex.Match(b.Location.Query, "uip_taskid=([0-9a-f-]+)").Groups[1].Value;
             string match = Regex.Match(b.Get(behind + "&Command=Init"), "btaskId=([0-9a-f-]+)").Groups[1].Value;
             Thread.Sleep(3000);
