@@ -63,6 +63,15 @@ namespace Salary.Tests
             string key = "单位" + System.Guid.NewGuid().ToString("N").Substring(0, 6);
             Assert.Equal("Success", b.Get("/Common/Runtime/DeptTreeModuleBehind.aspx?Action=Add&Key=" + System.Uri.EscapeDataString(key)).Trim());
             Assert.Contains(key, b.Get("/Common/Runtime/DeptTreeModule.aspx"));
+
+            // its × button removes it by its place, through the page's Delete(); a keyword button narrows the tree
+            Assert.Contains("function Delete(i){Keyword(\"Delete\",i);}", b.Html);
+            string place = Regex.Match(b.Html, Regex.Escape(key) + @"\\';Form1\.submit\(\);""/><input type=""button"" value=""×"" onclick=""Delete\(\\'(\d+)").Groups[1].Value;
+            Assert.Equal("Success", b.Get("/Common/Runtime/DeptTreeModuleBehind.aspx?Action=Delete&Key=" + place).Trim());
+            Assert.DoesNotContain(key, b.Get("/Common/Runtime/DeptTreeModule.aspx"));
+            b.Post("TxtDeptName", "财务");
+            Assert.Contains("财务处", b.Html);
+            Assert.DoesNotContain("人事处", b.Html);
         }
 
         [Fact]
