@@ -88,6 +88,10 @@ namespace Salary.Tests
             string key = "部" + System.Guid.NewGuid().ToString("N").Substring(0, 6);
             Assert.Contains("\"value\":true", b.PostTo(url + "?_method=AddChild", "Key", key));
             Assert.Contains(key, b.Get("/Common/Runtime/MultiDeptTreeModule.aspx?Value="));
+            Assert.Contains("function Add(k){if(k)K(Salary.Web.Common.Runtime.MultiDeptTreeModule.AddChild(k));}", b.Html);
+            string place = Regex.Match(b.Html, Regex.Escape(key) + @"\\';Form1\.submit\(\);""/><input type=""button"" value=""×"" onclick=""Delete\(\\'(\d+)").Groups[1].Value;
+            Assert.Contains("\"value\":true", b.PostTo(url + "?_method=DeleteChild", "Index", place));   // as its × button's Delete() calls it
+            Assert.DoesNotContain(key, b.Get("/Common/Runtime/MultiDeptTreeModule.aspx?Value="));
         }
 
         [Fact]
