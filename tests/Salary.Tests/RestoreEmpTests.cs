@@ -39,6 +39,8 @@ namespace Salary.Tests
 
             b.Get("/BackupRestore/RestoreEmp.aspx");
             Assert.Contains("孙七", b.Html);
+            Assert.DoesNotContain("孙七", b.Post("TxtEmpName", "周", "__EVENTTARGET", "BtnSearch"));
+            Assert.Contains("孙七", b.Post("TxtEmpName", "孙", "__EVENTTARGET", "BtnSearch"));
             string list = System.Text.Encoding.UTF8.GetString(b.PostBytes("__EVENTTARGET", "BtnOutput"));
             Assert.Contains("孙七", list);
             Assert.DoesNotContain("__VIEWSTATE", list);
