@@ -65,7 +65,10 @@ namespace Salary.Tests
             Assert.NotEqual(FormId, id);
             Assert.Contains("efc05", (string)Scalar("select items from FormDefine where form_id='" + id + "'"));
             Assert.Contains("工资录入", b.Get("/DataModi/FormListForm.aspx"));
-            Scalar("delete from FormDefine where form_id='" + id + "'");
+            b.Get("/DataModi/FormEditForm.aspx?formid=" + id);
+            b.Post("__EVENTTARGET", "BtnDelete");
+            Assert.Equal(0L, Scalar("select count(*) from FormDefine where form_id='" + id + "'"));
+            Assert.DoesNotContain("工资录入", b.Get("/DataModi/FormListForm.aspx"));
             Scalar("delete from FormEtype where form_id='" + id + "'");
             Scalar("delete from FormEtypeDetail where form_id='" + id + "'");
         }
