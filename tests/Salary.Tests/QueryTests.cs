@@ -274,9 +274,12 @@ namespace Salary.Tests
             var b = LoggedOn();
             b.Get("/Query/QueryListForm.aspx");
             Assert.Contains("人员名单", b.Html);
+            Assert.Contains("<td>名单</td>", b.Html);
             b.PostBack(Target(b.Html, @"临时查询</td>.*?__doPostBack\(&#39;[^&]*&#39;.*?__doPostBack\(&#39;([^&]*)&#39;"));
             Assert.DoesNotContain("临时查询", b.Html);
             Assert.Equal(0L, Convert.ToInt64(Db.Scalar("select count(*) from query where query_id='00000000-0000-0000-0000-000000000599'")));
+            b.PostBack("btnAdd");
+            Assert.Equal("/AjaxNet/default.aspx", b.Location.AbsolutePath);
         }
 
         [Fact]
@@ -414,6 +417,7 @@ namespace Salary.Tests
         {
             var b = LoggedOn();
             b.Get("/Query/DataComparerDefineForm.aspx");
+            Assert.Contains("function CheckName()", b.Html);
             b.PostBack("BtnFieldSelect");
             b.PostBack("BtnFieldSelect", "", "FieldSelect$SelectedField", "dept_id", "FieldSelect$SelectedFieldDesc", "单位ID");
             b.PostBack("BtnSave", "", "TxtName", "调动比较");
@@ -507,6 +511,7 @@ namespace Salary.Tests
             {
                 var b = LoggedOn();
                 b.Get("/UIP/DownloadText.aspx");
+                Assert.Contains("function Save()", b.Html);
                 Assert.Contains("<Document DirectoryName=\"财务处\"><File><Name>a.txt</Name><Data dt:dt=\"bin.base64\">aGVsbG8=</Data></File></Document>", b.Html);
             }
             finally

@@ -13,7 +13,7 @@
 <Columns>
 <asp:TemplateColumn Visible="False"><ItemTemplate><asp:Label id="LblQueryID" runat="server" Text='<%# DataBinder.Eval(Container.DataItem, "ID") %>' /></ItemTemplate></asp:TemplateColumn>
 <asp:BoundColumn DataField="Name" HeaderText="查询名称" />
-<asp:BoundColumn DataField="QueryAlias" HeaderText="别名" />
+<asp:BoundColumn DataField="AliasString" HeaderText="别名" />
 <asp:ButtonColumn Text="编辑" CommandName="Select" />
 <asp:ButtonColumn Text="删除" CommandName="Delete" />
 </Columns>

@@ -152,7 +152,7 @@ namespace Salary.Web.Query
         }
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            Response.Redirect("Query.aspx");
+            Response.Redirect("../AjaxNet/default.aspx");
         }
 
         private void ddlAlias_SelectedIndexChanged(object sender, EventArgs e)
