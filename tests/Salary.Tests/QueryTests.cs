@@ -482,8 +482,8 @@ namespace Salary.Tests
                     b.Post("__EVENTARGUMENT", task);
                 }
                 Assert.Equal("/Query/DefaultFormat.aspx", b.Location.AbsolutePath);
-                Assert.Contains("王五", b.Html);
-                Assert.DoesNotContain("张三", b.Html);
+                Assert.Contains(">王五</td>", b.Html);
+                Assert.DoesNotContain(">张三</td>", b.Html);
             }
             finally
             {
