@@ -238,6 +238,7 @@ namespace Salary.Tests
         {
             var b = LoggedOn();
             b.Get("/Common/FolderUpload.aspx");
+            Assert.Contains("x.open(\"POST\", \"XMLAccept.aspx\", true);", b.Html);   // its client, as below
             string name = System.Guid.NewGuid().ToString("N") + ".txt";
             string key = b.PostBody("/Common/XMLAccept.aspx", "<Files><File><Name>" + name + "</Name><Data>" +
                 System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("工资")) + "</Data></File></Files>").Trim();
@@ -400,6 +401,66 @@ namespace Salary.Tests
             Assert.Equal("/Common/ExeinfoDisplay.aspx", b.Location.AbsolutePath);
             Assert.Contains("<li>数据修改记录,系统管理员,", b.Html);
             Assert.Matches("<li>数据修改记录,系统管理员,[^<]*<ul><li>", b.Html);   // the operation's own lines under it
+        }
+
+        [Fact]
+        public void BankFilesAreOfferedByTheFolderDownloadStep()
+        {
+            var b = LoggedOn();
+            b.Get("/UIP/Task.aspx?task=" + System.Uri.EscapeDataString("银行文件"));
+            string task = Regex.Match(b.Html, "backgroundTaskId='([^']*)'").Groups[1].Value;
+            for (int i = 0; i < 60 && !Regex.IsMatch(b.PostTo("/Common/GetBackgroupTaskState.aspx?taskid=" + task), "<State>(Completed|Error)"); i++) System.Threading.Thread.Sleep(500);
+            b.Post();
+            Assert.Equal("/Common/FolderDownload.aspx", b.Location.AbsolutePath);
+            var file = Regex.Match(b.Html, @"<Document><Name>rymd\.txt</Name><Data dt:dt=""bin\.base64"">([^<]+)</Data>");
+            Assert.Contains("张三", System.Text.Encoding.GetEncoding(936).GetString(System.Convert.FromBase64String(file.Groups[1].Value)));
+            b.PostBack("btnSend");
+            Assert.Equal("/", b.Location.AbsolutePath);
+        }
+
+        [Fact]
+        public void ErrorsOfAFormAreListedInTheErrorMessageWindow()
+        {
+            DataModiTests.AddEmployee(9031, "钱九", "C031");
+            try
+            {
+                var b = LoggedOn();
+                b.Get("/UIP/Task.aspx?task=" + System.Uri.EscapeDataString("单人数据修改") + "&form=6f1c2a50-0000-4000-8000-000000000001&empids=9031");
+                string key = b.PostBody("/Common/XMLAccept.aspx", "<Data><r a0=\"钱九\" a1=\"\" a2=\"1234567890123456789\"/></Data>").Trim();
+                b.Post("__EVENTTARGET", "SingleFormModule1$BtnOk", "TxtXml", key);
+                string list = Regex.Match(b.Html, @"window\.open\(""(/Common/Dialog/WebErrorMessage\.aspx\?message=[^""]+)""").Groups[1].Value;
+                Assert.NotEqual("", list);
+                Assert.Matches("人员编号不能为空<br>\\s*身份证号超过规定长度18<br>", b.Get(list));
+            }
+            finally { DataModiTests.RemoveEmployee(9031); }
+        }
+
+        [Fact]
+        public void KeywordIsRelatedToTheRulesChosenInTheSelectItemCover()
+        {
+            var b = LoggedOn();
+            b.Get("/Rule/KeywordManager.aspx");
+            b.PostBack(Regex.Match(b.Html, @"__doPostBack\((?:'|&#39;)(DgKeywords\$ctl\d+\$[^'&]*)(?:'|&#39;)[^>]*>[^<]*关联").Groups[1].Value);
+            Assert.Contains("关联计算方法", b.Html);
+            string other = Regex.Match(b.Html, @"name=""SelectItemCover1\$SelectItems1\$ListNotOwned""[^>]*>\s*<option value=""([^""]+)""").Groups[1].Value;
+            b.Post("SelectItemCover1$SelectItems1$ListNotOwned", other, "SelectItemCover1$SelectItems1$Button1", "3");
+            b.PostBack("SelectItemCover1$BtnOk");
+            try { Assert.Equal(2, System.Convert.ToInt32(Db.Scalar("select count(*) from RuleKeyword where keyword_id=1 and rule_id in ('00000000-0000-0000-0000-000000000402','" + other + "')"))); }
+            finally { Db.Scalar("delete from RuleKeyword where keyword_id=1 and rule_id='" + other + "'"); }
+        }
+
+        [Fact]
+        public void AnExceptionShownAtTheEndOfATaskIsSentToTheAdministrator()
+        {
+            var b = LoggedOn();
+            b.Get("/UIP/Task.aspx?task=" + System.Uri.EscapeDataString("接收上报") + "&FeedbackType=" + System.Uri.EscapeDataString("审批"));
+            string file = b.Html.Contains("Master$InputFile") ? "Master$InputFile" : "InputFile";
+            b.PostFile(file, "bad.zip", new byte[] { 1, 2, 3 }, "__EVENTTARGET", Regex.Match(b.Html, @"__doPostBack\((?:'|&#39;)([^'&]*TextButton1)").Groups[1].Value);
+            Assert.Equal("/Common/ExceptionDisplay.aspx", b.Location.AbsolutePath);
+            b.PostBack(Regex.Match(b.Html, @"__doPostBack\((?:'|&#39;)([^'&]*BtnSend)").Groups[1].Value);
+            Assert.Contains("错误信息已经发送了给管理员", b.Html);
+            try { Assert.Equal(1, System.Convert.ToInt32(Db.Scalar("select count(*) from ErrorMessage where login_name='admin' and error_message like '%指定的格式文件不存在%'"))); }
+            finally { Db.Scalar("delete from ErrorMessage where error_message like '%指定的格式文件不存在%'"); }
         }
     }
 }

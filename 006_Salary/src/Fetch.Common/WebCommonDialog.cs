@@ -45,10 +45,20 @@ namespace Fetch.Common
 			return "WebCommonDialog." + name + "." + (_count++);
 		}
 
+		/// <summary>提示一句话；多行的（页面把出错的各条用换行连起来）另在错误列表窗口
+		/// （/Common/Dialog/WebErrorMessage.aspx，各条经 Cache["ErrorMessages_"+id] 交给它）中逐条列出。</summary>
 		public void ShowMessage(string msg)
 		{
+			string list = "";
+			string[] lines = msg == null ? new string[0] : msg.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+			if (lines.Length > 1)
+			{
+				string id = Guid.NewGuid().ToString("N");
+				_page.Cache.Insert("ErrorMessages_" + id, lines, null, DateTime.Now.AddMinutes(20), System.Web.Caching.Cache.NoSlidingExpiration);
+				list = "window.open(\"" + Js(VirtualPathUtility.ToAbsolute("~/Common/Dialog/WebErrorMessage.aspx") + "?message=" + id + "&title=" + HttpUtility.UrlEncode(lines[0])) + "\",\"_blank\",\"width=430,height=280,resizable=yes,scrollbars=yes\");";
+			}
 			_page.ClientScript.RegisterStartupScript(typeof(WebCommonDialog), NextKey("Message"),
-				"<script type=\"text/javascript\">alert(\"" + Js(msg) + "\");</script>\n");
+				"<script type=\"text/javascript\">alert(\"" + Js(msg) + "\");" + list + "</script>\n");
 		}
 
 		public void ShowError(string msg, Exception ex)
