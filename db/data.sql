@@ -123,9 +123,10 @@ INSERT INTO Menu VALUES (400, 4, 1, '计算方法', '全部计算方法', '/Rule
   (412, 4, 13, '政策文件', '', '/Rule/FileManagerForm.aspx', '', '', NULL),
   (413, 4, 14, '数据校验', '', '/Query/ValidateExecuteForm.aspx?ValidateName=通用验证', '', '', NULL),
   (414, 4, 15, 'T表生成', '', '/Special/TFGZ/TMakerForm.aspx', '', '', NULL),
-  (415, 4, 16, '执行：月度计算', '执行队列计算方法 月度计算', '/Common/RuleExecuteForm.aspx?RuleID=00000000-0000-0000-0000-000000000403', '', '', NULL),
+  (415, 4, 16, '执行：月度计算', '选择人员，执行队列计算方法 月度计算', '/UIP/Task.aspx?task=执行计算方法&RuleID=00000000-0000-0000-0000-000000000403', '', '', NULL),
   (416, 4, 17, '月末结转', '选择新的工作月，执行代码计算方法 月末结转', '/UIP/Task.aspx?task=月末结转&RuleID=00000000-0000-0000-0000-000000000401', '', '', NULL),
-  (417, 4, 18, '说明：月度计算', '计算方法说明', '/Rule/RuleDescripForm.aspx?RuleID=00000000-0000-0000-0000-000000000403', '', '', NULL);
+  (417, 4, 18, '说明：月度计算', '计算方法说明', '/Rule/RuleDescripForm.aspx?RuleID=00000000-0000-0000-0000-000000000403', '', '', NULL),
+  (418, 4, 19, '执行：新事业在职核定工资', '选择人员，执行代码计算方法 新事业在职核定工资', '/UIP/Task.aspx?task=执行计算方法&RuleID=00000000-0000-0000-0000-000000000404', '', '', NULL);
 
 
 -- Feedback and exchange (menu 600-699): build, receive and approve feedback; generate and accept exchange bags

@@ -62,12 +62,48 @@ namespace Salary.Tests
         }
 
         [Fact]
-        public void CustomerCodeRuleReportsEachEmployeeItCouldNotCalculate()
+        public void CustomerCodeRuleRunFromTheMenuForThePickedPersonShowsAndLogsTheMissingRule()
         {
-            string state = Execute(LoggedOn(), "RuleID=" + CustomerCode + "&empids=1,2");
-            Assert.Contains("<State>Error</State>", state);
-            Assert.Contains("不在本系统中，未对张三计算", state);   // the customer rule it calls is not in this system
-            Assert.Contains("未对李四计算", state);
+            var b = LoggedOn();
+            b.Get((string)Db.Scalar("select url from Menu where title='执行：新事业在职核定工资'"));
+            TfgzTests.Pick(b, 1);
+            Assert.Equal("/Common/RuleExecuteForm.aspx", b.Location.AbsolutePath);
+            string uipTask = Regex.Match(b.Location.Query, "uip_taskid=([^&]+)").Groups[1].Value;
+            string task = Regex.Match(b.Html, "backgroundTaskId='([^']*)'").Groups[1].Value;
+            for (int i = 0; i < 60 && !Regex.IsMatch(b.PostTo("/Common/GetBackgroupTaskState.aspx?taskid=" + task), "<State>(Completed|Error)"); i++) Thread.Sleep(500);
+            b.PostBack("", task);   // as progressbar.js posts when the task stops
+            Assert.Equal("/Common/ExceptionDisplay.aspx", b.Location.AbsolutePath);
+            Assert.Contains("不在本系统中，未对张三计算", b.Html);   // the customer rule it calls is not in this system
+            Assert.DoesNotContain("李四", b.Html);                 // not picked
+            // the task's log, as the execution log's list opens it
+            b.Get("/Common/ExeinfoDisplay.aspx?display=yes&info_name=" + uipTask + "&modi_date=" + DateTime.Now.ToString("yyyy-MM-dd"));
+            Assert.Contains("客户计算规则Special.Lanlefen.NewSYRule不在本系统中，未对张三计算。</li>", b.Html);
+        }
+
+        [Fact]
+        public void CombinedCheckCallsTheXZOrSYCheckByTheEmployeesEtype()
+        {
+            WithRule("00000000-0000-0000-0000-000000000493", 1, "<Detail class=\"NewSYXZZZCompareCodeRule\" dll=\"\" parameters=\"\" condition=\"\" />", () =>
+            {
+                string state = Execute(LoggedOn(), "RuleID=00000000-0000-0000-0000-000000000493&empids=1,3");
+                Assert.Contains("NewXZRule.Compare不在本系统中，未对张三计算", state);   // 在职人员 (etype 1)
+                Assert.Contains("NewSYRule.Compare不在本系统中，未对王五计算", state);   // etype 2
+            });
+        }
+
+        [Fact]
+        public void AgentRuleRunsTheRulesItIsAgentOf()
+        {
+            Db.Scalar("update employeeunfix set eun16=7, eun22=0");
+            Db.Scalar($"update rules set rule_agent='00000000-0000-0000-0000-000000000494' where rule_id='{Formula}'");
+            try
+            {
+                WithRule("00000000-0000-0000-0000-000000000494", 0, "<Detail />", () =>
+                    Assert.Contains("<State>Completed</State>", Execute(LoggedOn(), "RuleID=00000000-0000-0000-0000-000000000494&empids=1")));
+                Assert.Equal(50m, Db.Scalar("select eun16 from employeeunfix where emp_id=1 and bgn_date='2026-12-01'"));
+                Assert.Equal(7m, Db.Scalar("select eun16 from employeeunfix where emp_id=2 and bgn_date='2026-12-01'"));
+            }
+            finally { Db.Scalar($"update rules set rule_agent=NULL where rule_id='{Formula}'"); }
         }
 
         [Fact]
@@ -150,8 +186,13 @@ namespace Salary.Tests
             var b = LoggedOn();
             b.Get("/Rule/Code/CodeRuleForm.aspx?ruleid=" + CustomerCode);
             Assert.Contains("NewSYZZCodeRule", b.Html);
-            b.Post("__EVENTTARGET", "BtnSave", "TxtClass", "SYZZCodeRule", "TimeModule1$LblBgnDate", "20261201", "TimeModule1$LblImplementDate", "20261201");
-            Assert.Equal("SYZZCodeRule", Regex.Match((string)Db.Scalar($"select detail from RuleVersion where rule_id='{CustomerCode}' and bgn_date='2026-12-01' and disable_date='9999-12-31'"), "class=\"([^\"]*)\"").Groups[1].Value);
+            Db.Scalar($"create table copy_RuleVersion as select * from RuleVersion where rule_id='{CustomerCode}'");
+            try
+            {
+                b.Post("__EVENTTARGET", "BtnSave", "TxtClass", "SYZZCodeRule", "TimeModule1$LblBgnDate", "20261201", "TimeModule1$LblImplementDate", "20261201");
+                Assert.Equal("SYZZCodeRule", Regex.Match((string)Db.Scalar($"select detail from RuleVersion where rule_id='{CustomerCode}' and bgn_date='2026-12-01' and disable_date='9999-12-31'"), "class=\"([^\"]*)\"").Groups[1].Value);
+            }
+            finally { Db.Scalar($"delete from RuleVersion where rule_id='{CustomerCode}'; insert into RuleVersion select * from copy_RuleVersion; drop table copy_RuleVersion"); }
         }
 
         [Fact]

@@ -45,6 +45,7 @@ namespace Salary.CodeRule
                 {
                     string s = "";
                     Employee emp = new Employee(ids[i][0]);
+                    emp.SetEnv(this.Context, new TimeScope(this.Context));
                     if (emp.Etype.ID == 2)
                     {
                         s = NewSYRule.Compare(ids[i][0], this._Update.Context, this._Executor.ExecuteInfo.XmlElement);
