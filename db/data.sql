@@ -211,7 +211,8 @@ INSERT INTO Menu VALUES (800, 8, 10, '我的任务', '等待、进行中和已�
   (801, 8, 11, '工资向导', '设置全部人员后按向导选择要做的工作', '/UIP/Task.aspx?task=工资向导', '', '', NULL),
   (802, 8, 12, '工资向导(无框架)', '', '/WorkFlow/NotMasteredWizard.aspx?NodeFileName=工资向导.xml&NodeID=开始', '', '', NULL),
   (803, 8, 13, '流程状态', '流程的步骤和操作员状态', '/WorkFlow/ChangeState.aspx', '', '', NULL),
-  (804, 8, 14, '流程列表', '流程的步骤：上一步、下一步', '/WorkFlow/WorkFlowList.aspx', '', '', NULL);
+  (804, 8, 14, '流程列表', '流程的步骤：上一步、下一步', '/WorkFlow/WorkFlowList.aspx', '', '', NULL),
+  (805, 8, 15, '文件查找', '按文件名查找应用文件并下载', '/Common/Search.aspx', '', '', NULL);
 -- Special TFGZ pages (menu 900-999 under 专项)
 INSERT INTO Menu VALUES (900, 7, 1, '事业补贴种类', '事业补贴种类：代码、具体标准、单位', '/UIP/Task.aspx?task=事业补贴种类', '', '', NULL),
   (901, 7, 2, '事业补贴设置', '事业补贴标准、纳入与单位', '/Special/TFGZ/SYBTEditForm.aspx', '', '', NULL),

@@ -262,6 +262,7 @@ namespace Salary.Tests
         public void AFoundFileDownloads()
         {
             var b = LoggedOn();
+            Assert.Contains("/Common/Search.aspx", b.Get("/default.aspx"));
             b.Get("/Common/Search.aspx");
             b.Post("TextBoxSearch", "KeyWord", "ButtonSearch", "Search");
             var link = Regex.Match(b.Html, @"href=""(FileDownload\.aspx\?key=[^""]+)""").Groups[1].Value;
@@ -461,6 +462,31 @@ namespace Salary.Tests
             Assert.Contains("错误信息已经发送了给管理员", b.Html);
             try { Assert.Equal(1, System.Convert.ToInt32(Db.Scalar("select count(*) from ErrorMessage where login_name='admin' and error_message like '%指定的格式文件不存在%'"))); }
             finally { Db.Scalar("delete from ErrorMessage where error_message like '%指定的格式文件不存在%'"); }
+        }
+
+        [Fact]
+        public void AFailedSaveShowsItsExceptionInTheErrorDialog()
+        {
+            var b = LoggedOn();
+            b.Get("/DataConfig/EtypeManagerForm.aspx");
+            string tree = Regex.Match(b.Html, @"name=""([^""]*TvEtype)_Command""").Groups[1].Value;
+            string name = "错" + System.Guid.NewGuid().ToString("N").Substring(0, 6);
+            b.Post(tree + "_Command", "AddOk", tree + "_Select1", "1", "TxtEtypeName", name);
+            string id = Db.Scalar("select etype_id from etypes where etype_name='" + name + "'").ToString();
+            try
+            {
+                b.Post(tree + "_Command", "RenameOk", tree + "_Select1", id, "TxtEtypeName", new string('名', 60));
+                string cover = Regex.Match(b.Html, @"window\.open\(""(/Common/Dialog/WebDialogErrorCover\.aspx\?CacheId=[^""]+)""").Groups[1].Value;
+                string frame = Regex.Match(b.Get(cover), @"document\.all\.ErrorPage\.src='(WebDialogError\.aspx\?[^']+)'").Groups[1].Value;
+                Assert.Contains("CacheId=", frame);
+                Assert.Contains("更新人员类型出错", b.Get("/Common/Dialog/" + frame));
+                Assert.Contains("EtypeManager", b.Html);   // the exception's stack
+            }
+            finally
+            {
+                Db.Scalar("delete from FldConfig where etype=" + id);
+                Db.Scalar("delete from etypes where etype_id=" + id);
+            }
         }
     }
 }
