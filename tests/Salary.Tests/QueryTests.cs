@@ -357,6 +357,26 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void ReportListBuiltPerUnitIsZippedOneWorkbookAUnit()
+        {
+            var b = LoggedOn();
+            b.Get("/Query/ReportForm.aspx");
+            b.PostBack(Target(b.Html, @"__doPostBack\(&#39;(DgReports[^&]*reportname)&#39;"), "", "DDLBuildMode", "按单位生成");
+            FinishTask(b);
+            using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(new MemoryStream(b.GetBytes("/Common/FileDownload.aspx"))))
+            {
+                Assert.Equal(2L, zip.Count);
+                var xls = new MemoryStream();
+                zip.GetInputStream(zip.GetEntry("人事处.xls")).CopyTo(xls);
+                xls.Position = 0;
+                var sheet = new HSSFWorkbook(xls).GetSheet("人员名单");
+                Assert.Equal("王五", sheet.GetRow(2).GetCell(0).StringCellValue);
+                Assert.Null(sheet.GetRow(3));
+                Assert.NotNull(zip.GetEntry("财务处.xls"));
+            }
+        }
+
+        [Fact]
         public void ExcelReportFromTheMenuRunsInTheBackground()
         {
             var b = LoggedOn();
