@@ -314,7 +314,9 @@ namespace Salary.Tests
             string key = Regex.Match(b.Html, @"myAjaxKey='([^']+)'").Groups[1].Value;
             string url = Regex.Match(b.Html, @"__RuntimeInfoModule_myAjax\.url=""([^""]+)""").Groups[1].Value;
             b.PostTo(url + "Init&Param=&MyAjaxKey=" + key);
-            Assert.Contains("人事处", b.PostTo(url + "SingleDepartment&Param=2&MyAjaxKey=" + key));
+            string answer = b.PostTo(url + "SingleDepartment&Param=2&MyAjaxKey=" + key);
+            Assert.Contains("人事处", answer);
+            Assert.Contains("cell.innerText='B001';row.appendChild(cell);cell=document.createElement('TD');cell.innerText='王五'", answer);   // the unit's persons, 编号 and 姓名
             b.Post("RadioButtonList1", "2", "btnConfirm", "确定");
             string value = Regex.Match(b.Html, @"^<Script>returnValue = '([^']*)';window.close\(\);</Script>").Groups[1].Value;
             Assert.Equal("Dept:2:人事处", value);

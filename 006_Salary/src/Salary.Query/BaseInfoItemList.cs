@@ -27,6 +27,7 @@ namespace Salary.Query
 			Add(list,DataField.SecName,"部门");
 			Add(list,DataField.EtypeID,"");
 			Add(list,DataField.EtypeName,"人员类型");
+			Add(list,new DataField("efc02","人员编号"),"");	// 简单方式的人员列表（编号、姓名）取它
 			return list;
 		}
 
