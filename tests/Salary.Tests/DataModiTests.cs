@@ -46,6 +46,16 @@ namespace Salary.Tests
                     .Result.Content.ReadAsStringAsync().Result.Trim();
         }
 
+        /// <summary>The page's data island &lt;XML id="Data"&gt; with the grid's cell (row, col), both from 0, edited to value:
+        /// what the grid script TableBuild.js writes into the island and its sendXml() posts.</summary>
+        internal static string Edited(string html, int row, int col, string value)
+        {
+            var doc = new System.Xml.XmlDocument();
+            doc.LoadXml(Regex.Match(html, @"<XML id=""Data"">\s*(<Matrix.*?(?:</Matrix>|/>))", RegexOptions.Singleline).Groups[1].Value);
+            ((System.Xml.XmlElement)doc.DocumentElement.ChildNodes[row]).SetAttribute("a" + col, value);
+            return doc.OuterXml;
+        }
+
         [Fact]
         public void MenuReachesTheDataEntryJobs()
         {
@@ -82,12 +92,12 @@ namespace Salary.Tests
                 var b = LogOn();
                 b.Get("/UIP/Task.aspx?task=多人数据修改&formid=" + FormId + "&empids=9003");
                 Assert.Contains("周八", b.Html);
-                string key = SendXml("<Data><r a0=\"周八\" a1=\"\" a2=\"\"/></Data>");
+                string key = SendXml(Edited(b.Html, 0, 1, ""));
                 b.Post("__EVENTTARGET", "BtnSave", "MultiFormModule1$TxtXml", key);
                 Assert.Equal("C001", Scalar("select efc02 from EmployeeFix where emp_id=9003"));
 
                 b.Get("/UIP/Task.aspx?task=多人数据修改&formid=" + FormId + "&empids=9003");
-                key = SendXml("<Data><r a0=\"周八\" a1=\"C101\" a2=\"110101198001011234\"/></Data>");
+                key = SendXml(Edited(b.Html, 0, 1, "C101"));
                 b.Post("__EVENTTARGET", "BtnSave", "MultiFormModule1$TxtXml", key);
                 Assert.Contains("保存成功", b.Html);
                 Assert.Equal("C101", Scalar("select efc02 from EmployeeFix where emp_id=9003"));
@@ -263,7 +273,7 @@ namespace Salary.Tests
                 b.Get("/DataModi/ImportForm.aspx");
                 b.Post("__EVENTTARGET", "BtnSave", "ImportName", "编号导入", "Items", "col0,emp_id,人员,1;col1,efc02,人员编号,0;");
                 Assert.Contains("col1,efc02,人员编号,0;", (string)Scalar("select items from ImportDefine where import_name='编号导入'"));
-                b.Post("__EVENTTARGET", "First", "TxtXml", SendXml("<Matrix><Row><Col>人员</Col><Col>人员编号</Col></Row><Row><Col>9101</Col><Col>D101</Col></Row></Matrix>"));
+                b.Post("__EVENTTARGET", "First", "TxtXml", SendXml("<Matrix><Row a0=\"人员\" a1=\"人员编号\"/><Row a0=\"9101\" a1=\"D101\"/></Matrix>"));
                 b.Post("__EVENTTARGET", "BtnRun");
                 for (int i = 0; i < 50 && (string)Scalar("select efc02 from EmployeeFix where emp_id=9101") != "D101"; i++)
                     System.Threading.Thread.Sleep(200);
@@ -284,7 +294,7 @@ namespace Salary.Tests
             var b = LogOn();
             b.Get("/DataModi/ImportCreateForm.aspx");
             b.Post("__EVENTTARGET", "First", "ImportName", "新人员导入", "Items", "col0,emp_name,姓名,0;col1,efc02,人员编号,0;col2,dept_id,单位,0;",
-                "TxtXml", SendXml("<Matrix><Row><Col>姓名</Col><Col>编号</Col><Col>单位</Col></Row><Row><Col>冯二</Col><Col>E101</Col><Col>2</Col></Row></Matrix>"));
+                "TxtXml", SendXml("<Matrix><Row a0=\"姓名\" a1=\"编号\" a2=\"单位\"/><Row a0=\"冯二\" a1=\"E101\" a2=\"2\"/></Matrix>"));
             b.Post("__EVENTTARGET", "BtnRun");
             for (int i = 0; i < 50 && Convert.ToInt32(Scalar("select count(*) from EmployeeFix where emp_name='冯二'")) == 0; i++)
                 System.Threading.Thread.Sleep(200);
@@ -305,7 +315,7 @@ namespace Salary.Tests
                 var b = LogOn();
                 b.Get("/DataModi/ExtInfoForm.aspx?empid=9102&info=学历");
                 Assert.Contains("学历", b.Html);
-                b.Post("__EVENTTARGET", "BtnSave", "TxtXml", SendXml("<Matrix><Row><Col>本科</Col><Col></Col></Row></Matrix>"));
+                b.Post("__EVENTTARGET", "BtnSave", "TxtXml", SendXml(Edited(b.Html, 0, 0, "本科")));
                 Assert.Equal("本科", Scalar("select xl from ext_学历 where emp_id=9102"));
                 Assert.Contains("本科", b.Html);
             }
@@ -321,7 +331,7 @@ namespace Salary.Tests
                 var b = LogOn();
                 b.Get("/DataModi/SingleAddExtInfoEditForm.aspx?empids=9103&property=学历");
                 Assert.Contains("褚四", b.Html);
-                b.Post("__EVENTTARGET", "ExtInfoModule1$BtnSave", "ExtInfoModule1$TxtXml", SendXml("<Matrix><Row><Col>硕士</Col><Col></Col></Row></Matrix>"));
+                b.Post("__EVENTTARGET", "ExtInfoModule1$BtnSave", "ExtInfoModule1$TxtXml", SendXml(Edited(b.Html, 0, 0, "硕士")));
                 Assert.Equal("硕士", Scalar("select xl from ext_学历 where emp_id=9103"));
             }
             finally { Scalar("delete from ext_学历 where emp_id=9103"); RemoveEmployee(9103); }

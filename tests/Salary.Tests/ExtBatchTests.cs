@@ -50,7 +50,7 @@ namespace Salary.Tests
                 var b = LogOn();
                 b.Get("/DataModi/ExtInfoEditForm.aspx?empids=9201&property=学历");
                 Assert.Contains("蒋一", b.Html);
-                b.Post("__EVENTTARGET", "ExtInfoModule1$BtnSave", "ExtInfoModule1$TxtXml", SendXml("<Matrix><Row><Col>博士</Col><Col></Col></Row></Matrix>"));
+                b.Post("__EVENTTARGET", "ExtInfoModule1$BtnSave", "ExtInfoModule1$TxtXml", SendXml("<Matrix><Row a0=\"博士\" a1=\"\"/></Matrix>"));
                 Assert.Equal("博士", Scalar("select xl from ext_学历 where emp_id=9201"));
             }
             finally { Remove(9201); }
@@ -154,7 +154,7 @@ namespace Salary.Tests
         /// <summary>Pastes rows (number, name, 学历) and runs the import; waits for the background task and answers its dialog.</summary>
         void Import(Browser b, string name, string xl, string answer)
         {
-            b.Post("__EVENTTARGET", "First", "TxtXml", SendXml("<Matrix><Row><Col></Col><Col>姓名</Col><Col>学历</Col></Row><Row><Col>1</Col><Col>" + name + "</Col><Col>" + xl + "</Col></Row></Matrix>"));
+            b.Post("__EVENTTARGET", "First", "TxtXml", SendXml("<Matrix><Row a0=\"\" a1=\"姓名\" a2=\"学历\"/><Row a0=\"1\" a1=\"" + name + "\" a2=\"" + xl + "\"/></Matrix>"));
             b.Post("__EVENTTARGET", "BtnRun");
             string id = Regex.Match(b.Html, @"btaskId=([0-9a-f-]{36})").Groups[1].Value;
             var poll = site.NewBrowser();

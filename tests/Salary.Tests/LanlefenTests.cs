@@ -18,7 +18,7 @@ namespace Salary.Tests
             b.PostBack("dgParams$ctl01$TextButton1");
             Assert.EndsWith("/Special/LANLEFEN/XJParamData.aspx", b.Location.AbsolutePath);
             Assert.Contains("岗位津贴标准", b.Html);
-            Assert.Matches("<Col>300(\\.00)?</Col>.*<Col>120(\\.00)?</Col>", b.Html);
+            Assert.Matches("a1=\"300(\\.00)?\".*a1=\"120(\\.00)?\"", b.Html);
             b.PostBack("Imagetextbutton1");
             Assert.EndsWith("/Common/Excel.aspx", b.Location.AbsolutePath);
             Assert.Matches("300.*120", b.Html.Replace("\n", ""));

@@ -226,6 +226,28 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void ParameterDataEditedInItsGridIsSavedAsANewVersion()
+        {
+            var b = LoggedOn();
+            b.Get("/Rule/Param/ParamData.aspx?param_id=1");
+            string key = b.PostBody("/Common/XMLAccept.aspx", DataModiTests.Edited(b.Html, 0, 1, "350")).Trim();
+            try
+            {
+                b.Post("__EVENTTARGET", "BtnSave", "TxtXml", key, "TimeModule1$LblBgnDate", "20261201", "TimeModule1$LblImplementDate", "20261201");
+                Assert.Contains("更新数据成功", b.Html);
+                string table = (string)Db.Scalar("select instance_table from ParameterInstance where parameter_id=1 and bgn_date='2026-12-01' and disable_date='9999-12-31'");
+                Assert.Equal(350m, Convert.ToDecimal(Db.Scalar("select val_1 from " + table + " where div_1='1'")));
+            }
+            finally
+            {
+                foreach (System.Data.DataRow r in Db.Rows("select instance_table from ParameterInstance where parameter_id=1 and instance_id<>1").Rows)
+                    Db.Scalar("drop table " + r[0]);
+                Db.Scalar("delete from ParameterInstance where parameter_id=1 and instance_id<>1");
+                Db.Scalar("update ParameterInstance set end_date='9999-12-31' where instance_id=1");
+            }
+        }
+
+        [Fact]
         public void ParameterDefinitionWithoutANameIsRefused()
         {
             var b = LoggedOn();

@@ -5,7 +5,8 @@ namespace Fetch.Common
 {
 	/// <summary>
 	/// 二维表（行列都从 1 起），与客户端以 XML 交换：
-	/// &lt;Matrix RowCount="r" ColCount="c"&gt;&lt;Row&gt;&lt;Col&gt;值&lt;/Col&gt;…&lt;/Row&gt;…&lt;/Matrix&gt;。
+	/// &lt;Matrix RowCount="r" ColCount="c"&gt;&lt;Row a0="值" a1="值" …&gt;&lt;/Row&gt;…&lt;/Matrix&gt;，
+	/// 一行一个元素，各格依次为它的属性（MultiFormModule 与它的 calculate() 脚本按下标读行的属性）。
 	/// </summary>
 	[Serializable]
 	public class Matrix
@@ -41,15 +42,12 @@ namespace Fetch.Common
 		private static object[,] Parse(XmlDocument doc)
 		{
 			XmlElement root = doc.DocumentElement;
-			XmlNodeList rows = root.SelectNodes("Row");
+			XmlNodeList rows = root.SelectNodes("*");
 			int cols = 0;
-			foreach (XmlNode r in rows) cols = Math.Max(cols, r.SelectNodes("Col").Count);
+			foreach (XmlNode r in rows) cols = Math.Max(cols, r.Attributes.Count);
 			object[,] cells = new object[rows.Count, cols];
 			for (int i = 0; i < rows.Count; i++)
-			{
-				XmlNodeList cs = rows[i].SelectNodes("Col");
-				for (int j = 0; j < cs.Count; j++) cells[i, j] = cs[j].InnerText;
-			}
+				for (int j = 0; j < rows[i].Attributes.Count; j++) cells[i, j] = rows[i].Attributes[j].Value;
 			return cells;
 		}
 
@@ -72,13 +70,12 @@ namespace Fetch.Common
 			for (int r = 0; r < RowCount; r++)
 			{
 				XmlElement row = doc.CreateElement("Row");
+				row.IsEmpty = false;   // 写成 <Row …></Row>：页面的数据岛由 HTML 解析，<Row/> 不会闭合
 				root.AppendChild(row);
 				for (int c = 0; c < ColCount; c++)
 				{
-					XmlElement col = doc.CreateElement("Col");
 					object v = _cells[r, c];
-					col.InnerText = v == null || v == DBNull.Value ? "" : v.ToString();
-					row.AppendChild(col);
+					row.SetAttribute("a" + c, v == null || v == DBNull.Value ? "" : v.ToString());
 				}
 			}
 			return doc;

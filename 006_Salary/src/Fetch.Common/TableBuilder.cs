@@ -27,7 +27,8 @@ namespace Fetch.Common
 	/// <summary>
 	/// 由标题矩阵与数据矩阵画出网格：键列（IsKey）画在 TblKeyTitle/TblKey，其余列画在 TblDataTitle/TblData；
 	/// 列 i 的 HasDispCol 为 true 时，显示的文字取数据矩阵第 Cols.Length+i+1 列。
-	/// 可编辑的格子带 row/col 属性，客户端据此把各格的值组成 Matrix 的 XML 交回。
+	/// 格子带 row/col 属性（数据矩阵的行、列），可编辑的还带 EditControl 等：客户端脚本 TableBuild.js
+	/// 把编辑过的值写进页面的数据岛（Matrix 的 XML），再整个交回。
 	/// </summary>
 	public class TableBuilder
 	{
@@ -132,18 +133,21 @@ namespace Fetch.Common
 		{
 			if (table == null || _data == null) return;
 			table.Rows.Clear();
-			for (int r = 1; r <= _data.RowCount; r++)
+			// 没有数据时画一行隐藏的空行（row 为 0）：客户端插入行（insertRow）照它画出新行
+			for (int r = 1; r <= Math.Max(_data.RowCount, 1); r++)
 			{
+				bool blank = r > _data.RowCount;
 				TableRow tr = new TableRow();
+				if (blank) tr.Style["display"] = "none";
 				for (int c = 0; c < Cols.Length && c < _data.ColCount; c++)
 				{
 					TableBuilderColumn col = Cols[c];
 					if (col.IsKey != keys || !col.Visible) continue;
 					TableCell td = new TableCell();
 					td.Width = Unit.Pixel(Width(col));
-					td.Attributes["row"] = r.ToString();
+					td.Attributes["row"] = blank ? "0" : r.ToString();
 					td.Attributes["col"] = (c + 1).ToString();
-					td.Attributes["value"] = Text(_data[r, c + 1]);
+					td.Attributes["value"] = blank ? "" : Text(_data[r, c + 1]);
 					if (col.AllowEdit)
 					{
 						td.Attributes["EditControl"] = col.EditControl;
@@ -152,7 +156,7 @@ namespace Fetch.Common
 						td.Attributes["NullAble"] = col.NullAble ? "1" : "0";
 						foreach (string k in col.Attributes.Keys) td.Attributes[k] = col.Attributes[k];
 					}
-					td.Text = HttpUtility.HtmlEncode(DisplayText(r, c));
+					td.Text = blank ? "" : HttpUtility.HtmlEncode(DisplayText(r, c));
 					tr.Cells.Add(td);
 				}
 				table.Rows.Add(tr);
