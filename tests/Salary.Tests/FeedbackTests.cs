@@ -112,7 +112,8 @@ namespace Salary.Tests
             Assert.True(zip.Length > 4 && zip[0] == 'P' && zip[1] == 'K', "the built feedback is downloaded as a zip");
         }
 
-        /// <summary>Menu 接收上报: the disk is read and its people are matched to this site's; gives the behind page's address.</summary>
+        /// <summary>Menu 接收上报: the disk is read, its people are matched to this site's and its units compared; then 完成编制审核 leads on
+        /// to the approval page, whose buttons check, receive and write the return disk. Gives its behind page's address.</summary>
         static string ReadAndMatch(Browser b, byte[] disk)
         {
             b.Get(Task("接收上报", "FeedbackType=" + Uri.EscapeDataString("审批")));
@@ -123,6 +124,11 @@ namespace Salary.Tests
             string match = Regex.Match(b.Get(behind + "&Command=Init"), "btaskId=([0-9a-f-]+)").Groups[1].Value;
             Thread.Sleep(3000);
             Assert.Contains("State=\"Success\"", b.Get(behind + "&Command=MatchOK&taskId=" + match));
+            Assert.Contains("上报信息共", b.Get(behind + "&Command=SelectTab&Newtab=" + Uri.EscapeDataString("行政工资信息")));   // units compared
+            b.Get(Regex.Match(b.Get(behind + "&Command=Next"), @"window.navigate\('/*([^']+)'\)").Groups[1].Value);
+            Assert.Contains("SanctionForm", b.Location.AbsolutePath);
+            behind = behind.Replace("SanctionCompareFormBehind", "SanctionFormBehind");
+            Assert.Contains("Receive();", b.Get(behind + "&Command=Init"));
             return behind;
         }
 
@@ -160,7 +166,7 @@ namespace Salary.Tests
             try
             {
                 string behind = ReadAndMatch(b, disk);
-                Assert.Contains("上报信息共", b.Get(behind + "&Command=SelectTab&Newtab=" + Uri.EscapeDataString("行政工资信息")));   // units compared
+                Assert.Contains(">A002<", b.Get(behind + "&Command=SelectTab&Newtab=" + Uri.EscapeDataString("行政工资信息")));
                 b.Get(behind + "&Command=UnSelectAll");
                 string download = Regex.Match(Receive(b, behind), "src='/(Common/FileDownload.aspx[^']*)'").Groups[1].Value;
                 Assert.Contains("返回盘", download);
@@ -169,6 +175,25 @@ namespace Salary.Tests
                 Assert.Equal("X9", Db.Scalar("select efc02 from EmployeeFix where emp_id=2"));
             }
             finally { Db.Scalar("update EmployeeFix set efc02='A002' where emp_id=2"); }
+        }
+
+        [Fact]
+        public void APersonKnownByNameOnlyIsConfirmedByHandBeforeReceiving()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            byte[] disk = BuildDisk(b);
+            Db.Scalar("update EmployeeFix set efc05='999', efc02='X9' where emp_id=2");
+            try
+            {
+                string behind = ReadAndMatch(b, disk);
+                Assert.Contains("姓名一致", b.Html);   // 李四 of the file and of this site: same name, other ID card
+                Assert.Contains("尚有部分不确定信息", b.Get(behind + "&Command=Receive"));
+                Assert.Contains("ClearCheck('2')", b.Get(behind + "&Command=SetAsOld&emp_id=2&new_emp_id=2"));   // 是该人
+                Receive(b, behind);
+                Assert.Equal("A002", Db.Scalar("select efc02 from EmployeeFix where emp_id=2"));
+            }
+            finally { Db.Scalar("update EmployeeFix set efc05='110101198102021234', efc02='A002' where emp_id=2"); }
         }
 
         [Fact]

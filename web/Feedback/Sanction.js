@@ -29,6 +29,7 @@ function RunScript(s) {
 	else eval(s);
 }
 
+if (!window.navigate) window.navigate = function (url) { location.href = url; };
 function _demo(command, args) { Cmd(command, args); }
 function Build() { Cmd("Build"); }
 function Check() { Cmd("Check"); }

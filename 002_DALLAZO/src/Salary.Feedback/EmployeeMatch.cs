@@ -10,7 +10,8 @@ namespace Salary.Feedback
 	/// <summary>
 	/// 把上报文件里的单位、部门、人员与本地对应起来。
 	/// 结果：Dept(dept_id,dept_id_match)、Sec(dept_id,sec_id,dept_id_match,sec_id_match)、
-	/// Emp 已确定的人员（emp_id_match=0 为新增）、matchtmp 部分信息一致、需人工确认的人员（与 Emp 同结构）。
+	/// Emp 已确定的人员（emp_id_match=0 为新增）、matchtmp 部分信息一致、需人工确认的人员（与 Emp 同结构，checked 说明哪项一致），
+	/// 页面按序号取 Emp（0）与 matchtmp（1）。
 	/// 单位按单位代码 dfc00、其次按名称匹配；部门按所在单位和名称；人员姓名与身份证号都一致才确定，只有其一一致的放入 matchtmp。
 	/// </summary>
 	public class EmployeeMatch : IObjectMatch
@@ -102,7 +103,10 @@ namespace Salary.Feedback
 					result.Tables["Emp"].Rows.Add(EmpRow(e, 0, "", "", "", ""));
 				else
 					foreach (DataRow l in doubtful)
-						result.Tables["matchtmp"].Rows.Add(EmpRow(e, l["emp_id"], Col(l, "emp_name"), Col(l, "efc05"), Col(l, "efc02"), Col(l, "dfc00")));
+					{
+						DataRow r = result.Tables["matchtmp"].Rows.Add(EmpRow(e, l["emp_id"], Col(l, "emp_name"), Col(l, "efc05"), Col(l, "efc02"), Col(l, "dfc00")));
+						r["checked"] = name != "" && Col(l, "emp_name").Replace(" ", "") == name ? "姓名一致" : "身份证一致";
+					}
 			}
 			return result;
 		}
@@ -120,6 +124,20 @@ namespace Salary.Feedback
 		static DataSet NewResult()
 		{
 			DataSet ds = new DataSet("Match");
+			DataTable emp = ds.Tables.Add("Emp");
+			emp.Columns.Add("emp_id", typeof(int));
+			emp.Columns.Add("emp_id_match", typeof(int));
+			foreach (string c in new string[] { "emp_name", "efc05", "efc02", "dfc00" })
+			{
+				emp.Columns.Add(c, typeof(string));
+				emp.Columns.Add(c + "_match", typeof(string));
+			}
+			emp.Columns.Add("dept_id", typeof(int));
+			emp.Columns.Add("sec_id", typeof(int));
+			emp.Columns.Add("checked", typeof(string));
+			DataTable tmp = emp.Clone();
+			tmp.TableName = "matchtmp";
+			ds.Tables.Add(tmp);
 			DataTable t = ds.Tables.Add("Dept");
 			t.Columns.Add("dept_id", typeof(int));
 			t.Columns.Add("dept_id_match", typeof(int));
@@ -128,26 +146,13 @@ namespace Salary.Feedback
 			t.Columns.Add("sec_id", typeof(int));
 			t.Columns.Add("dept_id_match", typeof(int));
 			t.Columns.Add("sec_id_match", typeof(int));
-			t = ds.Tables.Add("Emp");
-			t.Columns.Add("emp_id", typeof(int));
-			t.Columns.Add("emp_id_match", typeof(int));
-			foreach (string c in new string[] { "emp_name", "efc05", "efc02", "dfc00" })
-			{
-				t.Columns.Add(c, typeof(string));
-				t.Columns.Add(c + "_match", typeof(string));
-			}
-			t.Columns.Add("dept_id", typeof(int));
-			t.Columns.Add("sec_id", typeof(int));
-			DataTable tmp = t.Clone();
-			tmp.TableName = "matchtmp";
-			ds.Tables.Add(tmp);
 			return ds;
 		}
 
 		static object[] EmpRow(DataRow e, object match, string name, string card, string no, string code)
 		{
 			return new object[] { e["emp_id"], match, Col(e, "emp_name"), name, Col(e, "efc05"), card, Col(e, "efc02"), no, Col(e, "dfc00"), code,
-				Val(e, "dept_id"), Val(e, "sec_id") };
+				Val(e, "dept_id"), Val(e, "sec_id"), "" };
 		}
 
 		static object Val(DataRow r, string col)
