@@ -519,6 +519,22 @@ namespace Salary.Tests
             Assert.Contains("人员变动", b.Html);
             b.Get("/Query/DataCompareShow.aspx?dataCompareID=00000000-0000-0000-0000-000000000521");
             Assert.Contains("数据比较没有差异", b.Html);
+            // November is history; in December 李四 moves from 财务处 to 人事处
+            Db.Scalar("insert into employeefixhis select * from employeefix");
+            Db.Scalar("insert into departmentfixhis select * from departmentfix");
+            Db.Scalar("update employeefix set dept_id=2 where emp_id=2");
+            try
+            {
+                b.Get("/Query/DataCompareShow.aspx?dataCompareID=00000000-0000-0000-0000-000000000521");
+                Assert.EndsWith("/Query/ExcelFormat.aspx", b.Location.AbsolutePath);
+                Assert.Matches(new Regex("人员变动\\(变动\\).*李四.*财务处.*2026-11-01.*李四.*人事处.*2026-12-01", RegexOptions.Singleline), b.Html);
+            }
+            finally
+            {
+                Db.Scalar("update employeefix set dept_id=1 where emp_id=2");
+                Db.Scalar("delete from employeefixhis");
+                Db.Scalar("delete from departmentfixhis");
+            }
         }
 
         [Fact]
