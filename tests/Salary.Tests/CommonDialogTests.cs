@@ -342,6 +342,9 @@ namespace Salary.Tests
             string title = "出错" + System.Guid.NewGuid().ToString("N").Substring(0, 6);
             b.Post("ErrorMessage", "保存失败", "ErrorTitle", title);
             Assert.Contains("document.getElementById(\"btnSend\").disabled=true", b.Html);
+            Assert.Contains("document.all.ErrorPage.src='WebDialogError.aspx?Title=" + title + "'", b.Html);
+            Assert.Contains(title, b.Get("/Common/Dialog/WebDialogError.aspx?Title=" + System.Uri.EscapeDataString(title)));   // the framed page shows the title alone
+            Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
             Assert.Equal(1, System.Convert.ToInt32(Db.Scalar("select count(*) from ErrorMessage where login_name='admin' and error_message='保存失败' and error_title='" + title + "'")));
             Db.Scalar("delete from ErrorMessage where error_title='" + title + "'");
         }

@@ -49,6 +49,8 @@ namespace Salary.Web.Common.Dialog
                     return;
                 }
             }
+            if (ex == null)
+                return;   // only a title (the cover after sending): LosFormatter gives null for no text, where .NET 1.1 threw
 
             System.Text.StringBuilder stb = new System.Text.StringBuilder();
             stb.Append(ex.Message);
