@@ -94,18 +94,6 @@ namespace Salary.Tests
             Assert.DoesNotContain(key, b.Get("/Common/Runtime/MultiDeptTreeModule.aspx?Value="));
         }
 
-        [Fact]
-        public void SingleDeptStepTakesTheUnitTheDialogReturns()
-        {
-            var b = LoggedOn();
-            b.Get("/Common/Runtime/SelectSingleDeptForm.aspx");
-            b.PostBack("BtnDept2");
-            Assert.Contains("/Common/Runtime/DeptTreeModule.aspx", b.Html);
-            var dialog = Regex.Match(b.Html, @"var id='([^']+)'").Groups[1].Value;
-            b.PostBack("ModalDialog1", "", dialog + "_ReturnValue", "2");
-            Assert.Contains("人事处", b.Html);
-        }
-
         /// <summary>Opens the runtime-info selection and runs its Init; gives the answer of its behind page to a command.</summary>
         static System.Func<string, string, string> RuntimeInfo(Browser b) => RuntimeInfo(b, out _);
 

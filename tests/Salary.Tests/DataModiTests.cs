@@ -212,10 +212,12 @@ namespace Salary.Tests
         public void EmployeeIsCreatedThroughAFormInTheChosenUnit()
         {
             var b = LogOn();
-            b.Get("/UIP/Task.aspx?task=新增人员&formid=" + FormId + "&deptid=1");
+            b.Get("/UIP/Task.aspx?task=新增人员&formid=" + FormId);   // first the unit (SelectSingleDeptForm), as the menu starts it
+            b.PostBack("BtnDept2");
+            b.PostBack("ModalDialog1", "", Regex.Match(b.Html, @"var id='([^']+)'").Groups[1].Value + "_ReturnValue", "2");
             b.Post("__EVENTTARGET", "SingleFormModule1$BtnOk", "TxtXml", SendXml("<Data><r a0=\"赵六\" a1=\"A004\" a2=\"110101199001011234\"/></Data>"));
             var row = Db.Rows("select dept_id,etype_id,efc02 from EmployeeFix where emp_name='赵六'").Rows[0];
-            Assert.Equal(1, Convert.ToInt32(row["dept_id"]));
+            Assert.Equal(2, Convert.ToInt32(row["dept_id"]));
             Assert.Equal(1, Convert.ToInt32(row["etype_id"]));
             Assert.Equal("A004", row["efc02"]);
             int id = Convert.ToInt32(Scalar("select emp_id from EmployeeFix where emp_name='赵六'"));
