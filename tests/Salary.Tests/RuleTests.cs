@@ -196,6 +196,27 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void RuleEditorOpensTheVersionPickedInItsVersionList()
+        {
+            Db.Scalar($"insert into RuleVersion select '00000000-0000-0000-0003-000000000403', rule_id, '旧版', detail, bgn_date, '2026-11-30', implement_date, disable_date from RuleVersion where rule_id='{Line}'");
+            Db.Scalar($"update RuleVersion set bgn_date='2026-12-01' where version_id='00000000-0000-0000-0001-000000000403'");
+            try
+            {
+                var b = LoggedOn();
+                b.Get("/Rule/Line/LineRuleForm.aspx?ruleid=" + Line);
+                Assert.Matches("<option selected=\"selected\" value=\"00000000-0000-0000-0001-000000000403\">20261201起", b.Html);   // one version selected, the one in force
+                b.Post("__EVENTTARGET", "TimeModule1$DdlTimeObjects", "TimeModule1$DdlTimeObjects", "00000000-0000-0000-0003-000000000403");
+                Assert.Equal("?lineid=00000000-0000-0000-0003-000000000403", b.Location.Query);
+                Assert.Contains("旧版", b.Html);   // its name
+            }
+            finally
+            {
+                Db.Scalar("delete from RuleVersion where version_id='00000000-0000-0000-0003-000000000403'");
+                Db.Scalar("update RuleVersion set bgn_date='2000-01-01' where version_id='00000000-0000-0000-0001-000000000403'");
+            }
+        }
+
+        [Fact]
         public void FormulaLineAndDescriptionShowTheirRules()
         {
             var b = LoggedOn();

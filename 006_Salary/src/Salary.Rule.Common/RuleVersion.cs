@@ -58,9 +58,10 @@ namespace Salary.Rule.Common
 		public DateTime Implement_Date { get { return _Implement_Date; } set { _Implement_Date = value; } }
 		public DateTime Disable_Date { get { return _Disable_Date; } set { _Disable_Date = value; } }
 
+		/// <summary>版本列表（TimeModule）中本版本的值：编辑页按它（formulaid、lineid、codeid……）打开所选版本</summary>
 		public object TimeKeyValue
 		{
-			get { return RuleID; }
+			get { return _ID; }
 		}
 
 		public string Display

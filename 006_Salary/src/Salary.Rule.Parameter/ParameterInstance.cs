@@ -190,7 +190,8 @@ namespace Salary.Rule.Parameter
 		public DateTime End_Date { get { return _End_Date; } set { _End_Date = value; } }
 		public DateTime Implement_Date { get { return _Implement_Date; } set { _Implement_Date = value; } }
 		public DateTime Disable_Date { get { return _Disable_Date; } set { _Disable_Date = value; } }
-		public object TimeKeyValue { get { return ParameterID; } }
+		/// <summary>版本列表（TimeModule）中本实例的值：ParamData 按它（inst_id）打开所选实例</summary>
+		public object TimeKeyValue { get { return _ID; } }
 		public string Display { get { return TimeController.Display(this); } }
 
 		public ITime[] GetSerial(Context context)
