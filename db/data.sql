@@ -132,6 +132,7 @@ INSERT INTO Menu VALUES (400, 4, 1, '计算方法', '全部计算方法', '/Rule
 -- Feedback and exchange (menu 600-699): build, receive and approve feedback; generate and accept exchange bags
 INSERT INTO Menu VALUES (600, 6, 1, '生成上报', '按上报格式生成上报数据并下载', '/UIP/Task.aspx?task=生成上报&FeedbackType=生成上报&frame=工资上报&etype=*0', '', '', NULL);
 INSERT INTO Menu VALUES (601, 6, 2, '接收上报', '读取上报文件，比较、审批并接收', '/UIP/Task.aspx?task=接收上报&FeedbackType=审批', '', '', NULL);
+INSERT INTO Menu VALUES (605, 6, 2, '接收返回盘', '读取上级审批后的返回盘并接收', '/UIP/Task.aspx?task=接收返回盘&FeedbackType=接收返回', '', '', NULL);
 INSERT INTO Menu VALUES (602, 6, 3, '生成交换包', '选择要交换的配置、程序和文件，生成交换包', '/Feedback/ConfigExchangeForm.aspx', '', '', NULL);
 INSERT INTO Menu VALUES (603, 6, 4, '接收交换包', '读取并接收交换包', '/Feedback/ConfigExchangeForm.aspx?Mode=Accept', '', '', NULL);
 INSERT INTO Menu VALUES (604, 7, 60, '自动生成上报盘', '按默认格式生成上报盘并下载', '/UIP/Task.aspx?task=自动生成上报盘&frame=工资上报&etype=*0', '', '', NULL);

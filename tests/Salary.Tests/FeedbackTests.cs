@@ -173,6 +173,16 @@ namespace Salary.Tests
                 byte[] back = b.GetBytes("/" + download);
                 Assert.True(back.Length > 4 && back[0] == 'P' && back[1] == 'K', "the return disk is downloaded");
                 Assert.Equal("X9", Db.Scalar("select efc02 from EmployeeFix where emp_id=2"));
+
+                // menu 接收返回盘: the sending unit reads the return disk on the approval page and receives it
+                b.Get(Task("接收返回盘", "FeedbackType=" + Uri.EscapeDataString("接收返回")));
+                b.PostFile(U(b, "InputFile"), "back.zip", back, "__EVENTTARGET", PostTarget(b, "TextButton1"));
+                Assert.Contains("SanctionForm", b.Location.AbsolutePath);
+                behind = "/Feedback/SanctionFormBehind.aspx?uip_taskid=" + Regex.Match(b.Location.Query, "uip_taskid=([0-9a-f-]+)").Groups[1].Value;
+                string match = Regex.Match(b.Get(behind + "&Command=Init"), "btaskId=([0-9a-f-]+)").Groups[1].Value;
+                Thread.Sleep(3000);
+                Assert.Contains("接收返回的", b.Get(behind + "&Command=MatchOK&taskId=" + match));
+                Receive(b, behind);
             }
             finally { Db.Scalar("update EmployeeFix set efc02='A002' where emp_id=2"); }
         }
