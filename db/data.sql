@@ -56,11 +56,11 @@ INSERT INTO Menu VALUES (304, 8, 1, '备忘录', '', '/Memo/MemoManager.aspx', '
 INSERT INTO Menu VALUES (305, 1, 10, '错误日志', '', '/Common/ErrorMessage/ErrorMessageForm.aspx', '', '', NULL);
 INSERT INTO Menu VALUES (13, 1, 11, '执行日志', '按操作员、日期、项目、人员或单位查看修改记录', '/Common/ExeInfoBrowser.aspx', '', '', NULL);
 INSERT INTO Menu VALUES (306, 3, 10, '界面管理', '数据录入界面：项目、格式、人员类型、别名', '/DataModi/FormListForm.aspx', '', '', NULL);
-INSERT INTO Menu VALUES (307, 3, 11, '多人数据修改', '按界面“人员基本信息”修改所选单位人员的数据', '/UIP/Task.aspx?task=多人数据修改&formid=6f1c2a50-0000-4000-8000-000000000001&deptid=1', '', '', NULL);
+INSERT INTO Menu VALUES (307, 3, 11, '多人数据修改', '按界面“人员基本信息”修改所选单位人员的数据', '/UIP/Task.aspx?task=多人数据修改&formid=6f1c2a50-0000-4000-8000-000000000001', '', '', NULL);
 INSERT INTO Menu VALUES (308, 3, 12, '新增人员', '按界面“人员基本信息”录入新人员', '/UIP/Task.aspx?task=新增人员&formid=6f1c2a50-0000-4000-8000-000000000001', '', '', NULL);
 INSERT INTO Menu VALUES (309, 3, 13, '批量修改', '批量修改定义：人员类型、条件、修改项目', '/DataModi/BatchModiListForm.aspx', '', '', NULL);
 INSERT INTO Menu VALUES (312, 3, 14, '单位管理', '单位树：增加单位、单位基本信息', '/UIP/Task.aspx?task=单位管理&DeptBaseInfo=6f1c2a50-0000-4000-8000-000000000002&DeptForms=6f1c2a50-0000-4000-8000-000000000002&SecBaseInfo=6f1c2a50-0000-4000-8000-000000000003&SecForms=6f1c2a50-0000-4000-8000-000000000003', '', '', NULL);
-INSERT INTO Menu VALUES (313, 3, 15, '单人数据修改', '按界面“人员基本信息”逐人修改所选单位人员的数据', '/UIP/Task.aspx?task=单人数据修改&form=6f1c2a50-0000-4000-8000-000000000001&deptid=1', '', '', NULL);
+INSERT INTO Menu VALUES (313, 3, 15, '单人数据修改', '按界面“人员基本信息”逐人修改所选单位人员的数据', '/UIP/Task.aspx?task=单人数据修改&form=6f1c2a50-0000-4000-8000-000000000001', '', '', NULL);
 INSERT INTO Menu VALUES (310, 3, 20, '删除人员', '删除所选人员（单位、人员类型、人员编号）', '/UIP/Task.aspx?task=删除所选人员', '', '', NULL);
 INSERT INTO Menu VALUES (311, 3, 21, '恢复上月数据', '所选人员的数据恢复为上月', '/UIP/Task.aspx?task=恢复所选人员上月数据', '', '', NULL);
 -- A code table, an extension table, field definitions (in use and free) for both employee types

@@ -419,7 +419,9 @@ namespace Salary.Tests
             try
             {
                 var b = LoggedOn();
-                b.Get("/UIP/Task.aspx?task=" + System.Uri.EscapeDataString("单人数据修改") + "&form=6f1c2a50-0000-4000-8000-000000000001&empids=9031");
+                b.Get("/UIP/Task.aspx?task=" + System.Uri.EscapeDataString("单人数据修改") + "&form=6f1c2a50-0000-4000-8000-000000000001");
+                DataModiTests.ChooseUnit(b, 1);
+                b.PostBack(Regex.Match(b.Html, @"__doPostBack\((?:'|&#39;)([^'&]*EmpListModule1\$DLName\$[^'&]*)(?:'|&#39;)[^>]*>钱九<").Groups[1].Value);
                 string key = b.PostBody("/Common/XMLAccept.aspx", "<Data><r a0=\"钱九\" a1=\"\" a2=\"1234567890123456789\"/></Data>").Trim();
                 b.Post("__EVENTTARGET", "SingleFormModule1$BtnOk", "TxtXml", key);
                 string list = Regex.Match(b.Html, @"window\.open\(""(/Common/Dialog/WebErrorMessage\.aspx\?message=[^""]+)""").Groups[1].Value;

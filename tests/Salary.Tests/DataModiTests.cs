@@ -56,6 +56,13 @@ namespace Salary.Tests
             return doc.OuterXml;
         }
 
+        /// <summary>The tasks' unit step (SelectSingleDeptForm): its unit dialog returns the unit, and the task goes on.</summary>
+        internal static void ChooseUnit(Browser b, int dept)
+        {
+            b.PostBack("BtnDept2");
+            b.PostBack("ModalDialog1", "", Regex.Match(b.Html, @"var id='([^']+)'").Groups[1].Value + "_ReturnValue", dept.ToString());
+        }
+
         [Fact]
         public void MenuReachesTheDataEntryJobs()
         {
@@ -90,14 +97,17 @@ namespace Salary.Tests
             try
             {
                 var b = LogOn();
-                b.Get("/UIP/Task.aspx?task=多人数据修改&formid=" + FormId + "&empids=9003");
+                b.Get("/UIP/Task.aspx?task=多人数据修改&formid=" + FormId);
+                ChooseUnit(b, 1);
                 Assert.Contains("周八", b.Html);
-                string key = SendXml(Edited(b.Html, 0, 1, ""));
+                int row = Regex.Matches(Regex.Match(b.Html, @"<XML id=""Data"">.*?</XML>", RegexOptions.Singleline).Value, @"<Row a0=""([^""]*)""").Cast<Match>().TakeWhile(m => m.Groups[1].Value != "周八").Count();
+                string key = SendXml(Edited(b.Html, row, 1, ""));
                 b.Post("__EVENTTARGET", "BtnSave", "MultiFormModule1$TxtXml", key);
                 Assert.Equal("C001", Scalar("select efc02 from EmployeeFix where emp_id=9003"));
 
-                b.Get("/UIP/Task.aspx?task=多人数据修改&formid=" + FormId + "&empids=9003");
-                key = SendXml(Edited(b.Html, 0, 1, "C101"));
+                b.Get("/UIP/Task.aspx?task=多人数据修改&formid=" + FormId);
+                ChooseUnit(b, 1);
+                key = SendXml(Edited(b.Html, row, 1, "C101"));
                 b.Post("__EVENTTARGET", "BtnSave", "MultiFormModule1$TxtXml", key);
                 Assert.Contains("保存成功", b.Html);
                 Assert.Equal("C101", Scalar("select efc02 from EmployeeFix where emp_id=9003"));
@@ -188,7 +198,9 @@ namespace Salary.Tests
             try
             {
                 var b = LogOn();
-                b.Get("/UIP/Task.aspx?task=单人数据修改&form=" + FormId + "&empids=9004");
+                b.Get("/UIP/Task.aspx?task=单人数据修改&form=" + FormId);
+                ChooseUnit(b, 1);
+                b.PostBack(Regex.Match(b.Html, @"__doPostBack\((?:'|&#39;)([^'&]*EmpListModule1\$DLName\$[^'&]*)(?:'|&#39;)[^>]*>郑十<").Groups[1].Value);   // the person, from the unit's list
                 Assert.Contains("郑十", b.Html);
                 b.Post("__EVENTTARGET", "SingleFormModule1$BtnOk", "TxtXml", SendXml("<Data><r a0=\"郑十\" a1=\"\" a2=\"\"/></Data>"));
                 Assert.Contains("人员编号不能为空", b.Html);
@@ -213,8 +225,7 @@ namespace Salary.Tests
         {
             var b = LogOn();
             b.Get("/UIP/Task.aspx?task=新增人员&formid=" + FormId);   // first the unit (SelectSingleDeptForm), as the menu starts it
-            b.PostBack("BtnDept2");
-            b.PostBack("ModalDialog1", "", Regex.Match(b.Html, @"var id='([^']+)'").Groups[1].Value + "_ReturnValue", "2");
+            ChooseUnit(b, 2);
             b.Post("__EVENTTARGET", "SingleFormModule1$BtnOk", "TxtXml", SendXml("<Data><r a0=\"赵六\" a1=\"A004\" a2=\"110101199001011234\"/></Data>"));
             var row = Db.Rows("select dept_id,etype_id,efc02 from EmployeeFix where emp_name='赵六'").Rows[0];
             Assert.Equal(2, Convert.ToInt32(row["dept_id"]));
