@@ -31,22 +31,28 @@ namespace Salary.Tests
         {
             var b = site.NewBrowser();
             Assert.True(b.LogOn("admin", "admin"));
+            Db.Scalar("insert into Menu values (9902, 8, 92, '交换来的菜单', '', '/default.aspx?bag=2', '', '', NULL)");
             b.Get("/Feedback/ConfigExchangeForm.aspx");
             Assert.Contains("上报格式", b.Html);
-            // tick the frame 工资上报 in the tree, then generate the bag with a version the site has not got yet
-            string tree = C(b, "TVSrc");
-            b.Post(tree + "_Command", "Expand", tree + "_Select1", Key(b, "上报格式"));
-            string page = b.Html;
-            Uri at = b.Location;
-            b.Get("/Feedback/ConfigExchangeFormBehind.aspx?Command=select&Param="   // the box's click, through MyAjax
-                + Regex.Match(page, @"Command\(&#39;select&#39;,&#39;(\d+)&#39;[^>]*/>工资上报<").Groups[1].Value
-                + "&MyAjaxKey=" + Regex.Match(page, @"myAjaxKey='([^']+)'").Groups[1].Value);
-            Assert.Contains("success", b.Html);
-            b.Html = page;
-            b.Location = at;
+            // tick the frame 工资上报 and a menu entry in the tree, then generate the bag with a version the site has not got yet
+            string tree = C(b, "TVSrc"), page = null;
+            Uri at = null;
+            foreach (var pick in new[] { new[] { "上报格式", "工资上报" }, new[] { "菜单", "交换来的菜单" } })
+            {
+                b.Post(tree + "_Command", "Expand", tree + "_Select1", Key(b, pick[0]));
+                page = b.Html;
+                at = b.Location;
+                b.Get("/Feedback/ConfigExchangeFormBehind.aspx?Command=select&Param="   // the box's click, through MyAjax
+                    + Regex.Match(page, @"Command\(&#39;select&#39;,&#39;(\d+)&#39;[^>]*/>" + pick[1] + "<").Groups[1].Value
+                    + "&MyAjaxKey=" + Regex.Match(page, @"myAjaxKey='([^']+)'").Groups[1].Value);
+                Assert.Contains("success", b.Html);
+                b.Html = page;
+                b.Location = at;
+            }
             string version = (string)Db.Scalar("select parameter_value from ApplicationParameter where parameter_name='版本'");
             byte[] bag = b.PostBytes("__EVENTTARGET", U(b, "BtnSave"), U(b, "TxtVersion"), "9.9", U(b, "TxtNeedVersion"), version);
             Assert.True(bag.Length > 4 && bag[0] == 'P' && bag[1] == 'K', "a bag (zip) is downloaded");
+            Db.Scalar("delete from Menu where menu_id=9902");
 
             var a = site.NewBrowser();
             Assert.True(a.LogOn("admin", "admin"));
@@ -56,6 +62,8 @@ namespace Salary.Tests
             a.PostBack(U(a, "BtnAccept"));
             Assert.Contains("接收成功", a.Html);
             Assert.Equal("9.9", Db.Scalar("select parameter_value from ApplicationParameter where parameter_name='版本'"));
+            Assert.Contains("交换来的菜单", a.Get("/default.aspx"));   // the menu is loaded again after the accept (ResetCache)
+            Db.Scalar("delete from Menu where menu_id=9902");
         }
 
         /// <summary>A control's name in the form (pages in the master frame have theirs prefixed).</summary>
