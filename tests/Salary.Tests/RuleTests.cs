@@ -317,10 +317,24 @@ namespace Salary.Tests
         }
 
         [Fact]
-        public void FileManagerListsThePolicyFiles()
+        public void PolicyFileAddedWithItsUploadIsListedAndDownloaded()
         {
             var b = LoggedOn();
             Assert.Contains("工资调整通知", b.Get("/Rule/FileManagerForm.aspx"));
+            b.PostBack("ImageTextButton2");   // 新增
+            b.PostFile("FileDataModule1$InputFile", "rule7-notice.txt", System.Text.Encoding.UTF8.GetBytes("政策内容"), "__EVENTTARGET", "FileDataModule1$BtnOk",
+                "FileDataModule1$TxtFileName", "补贴通知", "FileDataModule1$TxtFileNum", "2号", "FileDataModule1$TxtFileDept", "人事处", "FileDataModule1$TxtAcptDept", "财务处");
+            try
+            {
+                Assert.Equal("2号", Db.Scalar("select file_num from RuleFile where file_name='补贴通知'"));
+                string download = Regex.Match(b.Html, @"补贴通知.*?(DgFiles\$ctl\d+\$TextButton1)", RegexOptions.Singleline).Groups[1].Value;
+                Assert.Equal("政策内容", System.Text.Encoding.UTF8.GetString(b.PostBytes("__EVENTTARGET", download, "__EVENTARGUMENT", "")));
+            }
+            finally
+            {
+                Db.Scalar("delete from RuleFile where file_name='补贴通知'");
+                System.IO.File.Delete(System.IO.Path.Combine(site.Root, "SalaryApplicationFiles/RuleFileStore/rule7-notice.txt"));
+            }
         }
     }
 }

@@ -181,7 +181,7 @@ namespace Salary.Web.Rule
                         {
                             FileInfo fi = new FileInfo(fileDir);
                             Session["FileInfo"] = fi;
-                            Response.Redirect("FileDownload.aspx",true);
+                            Response.Redirect("FileDownload.aspx",false);
                         }
                         else
                         {
