@@ -284,17 +284,17 @@ INSERT INTO FormEtype VALUES ('6f1c2a50-0000-4000-8000-000000000003', 0, '*');
 -- Data entry, second half (menu 330-349 under 数据维护)
 INSERT INTO Menu VALUES (330, 3, 30, '数据导入', '按导入定义把 Excel 各列导入到已有人员', '/DataModi/ImportForm.aspx', '', '', NULL),
   (331, 3, 31, '导入新人员', '按导入定义把 Excel 各行导入为新人员', '/DataModi/ImportCreateForm.aspx', '', '', NULL),
-  (332, 3, 32, '增加学历', '为所选单位的人员逐个增加扩展信息“学历”', '/DataModi/SingleAddExtInfoEditForm.aspx?deptid=1&property=学历', '', '', NULL);
+  (332, 3, 32, '增加学历', '为所选单位的人员逐个增加扩展信息“学历”', '/UIP/Task.aspx?task=增加学历&property=学历', '', '', NULL);
 -- Extension info: edit per employee, batch modifications, import (menu 344-349)
-INSERT INTO Menu VALUES (344, 3, 44, '扩展信息修改', '所选单位的人员逐个修改扩展信息', '/DataModi/ExtInfoEditForm.aspx?deptid=1&property=学历', '', '', NULL),
+INSERT INTO Menu VALUES (344, 3, 44, '扩展信息修改', '所选单位的人员逐个修改扩展信息', '/UIP/Task.aspx?task=扩展信息修改&property=学历', '', '', NULL),
   (345, 3, 45, '扩展信息批量修改', '扩展信息批量修改：项目、公式、参数', '/DataModi/ExtInfoBatchModiForm1.aspx', '', '', NULL),
   (346, 3, 46, '扩展属性批量修改定义', '定义扩展属性的批量修改：共同项目、按条件的公式和参数表', '/DataModi/ExtPropBatchEditForm.aspx', '', '', NULL),
-  (347, 3, 47, '执行扩展属性批量修改', '对所选单位的人员执行保存的扩展属性批量修改', '/DataModi/ExtPropBatchEditDisplayForm.aspx?deptid=1', '', '', NULL),
-  (348, 3, 48, '批量增加学历', '为所选单位的人员批量增加扩展信息“学历”', '/DataModi/SimpleExtInfoBatchModiForm.aspx?property=学历&deptid=1', '', '', NULL),
+  (347, 3, 47, '执行扩展属性批量修改', '对所选单位的人员执行保存的扩展属性批量修改', '/UIP/Task.aspx?task=执行扩展属性批量修改', '', '', NULL),
+  (348, 3, 48, '批量增加学历', '为所选单位的人员批量增加扩展信息“学历”', '/UIP/Task.aspx?task=批量增加学历&property=学历', '', '', NULL),
   (349, 3, 49, '扩展属性导入', '把 Excel 中的扩展属性导入到已有人员', '/DataModi/ExtpropertyImportForm.aspx', '', '', NULL);
 -- Single-employee operations, complex edit, form batch modification (menu 350-352)
-INSERT INTO Menu VALUES (350, 3, 40, '单人操作', '选人员，分页修改其基本信息、学历，执行删除、恢复等操作', '/Common/SingleEmpOperateForm.aspx?CommandParameter=单人操作&deptid=1', '', '', NULL),
-  (351, 3, 41, '综合数据修改', '所选单位的人员逐个修改“人员基本信息”与学历', '/DataModi/ComplexDataModiForm.aspx?form=6f1c2a50-0000-4000-8000-000000000001&property=学历&deptid=1', '', '', NULL),
+INSERT INTO Menu VALUES (350, 3, 40, '单人操作', '选人员，分页修改其基本信息、学历，执行删除、恢复等操作', '/UIP/Task.aspx?task=单人操作&CommandParameter=单人操作', '', '', NULL),
+  (351, 3, 41, '综合数据修改', '所选单位的人员逐个修改“人员基本信息”与学历', '/UIP/Task.aspx?task=综合数据修改&form=6f1c2a50-0000-4000-8000-000000000001&property=学历', '', '', NULL),
   (352, 3, 42, '表单批量修改', '按界面“人员基本信息”批量修改所选单位的人员，然后执行修改后动作', '/DataModi/SimpleEmpBatchModiForm.aspx?formid=6f1c2a50-0000-4000-8000-000000000001&deptid=1&action=批量修改', '', '', NULL),
   (353, 3, 43, '张三的学历', '一个人的扩展信息“学历”（页面参数 empid、info）', '/DataModi/ExtInfoForm.aspx?empid=1&info=学历', '', '', NULL);
 

@@ -140,7 +140,8 @@ namespace Salary.Tests
         public void APersonPickedInTheLeftListIsOpened()
         {
             var b = LoggedOn();
-            b.Get("/DataModi/SingleAddExtInfoEditForm.aspx?deptid=1&property=" + System.Uri.EscapeDataString("学历"));   // menu 增加学历
+            b.Get("/UIP/Task.aspx?task=" + System.Uri.EscapeDataString("增加学历") + "&property=" + System.Uri.EscapeDataString("学历"));   // menu 增加学历
+            DataModiTests.ChooseUnit(b, 1);
             Assert.DoesNotContain("李四(在职人员", b.Html);
             b.PostBack(Regex.Match(b.Html, @"__doPostBack\((?:'|&#39;)([^'&]*EmpListModule1\$DLName\$[^'&]*)(?:'|&#39;)[^>]*>李四<").Groups[1].Value);
             Assert.Contains("李四(在职人员,财务处,会计科)", b.Html);

@@ -357,10 +357,11 @@ namespace Salary.Tests
             try
             {
                 var b = LogOn();
-                Assert.Contains("/Common/SingleEmpOperateForm.aspx", b.Html);
-                b.Get("/Common/SingleEmpOperateForm.aspx?CommandParameter=单人操作&empid=9221");
+                Assert.Contains("task=单人操作", b.Html);
+                b.Get("/UIP/Task.aspx?task=单人操作&CommandParameter=单人操作");
+                ChooseUnit(b, 1);
                 string url = Regex.Match(b.Html, @"__myAjax.url=""([^""]*)""").Groups[1].Value + "{0}&Param={1}&MyAjaxKey=" + Regex.Match(b.Html, @"__myAjax\.myAjaxKey='([^']+)'").Groups[1].Value;
-                string init = b.Get(string.Format(url, "Init", ""));
+                string init = b.Get(string.Format(url, "Init", "")) + b.Get(string.Format(url, "ChangeEmp", "9221"));
                 Assert.True(init.Contains("卫五"), init);
                 Assert.Contains("删除人员", init);
                 Assert.Contains("SingleEmpEditForm.aspx?notmastered=yes&amp;mode=SingleForm&amp;empid=9221&amp;formid=" + FormId, init);
@@ -396,8 +397,10 @@ namespace Salary.Tests
             try
             {
                 var b = LogOn();
-                Assert.Contains("/DataModi/ComplexDataModiForm.aspx", b.Html);
-                b.Get("/DataModi/ComplexDataModiForm.aspx?form=" + FormId + "&property=学历&empids=9223");
+                Assert.Contains("task=综合数据修改", b.Html);
+                b.Get("/UIP/Task.aspx?task=综合数据修改&form=" + FormId + "&property=学历");
+                ChooseUnit(b, 1);
+                b.PostBack(Regex.Match(b.Html, @"__doPostBack\((?:'|&#39;)([^'&]*EmpListModule1\$DLName\$[^'&]*)(?:'|&#39;)[^>]*>沈七<").Groups[1].Value);
                 Assert.Contains("沈七", b.Html);
                 b.Post("__EVENTTARGET", "SingleFormModule1$BtnOk", "TxtXml", SendXml("<Data><r a0=\"沈七\" a1=\"F303\" a2=\"\"/></Data>"));
                 Assert.Equal("F303", Scalar("select efc02 from EmployeeFix where emp_id=9223"));

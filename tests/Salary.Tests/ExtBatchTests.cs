@@ -36,8 +36,8 @@ namespace Salary.Tests
         public void MenuReachesTheExtensionInfoJobs()
         {
             var b = LogOn();
-            foreach (var entry in new[] { "/DataModi/ExtInfoEditForm.aspx", "/DataModi/ExtInfoBatchModiForm1.aspx", "/DataModi/ExtPropBatchEditForm.aspx",
-                "/DataModi/ExtPropBatchEditDisplayForm.aspx", "/DataModi/SimpleExtInfoBatchModiForm.aspx", "/DataModi/ExtpropertyImportForm.aspx", "/DataModi/ExtInfoForm.aspx" })
+            foreach (var entry in new[] { "task=扩展信息修改", "/DataModi/ExtInfoBatchModiForm1.aspx", "/DataModi/ExtPropBatchEditForm.aspx",
+                "task=执行扩展属性批量修改", "task=批量增加学历", "/DataModi/ExtpropertyImportForm.aspx", "/DataModi/ExtInfoForm.aspx" })
                 Assert.Contains(entry, b.Html);
         }
 
@@ -48,7 +48,9 @@ namespace Salary.Tests
             try
             {
                 var b = LogOn();
-                b.Get("/DataModi/ExtInfoEditForm.aspx?empids=9201&property=学历");
+                b.Get("/UIP/Task.aspx?task=扩展信息修改&property=学历");
+                DataModiTests.ChooseUnit(b, 1);
+                b.PostBack(Regex.Match(b.Html, @"__doPostBack\((?:'|&#39;)([^'&]*EmpListModule1\$DLName\$[^'&]*)(?:'|&#39;)[^>]*>蒋一<").Groups[1].Value);
                 Assert.Contains("蒋一", b.Html);
                 b.Post("__EVENTTARGET", "ExtInfoModule1$BtnSave", "ExtInfoModule1$TxtXml", SendXml("<Matrix><Row a0=\"博士\" a1=\"\"/></Matrix>"));
                 Assert.Equal("博士", Scalar("select xl from ext_学历 where emp_id=9201"));
@@ -111,13 +113,14 @@ namespace Salary.Tests
                 b.PostBack("Textbutton2");
                 b.PostBack("ExpressionEditor1$TextButton1", "", "ExpressionEditor1$HidExp", "&apos;本科&apos;");
                 b.Post("__EVENTTARGET", "BtnSave");
-                b.Get("/DataModi/ExtPropBatchEditDisplayForm.aspx?property=学历&batchName=按编号&empids=9202,9206");
+                b.Get("/UIP/Task.aspx?task=执行扩展属性批量修改&property=学历&batchName=按编号");
+                DataModiTests.ChooseUnit(b, 1);
                 b.Post("__EVENTTARGET", "BtnExecute");
                 Assert.Equal("中专", Scalar("select xl from ext_学历 where emp_id=9202"));
                 Assert.Equal("本科", Scalar("select xl from ext_学历 where emp_id=9206"));
                 Assert.Contains("修改成功", b.Html);
             }
-            finally { File.Delete(Definition("按编号")); Remove(9202); Remove(9206); }
+            finally { File.Delete(Definition("按编号")); Remove(9202); Remove(9206); Scalar("delete from ext_学历 where emp_id in (1,2)"); }
         }
 
         [Fact]
@@ -143,12 +146,13 @@ namespace Salary.Tests
             try
             {
                 var b = LogOn();
-                b.Get("/DataModi/SimpleExtInfoBatchModiForm.aspx?property=学历&empids=9203,9204");
+                b.Get("/UIP/Task.aspx?task=批量增加学历&property=学历");
+                DataModiTests.ChooseUnit(b, 1);
                 b.Post("__EVENTTARGET", "TextButton1", "Input0", "高中");
                 Assert.Equal(2, Convert.ToInt32(Scalar("select count(*) from ext_学历 where emp_id in (9203,9204) and xl='高中'")));
-                Assert.Contains("修改成功", b.Html);
+                Assert.Equal(Scalar("select count(distinct emp_id) from EmployeeFix where dept_id=1"), Scalar("select count(distinct emp_id) from ext_学历 where xl='高中'"));   // the unit's people, no one else
             }
-            finally { Remove(9203); Remove(9204); }
+            finally { Remove(9203); Remove(9204); Scalar("delete from ext_学历 where emp_id in (1,2)"); }
         }
 
         /// <summary>Pastes rows (number, name, 学历) and runs the import; waits for the background task and answers its dialog.</summary>
