@@ -235,6 +235,26 @@ namespace Salary.Tests
             Assert.Contains("ExceptionDisplay", b.Location.AbsolutePath);
             Assert.Contains("指定的格式文件不存在", b.Html);
         }
+
+        /// <summary>交他人处理: the approval goes to another user's mailbox as a link to its task; the page then goes home.</summary>
+        [Fact]
+        public void ApprovalDeliveredToAnotherUserLinksItsTask()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            string behind = ReadAndMatch(b, BuildDisk(b));
+            Assert.Contains("window.parent.Deliver(&#39;user1&#39;)", b.Html);   // the button of 操作员一 under 交他人处理
+            b.Get(Regex.Match(b.Get(behind + "&Command=Deliver&target=user1"), "window.document.location='([^']*)'").Groups[1].Value);
+            Assert.Equal("/Default.aspx", b.Location.AbsolutePath);
+            Assert.Contains("MainContainer", b.Html);
+
+            var u = site.NewBrowser();
+            Assert.True(u.LogOn("user1", "1234"));
+            string task = Regex.Match(u.Get("/DefaultBehind.aspx?Command=Init"), "href='(/uip/task.aspx[^']*)'").Groups[1].Value;
+            Assert.NotEqual("", task);
+            u.Get(task);   // the mail's link leads to the site's task page
+            Assert.Equal(System.Net.HttpStatusCode.OK, u.Status);
+        }
     }
 
     /// <summary>The rules the feedback and exchange jobs rest on.</summary>

@@ -26,6 +26,9 @@ namespace Salary.Tests
             Assert.False(site.NewBrowser().LogOn("user1", "1234"));
             b.PostBack("BtnOk", "", "TxtPwd", "5678", "TxtNewPwd", "1234", "TxtConfirmPwd", "1234");   // put the seeded password back
             Assert.True(site.NewBrowser().LogOn("user1", "1234"));
+            b.Get(System.Text.RegularExpressions.Regex.Match(b.Html, "document.location.href='([^']*)'").Groups[1].Value);   // after 密码更新成功 the page sends the browser home
+            Assert.Equal("/", b.Location.AbsolutePath);
+            Assert.Contains("MainContainer", b.Html);
         }
     }
 }

@@ -336,5 +336,16 @@ namespace Salary.Tests
                 System.IO.File.Delete(System.IO.Path.Combine(site.Root, "SalaryApplicationFiles/RuleFileStore/rule7-notice.txt"));
             }
         }
+
+        [Fact]
+        public void RuleDescriptionIsSavedAsAFile()
+        {
+            var b = LoggedOn();
+            b.Get(Regex.Match(b.Get("/default.aspx"), "/Rule/RuleDescripForm.aspx[^'\"]*").Value);   // menu 说明：月度计算
+            b.PostBack("BtnSave");   // 保存为文件: the hidden frame is pointed at the download
+            string file = System.Text.Encoding.UTF8.GetString(b.GetBytes(Regex.Match(b.Html, @"ifr_myajax_x'\)\.src='([^']*)'").Groups[1].Value));
+            Assert.Contains("赋值项目 eun16", file);
+            Assert.DoesNotContain("<form", file);
+        }
     }
 }

@@ -100,7 +100,7 @@ namespace Salary.Web.Feedback
             string url = "/Common/BackgroundTaskMontor.aspx?btaskId=" + item.ToString();
             StringBuilder script = new StringBuilder("var ret=window.showModalDialog(\"");
             int rnd = new Random().Next();
-            string fullurl = (url.IndexOf(".aspx?") > 0) ? (this.Page.Request.ApplicationPath + url + "&notmastered=yes&rnd=" + rnd.ToString()) : (this.Page.Request.ApplicationPath + url + "?notmastered=yes&rnd=" + rnd.ToString());
+            string fullurl = (url.IndexOf(".aspx?") > 0) ? (this.Page.Request.ApplicationPath.TrimEnd('/') + url + "&notmastered=yes&rnd=" + rnd.ToString()) : (this.Page.Request.ApplicationPath.TrimEnd('/') + url + "?notmastered=yes&rnd=" + rnd.ToString());
             script.Append(fullurl);
             script.Append("\",\"Dialog\",\"status:no;scroll=auto;help=no;\");");
             script.Append("if(ret=='Error'||ret==null||ret=='undefined'||ret=='Cancel'||ret=='cancel'){");
@@ -1279,7 +1279,7 @@ namespace Salary.Web.Feedback
                 string url = "/Common/BackgroundTaskMontor.aspx?btaskId=" + taskId.ToString();
                 StringBuilder script = new StringBuilder("var ret=window.showModalDialog(\"");
                 int rnd = new Random().Next();
-                string fullurl = (url.IndexOf(".aspx?") > 0) ? (this.Page.Request.ApplicationPath + url + "&notmastered=yes&rnd=" + rnd.ToString()) : (this.Page.Request.ApplicationPath + url + "?notmastered=yes&rnd=" + rnd.ToString());
+                string fullurl = (url.IndexOf(".aspx?") > 0) ? (this.Page.Request.ApplicationPath.TrimEnd('/') + url + "&notmastered=yes&rnd=" + rnd.ToString()) : (this.Page.Request.ApplicationPath.TrimEnd('/') + url + "?notmastered=yes&rnd=" + rnd.ToString());
                 script.Append(fullurl);
                 script.Append("\",\"Dialog\",\"status:no;scroll=no;help=no;\");");
                 script.Append("if(ret=='Error'||ret==null||ret=='undefined'||ret=='Cancel'||ret=='cancel'){");
@@ -1305,7 +1305,7 @@ namespace Salary.Web.Feedback
             string url = "/Common/ExeinfoDisplay.aspx?info_name=" + eif.InfoName + "&display=yes&modi_date=" + eif.date;
             StringBuilder script = new StringBuilder("window.showModalDialog(\"");
             int rnd = new Random().Next();
-            string fullurl = (url.IndexOf(".aspx?") > 0) ? (this.Page.Request.ApplicationPath + url + "&notmastered=yes&rnd=" + rnd.ToString()) : (this.Page.Request.ApplicationPath + url + "?notmastered=yes&rnd=" + rnd.ToString());
+            string fullurl = (url.IndexOf(".aspx?") > 0) ? (this.Page.Request.ApplicationPath.TrimEnd('/') + url + "&notmastered=yes&rnd=" + rnd.ToString()) : (this.Page.Request.ApplicationPath.TrimEnd('/') + url + "?notmastered=yes&rnd=" + rnd.ToString());
             script.Append(fullurl);
             script.Append("\",\"Dialog\",\"status:no;scroll=auto;help=no;dialogWidth=800px;dialogHeight=600px;\");");
             this.PutScript(script.ToString());
@@ -1315,9 +1315,9 @@ namespace Salary.Web.Feedback
         {
             WebContext context1 = new WebContext(this.Page);
             MailBox mb = new MailBox(usr);
-            string strc = "<a href='" + this.Page.Request.ApplicationPath + "/uip/task.aspx?taskid=" + this.state.TaskId + "' class='button'>&content;审批" + this.dept_name + "的" + this.feedback.FrameName + "&content;</a>";
+            string strc = "<a href='" + this.Page.Request.ApplicationPath.TrimEnd('/') + "/uip/task.aspx?taskid=" + this.state.TaskId + "' class='button'>&content;审批" + this.dept_name + "的" + this.feedback.FrameName + "&content;</a>";
             mb.AddHtmlView(context1.Logon.RealName, strc, DateTime.Now);
-            this.PutScript("alert('传递成功');window.document.location='" + this.Page.Request.ApplicationPath + "/Default.aspx'");
+            this.PutScript("alert('传递成功');window.document.location='" + this.Page.Request.ApplicationPath.TrimEnd('/') + "/Default.aspx'");
             this[this.LocalKey + "Tab_Key"] = null;
         }
 
@@ -2694,7 +2694,7 @@ namespace Salary.Web.Feedback
                 string url = "/Common/BackgroundTaskMontor.aspx?btaskId=" + taskId.ToString();
                 StringBuilder script = new StringBuilder("var ret=window.showModalDialog(\"");
                 int rnd = new Random().Next();
-                string fullurl = (url.IndexOf(".aspx?") > 0) ? (this.Page.Request.ApplicationPath + url + "&notmastered=yes&rnd=" + rnd.ToString()) : (this.Page.Request.ApplicationPath + url + "?notmastered=yes&rnd=" + rnd.ToString());
+                string fullurl = (url.IndexOf(".aspx?") > 0) ? (this.Page.Request.ApplicationPath.TrimEnd('/') + url + "&notmastered=yes&rnd=" + rnd.ToString()) : (this.Page.Request.ApplicationPath.TrimEnd('/') + url + "?notmastered=yes&rnd=" + rnd.ToString());
                 script.Append(fullurl);
                 script.Append("\",\"Dialog\",\"status:no;scroll=auto;help=no;\");");
                 script.Append("if(ret=='Error'||ret==null||ret=='undefined'||ret=='Cancel'||ret=='cancel'){");

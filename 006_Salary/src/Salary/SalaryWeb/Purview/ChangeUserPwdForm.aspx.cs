@@ -93,7 +93,7 @@ namespace Salary.Web.Purview
 			
 			Dialog.ShowMessage("密码更新成功！");
 			Dialog.WaitObject = "document.body";
-			this.Page.RegisterStartupScript("ToDefault","<script>document.location.href='"+Request.ApplicationPath+"/'</script>");
+			this.Page.RegisterStartupScript("ToDefault","<script>document.location.href='"+Request.ApplicationPath.TrimEnd('/')+"/'</script>");
 			
 			logon = LoginManager.login(logon.LoginName, newPwd);
 			

@@ -213,11 +213,11 @@ namespace Salary.Web.Feedback
 
 			MailBox Box = new MailBox(usr);
 			
-			string url = "<a href='"+this.Page.Request.ApplicationPath+"/uip/task.aspx?taskid="+this.state.TaskId+
+			string url = "<a href='"+this.Page.Request.ApplicationPath.TrimEnd('/')+"/uip/task.aspx?taskid="+this.state.TaskId+
 					"' class='button'>&content;审批"+dept_name+"的"+feedback.FrameName+"&content;</a>";
 			Box.AddHtmlView(context.Logon.RealName,url,DateTime.Now);
 			
-			this.PutScript("alert('传递成功');window.document.location='"+this.Page.Request.ApplicationPath+"/Default.aspx'");
+			this.PutScript("alert('传递成功');window.document.location='"+this.Page.Request.ApplicationPath.TrimEnd('/')+"/Default.aspx'");
 
 			this[this.LocalKey + "Tab_Key"] = null;
 		}		
@@ -269,11 +269,11 @@ namespace Salary.Web.Feedback
 			string url1;
 			if (url.IndexOf(".aspx?")>0)
 			{
-				url1 = this.Page.Request.ApplicationPath+url+"&notmastered=yes&rnd="+rnd;
+				url1 = this.Page.Request.ApplicationPath.TrimEnd('/')+url+"&notmastered=yes&rnd="+rnd;
 			}
 			else
 			{
-				url1 = this.Page.Request.ApplicationPath+url+"?notmastered=yes&rnd="+rnd;
+				url1 = this.Page.Request.ApplicationPath.TrimEnd('/')+url+"?notmastered=yes&rnd="+rnd;
 			}
 			sq.Append(url1);
 			sq.Append("\",\"Dialog\",\"status:no;scroll=auto;help=no;\");");
@@ -697,11 +697,11 @@ namespace Salary.Web.Feedback
 				string url1;
 				if (url.IndexOf(".aspx?")>0)
 				{
-					url1 = this.Page.Request.ApplicationPath+url+"&notmastered=yes&rnd="+rnd;
+					url1 = this.Page.Request.ApplicationPath.TrimEnd('/')+url+"&notmastered=yes&rnd="+rnd;
 				}
 				else
 				{
-					url1 = this.Page.Request.ApplicationPath+url+"?notmastered=yes&rnd="+rnd;
+					url1 = this.Page.Request.ApplicationPath.TrimEnd('/')+url+"?notmastered=yes&rnd="+rnd;
 				}
 				sq.Append(url1);
 				sq.Append("\",\"Dialog\",\"status:no;scroll=no;help=no;\");");
@@ -750,11 +750,11 @@ namespace Salary.Web.Feedback
 				string url1;
 				if (url.IndexOf(".aspx?")>0)
 				{
-					url1 = this.Page.Request.ApplicationPath+url+"&notmastered=yes&rnd="+rnd;
+					url1 = this.Page.Request.ApplicationPath.TrimEnd('/')+url+"&notmastered=yes&rnd="+rnd;
 				}
 				else
 				{
-					url1 = this.Page.Request.ApplicationPath+url+"?notmastered=yes&rnd="+rnd;
+					url1 = this.Page.Request.ApplicationPath.TrimEnd('/')+url+"?notmastered=yes&rnd="+rnd;
 				}
 				sq.Append(url1);
 				sq.Append("\",\"Dialog\",\"status:no;scroll=auto;help=no;\");");

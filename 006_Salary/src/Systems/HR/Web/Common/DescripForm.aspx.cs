@@ -127,7 +127,7 @@ namespace Salary.Web.Common
 				Guid fileGuid = Guid.NewGuid();
 				Session["FileInfo"+fileGuid] = fi;
 
-				string url = Request.ApplicationPath + "/Common/FileDownload.aspx?key=" + fileGuid;
+				string url = Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx?key=" + fileGuid;
 			    if(fileName!="")
 			    {
 				    url = url + "&FileName=" + fileName;
