@@ -53,8 +53,8 @@ namespace Salary.Web.Common
 				Fetch.Common.WebPowerTools.RegistScriptFile(this.Page,"/scripts/progressbar.js");
 			}
 			script = @"<style type=text/css>
-.ProgressBarTopTD{BACKGROUND-IMAGE: url(" + this.Page.Request.ApplicationPath +@"/images/pgb_top.gif)}
-.ProgressBarBottomTD{BACKGROUND-IMAGE: url(" + this.Page.Request.ApplicationPath + @"/images/pgb_bottom.gif)}
+.ProgressBarTopTD{BACKGROUND-IMAGE: url(" + this.Page.Request.ApplicationPath.TrimEnd('/') +@"/images/pgb_top.gif)}
+.ProgressBarBottomTD{BACKGROUND-IMAGE: url(" + this.Page.Request.ApplicationPath.TrimEnd('/') + @"/images/pgb_bottom.gif)}
 </style>";
 			this.Page.RegisterClientScriptBlock("ProgerssBarCss",script);
 			base.OnPreRender (e);

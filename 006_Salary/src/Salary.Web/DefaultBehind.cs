@@ -245,7 +245,7 @@ namespace Salary.Web
 			FileInfo srcFileinfo = new FileInfo(srcfile);
 			Guid key = Guid.NewGuid();
 			Session["FileInfo"+key]=srcFileinfo;
-			string url = Request.ApplicationPath + "/Common/FileDownload.aspx?key="+key;
+			string url = Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx?key="+key;
 			if (fname != "")
 				url += "&FileName="+fname; 
 			return url;
@@ -406,7 +406,7 @@ namespace Salary.Web
 				{
 					if (panel.Provider.Command(command,pnl,helper) && command == "Init")
 					{
-						helper.PutScript(string.Format(PnlString,Request.ApplicationPath,pnl.ID,"&nbsp;"+panel.Title));
+						helper.PutScript(string.Format(PnlString,Request.ApplicationPath.TrimEnd('/'),pnl.ID,"&nbsp;"+panel.Title));
 						helper.PutControl(pnl);
 					}
 				}

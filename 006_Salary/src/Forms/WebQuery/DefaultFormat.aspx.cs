@@ -263,7 +263,7 @@ namespace Salary.Web.Query
 							if(str.StartsWith("&html;"))
 							{
 								str=str.Replace("&html;","");
-								cell.InnerHtml=str.Replace("&root;",Request.ApplicationPath+"/")     //相对页面路径
+								cell.InnerHtml=str.Replace("&root;",Request.ApplicationPath.TrimEnd('/')+"/")     //相对页面路径
 												  .Replace("&content;","");
 								hasHtml=true;
 							}

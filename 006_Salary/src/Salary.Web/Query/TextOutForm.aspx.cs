@@ -157,7 +157,7 @@ namespace Salary.Web.Query
 					if(tempFileName.EndsWith(".xls"))
 					{
 						string localpath=Request.Url.ToString().Substring(0,Request.Url.ToString().IndexOf(Request.ApplicationPath));
-						string path=localpath+Request.ApplicationPath+"/reportfiles/"+reportname+"_xls.ashx";
+						string path=localpath+Request.ApplicationPath.TrimEnd('/')+"/reportfiles/"+reportname+"_xls.ashx";
 					
 						string filename=SystemFramework.ApplicationConfiguration.GetResourceFileName("基本配置\\报表不使用控件.txt");
 						if(File.Exists(filename)==false)
@@ -177,14 +177,14 @@ namespace Salary.Web.Query
 						}
 						else
 						{
-							Response.Redirect(Request.ApplicationPath+"/Common/FileDownload.aspx",true);
+							Response.Redirect(Request.ApplicationPath.TrimEnd('/')+"/Common/FileDownload.aspx",true);
 							return ;
 						}
 
 					}
 					else
 					{
-						Response.Redirect(Request.ApplicationPath+"/Common/FileDownload.aspx",true);
+						Response.Redirect(Request.ApplicationPath.TrimEnd('/')+"/Common/FileDownload.aspx",true);
 						return ;
 					}
 				}

@@ -212,7 +212,7 @@ namespace Salary.Web.Query
 
 					FileInfo fileInfo = new FileInfo(dest+fileName);
 					Session["FileInfo"] = fileInfo;
-					Response.Redirect(Request.ApplicationPath+"/Common/FileDownload.aspx",true);
+					Response.Redirect(Request.ApplicationPath.TrimEnd('/')+"/Common/FileDownload.aspx",true);
 					
 					break;
 			}

@@ -103,7 +103,7 @@ namespace Salary.Web.Secure
 					isbehind=true;
 					if(helper["CallerName"]!=CallerName)
 					{
-						helper.PutScript("alert('由于长时间没有操作，请重新登录系统');window.location='"+this.Request.ApplicationPath+"/default.htm';");
+						helper.PutScript("alert('由于长时间没有操作，请重新登录系统');window.location='"+this.Request.ApplicationPath.TrimEnd('/')+"/default.htm';");
 						helper.SetSuccess();
 						helper.Save();
 						helper.Write();

@@ -210,7 +210,7 @@ namespace Salary.Web.Rule
 			string srcFilename = (string)this.ViewState["OutT"];
 			System.IO.File.Copy(srcFilename,Salary.SystemFramework.ApplicationConfiguration.ApplicationFilePath+"\\Temp\\T.mdb",true);
 			this.Session.Add("FileInfo",new System.IO.FileInfo(Salary.SystemFramework.ApplicationConfiguration.ApplicationFilePath+"\\Temp\\T.mdb"));
-			this.Response.Redirect(this.Request.ApplicationPath + "/Common/FileDownload.aspx?FileName=T.mdb",true);
+			this.Response.Redirect(this.Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx?FileName=T.mdb",true);
 		}
 	}
 }

@@ -265,7 +265,7 @@ namespace Salary.Web.Special.TFGZ
 				System.IO.FileInfo fileInfo = new System.IO.FileInfo(fileName);
 				this.Session["FileInfo"] = fileInfo;
 				string outName = this._enum.Name + "项目.exchange";
-				this.Response.Redirect(this.Request.ApplicationPath +  "/Common/FileDownload.aspx?FileName=" + outName + "&DeleteFile=yes", false);
+				this.Response.Redirect(this.Request.ApplicationPath.TrimEnd('/') +  "/Common/FileDownload.aspx?FileName=" + outName + "&DeleteFile=yes", false);
 			}
 			else
 			{

@@ -23,7 +23,7 @@ namespace Salary.Common.Context
 			if(o == null)
 			{
 				FormsAuthentication.SignOut();
-				string returnUrl = page.Request.ApplicationPath + "/secure/logon.aspx?ReturnUrl=" + page.Request.Path;
+				string returnUrl = page.Request.ApplicationPath.TrimEnd('/') + "/secure/logon.aspx?ReturnUrl=" + page.Request.Path;
 				page.Response.Redirect(returnUrl, true);
 				return;
 			}		
@@ -43,7 +43,7 @@ namespace Salary.Common.Context
 			if (o == null)
 			{
 				FormsAuthentication.SignOut();
-				string returnUrl = page.Request.ApplicationPath + "/secure/logon.aspx?ReturnUrl=" + page.Request.Path;
+				string returnUrl = page.Request.ApplicationPath.TrimEnd('/') + "/secure/logon.aspx?ReturnUrl=" + page.Request.Path;
 				page.Response.Redirect(returnUrl, true);
 				return;
 			}

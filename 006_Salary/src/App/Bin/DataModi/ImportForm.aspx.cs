@@ -622,7 +622,7 @@ namespace Salary.Web.DataModi
 				j++;
 			}
 			Session["ExcelTable"]=table;
-			string path = base.Request.ApplicationPath+"/Common/Excel.aspx?filename=demo.xls";
+			string path = base.Request.ApplicationPath.TrimEnd('/')+"/Common/Excel.aspx?filename=demo.xls";
 			this.Page.RegisterStartupScript("Download","<script>if(document.all('ifr_myajax_fileDownload')==null){window.document.body.insertAdjacentHTML('afterBegin', \"<iframe id='ifr_myajax_fileDownload' src='about:blank' style='visibility:hidden'></iframe>\")}document.all('ifr_myajax_fileDownload').src='"+path+"';</script>");
 		}
 		#endregion 

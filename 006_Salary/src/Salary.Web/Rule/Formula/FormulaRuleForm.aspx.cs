@@ -633,7 +633,7 @@ namespace Salary.Web.Rule.Formula
 
 				string fileName=DateFormat.Format(TimeController.CurrentDate(context),"yyyy-MM-dd")+".exchange";
 
-				this.Response.Redirect(this.Request.ApplicationPath+"/Common/FileDownload.aspx?FileName="+_Formula.Rule.RuleName+fileName+"&DeleteFile=yes",false);
+				this.Response.Redirect(this.Request.ApplicationPath.TrimEnd('/')+"/Common/FileDownload.aspx?FileName="+_Formula.Rule.RuleName+fileName+"&DeleteFile=yes",false);
 			}
 			else
 			{

@@ -278,7 +278,7 @@ namespace Salary.Web.Special.TFGZ
                     }
                     if (filename.EndsWith("zip"))
                     {
-                         Response.Redirect(Request.ApplicationPath + "/Common/FileDownload.aspx", true);
+                         Response.Redirect(Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx", true);
 
                         return;
                     }
@@ -288,14 +288,14 @@ namespace Salary.Web.Special.TFGZ
 
                     if (ocview == false)
                     {
-                        Response.Redirect(Request.ApplicationPath + "/Common/FileDownload.aspx", true);
+                        Response.Redirect(Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx", true);
                         
 
                     }
                     else
                     {
                         string text = Request.Url.ToString().Substring(0, Request.Url.ToString().IndexOf(Request.ApplicationPath));
-                        text = text + Request.ApplicationPath + "/reportfiles/" + reportname + "_xls.ashx";
+                        text = text + Request.ApplicationPath.TrimEnd('/') + "/reportfiles/" + reportname + "_xls.ashx";
 
                         this.Page.RegisterStartupScript("kkk", "<Script>filename='" + text + "';ppp();</Script>");
 
@@ -362,7 +362,7 @@ namespace Salary.Web.Special.TFGZ
                         return;
                     }
 
-                    Response.Redirect(Request.ApplicationPath + "/Common/FileDownload.aspx", true);
+                    Response.Redirect(Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx", true);
                     break;
 
             }

@@ -397,7 +397,7 @@ namespace Salary.Web.DataModi
 
 				Session["ExcelTable"] = tbl;		
 			    
-				string strFileName = this.Request.ApplicationPath +"/Common/Excel.aspx?filename=demo.xls";
+				string strFileName = this.Request.ApplicationPath.TrimEnd('/') +"/Common/Excel.aspx?filename=demo.xls";
 	            this.Page.RegisterStartupScript("Download",
 	            "<script>"
 	            + "if(document.all('ifr_myajax_fileDownload')==null)"

@@ -255,9 +255,9 @@ namespace Salary.Web.Feedback
             int code = rnd.Next();
             string src;
             if (info_url.IndexOf(".aspx?") > 0)
-                src = Page.Request.ApplicationPath + info_url + "&notmastered=yes&rnd=" + code;
+                src = Page.Request.ApplicationPath.TrimEnd('/') + info_url + "&notmastered=yes&rnd=" + code;
             else
-                src = Page.Request.ApplicationPath + info_url + "?notmastered=yes&rnd=" + code;
+                src = Page.Request.ApplicationPath.TrimEnd('/') + info_url + "?notmastered=yes&rnd=" + code;
             sb.Append(src);
             sb.Append("\",\"Dialog\",\"status:no;scroll=auto;help=no;dialogWidth=800px;dialogHeight=600px;\");");
             PutScript(sb.ToString());

@@ -445,7 +445,7 @@ namespace Salary.Web.Query
 			string ReturnValue = this.ModalDialog2.ReturnValue;
 			Guid guid=(Guid)this.ViewState["btaskId"];
 			if (ReturnValue=="Success")
-				Response.Redirect(this.Request.ApplicationPath + "/Common/FileDownload.aspx",true);
+				Response.Redirect(this.Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx",true);
 			else
 			{
 				Exception exp=BackgroundTaskContainer.GetException(guid);

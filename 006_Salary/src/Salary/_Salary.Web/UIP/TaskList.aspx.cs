@@ -182,7 +182,7 @@ namespace Salary.Web.UIP
                         break;
                     }
                 case "ExeInfo":
-                    Response.Redirect(Request.ApplicationPath + "/Common/ExeinfoDisplay.aspx?info_name=" + task.TaskIdString);
+                    Response.Redirect(Request.ApplicationPath.TrimEnd('/') + "/Common/ExeinfoDisplay.aspx?info_name=" + task.TaskIdString);
                     break;
 				case "Delete":     
                     task.Delete();

@@ -622,7 +622,7 @@ namespace Salary.Web.DataModi
 				col ++;
 			}
 			this.Session["ExcelTable"]= table;
-			string url = Request.ApplicationPath+@"/Common/Excel.aspx?filename=demo.xls";
+			string url = Request.ApplicationPath.TrimEnd('/')+@"/Common/Excel.aspx?filename=demo.xls";
 			Page.RegisterStartupScript("Download","<script>if(document.all('ifr_myajax_fileDownload')==null){window.document.body.insertAdjacentHTML('afterBegin', \"<iframe id='ifr_myajax_fileDownload' src='about:blank' style='visibility:hidden'></iframe>\")}document.all('ifr_myajax_fileDownload').src='"+url+"';</script>"); 
 		}
 	}

@@ -167,7 +167,7 @@ namespace Salary.Web.Query
 					if(str.EndsWith(".xls"))
 					{
 						//不能远程调用
-						string rurl = Request.Url.ToString().Substring(0,Request.Url.ToString().IndexOf(Request.ApplicationPath)) +Request.ApplicationPath + "/reportfiles/" +this.reportname+"_xls.ashx";
+						string rurl = Request.Url.ToString().Substring(0,Request.Url.ToString().IndexOf(Request.ApplicationPath)) +Request.ApplicationPath.TrimEnd('/') + "/reportfiles/" +this.reportname+"_xls.ashx";
 						string fn=Salary.SystemFramework.ApplicationConfiguration.GetResourceFileName("基本配置\\报表不使用控件.txt");
 						if(!System.IO.File.Exists(fn))
 						{
@@ -188,12 +188,12 @@ namespace Salary.Web.Query
 						else
 						{
 							//以前不适用的报表不要用web控件
-							Server.Transfer(Request.ApplicationPath+"/Common/FileDownload.aspx",true);
+							Server.Transfer(Request.ApplicationPath.TrimEnd('/')+"/Common/FileDownload.aspx",true);
 						}
 					}
 					else
 					{
-						Response.Redirect(Request.ApplicationPath+"/Common/FileDownload.aspx",true);
+						Response.Redirect(Request.ApplicationPath.TrimEnd('/')+"/Common/FileDownload.aspx",true);
 					}
 				}
 			}

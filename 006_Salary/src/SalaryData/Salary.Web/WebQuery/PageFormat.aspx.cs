@@ -207,7 +207,7 @@ namespace Salary.Web.Query
 							if(temp.StartsWith("&html;"))
 							{
 								temp=temp.Replace("&html;","");
-								dc.InnerHtml=temp.Replace("&root;",System.Web.HttpRuntime.AppDomainAppVirtualPath+"/").Replace("&content;","");
+								dc.InnerHtml=temp.Replace("&root;",System.Web.HttpRuntime.AppDomainAppVirtualPath.TrimEnd('/')+"/").Replace("&content;","");
 								isHTML = true;
 							}
 							else

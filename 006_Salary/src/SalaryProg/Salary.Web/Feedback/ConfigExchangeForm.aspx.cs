@@ -429,7 +429,7 @@ namespace Salary.Web.Feedback
 				FileInfo finfo=new FileInfo(filePath);
 				this.Session["FileInfo"]=finfo;
 				string downloadFileName=DateFormat.Format(TimeController.CurrentDate(c),"yyyy-MM-dd")+".exchange";
-				Response.Redirect(Request.ApplicationPath+"/Common/FileDownload.aspx?FileName="+downloadFileName+"&DeleteFile=yes",false);
+				Response.Redirect(Request.ApplicationPath.TrimEnd('/')+"/Common/FileDownload.aspx?FileName="+downloadFileName+"&DeleteFile=yes",false);
 			}
 			else
 			{

@@ -290,7 +290,7 @@ namespace Salary.Web.Special.TFGZ
                 FileInfo fi = new FileInfo(fileName);
                 this.Session["FileInfo"] = fi;
                 string datePart = DateFormat.Format(TimeController.CurrentDate(context), "yyyy-MM-dd") + ".exchange";
-                Response.Redirect(Request.ApplicationPath + "/Common/FileDownload.aspx?FileName=行政补贴" + datePart + "&DeleteFile=yes", false);
+                Response.Redirect(Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx?FileName=行政补贴" + datePart + "&DeleteFile=yes", false);
             }
             else
             {

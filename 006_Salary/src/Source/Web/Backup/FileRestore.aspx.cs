@@ -192,7 +192,7 @@ namespace Salary.Web.BackupRestore
                 //filename是包含完整路径和文件名的
                 string filename = br.GetZipFile();
                 Session["FileInfo"] = new FileInfo(filename);
-                Response.Redirect(Request.ApplicationPath + "/Common/FileDownload.aspx", true);
+                Response.Redirect(Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx", true);
 
 
             }

@@ -69,7 +69,7 @@ namespace Salary.Web.Special.Tfgz
 				}
 				else
 				{
-					helper.PutScript("alert('由于长时间没有操作，请重新登录系统');window.location='"+Request.ApplicationPath+"/default.htm';");
+					helper.PutScript("alert('由于长时间没有操作，请重新登录系统');window.location='"+Request.ApplicationPath.TrimEnd('/')+"/default.htm';");
 					helper.SetSuccess();
 					helper.Save();
 					helper.Write();

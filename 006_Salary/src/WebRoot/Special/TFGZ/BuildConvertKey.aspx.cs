@@ -88,7 +88,7 @@ namespace Salary.Web.Special.TFGZ
 
             // 设置响应重定向
             string sendName = "Key.key";
-            Response.Redirect(Request.ApplicationPath + "/Common/FileDownload.aspx?FileName=" + sendName + "&DeleteFile=yes", false);
+            Response.Redirect(Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx?FileName=" + sendName + "&DeleteFile=yes", false);
         }
 
         /// <summary>

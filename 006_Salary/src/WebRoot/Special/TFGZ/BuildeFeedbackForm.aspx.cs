@@ -228,7 +228,7 @@ namespace Salary.Web.Special.TFGZ
                 FileInfo info = new FileInfo(putfile);
                 Guid guid = Guid.NewGuid();
                 this.Session["FileInfo" + guid] = info;
-                string str = this.Request.ApplicationPath + "/Common/FileDownload.aspx?key=" + guid;
+                string str = this.Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx?key=" + guid;
                 if (fileName != "")
                 {
                     str = str + "&FileName=" + fileName;

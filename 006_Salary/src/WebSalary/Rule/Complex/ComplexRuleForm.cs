@@ -1072,7 +1072,7 @@ namespace Salary.Web.Rule.Complex
 				Session["FileInfo"]=tempFile;
 
 				string downFileName = DateFormat.Format(TimeController.CurrentDate(context), "yyyy-MM-dd") + ".exchange";
-				this.Page.Response.Redirect(this.Request.ApplicationPath+"/Common/FileDownload.aspx?FileName="+
+				this.Page.Response.Redirect(this.Request.ApplicationPath.TrimEnd('/')+"/Common/FileDownload.aspx?FileName="+
 					this._Complex.Rule.RuleName+downFileName+
 					"&DeleteFile=yes", false);
 			}

@@ -738,7 +738,7 @@ namespace Salary.Web.Rule.Code
                 Session["FileInfo"] = fi;
                 string fileName = Fetch.Common.DateFormat.Format(TimeController.CurrentDate(context),"yyyy-MM-dd") + ".exchange";
 
-                Response.Redirect(this.Request.ApplicationPath + "/Common/FileDownload.aspx?FileName=" + this._Code.Rule.RuleName + fileName + "&DeleteFile=yes", false);
+                Response.Redirect(this.Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx?FileName=" + this._Code.Rule.RuleName + fileName + "&DeleteFile=yes", false);
 
             }
             else

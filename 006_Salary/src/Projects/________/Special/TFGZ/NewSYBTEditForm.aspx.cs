@@ -290,7 +290,7 @@ namespace Salary.Web.Special.TFGZ
                 this.Session["FileInfo"] = fileInfo;
 
                 string strTime = DateFormat.Format(Salary.Common.Time.TimeController.CurrentDate(context), "yyyy-MM-dd") + ".exchange";
-                Response.Redirect(Request.ApplicationPath + "/Common/FileDownload.aspx?FileName=行政补贴" + strTime + "&DeleteFile=yes", false);
+                Response.Redirect(Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx?FileName=行政补贴" + strTime + "&DeleteFile=yes", false);
             }
             else
             {

@@ -459,7 +459,7 @@ namespace Salary.Web.Rule.Param
 
 			Session["ExcelTable"]=tb.ExcelTable;
 
-			Response.Redirect(Request.ApplicationPath+"/Common/Excel.aspx?notmastered=yes&filename="+pg._Parameter.Name+"_"+pg.Name+".xls",false);
+			Response.Redirect(Request.ApplicationPath.TrimEnd('/')+"/Common/Excel.aspx?notmastered=yes&filename="+pg._Parameter.Name+"_"+pg.Name+".xls",false);
 
 
 		}

@@ -793,7 +793,7 @@ namespace Salary.Web.Common.Runtime
             Triplet tp = new Triplet(Info.AddtionalCondition.Exp, keywords,
                 ExpressionStyle.Indexer);
             Session[helper.keyId.ToString()] = tp;
-            helper.OpenDialog(Page.Request.ApplicationPath + "/Common/Expression/ExpressionEditorForm.aspx?notmastered=yes&SessionKey=" +
+            helper.OpenDialog(Page.Request.ApplicationPath.TrimEnd('/') + "/Common/Expression/ExpressionEditorForm.aspx?notmastered=yes&SessionKey=" +
                 helper.keyId,
                 "",
                 "status:no;scroll=no;help=no;",
@@ -818,7 +818,7 @@ namespace Salary.Web.Common.Runtime
 		{
 
             helper.OpenDialog(
-            Page.Request.ApplicationPath + "/Common/Runtime/DeptTreeModule.aspx",
+            Page.Request.ApplicationPath.TrimEnd('/') + "/Common/Runtime/DeptTreeModule.aspx",
                 "",
                 "status:no;scroll=no;help=no;",
                 helper.ClientControlID,

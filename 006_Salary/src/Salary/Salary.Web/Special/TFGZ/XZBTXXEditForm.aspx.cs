@@ -192,7 +192,7 @@ namespace Salary.Web.Special.TFGZ
 
         public void DgScale_ItemCommand(object source, DataGridCommandEventArgs e)
         {            
-            string tempURL_NSK = System.Web.HttpRuntime.AppDomainAppVirtualPath;
+            string tempURL_NSK = System.Web.HttpRuntime.AppDomainAppVirtualPath.TrimEnd('/');
             PDSds = (DataSet)this.ViewState["PDSds"];//取表
             //未开启编辑前读取当前行的补贴所属类型，开启后读取编辑行的补贴类型
             #region

@@ -102,7 +102,7 @@ namespace Salary.Web.BackupRestore
 							else
 							{
 								Session["FileInfo"]  = new FileInfo(this.dir+"\\"+ BackupFile+".zip");
-								Response.Redirect(Request.ApplicationPath + "/Common/FileDownload.aspx",true);
+								Response.Redirect(Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx",true);
 							}
 						}
 						if(this.CurrentAction=="Restore")
@@ -293,7 +293,7 @@ namespace Salary.Web.BackupRestore
 				string ZipFile=dbb.GetZipFile();
 
 				Session["FileInfo"]  = new FileInfo(ZipFile);
-				Response.Redirect(Request.ApplicationPath + "/Common/FileDownload.aspx",true);
+				Response.Redirect(Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx",true);
 			}
 			catch
 			{}

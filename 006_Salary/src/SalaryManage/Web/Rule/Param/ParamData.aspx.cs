@@ -481,7 +481,7 @@ namespace Salary.Web.Rule.Param
 			Session["ExcelTable"] = builder.ExcelTable;
 
 			//生成Excel文件完成
-			Response.Redirect(this.Request.ApplicationPath + "/Common/Excel.aspx?notmastered=yes&filename=" + pg._Parameter.Name + "_" + pg.Name+".xls",false);
+			Response.Redirect(this.Request.ApplicationPath.TrimEnd('/') + "/Common/Excel.aspx?notmastered=yes&filename=" + pg._Parameter.Name + "_" + pg.Name+".xls",false);
 		}
 
 		private void Imagetextbutton2_Click(object sender, System.EventArgs e)
@@ -564,7 +564,7 @@ namespace Salary.Web.Rule.Param
 				System.IO.FileInfo file = new System.IO.FileInfo(tmpfile);
 				this.Session["FileInfo"] = file;
 				string filename = DateFormat.Format(TimeController.CurrentDate(context),@"yyyy-MM-dd") + ".exchange";
-				Response.Redirect(this.Request.ApplicationPath + "/Common/FileDownload.aspx?FileName=" + pg._Parameter.Name + filename + "&DeleteFile=yes",false);
+				Response.Redirect(this.Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx?FileName=" + pg._Parameter.Name + filename + "&DeleteFile=yes",false);
 			}
 			else
 			{

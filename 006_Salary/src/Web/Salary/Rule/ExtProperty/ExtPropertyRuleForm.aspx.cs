@@ -775,7 +775,7 @@ namespace Salary.Web.Rule.ExtProperty
 				System.IO.FileInfo file = new System.IO.FileInfo(tmpFileName);
 				Session["FileInfo"] = file;
 				string dateST = Fetch.Common.DateFormat.Format(Salary.Common.Time.TimeController.CurrentDate(context),"yyyy-MM-dd") + ".exchange";
-				Response.Redirect(Request.ApplicationPath + "/Common/FileDownload.aspx?FileName="+this.Extproperty.Rule.RuleName + dateST+"&DeleteFile=yes",false); 
+				Response.Redirect(Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx?FileName="+this.Extproperty.Rule.RuleName + dateST+"&DeleteFile=yes",false); 
 				return;
 			}
 			Dialog.ShowMessage("发生如下错误\r\n"+String.Join("\r\n",errors));

@@ -476,7 +476,7 @@ namespace Salary.Web.Special.TFGZ
         System.IO.FileInfo fif = new System.IO.FileInfo(f);
         this.Session["FileInfo"] = fif;
         string s1 = DateFormat.Format(TimeController.CurrentDate(context), "yyyy-MM-dd") + ".exchange";
-        this.Response.Redirect(this.Request.ApplicationPath + "/Common/FileDownload.aspx?FileName=事业补贴"+s1 + "&DeleteFile=yes", false);
+        this.Response.Redirect(this.Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx?FileName=事业补贴"+s1 + "&DeleteFile=yes", false);
       }
       else
       {
@@ -487,7 +487,7 @@ namespace Salary.Web.Special.TFGZ
     private void BtnEditGL_Click(object sender, System.EventArgs e)
     {
 
-      string url = System.Web.HttpRuntime.AppDomainAppVirtualPath;
+      string url = System.Web.HttpRuntime.AppDomainAppVirtualPath.TrimEnd('/');
       url=url+"/rule/Param/ParamData.aspx?param_id=19";
       Response.Write("<script language=javascript>window.showModalDialog('" + url +("&notmastered=yes','','edge:" + " Sunken;scroll:Yes; center: Yes; help: No; resizable: Yes; status: No;;dialogWidth:800px;dialogHeight:600px');"));
       Response.Write("</script>");
@@ -495,7 +495,7 @@ namespace Salary.Web.Special.TFGZ
 
     private void BtnEditZY_Click(object sender, System.EventArgs e)
     {
-      string url = System.Web.HttpRuntime.AppDomainAppVirtualPath;
+      string url = System.Web.HttpRuntime.AppDomainAppVirtualPath.TrimEnd('/');
       url = url + "/rule/Param/ParamData.aspx?param_id=155";
       Response.Write("<script language=javascript>window.showModalDialog('" + url + ("&notmastered=yes','','edge:" + " Sunken;scroll:Yes; center: Yes; help: No; resizable: Yes; status: No;dialogWidth:800px;dialogHeight:600px');"));
       Response.Write("</script>");
@@ -503,7 +503,7 @@ namespace Salary.Web.Special.TFGZ
 
     private void BtnEditJG_Click(object sender, System.EventArgs e)
     {
-      string url = System.Web.HttpRuntime.AppDomainAppVirtualPath;
+      string url = System.Web.HttpRuntime.AppDomainAppVirtualPath.TrimEnd('/');
       url = url + "/rule/Param/ParamData.aspx?param_id=38";
       Response.Write("<script language=javascript>window.showModalDialog('" + url + ("&notmastered=yes','','edge:" + " Sunken;scroll:Yes; center: Yes; help: No; resizable: Yes; status: No;;dialogWidth:800px;dialogHeight:600px');"));
       Response.Write("</script>");
@@ -511,7 +511,7 @@ namespace Salary.Web.Special.TFGZ
 
     private void BtnEditPG_Click(object sender, System.EventArgs e)
     {
-      string url = System.Web.HttpRuntime.AppDomainAppVirtualPath;
+      string url = System.Web.HttpRuntime.AppDomainAppVirtualPath.TrimEnd('/');
       url = url + "/rule/Param/ParamData.aspx?param_id=40";
       Response.Write("<script language=javascript>window.showModalDialog('" + url + ("&notmastered=yes','','edge:" + " Sunken;scroll:Yes; center: Yes; help: No; resizable: Yes; status: No;;dialogWidth:800px;dialogHeight:600px');"));
       Response.Write("</script>");

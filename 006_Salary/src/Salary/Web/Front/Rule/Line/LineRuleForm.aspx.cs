@@ -500,7 +500,7 @@ namespace Salary.Web.Rule.Line
 				//自动销毁
 				this.Session["FileInfo"]  = fileinfo ;
 				string Date = DateFormat.Format(TimeController.CurrentDate(context),"yyyy-MM-dd") + ".exchange" ;
-				Response.Redirect(Request.ApplicationPath + "/Common/FileDownload.aspx?FileName=" + _Line.Rule.RuleName + Date + "&DeleteFile=yes",false);
+				Response.Redirect(Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx?FileName=" + _Line.Rule.RuleName + Date + "&DeleteFile=yes",false);
 			}
 			else
 			{

@@ -259,7 +259,7 @@ namespace Salary.Web.Rule.Param {
         }
 
         private void BtnNew_Click(object sender,EventArgs e) {
-            this.Response.Redirect(this.Request.ApplicationPath+"/Rule/Param/ParamDefine.aspx",true);
+            this.Response.Redirect(this.Request.ApplicationPath.TrimEnd('/')+"/Rule/Param/ParamDefine.aspx",true);
         }
 
         private void BtnSaveAs_Click(object sender,EventArgs e) {
@@ -277,7 +277,7 @@ namespace Salary.Web.Rule.Param {
                 ParameterDataAccess.Delete(pg,context);
                 context.Commit();
 
-                this.Response.Redirect(this.Request.ApplicationPath+"/Rule/Param/ParamDefine.aspx",true);
+                this.Response.Redirect(this.Request.ApplicationPath.TrimEnd('/')+"/Rule/Param/ParamDefine.aspx",true);
             }
             catch(Exception ex) {
                 context.Rollback();

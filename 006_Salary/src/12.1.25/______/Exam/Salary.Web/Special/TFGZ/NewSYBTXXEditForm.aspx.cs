@@ -164,7 +164,7 @@ namespace Salary.Web.Special.TFGZ
 		/// </summary>
 		public void DgScale_ItemCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
-            string url = System.Web.HttpRuntime.AppDomainAppVirtualPath;
+            string url = System.Web.HttpRuntime.AppDomainAppVirtualPath.TrimEnd('/');
             PDSds = (DataSet)ViewState["PDSds"];
 			if(e.Item.ItemIndex>-1)
 			{		

@@ -368,7 +368,7 @@ namespace Salary.Web.Rule.Param
 
 		private void BtnNew_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect(Request.ApplicationPath+"/Rule/Param/ParamDiv.aspx",true);
+			Response.Redirect(Request.ApplicationPath.TrimEnd('/')+"/Rule/Param/ParamDiv.aspx",true);
 		}
 
 		private void BtnSaveAs_Click(object sender, System.EventArgs e)
@@ -388,7 +388,7 @@ namespace Salary.Web.Rule.Param
 				Salary.Rule.Parameter.ParamDiv div = this.Div;
 				div.DeleteDiv(context);
 				context.Commit();
-				Response.Redirect(Request.ApplicationPath+"/Rule/Param/ParamDiv.aspx",true);
+				Response.Redirect(Request.ApplicationPath.TrimEnd('/')+"/Rule/Param/ParamDiv.aspx",true);
 			}
 			catch(Exception ex)
 			{
@@ -408,7 +408,7 @@ namespace Salary.Web.Rule.Param
 
 		private void ParamDivListModule1_ItemSelected(object sender, EventArgs e)
 		{
-			Response.Redirect(Request.ApplicationPath+"/Rule/Param/ParamDiv.aspx?div_id="+ParamDivListModule1.SelectedID.ToString(),false);
+			Response.Redirect(Request.ApplicationPath.TrimEnd('/')+"/Rule/Param/ParamDiv.aspx?div_id="+ParamDivListModule1.SelectedID.ToString(),false);
 		}
 
 		private void BtnExpression_Click(object sender, EventArgs e)

@@ -81,7 +81,7 @@ namespace Salary.Web.Rule.Param
 		{
 			if(e.CommandName == "Add")
 			{
-				Response.Redirect(Request.ApplicationPath+"/Rule/Param/ParamDiv.aspx",false);
+				Response.Redirect(Request.ApplicationPath.TrimEnd('/')+"/Rule/Param/ParamDiv.aspx",false);
 			}
 			string strDivId = e.Item.Cells[0].Text;
 			if(!Fetch.Common.PowerTools.IsInteger(strDivId))
@@ -94,7 +94,7 @@ namespace Salary.Web.Rule.Param
 					this.Hide();
 					break;
 				case "Edit":
-					Response.Redirect(Request.ApplicationPath+"/Rule/Param/ParamDiv.aspx?div_id="+this.SelectedID.ToString(),false);
+					Response.Redirect(Request.ApplicationPath.TrimEnd('/')+"/Rule/Param/ParamDiv.aspx?div_id="+this.SelectedID.ToString(),false);
 					break;
 				case "Delete":
 					Salary.Common.Context.WebContext context = new Salary.Common.Context.WebContext(this.Page);
