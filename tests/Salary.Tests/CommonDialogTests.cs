@@ -484,5 +484,16 @@ namespace Salary.Tests
                 Db.Scalar("delete from etypes where etype_id=" + id);
             }
         }
+
+        [Fact]
+        public void EtypeDialogOpensOnTheRulesOwnTypeOnly()
+        {
+            var b = LoggedOn();
+            b.Get("/Rule/Formula/FormulaRuleForm.aspx?ruleid=00000000-0000-0000-0000-000000000402");   // 岗位津贴: 在职人员 only (+1)
+            b.PostBack("BtnEtype");
+            string frame = Regex.Match(OpenDialog(b), @"document\.all\.EtypeSelectPage\.src='([^']+)'").Groups[1].Value;
+            b.Get("/Common/Etype/" + frame);   // the cover's frame, beside it
+            Assert.Equal("+1", Hidden(b.Html, "return_etype_string"));   // what the cover's 确定 hands back unchanged
+        }
     }
 }

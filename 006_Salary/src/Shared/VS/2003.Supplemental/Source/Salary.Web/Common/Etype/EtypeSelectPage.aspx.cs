@@ -35,7 +35,7 @@ namespace Salary.Web.Common.Etype
 		{
 			if(query==null)
 				return "";
-			return query.Replace("\\","%5C").Replace("'","%27").Replace("\"","%22").Replace("<","%3C").Replace(">","%3E").Replace("\r","%0D").Replace("\n","%0A");
+			return query.Replace("\\","%5C").Replace("+","%2B").Replace("'","%27").Replace("\"","%22").Replace("<","%3C").Replace(">","%3E").Replace("\r","%0D").Replace("\n","%0A");
 		}
 
 		#region Web 窗体设计器生成的代码
