@@ -495,5 +495,22 @@ namespace Salary.Tests
             b.Get("/Common/Etype/" + frame);   // the cover's frame, beside it
             Assert.Equal("+1", Hidden(b.Html, "return_etype_string"));   // what the cover's 确定 hands back unchanged
         }
+
+        [Fact]
+        public void ExecutionLogIsSetToThePersonPickedInTheSingleEmpDialog()
+        {
+            var b = LoggedOn();
+            b.Get("/Common/ExeInfoBrowser.aspx");
+            b.PostBack("Textbutton3");
+            string dialog = OpenDialog(b);
+            string key = Regex.Match(dialog, @"myAjaxKey='([^']+)'").Groups[1].Value;
+            string url = Regex.Match(dialog, @"__RuntimeInfoModule_myAjax\.url=""([^""]+)""").Groups[1].Value;
+            string list = b.PostTo(url + "Init&Param=&MyAjaxKey=" + key);   // as the module's start-up script asks
+            string id = Regex.Match(list, @"cell\.innerText='张三';row\.appendChild\(cell\);row\.EmpID='(\d+)'").Groups[1].Value;
+            // a click on the person's row hands back Emp:id:name
+            Assert.Contains("if(r&&r.EmpID){window.returnValue=\"Emp:\"+r.EmpID+\":\"+r.cells[1].innerText;window.close();}", dialog);
+            b.PostBack("ModalDialog1", "", "ModalDialog1_ReturnValue", "Emp:" + id + ":张三");
+            Assert.Contains("个人：张三，个人ID：1", b.Html);
+        }
     }
 }
