@@ -85,7 +85,9 @@ namespace Salary.Tests
             b.Get("/DataModi/FormEditForm.aspx?formid=" + id);
             b.Post("__EVENTTARGET", "BtnDelete");
             Assert.Equal(0L, Scalar("select count(*) from FormDefine where form_id='" + id + "'"));
-            Assert.DoesNotContain("工资录入", b.Get("/DataModi/FormListForm.aspx"));
+            Assert.Equal("/DataModi/FormListForm.aspx", b.Location.AbsolutePath);   // where the page's list button goes
+            Assert.Contains("人员基本信息", b.Html);
+            Assert.DoesNotContain("工资录入", b.Html);
             Scalar("delete from FormEtype where form_id='" + id + "'");
             Scalar("delete from FormEtypeDetail where form_id='" + id + "'");
         }

@@ -464,7 +464,7 @@ namespace Salary.Web.DataModi {
 				context.Commit();
 				context.Close();
 
-				this.Page.Response.Redirect("FormRuleForm.aspx",false);
+				this.Page.Response.Redirect("FormListForm.aspx",false);
   
 			}
 			catch(Exception error)
