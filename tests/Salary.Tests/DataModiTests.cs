@@ -229,12 +229,20 @@ namespace Salary.Tests
             b.Get("/UIP/Task.aspx?task=新增人员&formid=" + FormId);   // first the unit (SelectSingleDeptForm), as the menu starts it
             ChooseUnit(b, 2);
             b.Post("__EVENTTARGET", "SingleFormModule1$BtnOk", "TxtXml", SendXml("<Data><r a0=\"赵六\" a1=\"A004\" a2=\"110101199001011234\"/></Data>"));
-            var row = Db.Rows("select dept_id,etype_id,efc02 from EmployeeFix where emp_name='赵六'").Rows[0];
-            Assert.Equal(2, Convert.ToInt32(row["dept_id"]));
-            Assert.Equal(1, Convert.ToInt32(row["etype_id"]));
-            Assert.Equal("A004", row["efc02"]);
-            int id = Convert.ToInt32(Scalar("select emp_id from EmployeeFix where emp_name='赵六'"));
-            RemoveEmployee(id);
+            var row = Db.Rows("select emp_id,dept_id,sec_id,etype_id,efc02 from EmployeeFix where emp_name='赵六'").Rows[0];
+            try
+            {
+                Assert.Equal(2, Convert.ToInt32(row["dept_id"]));
+                Assert.Equal(2, Convert.ToInt32(row["sec_id"]));   // the unit's section 人事科
+                Assert.Equal(1, Convert.ToInt32(row["etype_id"]));
+                Assert.Equal("A004", row["efc02"]);
+                // 单人数据修改 lists the new person beside the unit's earlier one
+                b.Get((string)Scalar("select url from Menu where title='单人数据修改'"));
+                ChooseUnit(b, 2);
+                Assert.Matches(@"EmpListModule1\$DLName\$[^>]*>赵六<", b.Html);
+                Assert.Matches(@"EmpListModule1\$DLName\$[^>]*>王五<", b.Html);
+            }
+            finally { RemoveEmployee(Convert.ToInt32(row["emp_id"])); }
         }
 
         [Fact]
@@ -313,10 +321,11 @@ namespace Salary.Tests
             b.Post("__EVENTTARGET", "BtnRun");
             for (int i = 0; i < 50 && Convert.ToInt32(Scalar("select count(*) from EmployeeFix where emp_name='冯二'")) == 0; i++)
                 System.Threading.Thread.Sleep(200);
-            var rows = Db.Rows("select emp_id,dept_id,etype_id,efc02 from EmployeeFix where emp_name='冯二'").Rows;
+            var rows = Db.Rows("select emp_id,dept_id,sec_id,etype_id,efc02 from EmployeeFix where emp_name='冯二'").Rows;
             Assert.Equal(1, rows.Count);
             RemoveEmployee(Convert.ToInt32(rows[0]["emp_id"]));
             Assert.Equal(2, Convert.ToInt32(rows[0]["dept_id"]));
+            Assert.Equal(2, Convert.ToInt32(rows[0]["sec_id"]));   // the unit's section
             Assert.Equal(1, Convert.ToInt32(rows[0]["etype_id"]));
             Assert.Equal("E101", rows[0]["efc02"]);
         }

@@ -27,6 +27,13 @@ namespace Salary.DataAccess
 			return ds;
 		}
 
+		/// <summary>单位的科室（sec_id 最小的一个），没有时为 0：新人员没有指定科室时归入它</summary>
+		public static int UnitSection(int deptId, Context context)
+		{
+			System.Data.DataTable t = GenerateSecDS(deptId, context).Tables[0];
+			return t.Rows.Count == 0 ? 0 : Convert.ToInt32(t.Rows[0][FLD_ID]);
+		}
+
 		/// <summary>科室名称，没有时为空串</summary>
 		public string GetNameByID(int id)
 		{

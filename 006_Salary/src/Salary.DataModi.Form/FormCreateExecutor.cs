@@ -9,7 +9,8 @@ namespace Salary.DataModi.Form
 {
 	/// <summary>
 	/// 通过界面新建对象：PrepareData 给出一个空行，AcceptData 插入；
-	/// 上级单位、单位、科室、人员类型取自运行时信息和界面的人员类型（界面有这些项目时以录入为准）
+	/// 上级单位、单位、科室、人员类型取自运行时信息和界面的人员类型（界面有这些项目时以录入为准）；
+	/// 运行时信息没有科室时，人员归入单位的科室
 	/// </summary>
 	public class FormCreateExecutor : FormExecutorBase
 	{
@@ -39,6 +40,8 @@ namespace Salary.DataModi.Form
 				obj[DataField.SuperDepartment] = _Info.DeptID;
 			if (_Info != null && _Info.SecID > 0 && Category == DataTableCategoryEnum.Employee)
 				obj[DataField.SecID] = _Info.SecID;
+			else if (_Info != null && _Info.DeptID > 0 && Category == DataTableCategoryEnum.Employee)
+				obj[DataField.SecID] = SecDS.UnitSection(_Info.DeptID, _Context);
 			if (Category == DataTableCategoryEnum.Employee)
 			{
 				// 界面适用的第一个具体人员类型（0 是全部人员）

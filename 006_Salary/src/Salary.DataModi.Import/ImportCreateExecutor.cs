@@ -8,7 +8,7 @@ namespace Salary.DataModi.Import
 {
 	/// <summary>
 	/// 导入新对象：矩阵的每一行新建一个对象（人员、部门或单位）并写入各列；
-	/// 单位取自运行时信息（没有时取 dept_id 列），人员类型为导入适用的第一个具体人员类型
+	/// 单位取自导入的单位列（没有时取运行时信息，再没有时取 dept_id 列），科室为单位的科室（有 sec_id 列时取它），人员类型为导入适用的第一个具体人员类型
 	/// </summary>
 	public class ImportCreateExecutor : ImportNormalExecutor
 	{
@@ -36,6 +36,9 @@ namespace Salary.DataModi.Import
 
 		private int DeptID(int r)
 		{
+			foreach (ImportItem item in import.Items)
+				if (item.ColumnField != null && item.ColumnField.FieldName == DataField.DeptID.FieldName)
+					return Convert.ToInt32(matrix[r, item.ColName]);
 			if (info != null && info.DeptID > 0)
 				return info.DeptID;
 			return matrix.HasColumn("dept_id") ? Key(r, "dept_id") : 0;
@@ -46,6 +49,7 @@ namespace Salary.DataModi.Import
 			if (import.Target != DataTableCategoryEnum.Employee)
 				return;
 			obj[DataField.DeptID] = DeptID(r);
+			obj[DataField.SecID] = SecDS.UnitSection(DeptID(r), obj.Context);
 			foreach (Salary.Common.Etype.EtypeData etype in import.ES.AllEtypes)
 			{
 				if (etype.ID > 0)
