@@ -277,6 +277,11 @@ namespace Salary.Web.Purview
 					Dialog.ShowMessage("新用户必须输入密码！");
 					return;
 				}
+				if(TxtPwd.Text.ToString().Trim() != TxtPwdAgain.Text.ToString().Trim())
+				{
+					Dialog.ShowMessage("密码与确认密码输入不同！");
+					return;
+				}
 				if (Fetch.Common.PowerTools.ContainBadChar(TxtPwd.Text.ToString().Trim()))
 				{
 					Dialog.ShowMessage("操作失败，密码中请不要包含以下字符： @@ + ' -- % ^ & ? ( ) < > [ ] { } / \\ ; : \" \"\"  ，请修改后重试！");

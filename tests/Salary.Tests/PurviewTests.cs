@@ -80,6 +80,9 @@ namespace Salary.Tests
             Assert.Contains("新用户必须输入密码", b.Html);
             Assert.Equal(0, Count("select count(*) from Logon where login_name='zhao'"));
             b.Post("SelectItems1$ListNotOwned", "2", "SelectItems1$Button1", "3");
+            b.PostBack("BtnSave", "", "TxtName", "zhao", "TxtRealName", "赵六", "TxtPwd", "pw", "TxtPwdAgain", "pv");
+            Assert.Contains("密码与确认密码输入不同", b.Html);
+            Assert.Equal(0, Count("select count(*) from Logon where login_name='zhao'"));
             b.PostBack("BtnSave", "", "TxtName", "zhao", "TxtRealName", "赵六", "TxtPwd", "pw", "TxtPwdAgain", "pw");
             Assert.Equal("赵六", Db.Scalar("select real_name from Logon where login_name='zhao'"));
             Assert.Equal(1, Count("select count(*) from LogonRole where login_name='zhao' and role_id=2"));
