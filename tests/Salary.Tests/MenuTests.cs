@@ -60,5 +60,17 @@ namespace Salary.Tests
             b.Post("TreeView1_Command", "RemoveTotal", "TreeView1_Select1", Id("月报").ToString());
             Assert.Equal(0L, Db.Scalar("select count(*) from Menu where title in ('月报','周报')"));
         }
+
+        [Fact]
+        public void ItemOpenToEveryoneStaysOpenWhenSavedUnchanged()
+        {
+            var b = MenuManager();
+            b.Post("TreeView1_Command", "Edit", "TreeView1_Select1", Id("修改密码").ToString());
+            b.Post("TreeView1_Command", "Save");
+            Assert.Equal(DBNull.Value, Db.Scalar("select purview_id from Menu where title='修改密码'"));
+            var clerk = site.NewBrowser();
+            Assert.True(clerk.LogOn("clerk", "clerk"));
+            Assert.Contains("/Purview/ChangeUserPwdForm.aspx", clerk.Html);
+        }
     }
 }

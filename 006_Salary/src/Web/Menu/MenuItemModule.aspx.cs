@@ -32,6 +32,7 @@ namespace Salary.Web.Menu
 			if(!Page.IsPostBack)
 			{
 				this.DdlPurview.Items.Clear();
+				this.DdlPurview.Items.Add(new ListItem("",""));
 				Salary.Common.Context.WebContext context = new Salary.Common.Context.WebContext(this.Page);
 				Salary.Purview.Purview[] ps =PurviewDataAccess.List(context);
 				for(int i = 0;i<ps.Length;i++)
