@@ -20,9 +20,10 @@ namespace Fetch.WebControls
 	/// 树控件。客户端以隐藏域 &lt;ClientID&gt;_Command 与 &lt;ClientID&gt;_Select1 把命令与选中节点的键交回服务器，
 	/// 页面在 Load 时读 Command/SelectNode1 处理，再 DataBind。
 	/// 子控件中的 WebMenu 是节点的右键菜单。
+	/// 不是命名容器：页面画在节点里的控件以自己的 ID 交回（EtypeManagerForm 读 Request.Form["TxtEtypeName"]）。
 	/// </summary>
 	[ParseChildren(false)]
-	public class TreeView : WebControl, INamingContainer
+	public class TreeView : WebControl
 	{
 		private Tree _dataSource;
 		private ITreeItemDrawer _drawer;

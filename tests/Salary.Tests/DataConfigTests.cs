@@ -51,12 +51,14 @@ namespace Salary.Tests
             var b = LogOn();
             b.Get("/DataConfig/EtypeManagerForm.aspx");
             string tree = b.Fields().Keys.First(k => k.EndsWith("TvEtype_Command")).Replace("_Command", "");
-            b.Post(tree + "_Command", "AddOk", tree + "_Select1", "1", "TxtEtypeName", "临时工");
+            b.Post(tree + "_Command", "Add", tree + "_Select1", "1");   // 增加子类型: the tree draws the name box
+            b.Post(tree + "_Command", "AddOk", "TxtEtypeName", "临时工");
             int id = Convert.ToInt32(Db.Scalar("select etype_id from etypes where etype_name='临时工' and etype_parent=1"));
             Assert.Equal(Count("select count(*) from FldConfig where etype=1"), Count("select count(*) from FldConfig where etype=" + id));
             Assert.Contains(id + ".临时工", b.Get("/DataConfig/EtypeManagerForm.aspx"));
 
-            b.Post(tree + "_Command", "RenameOk", tree + "_Select1", id.ToString(), "TxtEtypeName", "临时聘用");
+            b.Post(tree + "_Command", "Rename", tree + "_Select1", id.ToString());
+            b.Post(tree + "_Command", "RenameOk", "TxtEtypeName", "临时聘用");
             b.Post(tree + "_Command", "Stop", tree + "_Select1", id.ToString());
             Assert.Equal("y", Db.Scalar("select stoped from etypes where etype_id=" + id));
             b.Post(tree + "_Command", "RenameOk", tree + "_Select1", id.ToString(), "TxtEtypeName", "停用后改名");   // a stopped type keeps its name

@@ -859,6 +859,7 @@ namespace Salary.Common.Etype
 			DataRow dr =node.valObject.Table.NewRow();
 			dr[ID]=-999;
 			dr[NAME]="";
+			dr[PARENT]=node[ID];
 			dr[STOPED]="n";
 
 			return new DbTreeNode(dr);
