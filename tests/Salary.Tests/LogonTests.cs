@@ -44,7 +44,7 @@ namespace Salary.Tests
         [Fact]
         public void LogoffSuspendsTheUsersRunningTask()
         {
-            const string suspended = "select count(*) from UIPTask where login_name='clerk' and state=2";
+            const string suspended = "select count(*) from UIPTask where login_name='clerk' and state=3";
             long before = Convert.ToInt64(Db.Scalar(suspended));
             var b = site.NewBrowser();
             Assert.True(b.LogOn("clerk", "clerk"));

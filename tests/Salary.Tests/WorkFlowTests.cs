@@ -46,7 +46,7 @@ namespace Salary.Tests
             b.Get("/UIP/Task.aspx?task=工资向导");
             b.Post("SelectedItem", "0", "WizardControl$btn_NextStep", "下一步");
             Assert.Contains("选择查询方式", b.Html);
-            const string waiting = "select count(*) from UIPTask where login_name='admin' and state=2";
+            const string waiting = "select count(*) from UIPTask where login_name='admin' and state=3";
             long before = (long)Db.Scalar(waiting);
             b.Get("/UIP/TaskList.aspx?state=1");
             b.PostBack("DataGrid1$ctl01$BtnSuspend");
@@ -63,15 +63,15 @@ namespace Salary.Tests
             var b = LoggedOn();
             b.Get("/UIP/Task.aspx?task=工资向导");
             const string count = "select count(*) from UIPTask where login_name='admin' and state=";
-            long active = (long)Db.Scalar(count + 1), history = (long)Db.Scalar(count + 4), deleted = (long)Db.Scalar(count + 3);
+            long active = (long)Db.Scalar(count + 1), history = (long)Db.Scalar(count + 2), deleted = (long)Db.Scalar(count + 4);
             b.Get("/UIP/TaskList.aspx?state=1");
             b.PostBack("DataGrid1$ctl01$BtnStop");
             Assert.Equal(active - 1, Db.Scalar(count + 1));
-            Assert.Equal(history + 1, Db.Scalar(count + 4));
-            b.Get("/UIP/TaskList.aspx?state=4");
+            Assert.Equal(history + 1, Db.Scalar(count + 2));
+            b.Get("/UIP/TaskList.aspx?state=2");
             b.PostBack("DataGrid1$ctl01$BtnDelete");
-            Assert.Equal(history, Db.Scalar(count + 4));
-            Assert.Equal(deleted + 1, Db.Scalar(count + 3));
+            Assert.Equal(history, Db.Scalar(count + 2));
+            Assert.Equal(deleted + 1, Db.Scalar(count + 4));
         }
 
         [Fact]
@@ -99,6 +99,17 @@ namespace Salary.Tests
             b.Get("/WorkFlow/WorkFlowList.aspx");
             b.Post("BtnPreStep", "上一步");
             Assert.Equal("录入", Db.Scalar("select current_state from WorkFlowState where step_name=''"));
+        }
+
+        [Fact]
+        public void WizardEndedAtItsLastStepIsListedAsFinished()
+        {
+            var b = LoggedOn();
+            Func<int> finished = () => { b.Get("/UIP/TaskList.aspx"); b.PostBack("WebTab1", "1"); return b.Html.Split(new[] { "工资向导" }, StringSplitOptions.None).Length; };   // the 完成 tab
+            int before = finished();
+            b.Get("/UIP/Task.aspx?task=工资向导");
+            b.Post("SelectedItem", "2", "WizardControl$btn_Complete", "完成");   // 结束向导
+            Assert.Equal(before + 1, finished());
         }
     }
 }

@@ -12,9 +12,9 @@ namespace Salary.UIP
 	public enum TaskState
 	{
 		Active = 1,
-		Wait = 2,
-		Task = 3,
-		History = 4
+		History = 2,
+		Wait = 3,
+		Task = 4
 	}
 
 	/// <summary>

@@ -162,6 +162,9 @@ namespace Salary.UIP
 			string url = Controller.Navigate(navigateValue);
 			if (url == null)
 			{
+				SalaryTask task = new SalaryTask("", new WebContext(this), null);
+				if (task.Get(TaskState.TaskId))
+					task.Stop();
 				Controller.CompleteTask();
 				url = Request.ApplicationPath.TrimEnd('/') + "/";
 			}
