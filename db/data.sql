@@ -12,7 +12,7 @@ INSERT INTO LoginClassRole VALUES ('DefaultLogin', 1, 'n');
 
 -- Site parameters
 INSERT INTO ApplicationParameter (parameter_name, parameter_value, parameter_datatype) VALUES ('工作日期', '20261201', 'string'), ('站点名称', '工资管理中心', 'string'),
-  ('版本', '6.0', 'string'), ('系统级别', '1', 'int');
+  ('版本', '6.0', 'string'), ('系统级别', '主控站点', 'string');
 
 -- Employee types, departments, a section, employees
 INSERT INTO etypes VALUES (0, '全部人员', -1, 'n', NULL), (1, '在职人员', 0, 'n', NULL), (2, '离退休人员', 0, 'n', NULL);

@@ -307,6 +307,7 @@ namespace Salary.Tests
             b.Post("TxtSiteName", "测试站点", "TxtVersion", "6.1", "Button1", "保存");
             Assert.Equal("测试站点", Db.Scalar("select parameter_value from ApplicationParameter where parameter_name='站点名称'"));
             Assert.Equal("6.1", Db.Scalar("select parameter_value from ApplicationParameter where parameter_name='版本'"));
+            Assert.Equal("主控站点", Db.Scalar("select parameter_value from ApplicationParameter where parameter_name='系统级别'"));   // the seeded level, shown and posted back
             var clerk = LogOn("clerk");
             clerk.Get("/Common/ApplicationParameter.aspx");
             Assert.Matches("<input[^>]*name=\"TxtVersion\"[^>]*disabled", clerk.Html);
