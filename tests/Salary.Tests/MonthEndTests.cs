@@ -17,9 +17,6 @@ namespace Salary.Tests
             foreach (var t in Tables) Db.Scalar($"create table copy_{t} as select * from {t}");
             try
             {
-                // a month table holds one row a unit or employee: the working month's
-                Db.Scalar("delete from EmployeeUnFix where bgn_date<'2026-12-01'");
-                Db.Scalar("delete from DepartmentUnFix where bgn_date<'2026-12-01'");
                 Db.Scalar("update EmployeeUnFix set eun16=123 where emp_id=2");
                 using (var site = new Site())
                 {
