@@ -347,5 +347,25 @@ namespace Salary.Tests
             Assert.Contains("赋值项目 eun16", file);
             Assert.DoesNotContain("<form", file);
         }
+
+        [Fact]
+        public void EtypesChosenInTheFormulaEditorAreSavedWithTheRule()
+        {
+            Db.Scalar($"create table copy_RuleVersion as select * from RuleVersion where rule_id='{Formula}'");
+            try
+            {
+                var b = LoggedOn();
+                b.Get("/Rule/Formula/FormulaRuleForm.aspx?ruleid=" + Formula);   // the rule list's 选择
+                b.PostBack("BtnEtype");   // 人员类型
+                b.PostBack("ModalDialog1", "", "ModalDialog1_ReturnValue", "+1,+2");
+                b.Post("__EVENTTARGET", "BtnSave", "TimeModule1$LblBgnDate", "20261201", "TimeModule1$LblImplementDate", "20261201");
+                Assert.Equal(2L, Db.Scalar($"select count(*) from RuleEtypeDetail where rule_id='{Formula}'"));
+            }
+            finally
+            {
+                Db.Scalar($"delete from RuleVersion where rule_id='{Formula}'; insert into RuleVersion select * from copy_RuleVersion; drop table copy_RuleVersion");
+                Db.Scalar($"delete from RuleEtype where rule_id='{Formula}'; insert into RuleEtype values ('{Formula}', 1, '+'); delete from RuleEtypeDetail where rule_id='{Formula}'; insert into RuleEtypeDetail values ('{Formula}', 1)");
+            }
+        }
     }
 }

@@ -59,6 +59,7 @@ namespace Salary.Rule.Common
 				rule.ID = Guid.NewGuid();
 			context.ExecuteNonQuery("insert into rules (rule_id,rule_name,rule_desc,rule_type,rule_agent,run_year,run_month,run_time_mode) values ("
 				+ RuleDb.S(context, rule.ID.ToString()) + "," + Values(rule, context) + ")");
+			rule.ES.SaveToDB(rule, context);
 		}
 
 		/// <summary>
@@ -79,6 +80,7 @@ namespace Salary.Rule.Common
 				+ ",run_month=" + RuleDb.S(context, rule.RuleRunMonth)
 				+ ",run_time_mode=" + (int)rule.RuleRunTimeMode
 				+ " where rule_id=" + RuleDb.S(context, rule.ID.ToString()));
+			rule.ES.SaveToDB(rule, context);
 		}
 
 		public static void DeleteRule(RuleData rule, Context context)
