@@ -367,5 +367,28 @@ namespace Salary.Tests
                 Db.Scalar($"delete from RuleEtype where rule_id='{Formula}'; insert into RuleEtype values ('{Formula}', 1, '+'); delete from RuleEtypeDetail where rule_id='{Formula}'; insert into RuleEtypeDetail values ('{Formula}', 1)");
             }
         }
+
+        [Fact]
+        public void EditedPolicyFileOpensAgainWithItsDate()
+        {
+            var b = LoggedOn();
+            b.Get("/Rule/FileManagerForm.aspx");
+            string edit = Regex.Match(b.Html, @"工资调整通知.*?(DgFiles\$ctl\d+\$Textbutton3)", RegexOptions.Singleline).Groups[1].Value;
+            b.PostBack(edit);
+            Assert.Equal("2026", b.Fields()["FileDataModule1$TxtYear"]);
+            try
+            {
+                b.PostFile("FileDataModule1$InputFile", "rule21-notice.txt", new byte[] { 65 }, "__EVENTTARGET", "FileDataModule1$BtnOk", "FileDataModule1$TxtFileNum", "人发〔2026〕2号");
+                Assert.Equal("人发〔2026〕2号", Db.Scalar("select file_num from RuleFile where file_name='工资调整通知'"));
+                b.PostBack(edit);
+                Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+                Assert.Equal(DateTime.Today.Month.ToString(), b.Fields()["FileDataModule1$TxtMonth"]);
+            }
+            finally
+            {
+                Db.Scalar("update RuleFile set file_num='人发〔2026〕1号', file_date='2026-11-30 0:00:00', file_dir='' where file_name='工资调整通知'");
+                System.IO.File.Delete(System.IO.Path.Combine(site.Root, "SalaryApplicationFiles/RuleFileStore/rule21-notice.txt"));
+            }
+        }
     }
 }

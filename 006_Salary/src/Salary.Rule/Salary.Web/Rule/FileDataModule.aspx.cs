@@ -160,9 +160,9 @@ namespace Salary.Web.Rule
             FileData.FileDept = TxtFileDept.Text;
             FileData.FileAccepter = TxtAcptDept.Text;
             if(Calendar1.SelectedDates.Count <= 0)
-                FileData.FileDate = Calendar1.TodaysDate.Date.ToString();
+                FileData.FileDate = Calendar1.TodaysDate.Date.ToString("yyyy-M-d H:mm:ss");
             else 
-                FileData.FileDate = Calendar1.SelectedDate.Date.ToString();
+                FileData.FileDate = Calendar1.SelectedDate.Date.ToString("yyyy-M-d H:mm:ss");
             FileData.KeyWord = TxtKeyWord.Text;
             OnOK(e);
         }
