@@ -390,5 +390,17 @@ namespace Salary.Tests
                 System.IO.File.Delete(System.IO.Path.Combine(site.Root, "SalaryApplicationFiles/RuleFileStore/rule21-notice.txt"));
             }
         }
+
+        [Fact]
+        public void RunMonth13InTheRuleHeaderIsRefusedAndNothingStored()
+        {
+            var b = LoggedOn();
+            b.Get("/Rule/RuleManagerForm.aspx");
+            b.PostBack(Regex.Match(b.Html, @">岗位津贴</a>.*?(DgRules\$ctl\d+\$Textbutton3)", RegexOptions.Singleline).Groups[1].Value);   // 修改
+            b.Post("__EVENTTARGET", "RuleDataModule1$BtnOk", "RuleDataModule1$DdlRunTimeMode", "2", "RuleDataModule1$TxtMonth", "13", "RuleDataModule1$TxtDesc", "改过");
+            Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+            Assert.Contains("执行月份13非法", b.Html);
+            Assert.Equal("在职人员岗位津贴", Db.Scalar($"select concat(rule_desc,run_month) from rules where rule_id='{Formula}'"));
+        }
     }
 }

@@ -175,7 +175,16 @@ namespace Salary.Web.Rule
 				{
 					this.Rule.RunYear = int.Parse(TxtYear.Text);
 				}
-				this.Rule.SetRunMonth(TxtMonth.Text);
+				try
+				{
+					this.Rule.SetRunMonth(TxtMonth.Text);
+				}
+				catch(Exception ex)
+				{
+					new WebCommonDialog(this.Page).ShowMessage(ex.Message);
+					Show();
+					return;
+				}
 			}
 			else
 			{
