@@ -36,7 +36,8 @@ namespace jxl.write
 		public WritableSheet createSheet(string name, int index)
 		{
 			ISheet s = book.CreateSheet(name);
-			book.SetSheetOrder(name, Math.Min(index, book.NumberOfSheets - 1));
+			// the new sheet is last already; NPOI's SetSheetOrder to the last place leaves its BoundSheet position one short
+			if (index < book.NumberOfSheets - 1) book.SetSheetOrder(name, index);
 			return new jxl.write.biff.WritableSheetImpl(this, s);
 		}
 

@@ -384,8 +384,23 @@ namespace Salary.Tests
             b.PostBack("Button1");
             FinishTask(b);
             Assert.DoesNotContain("<html", b.Html);
-            b.Get("/reportfiles/人员名单_xls.ashx");
-            Assert.DoesNotContain("<html", b.Html);
+            AssertSheetsStartAtBof(b.GetBytes("/reportfiles/人员名单_xls.ashx"));
+        }
+
+        /// <summary>Each BoundSheet record of the workbook stream gives the offset of its sheet's BOF record, as a strict reader (Excel, xlrd) demands.</summary>
+        static void AssertSheetsStartAtBof(byte[] xls)
+        {
+            var poifs = new NPOI.POIFS.FileSystem.POIFSFileSystem(new MemoryStream(xls));
+            var b = new byte[((NPOI.POIFS.FileSystem.DocumentEntry)poifs.Root.GetEntry("Workbook")).Size];
+            poifs.CreateDocumentInputStream("Workbook").ReadFully(b);
+            int sheets = 0;
+            for (int p = 0; p + 4 <= b.Length; p += 4 + BitConverter.ToUInt16(b, p + 2))
+                if (BitConverter.ToUInt16(b, p) == 0x85)
+                {
+                    sheets++;
+                    Assert.Equal(0x809, BitConverter.ToUInt16(b, BitConverter.ToInt32(b, p + 4)));
+                }
+            Assert.NotEqual(0, sheets);
         }
 
         [Fact]
