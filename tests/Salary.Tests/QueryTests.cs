@@ -439,11 +439,16 @@ namespace Salary.Tests
             FinishTask(b);
             Assert.Equal("/Common/FileDownload.aspx", b.Location.AbsolutePath);
             Assert.Equal("张三,财务处\r\n李四,财务处\r\n王五,人事处\r\n", b.Html);
+        }
 
-            b.Get("/Query/ExeXMLReport.aspx?ReportName=人员名单XML");
+        [Fact]
+        public void XmlReportFromTheMenuHandsOverItsFile()
+        {
+            var b = LoggedOn();
+            b.Get(Target(b.Html, @"(/Query/ExeXMLReport.aspx\?[^&]*)&#39;"));
             b.PostBack("Button1");
             FinishTask(b);
-            b.Get("/Common/FileDownload.aspx");
+            Assert.Equal("/Common/FileDownload.aspx", b.Location.AbsolutePath);
             Assert.Contains("王五,人事处", b.Html);
         }
 

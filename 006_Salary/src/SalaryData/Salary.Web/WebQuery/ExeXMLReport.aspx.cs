@@ -169,12 +169,12 @@ namespace Salary.Web.Query
 						else
 						{
 							//以前不适用的报表不要用web控件
-							Report("Success");
+							Response.Redirect(Request.ApplicationPath.TrimEnd('/')+"/Common/FileDownload.aspx",true);
 						}
 					}
 					else
 					{
-						Report("Success");
+						Response.Redirect(Request.ApplicationPath.TrimEnd('/')+"/Common/FileDownload.aspx",true);
 					}
 				}
 			}
