@@ -486,6 +486,19 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void DataCompareWithABadDateShowsTheErrorAndComparesNothing()
+        {
+            var b = LoggedOn();
+            b.Get("/Query/DataComparerDefineForm.aspx");
+            b.PostBack("BtnFieldSelect");
+            b.PostBack("BtnFieldSelect", "", "FieldSelect$SelectedField", "dept_id", "FieldSelect$SelectedFieldDesc", "单位ID");
+            b.PostBack("BtnExecute", "", "TxtBeginTime", "2026-13-45");
+            Assert.EndsWith("/Query/DataComparerDefineForm.aspx", b.Location.AbsolutePath);
+            Assert.Contains("输入日期的格式错误", b.Html);
+            Assert.DoesNotContain("数据比较没有差异", b.Html);
+        }
+
+        [Fact]
         public void ReportDialogRegistersANewReport()
         {
             var b = LoggedOn();

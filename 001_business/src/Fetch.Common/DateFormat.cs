@@ -4,7 +4,7 @@ using System.Globalization;
 namespace Fetch.Common
 {
 	/// <summary>
-	/// 日期与字符串的相互转换；无法识别的日期串转换为 ErrorDate()
+	/// 日期与字符串的相互转换；按给定格式无法识别的日期串转换为 ErrorDate()
 	/// </summary>
 	public class DateFormat
 	{
@@ -21,7 +21,8 @@ namespace Fetch.Common
 			return date.ToString(format, CultureInfo.InvariantCulture);
 		}
 
-		/// <summary>按常规格式识别日期串，也识别紧凑的 yyyyMMdd、yyyyMM（页面的日期框、时间范围这样传递）</summary>
+		/// <summary>按常规格式识别日期串，也识别紧凑的 yyyyMMdd、yyyyMM（页面的日期框、时间范围这样传递）；
+		/// 无法识别的日期串抛出 ArgumentException（页面捕获它，提示输入日期的格式错误）</summary>
 		public static DateTime Format(string date)
 		{
 			DateTime d;
@@ -29,7 +30,7 @@ namespace Fetch.Common
 				|| DateTime.TryParse(date, CultureInfo.InvariantCulture, DateTimeStyles.None, out d)
 				|| DateTime.TryParseExact(date.Trim(), new string[] { "yyyyMMdd", "yyyyMM" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out d)))
 				return d;
-			return ErrorDate();
+			throw new ArgumentException("无法识别的日期：" + date);
 		}
 
 		/// <summary>按给定格式（如 yyyyMMdd、yyyy-MM-dd）识别日期串</summary>

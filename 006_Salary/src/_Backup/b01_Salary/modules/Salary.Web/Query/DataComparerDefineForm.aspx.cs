@@ -476,6 +476,7 @@ namespace Salary.Web.Query
 			catch(ArgumentException Ex)
 			{
 				Dialog.ShowError("输入日期的格式错误",Ex) ; 
+				return ;
 			}
 			try
 			{
