@@ -253,8 +253,8 @@ namespace Salary.Tests
             return m.Groups[1].Value;
         }
 
-        /// <summary>Waits for the background task the page started (its monitor dialog names it), then answers the dialog with Success.</summary>
-        void FinishTask(Browser b)
+        /// <summary>Waits for the background task the page started (its monitor dialog names it) to reach <paramref name="state"/>, then answers the dialog as the monitor does.</summary>
+        void FinishTask(Browser b, string state = "Completed", string answer = "Success")
         {
             string id = Target(b.Html, @"btaskId=([0-9a-f-]{36})");
             var poll = site.NewBrowser();
@@ -263,8 +263,8 @@ namespace Salary.Tests
                 Thread.Sleep(500);
                 poll.Get("/Common/GetBackgroupTaskState.aspx?taskid=" + id);
             }
-            Assert.Contains("<State>Completed</State>", poll.Html);
-            b.PostBack("ModalDialog2", "", "ModalDialog2_ReturnValue", "Success");
+            Assert.Contains("<State>" + state + "</State>", poll.Html);
+            b.PostBack("ModalDialog2", "", "ModalDialog2_ReturnValue", answer);
         }
 
         [Fact]
@@ -332,7 +332,8 @@ namespace Salary.Tests
             try
             {
                 var b = LoggedOn();
-                b.Get("/Query/SimpleExtInfoQuery.aspx?property=学历");
+                b.Get(Target(b.Html, @"(/Query/SimpleExtInfoQuery.aspx\?[^&]*)&#39;"));
+                Assert.Single(Regex.Matches(b.Html, "<option[^>]*>学历</option>"));
                 b.PostBack("TextButton1", "", "Operator0", "=", "Input0", "本科");
                 b.Get("/Query/" + Target(b.Html, @"window.open\('([^']*)'\)"));
                 Assert.Contains("张三", b.Html);
@@ -439,6 +440,17 @@ namespace Salary.Tests
             FinishTask(b);
             Assert.Equal("/Common/FileDownload.aspx", b.Location.AbsolutePath);
             Assert.Equal("张三,财务处\r\n李四,财务处\r\n王五,人事处\r\n", b.Html);
+        }
+
+        [Fact]
+        public void TextOutputRefusedShowsOneFailure()
+        {
+            var b = LoggedOn();
+            b.Get("/Query/TextOutForm.aspx?TextOutName=工资接口");
+            b.PostBack("Button1");
+            FinishTask(b, "Error", "Error");
+            Assert.Single(Regex.Matches(b.Html, "生成失败"));
+            Assert.Contains("文本接口工资接口不存在", b.Html);
         }
 
         [Fact]

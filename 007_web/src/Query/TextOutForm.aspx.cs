@@ -11,6 +11,11 @@ namespace ASPX.query
 	{
 		protected System.Web.UI.HtmlControls.HtmlForm Form1;
 
+		protected override bool SupportAutoEvents
+		{
+			get { return false; }
+		}
+
 		protected override void FrameworkInitialize()
 		{
 			base.FrameworkInitialize();
