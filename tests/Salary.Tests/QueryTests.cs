@@ -583,6 +583,25 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void DownloadTextOfAMonthWithNoUploadsSendsAnEmptyList()
+        {
+            string month = Path.Combine(QueryRuleTests.Root, "SalaryApplicationFiles", "UploadFiles", "下级送盘", "2026-12");
+            bool uploaded = Directory.Exists(month);   // other tests upload into it: put it aside
+            if (uploaded) Directory.Move(month, month + ".aside");
+            try
+            {
+                var b = LoggedOn();
+                b.Get("/UIP/DownloadText.aspx");
+                Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+                Assert.Contains("<Root xmlns:dt=\"urn:schemas-microsoft-com:datatypes\" />", b.Html);
+            }
+            finally
+            {
+                if (uploaded) Directory.Move(month + ".aside", month);
+            }
+        }
+
+        [Fact]
         public void DownloadTextSendsTheUploadedFilesOfTheMonth()
         {
             string dir = Path.Combine(QueryRuleTests.Root, "SalaryApplicationFiles", "UploadFiles", "下级送盘", "2026-12", "财务处");

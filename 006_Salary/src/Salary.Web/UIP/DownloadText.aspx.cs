@@ -30,7 +30,7 @@ namespace Salary.Web.UIP
 
                 string dic = path;
 
-                string[] dirs = Directory.GetDirectories(dic);
+                string[] dirs = Directory.Exists(dic) ? Directory.GetDirectories(dic) : new string[0];
 
 
 
