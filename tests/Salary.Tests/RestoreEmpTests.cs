@@ -41,7 +41,9 @@ namespace Salary.Tests
             Assert.Contains("孙七", b.Html);
             Assert.DoesNotContain("孙七", b.Post("TxtEmpName", "周", "__EVENTTARGET", "BtnSearch"));
             Assert.Contains("孙七", b.Post("TxtEmpName", "孙", "__EVENTTARGET", "BtnSearch"));
-            string list = System.Text.Encoding.UTF8.GetString(b.PostBytes("__EVENTTARGET", "BtnOutput"));
+            byte[] output = b.PostBytes("__EVENTTARGET", "BtnOutput");
+            Assert.Equal("application/vnd.ms-excel", b.ContentType.MediaType);
+            string list = System.Text.Encoding.GetEncoding(b.ContentType.CharSet).GetString(output);
             Assert.Contains("孙七", list);
             Assert.DoesNotContain("__VIEWSTATE", list);
             b.Post("__EVENTTARGET", "BtnOk", CheckBoxOf(b, "孙七"), "on");

@@ -92,6 +92,8 @@ http {{ access_log off; client_body_temp_path {run};
         public string Html = "";
         public Uri Location;
         public HttpStatusCode Status;
+        /// <summary>The content type (with its charset) of the last download taken with <see cref="PostBytes"/>.</summary>
+        public System.Net.Http.Headers.MediaTypeHeaderValue ContentType;
 
         public Browser(string site)
         {
@@ -146,6 +148,7 @@ http {{ access_log off; client_body_temp_path {run};
             for (int i = 0; i + 1 < fields.Length; i += 2) form[fields[i]] = fields[i + 1];
             var r = http.SendAsync(new HttpRequestMessage(HttpMethod.Post, FormAction()) { Content = Encoded(form) }).Result;
             Location = r.RequestMessage.RequestUri;
+            ContentType = r.Content.Headers.ContentType;
             return r.Content.ReadAsByteArrayAsync().Result;
         }
 

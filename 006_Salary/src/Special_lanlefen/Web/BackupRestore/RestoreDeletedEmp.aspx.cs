@@ -164,8 +164,8 @@ namespace Salary.Web.BackupRestore
             {
                 System.Data.DataTable dt = qr.DataMatrix.Copy();
                 cont.Response.AddHeader("content-disposition", "attachment;filename=" + HttpUtility.UrlEncode("删除人员列表", System.Text.Encoding.UTF8) + ".xls");
-                cont.Response.ContentType = "application nd.ms-excel";
-                cont.Response.ContentEncoding = System.Text.Encoding.UTF8;
+                cont.Response.ContentType = "application/vnd.ms-excel";
+                cont.Response.ContentEncoding = System.Text.Encoding.GetEncoding("GB2312");
                 cont.Response.Charset = "GB2312";
                 strwriter = new StringWriter();
                 hw = new HtmlTextWriter(strwriter);
