@@ -105,6 +105,7 @@ namespace Salary.Tests
                 int row = Regex.Matches(Regex.Match(b.Html, @"<XML id=""Data"">.*?</XML>", RegexOptions.Singleline).Value, @"<Row a0=""([^""]*)""").Cast<Match>().TakeWhile(m => m.Groups[1].Value != "周八").Count();
                 string key = SendXml(Edited(b.Html, row, 1, ""));
                 b.Post("__EVENTTARGET", "BtnSave", "MultiFormModule1$TxtXml", key);
+                Assert.Contains("人员编号不能为空", b.Html);   // the refusal reaches the user
                 Assert.Equal("C001", Scalar("select efc02 from EmployeeFix where emp_id=9003"));
 
                 b.Get("/UIP/Task.aspx?task=多人数据修改&formid=" + FormId);

@@ -729,6 +729,8 @@ namespace Salary.Web.DataModi
 				{
 					OnUpdateOK(null);
 				}
+				else
+					Dialog.ShowMessage(string.Join("\r\n",executor.ErrorMessages));
 			}
 			catch (Exception err)
 			{
