@@ -351,13 +351,17 @@ namespace Salary.Tests
         public void ExtensionInfoIsAddedToTheChosenEmployee()
         {
             AddEmployee(9103, "褚四", "D003");
+            Scalar("insert into ext_学历 values (9103,'2000-01-01','9999-12-31','大专')");   // he has a record already
             try
             {
                 var b = LogOn();
-                b.Get("/DataModi/SingleAddExtInfoEditForm.aspx?empids=9103&property=学历");
-                Assert.Contains("褚四", b.Html);
+                b.Get("/UIP/Task.aspx?task=增加学历&property=学历");   // menu 增加学历
+                ChooseUnit(b, 1);
+                b.PostBack(Regex.Match(b.Html, @"__doPostBack\((?:'|&#39;)([^'&]*EmpListModule1\$DLName\$[^'&]*)(?:'|&#39;)[^>]*>褚四<").Groups[1].Value);
+                Assert.Matches(@">大专</td>\s*<td[^>]*>←最近一条学历<", b.Html);
                 b.Post("__EVENTTARGET", "ExtInfoModule1$BtnSave", "ExtInfoModule1$TxtXml", SendXml(Edited(b.Html, 0, 0, "硕士")));
-                Assert.Equal("硕士", Scalar("select xl from ext_学历 where emp_id=9103"));
+                Assert.Equal("大专,硕士", Scalar("select group_concat(xl order by implement_date) from ext_学历 where emp_id=9103"));
+                Assert.Matches(@">硕士</td>\s*<td[^>]*>←最近一条学历<", b.Html);   // the person's page again, with his new record
             }
             finally { Scalar("delete from ext_学历 where emp_id=9103"); RemoveEmployee(9103); }
         }

@@ -210,25 +210,25 @@ namespace Salary.DataAccess
 			return m;
 		}
 
-		/// <summary>页面表格的数据：每条现行记录一行，列同 GetTitleMatrix</summary>
+		/// <summary>页面表格的数据：每条现行记录一行，列同 GetTitleMatrix，其后为各项目显示的文字（TableBuilder 的 HasDispCol 列）</summary>
 		public Fetch.Common.Matrix GetDataMatrix(Context context)
 		{
 			DataRow[] rs = GetRows(props.Time.FromDate);
-			Fetch.Common.Matrix m = new Fetch.Common.Matrix(et.Fields.Count + 1, rs.Length);
+			Fetch.Common.Matrix m = new Fetch.Common.Matrix(2 * et.Fields.Count + 1, rs.Length);
 			for (int r = 0; r < rs.Length; r++)
 			{
 				for (int i = 0; i < et.Fields.Count; i++)
-					m[r + 1, i + 1] = rs[r][et.Fields[i].Name] is DBNull ? "" : Convert.ToString(rs[r][et.Fields[i].Name]);
+					m[r + 1, i + 1] = m[r + 1, et.Fields.Count + i + 2] = rs[r][et.Fields[i].Name] is DBNull ? "" : Convert.ToString(rs[r][et.Fields[i].Name]);
 				m[r + 1, et.Fields.Count + 1] = Convert.ToString(rs[r]["sort_index"]);
 			}
 			return m;
 		}
 
-		/// <summary>页面表格新增行的空白数据</summary>
+		/// <summary>页面表格新增行的空白数据，列同 GetDataMatrix</summary>
 		public Fetch.Common.Matrix GetBlankRowMatrix(Context context)
 		{
-			Fetch.Common.Matrix m = new Fetch.Common.Matrix(et.Fields.Count + 1, 1);
-			for (int i = 1; i <= et.Fields.Count + 1; i++)
+			Fetch.Common.Matrix m = new Fetch.Common.Matrix(2 * et.Fields.Count + 1, 1);
+			for (int i = 1; i <= 2 * et.Fields.Count + 1; i++)
 				m[1, i] = "";
 			return m;
 		}
