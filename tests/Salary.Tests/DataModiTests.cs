@@ -295,9 +295,11 @@ namespace Salary.Tests
                 var b = LogOn();
                 Assert.Contains("/DataModi/ImportForm.aspx", b.Html);
                 b.Get("/DataModi/ImportForm.aspx");
-                b.Post("__EVENTTARGET", "BtnSave", "ImportName", "编号导入", "Items", "col0,emp_id,人员,1;col1,efc02,人员编号,0;");
-                Assert.Contains("col1,efc02,人员编号,0;", (string)Scalar("select items from ImportDefine where import_name='编号导入'"));
-                b.Post("__EVENTTARGET", "First", "TxtXml", SendXml("<Matrix><Row a0=\"人员\" a1=\"人员编号\"/><Row a0=\"9101\" a1=\"D101\"/></Matrix>"));
+                Assert.Contains("<script type=\"text/javascript\" src=\"/DataModi/Import.js\"></script>", b.Html);   // 选择电子表's readexcel()
+                b.Post("__EVENTTARGET", "BtnSave", "ImportName", "编号导入", "Items", "col1,emp_id,人员,1;col2,efc02,人员编号,0;");
+                Assert.Contains("col2,efc02,人员编号,0;", (string)Scalar("select items from ImportDefine where import_name='编号导入'"));
+                // the chosen file 人员,人员编号 / 9101,D101 as readexcel() sends it: the sheet's row number, then its cells
+                b.Post("__EVENTTARGET", "First", "TxtXml", SendXml("<Matrix><Row a0=\"1\" a1=\"人员\" a2=\"人员编号\"/><Row a0=\"2\" a1=\"9101\" a2=\"D101\"/></Matrix>"));
                 b.Post("__EVENTTARGET", "BtnRun");
                 for (int i = 0; i < 50 && (string)Scalar("select efc02 from EmployeeFix where emp_id=9101") != "D101"; i++)
                     System.Threading.Thread.Sleep(200);

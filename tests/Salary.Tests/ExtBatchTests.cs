@@ -156,9 +156,13 @@ namespace Salary.Tests
         }
 
         /// <summary>Pastes rows (number, name, 学历) and runs the import; waits for the background task and answers its dialog.</summary>
-        void Import(Browser b, string name, string xl, string answer)
+        void Import(Browser b, string name, string xl, string answer) =>
+            Import(b, "<Matrix><Row a0=\"1\" a1=\"姓名\" a2=\"学历\"/><Row a0=\"2\" a1=\"" + name + "\" a2=\"" + xl + "\"/></Matrix>", answer);
+
+        /// <summary>Posts the cells as the page's pasteexcel() does (XMLAccept, then First) and runs the import as above.</summary>
+        void Import(Browser b, string matrix, string answer)
         {
-            b.Post("__EVENTTARGET", "First", "TxtXml", SendXml("<Matrix><Row a0=\"\" a1=\"姓名\" a2=\"学历\"/><Row a0=\"1\" a1=\"" + name + "\" a2=\"" + xl + "\"/></Matrix>"));
+            b.Post("__EVENTTARGET", "First", "TxtXml", SendXml(matrix));
             b.Post("__EVENTTARGET", "BtnRun");
             string id = Regex.Match(b.Html, @"btaskId=([0-9a-f-]{36})").Groups[1].Value;
             var poll = site.NewBrowser();
@@ -186,6 +190,28 @@ namespace Salary.Tests
                 Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from ext_学历 where xl='研究生'")));
             }
             finally { Remove(9205); }
+        }
+
+        [Fact]
+        public void CellsPastedFromASpreadsheetAreImportedForAPersonWithARecord()
+        {
+            DataModiTests.AddEmployee(9209, "许九", "F009");
+            Scalar("insert into ext_学历 values (9209,'2000-01-01','9999-12-31','初中')");
+            try
+            {
+                var b = LogOn();
+                Assert.Contains("/DataModi/ExtpropertyImportForm.aspx", b.Html);   // menu 扩展属性导入
+                Assert.Contains("function pasteexcel()", b.Get("/DataModi/Import.js"));
+                b.Get("/DataModi/ExtpropertyImportForm.aspx");
+                Assert.Contains("<textarea id=\"Cells\"", b.Html);
+                Assert.Contains("pasteexcel();return", b.Html);
+                // the cells 单位名称 部门名称 姓名 学历 / 财务处 会计科 许九 硕士 (the page's default keys) pasted in Cells
+                Import(b, "<Matrix><Row a0=\"1\" a1=\"单位名称\" a2=\"部门名称\" a3=\"姓名\" a4=\"学历\"/>"
+                    + "<Row a0=\"2\" a1=\"财务处\" a2=\"会计科\" a3=\"许九\" a4=\"硕士\"/></Matrix>", "Success");
+                Assert.Contains("导入成功", b.Html);
+                Assert.Equal("初中,硕士", Scalar("select group_concat(xl order by implement_date) from ext_学历 where emp_id=9209"));
+            }
+            finally { Remove(9209); }
         }
     }
 }
