@@ -175,6 +175,28 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void BatchModificationItemTakesTheFieldChosenInThePickerAndItsExpression()
+        {
+            var b = LogOn();
+            b.Get("/DataModi/BatchModiListForm.aspx");
+            b.Post("__EVENTTARGET", "btnAdd");
+            b.Post("__EVENTTARGET", "BtnAddItem");
+            // the picker's button 人员编号: its script writes the field into the picker's hidden boxes (Form1.all, IE's, is given
+            // to the browser), then it posts back
+            Assert.Contains("Object.defineProperty(HTMLFormElement.prototype,\"all\"", b.Html);
+            string button = Regex.Match(b.Html, @"FieldSelect_SelectedField\.value=&#39;efc02&#39;[^""]*""\s+href=""javascript:__doPostBack\(&#39;([^&]+)&#39;").Groups[1].Value;
+            b.Post("__EVENTTARGET", button, "FieldSelect$SelectedField", "efc02", "FieldSelect$SelectedFieldDesc", "人员编号");
+            Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+            b.PostBack("ExpressionEditor1$TextButton1", "", "ExpressionEditor1$HidExp", "'X999'");
+            try
+            {
+                b.Post("__EVENTTARGET", "BtnSave", "TxtBatchName", "统一编号");
+                Assert.Contains("field=\"efc02\" title=\"人员编号\" expression=\"'X999'\"", (string)Scalar("select items from BatchModi where batch_name='统一编号'"));
+            }
+            finally { Scalar("delete from BatchModi where batch_name='统一编号'"); }
+        }
+
+        [Fact]
         public void DepartmentIsAddedThroughItsBaseInfoForm()
         {
             var b = LogOn();

@@ -55,6 +55,7 @@ namespace Fetch.Common
 
 		public virtual void Hide()
 		{
+			Visible = false;
 			ViewState["__Shown"] = false;
 		}
 
@@ -71,6 +72,9 @@ namespace Fetch.Common
 		protected override void OnPreRender(EventArgs e)
 		{
 			base.OnPreRender(e);
+			// 面板的脚本按 IE 的方式以 Form1.all.<id> 取表单中的控件（如 FieldSelect2 的各项目按钮）
+			Page.ClientScript.RegisterClientScriptBlock(typeof(PanleDialogBase), "FormAll", "<script type=\"text/javascript\">if(!(\"all\" in HTMLFormElement.prototype))"
+				+ "Object.defineProperty(HTMLFormElement.prototype,\"all\",{get:function(){return document.all;}});</script>\n");
 			Control[] panels = MainPanel();
 			if (panels == null) return;
 			for (int i = 0; i < panels.Length; i++)
