@@ -506,6 +506,15 @@ namespace Salary.Tests
             string key = Regex.Match(dialog, @"myAjaxKey='([^']+)'").Groups[1].Value;
             string url = Regex.Match(dialog, @"__RuntimeInfoModule_myAjax\.url=""([^""]+)""").Groups[1].Value;
             string list = b.PostTo(url + "Init&Param=&MyAjaxKey=" + key);   // as the module's start-up script asks
+            foreach (Match m in Regex.Matches(list, @"<a t=""control"" id=""(\w+)"""))
+                Assert.Contains("id=\"" + m.Groups[1].Value + "\"", dialog);   // each list the module sends has its place in the dialog
+            // choosing a unit, then a section: the module's change script sends the command it gives the list's id, with the value
+            Assert.Contains("[e.target.id];if(c)__RuntimeInfoModule_myAjax.Command(c,e.target.value,", dialog);
+            System.Func<string, string, string> change = (select, value) =>
+                b.PostTo(url + Regex.Match(dialog, select + @":""(\w+)""").Groups[1].Value + "&Param=" + value + "&MyAjaxKey=" + key);
+            Assert.Contains("&lt;option value=\"1\"&gt;会计科&lt;/option&gt;", change("DDLDept", "1"));   // 财务处's sections
+            list = change("DDLSection", "1");
+            Assert.DoesNotContain("王五", list);   // 会计科's people only
             string id = Regex.Match(list, @"cell\.innerText='张三';row\.appendChild\(cell\);row\.EmpID='(\d+)'").Groups[1].Value;
             // a click on the person's row hands back Emp:id:name
             Assert.Contains("if(r&&r.EmpID){window.returnValue=\"Emp:\"+r.EmpID+\":\"+r.cells[1].innerText;window.close();}", dialog);
