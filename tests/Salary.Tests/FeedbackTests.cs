@@ -255,6 +255,27 @@ namespace Salary.Tests
             u.Get(task);   // the mail's link leads to the site's task page
             Assert.Equal(System.Net.HttpStatusCode.OK, u.Status);
         }
+
+        /// <summary>数据比较 on the approval page compares only: 李四's number and 学历, changed since the disk was built, stay as they are.</summary>
+        [Fact]
+        public void DataCheckLeavesTheDataAsItWas()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            Db.Scalar("insert into ext_学历 values (2, '2026-12-01', '9999-12-31', '本科')");
+            byte[] disk = BuildDisk(b);
+            Db.Scalar("update EmployeeFix set efc02='C200' where emp_id=2; delete from ext_学历 where emp_id=2");
+            try
+            {
+                string behind = ReadAndMatch(b, disk);
+                string check = Regex.Match(b.Get(behind + "&Command=Check"), "btaskId=([0-9a-f-]+)").Groups[1].Value;
+                Thread.Sleep(5000);
+                Assert.Contains("ExeinfoDisplay.aspx", b.Get(behind + "&Command=CheckOK&taskId=" + check));
+                Assert.Equal("C200", Db.Scalar("select efc02 from EmployeeFix where emp_id=2"));
+                Assert.Equal(0L, Db.Scalar("select count(*) from ext_学历 where emp_id=2"));
+            }
+            finally { Db.Scalar("update EmployeeFix set efc02='A002' where emp_id=2; delete from ext_学历 where emp_id=2"); }
+        }
     }
 
     /// <summary>The rules the feedback and exchange jobs rest on.</summary>

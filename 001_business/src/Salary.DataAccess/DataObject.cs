@@ -144,7 +144,7 @@ namespace Salary.DataAccess
 						set.Append(set.Length == 0 ? "" : ",").Append(name).Append('=').Append(_Context.db.DBString(_Values[name]));
 				if (set.Length == 0)
 					continue;
-				_Context.ExecuteNonQuery("update " + table.TableName + " set " + set + " where " + KeyField + "=" + _ID
+				Update.Execute(_Context, "update " + table.TableName + " set " + set + " where " + KeyField + "=" + _ID
 					+ " and " + _Time.TableTimeString(table.TableName, _Context) + " and " + _Time.TableVersionString(table.TableName, _Context));
 			}
 			Log("Update");
@@ -186,7 +186,7 @@ namespace Salary.DataAccess
 		public void Delete()
 		{
 			foreach (Salary.Common.Field.DataTable table in ObjectTables)
-				_Context.ExecuteNonQuery("delete from " + table.TableName + " where " + KeyField + "=" + _ID
+				Update.Execute(_Context, "delete from " + table.TableName + " where " + KeyField + "=" + _ID
 					+ " and " + _Time.TableTimeString(table.TableName, _Context));
 			Log("Delete");
 		}

@@ -279,7 +279,7 @@ namespace Salary.DataAccess
 		{
 			DateTime today = TimeController.CurrentDate(context).Date;
 			foreach (DataRow r in rows.Select(null, null, DataViewRowState.Deleted))
-				context.ExecuteNonQuery("update " + Table + " set disable_date=" + context.db.DBString(today.AddDays(-1)) + " where emp_id=" + props.EmpID
+				Update.Execute(context, "update " + Table + " set disable_date=" + context.db.DBString(today.AddDays(-1)) + " where emp_id=" + props.EmpID
 					+ " and implement_date=" + context.db.DBString(r["implement_date", DataRowVersion.Original]));
 			foreach (DataRow r in rows.Select(null, null, DataViewRowState.Added))
 			{
@@ -289,7 +289,7 @@ namespace Salary.DataAccess
 					names += "," + et.Fields[i].Name;
 					values += "," + context.db.DBString(r[et.Fields[i].Name]);
 				}
-				context.ExecuteNonQuery("insert into " + Table + "(" + names + ") values(" + values + ")");
+				Update.Execute(context, "insert into " + Table + "(" + names + ") values(" + values + ")");
 			}
 			AppendExeInfo();
 			rows.AcceptChanges();
