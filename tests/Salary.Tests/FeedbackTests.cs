@@ -222,7 +222,8 @@ namespace Salary.Tests
             string behind = ReadAndMatch(b, BuildDisk(b));
             string check = Regex.Match(b.Get(behind + "&Command=Check"), "btaskId=([0-9a-f-]+)").Groups[1].Value;
             Thread.Sleep(5000);
-            Assert.Matches("ExeinfoDisplay.aspx\\?info_name=[0-9a-f-]+&", b.Get(behind + "&Command=CheckOK&taskId=" + check));
+            string dialog = Regex.Match(b.Get(behind + "&Command=CheckOK&taskId=" + check), "showModalDialog\\(\"/*([^\"]*ExeinfoDisplay.aspx\\?info_name=[0-9a-f-]+&[^\"]*modi_date=[^\"]*)\"").Groups[1].Value;
+            Assert.Contains("efc02", b.Get("/" + dialog));   // the dialog lists the compared changes (its modi_date carries the time)
         }
 
         [Fact]

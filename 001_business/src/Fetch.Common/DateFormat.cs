@@ -33,12 +33,14 @@ namespace Fetch.Common
 			throw new ArgumentException("无法识别的日期：" + date);
 		}
 
-		/// <summary>按给定格式（如 yyyyMMdd、yyyy-MM-dd）识别日期串</summary>
+		/// <summary>按给定格式（如 yyyyMMdd、yyyy-MM-dd）识别日期串；别的写法（如带时间的 2026-12-11 03:31:21Z）识别后只取格式所含的部分</summary>
 		public static DateTime Format(string date, string format)
 		{
 			DateTime d;
 			if (date != null && DateTime.TryParseExact(date.Trim(), format, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
 				return d;
+			if (date != null && DateTime.TryParse(date, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal, out d))
+				return Format(Format(d, format), format);
 			return ErrorDate();
 		}
 	}
