@@ -34,6 +34,8 @@ namespace Salary.Tests
             Db.Scalar("insert into Menu values (9902, 8, 92, '交换来的菜单', '', '/default.aspx?bag=2', '', '', NULL)");
             b.Get("/Feedback/ConfigExchangeForm.aspx");
             Assert.Contains("上报格式", b.Html);
+            Assert.Contains("MyAjax.prototype.Command", System.Text.Encoding.UTF8.GetString(   // the script the boxes' clicks run is loaded
+                b.GetBytes(Regex.Match(b.Html, @"<script[^>]* src=""([^""]*/MyAjax\.js)""").Groups[1].Value)));
             // tick the frame 工资上报 and a menu entry in the tree, then generate the bag with a version the site has not got yet
             string tree = C(b, "TVSrc"), page = null;
             Uri at = null;
@@ -42,7 +44,7 @@ namespace Salary.Tests
                 b.Post(tree + "_Command", "Expand", tree + "_Select1", Key(b, pick[0]));
                 page = b.Html;
                 at = b.Location;
-                b.Get("/Feedback/ConfigExchangeFormBehind.aspx?Command=select&Param="   // the box's click, through MyAjax
+                b.Get(Regex.Match(page, @"__myAjax\.url=""([^""]*)""").Groups[1].Value + "select&Param="   // the box's click, through MyAjax
                     + Regex.Match(page, @"Command\(&#39;select&#39;,&#39;(\d+)&#39;[^>]*/>" + pick[1] + "<").Groups[1].Value
                     + "&MyAjaxKey=" + Regex.Match(page, @"myAjaxKey='([^']+)'").Groups[1].Value);
                 Assert.Contains("success", b.Html);

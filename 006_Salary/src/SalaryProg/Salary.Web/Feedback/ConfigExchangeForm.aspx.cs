@@ -76,6 +76,7 @@ namespace Salary.Web.Feedback
 		{
 			this.Dialog=new WebCommonDialog(this.Page);
 			helper=new MyAjajHelper(this,ApplicationConfiguration.ApplicationFilePath+@"\Temp");
+			WebPowerTools.RegistScriptFile(this,"/aspnet_client/Fetch/MyAjax.js");
 			this.RegisterStartupScript("HelperKey",
 				@"
 			<script>
