@@ -279,6 +279,24 @@ namespace Salary.Tests
             }
             finally { Db.Scalar("update EmployeeFix set efc02='A002' where emp_id=2; delete from ext_学历 where emp_id=2"); }
         }
+
+        /// <summary>王五 of the disk, here only by name, is received 作为新增: the new person keeps the disk's personnel type (离退休人员).</summary>
+        [Fact]
+        public void APersonReceivedAsNewKeepsHisPersonnelType()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            byte[] disk = BuildDisk(b);
+            Db.Scalar("update EmployeeFix set efc05='999' where emp_id=3");
+            try
+            {
+                string behind = ReadAndMatch(b, disk);
+                Assert.Contains("ClearCheck('3')", b.Get(behind + "&Command=SetAsNew&emp_id=3"));   // 作为新增
+                Receive(b, behind);
+                Assert.Equal(2, Db.Scalar("select etype_id from EmployeeFix where emp_name='王五' and emp_id<>3"));
+            }
+            finally { Db.Scalar("update EmployeeFix set efc05='110101195003031234' where emp_id=3; delete u from EmployeeUnFix u join EmployeeFix f on f.emp_id=u.emp_id and f.emp_name='王五' and f.emp_id<>3; delete from EmployeeFix where emp_name='王五' and emp_id<>3"); }
+        }
     }
 
     /// <summary>The rules the feedback and exchange jobs rest on.</summary>

@@ -100,6 +100,9 @@ namespace Salary.DataAccess
 			if (_Values.ContainsKey(name.ToLower()))
 				return name.ToLower();
 			DataField f = new DataFieldManager(_Context).GetFieldByTitle(name);
+			foreach (FixFieldEnum fix in Enum.GetValues(typeof(FixFieldEnum)))
+				if (f == null && new DataField(fix).FieldDesc == name)
+					f = new DataField(fix);
 			return (f == null ? name : f.FieldName).ToLower();
 		}
 
