@@ -1,6 +1,7 @@
 // Stand-in for Microsoft.ApplicationBlocks.UIProcess (the UIP application block; not served by any registry).
-// A task is one run of a navigation graph: its State lives in the session under its task id,
-// a SessionMoniker records which graph each task of the session runs, and its views carry ?uip_taskid=.
+// A task is one run of a navigation graph: its State lives in the application under its task id (so a task
+// handed on is taken up by id in another user's session), a SessionMoniker records which graph each task of
+// the session runs, and its views carry ?uip_taskid=.
 using System;
 using System.Collections;
 using System.Web;
@@ -53,9 +54,9 @@ namespace Microsoft.ApplicationBlocks.UIProcess
 		{
 		}
 
-		private static HttpSessionState Session
+		private static HttpApplicationState Application
 		{
-			get { return HttpContext.Current == null ? null : HttpContext.Current.Session; }
+			get { return HttpContext.Current == null ? null : HttpContext.Current.Application; }
 		}
 
 		/// <summary>A new state for the graph, of the type its settings name.</summary>
@@ -69,20 +70,20 @@ namespace Microsoft.ApplicationBlocks.UIProcess
 			return s;
 		}
 
-		/// <summary>The task's state, or null when the session holds none.</summary>
+		/// <summary>The task's state, or null when there is none.</summary>
 		public static State Load(string navGraphName, Guid taskId)
 		{
-			return Session == null ? null : Session[Prefix + taskId] as State;
+			return Application == null ? null : Application[Prefix + taskId] as State;
 		}
 
 		internal static void Store(State s)
 		{
-			if (Session != null) Session[Prefix + s.TaskId] = s;
+			if (Application != null) Application[Prefix + s.TaskId] = s;
 		}
 
 		public static void Remove(Guid taskId)
 		{
-			if (Session != null) Session.Remove(Prefix + taskId);
+			if (Application != null) Application.Remove(Prefix + taskId);
 		}
 	}
 

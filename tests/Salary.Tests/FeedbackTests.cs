@@ -297,6 +297,24 @@ namespace Salary.Tests
             }
             finally { Db.Scalar("update EmployeeFix set efc05='110101195003031234' where emp_id=3; delete u from EmployeeUnFix u join EmployeeFix f on f.emp_id=u.emp_id and f.emp_name='王五' and f.emp_id<>3; delete from EmployeeFix where emp_name='王五' and emp_id<>3"); }
         }
+
+        /// <summary>交他人处理: the approval goes by mail to 操作员一, who takes the task up from the link on his start page, at the approval page with its state.</summary>
+        [Fact]
+        public void ADeliveredApprovalIsTakenUpByTheOtherUser()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            string behind = ReadAndMatch(b, BuildDisk(b));
+            Assert.Contains("Deliver(&#39;user1&#39;)", b.Html);   // the button 操作员一 under 交他人处理
+            Assert.Contains("传递成功", b.Get(behind + "&Command=Deliver&target=user1"));
+
+            var other = site.NewBrowser();
+            Assert.True(other.LogOn("user1", "1234"));
+            string mail = other.Get("/DefaultBehind.aspx?Command=Init");   // the mail panel of the start page
+            other.Get("/" + Regex.Match(mail, @"/*(uip/task\.aspx\?taskid=[0-9a-f-]+)").Groups[1].Value);   // the newest mail comes first
+            Assert.Contains("SanctionForm", other.Location.AbsolutePath);
+            Assert.Contains("Receive();", other.Get(other.Location.AbsolutePath.Replace("SanctionForm", "SanctionFormBehind") + other.Location.Query + "&Command=Init"));
+        }
     }
 
     /// <summary>The rules the feedback and exchange jobs rest on.</summary>

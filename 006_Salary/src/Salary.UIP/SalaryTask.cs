@@ -91,12 +91,12 @@ namespace Salary.UIP
 				+ " where task_id=" + context.db.DBString(TaskIdString));
 		}
 
-		/// <summary>使取得的任务重新成为进行中的任务</summary>
+		/// <summary>使取得的任务重新成为进行中的任务（在本会话中继续，如交他人处理的任务由接手的人打开）</summary>
 		public void Active()
 		{
 			SetState(TaskState.Active, null);
 			if (state != null)
-				state.Save();
+				new SessionMoniker(name, taskId).StoreInSession();
 		}
 
 		/// <summary>任务进入等待</summary>
