@@ -239,7 +239,7 @@ namespace Salary.Tests
             Assert.Contains("指定的格式文件不存在", b.Html);
         }
 
-        /// <summary>交他人处理: the approval goes to another user's mailbox as a link to its task; the page then goes home.</summary>
+        /// <summary>交他人处理: the approval goes to another user's mailbox as a link to its task, which that user takes up; the page then goes home.</summary>
         [Fact]
         public void ApprovalDeliveredToAnotherUserLinksItsTask()
         {
@@ -255,8 +255,9 @@ namespace Salary.Tests
             Assert.True(u.LogOn("user1", "1234"));
             string task = Regex.Match(u.Get("/DefaultBehind.aspx?Command=Init"), "href='(/uip/task.aspx[^']*)'").Groups[1].Value;
             Assert.NotEqual("", task);
-            u.Get(task);   // the mail's link leads to the site's task page
-            Assert.Equal(System.Net.HttpStatusCode.OK, u.Status);
+            u.Get(task);   // the mail's link (the newest comes first) takes the task up at its view, with its state
+            Assert.Contains("SanctionForm", u.Location.AbsolutePath);
+            Assert.Contains("Receive();", u.Get(u.Location.AbsolutePath.Replace("SanctionForm", "SanctionFormBehind") + u.Location.Query + "&Command=Init"));
         }
 
         /// <summary>数据比较 on the approval page compares only: 李四's number and 学历, changed since the disk was built, stay as they are.</summary>
@@ -296,24 +297,6 @@ namespace Salary.Tests
                 Assert.Equal(2, Db.Scalar("select etype_id from EmployeeFix where emp_name='王五' and emp_id<>3"));
             }
             finally { Db.Scalar("update EmployeeFix set efc05='110101195003031234' where emp_id=3; delete u from EmployeeUnFix u join EmployeeFix f on f.emp_id=u.emp_id and f.emp_name='王五' and f.emp_id<>3; delete from EmployeeFix where emp_name='王五' and emp_id<>3"); }
-        }
-
-        /// <summary>交他人处理: the approval goes by mail to 操作员一, who takes the task up from the link on his start page, at the approval page with its state.</summary>
-        [Fact]
-        public void ADeliveredApprovalIsTakenUpByTheOtherUser()
-        {
-            var b = site.NewBrowser();
-            Assert.True(b.LogOn("admin", "admin"));
-            string behind = ReadAndMatch(b, BuildDisk(b));
-            Assert.Contains("Deliver(&#39;user1&#39;)", b.Html);   // the button 操作员一 under 交他人处理
-            Assert.Contains("传递成功", b.Get(behind + "&Command=Deliver&target=user1"));
-
-            var other = site.NewBrowser();
-            Assert.True(other.LogOn("user1", "1234"));
-            string mail = other.Get("/DefaultBehind.aspx?Command=Init");   // the mail panel of the start page
-            other.Get("/" + Regex.Match(mail, @"/*(uip/task\.aspx\?taskid=[0-9a-f-]+)").Groups[1].Value);   // the newest mail comes first
-            Assert.Contains("SanctionForm", other.Location.AbsolutePath);
-            Assert.Contains("Receive();", other.Get(other.Location.AbsolutePath.Replace("SanctionForm", "SanctionFormBehind") + other.Location.Query + "&Command=Init"));
         }
     }
 
