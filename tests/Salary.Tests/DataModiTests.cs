@@ -317,11 +317,18 @@ namespace Salary.Tests
                 var b = LogOn();
                 Assert.Contains("/DataModi/ImportForm.aspx", b.Html);
                 b.Get("/DataModi/ImportForm.aspx");
-                Assert.Contains("<script type=\"text/javascript\" src=\"/DataModi/Import.js\"></script>", b.Html);   // 选择电子表's readexcel()
-                b.Post("__EVENTTARGET", "BtnSave", "ImportName", "编号导入", "Items", "col1,emp_id,人员,1;col2,efc02,人员编号,0;");
-                Assert.Contains("col2,efc02,人员编号,0;", (string)Scalar("select items from ImportDefine where import_name='编号导入'"));
-                // the chosen file 人员,人员编号 / 9101,D101 as readexcel() sends it: the sheet's row number, then its cells
-                b.Post("__EVENTTARGET", "First", "TxtXml", SendXml("<Matrix><Row a0=\"1\" a1=\"人员\" a2=\"人员编号\"/><Row a0=\"2\" a1=\"9101\" a2=\"D101\"/></Matrix>"));
+                Assert.Contains("<script type=\"text/javascript\" src=\"/DataModi/Import.js\"></script>", b.Html);   // readexcel(), modiAid(), checkName(), GetCommandLine()
+                // the chosen file 人员ID,人员编号 / 9101,D101 as readexcel() sends it: the sheet's row number, then its cells
+                void Choose() => b.Post("__EVENTTARGET", "First", "TxtXml", SendXml("<Matrix><Row a0=\"1\" a1=\"人员ID\" a2=\"人员编号\"/><Row a0=\"2\" a1=\"9101\" a2=\"D101\"/></Matrix>"));
+                Choose();
+                // modiAid's Items: column 1 to the button 人员ID clicked twice (the key), column 2 to 人员编号; checkName's ImportName
+                Assert.Contains("modiAid(&#39;emp_id&#39;,&#39;人员ID&#39;)", b.Html);
+                Assert.Contains("modiAid(&#39;efc02&#39;,&#39;人员编号&#39;)", b.Html);
+                b.Post("__EVENTTARGET", "BtnSave", "ImportName", "编号导入", "Items", "col1,emp_id,人员ID,1;col2,efc02,人员编号,0;");
+                var id = (string)Scalar("select import_id from ImportDefine where import_name='编号导入'");
+                // run at the address GetCommandLine() gives for the saved import
+                b.Get("/DataModi/ImportForm.aspx?importid=" + id + "&SimpleMode=yes");
+                Choose();
                 b.Post("__EVENTTARGET", "BtnRun");
                 for (int i = 0; i < 50 && (string)Scalar("select efc02 from EmployeeFix where emp_id=9101") != "D101"; i++)
                     System.Threading.Thread.Sleep(200);
@@ -341,8 +348,11 @@ namespace Salary.Tests
         {
             var b = LogOn();
             b.Get("/DataModi/ImportCreateForm.aspx");
-            b.Post("__EVENTTARGET", "First", "ImportName", "新人员导入", "Items", "col0,emp_name,姓名,0;col1,efc02,人员编号,0;col2,dept_id,单位,0;",
-                "TxtXml", SendXml("<Matrix><Row a0=\"姓名\" a1=\"编号\" a2=\"单位\"/><Row a0=\"冯二\" a1=\"E101\" a2=\"2\"/></Matrix>"));
+            b.Post("__EVENTTARGET", "First", "TxtXml", SendXml("<Matrix><Row a0=\"1\" a1=\"姓名\" a2=\"编号\" a3=\"单位\"/><Row a0=\"2\" a1=\"冯二\" a2=\"E101\" a3=\"2\"/></Matrix>"));
+            Assert.Contains("modiAid(&#39;dept_id&#39;,&#39;单位ID&#39;)", b.Html);
+            b.Post("__EVENTTARGET", "BtnSave", "ImportName", "新人员导入", "Items", "col1,emp_name,姓名,0;col2,efc02,人员编号,0;col3,dept_id,单位ID,0;");
+            Assert.Equal(1L, Scalar("select count(*) from ImportDefine where import_name='新人员导入'"));
+            Scalar("delete from ImportDefine where import_name='新人员导入'");
             b.Post("__EVENTTARGET", "BtnRun");
             for (int i = 0; i < 50 && Convert.ToInt32(Scalar("select count(*) from EmployeeFix where emp_name='冯二'")) == 0; i++)
                 System.Threading.Thread.Sleep(200);

@@ -86,3 +86,73 @@ function readexcel() {
 function pasteexcel() {
 	__ImportSend(document.getElementById("Cells").value);
 }
+
+// 读进的电子表（页面写出的 Matrix，前十行）显示成表格；第一行为各列导入到的项目（键为红色），点击一列选中它
+var EnableSetCol = true, __ImportCol = 0;
+document.addEventListener("DOMContentLoaded", function () {
+	var m = document.getElementsByTagName("Matrix")[0], rows = m ? m.getElementsByTagName("Row") : [], t = document.createElement("table");
+	if (!rows.length || !document.getElementById("fields_in")) return;
+	t.border = 1;
+	t.insertRow(-1).id = "ImportHeads";
+	for (var i = 0; i < rows.length; i++) {
+		var r = t.insertRow(-1);
+		for (var j = 0; rows[i].hasAttribute("a" + j); j++) r.insertCell(-1).textContent = rows[i].getAttribute("a" + j);
+		while (t.rows[0].cells.length < j) t.rows[0].insertCell(-1).title = "点击一列选中它，再点击项目";
+	}
+	t.onclick = function (e) {
+		var c = e.target.closest("td");
+		if (c) __ImportCol = c.cellIndex;
+		__ImportHeads();
+	};
+	m.parentNode.insertBefore(t, m);
+	__ImportHeads();
+});
+
+// Items 中第 col 列的对应：[列名, 项目名, 项目标题, 是否键]，没有时为 null
+function __ImportItem(col) {
+	var items = document.getElementById("Items").value.split(";");
+	for (var i = 0; i < items.length; i++) if (items[i].split(",")[0] == col) return items[i].split(",");
+	return null;
+}
+
+// 表头：各列导入到的项目，键为红色，选中的列着色
+function __ImportHeads() {
+	var heads = document.getElementById("ImportHeads").cells;
+	for (var j = 1; j < heads.length; j++) {
+		var v = __ImportItem("col" + j);
+		heads[j].textContent = v ? v[2] : "（不导入）";
+		heads[j].style.color = v && v[3] == "1" ? "red" : "";
+		heads[j].style.backgroundColor = j == __ImportCol ? "#6f9fca" : "";
+	}
+}
+
+// 项目按钮：选中的列导入到这个项目（写入 Items：“列名,项目名,项目标题,是否键;…”，列名 colN 为 Matrix 的 aN）；
+// 列已导入到这个项目时，再点一次设为（或取消）确定对象的键
+function modiAid(fieldName, fieldDesc) {
+	if (!EnableSetCol) return;
+	if (!__ImportCol) {
+		alert("请先选择电子表，点击其中的一列，再点击它导入到的项目。");
+		return;
+	}
+	var col = "col" + __ImportCol, v = __ImportItem(col), items = document.getElementById("Items");
+	var list = items.value.split(";").filter(function (s) { return s != "" && s.split(",")[0] != col; });
+	list.push(col + "," + fieldName + "," + fieldDesc + "," + (v && v[1] == fieldName && v[3] == "0" ? "1" : "0"));
+	list.sort(function (a, b) { return a.split(",")[0].substring(3) - b.split(",")[0].substring(3); });   // 按列的顺序（格式说明按它排列）
+	items.value = list.join(";") + ";";
+	__ImportHeads();
+}
+
+// 保存、另存为：问导入的名称，写入 ImportName；不给名称时不保存
+function checkName() {
+	var name = prompt("导入的名称：", document.getElementById("ImportName").value);
+	if (!name) return false;
+	document.getElementById("ImportName").value = name;
+	return true;
+}
+
+// 生成命令：在菜单中直接运行这个导入的地址（importid 为导入，SimpleMode=yes 时页面只留选择电子表和执行）
+function GetCommandLine() {
+	var id = document.getElementById("DropDownList1").value;
+	if (/^[0-]*$/.test(id)) alert("请先保存这个导入，再从列表中选择它。");
+	else prompt("在菜单中运行这个导入的地址：", location.pathname + "?importid=" + id + "&SimpleMode=yes");
+}
