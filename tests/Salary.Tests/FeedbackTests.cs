@@ -351,7 +351,7 @@ namespace Salary.Tests
         {
             Context context = NewContext();
             string rule = "00000000-0000-0000-0000-000000000402", sql = Guid.NewGuid().ToString("N");
-            string sqlFile = ApplicationConfiguration.GetResourceFileName("SQL\\" + sql + ".sql");
+            string sqlFile = ApplicationConfiguration.GetResourceFileName("数据库变更\\" + sql + ".sql");
             string report = ApplicationConfiguration.GetResourceFileName("ReportConfig\\人员名单.xls");
             string web = Path.Combine(ApplicationConfiguration.AppRoot, "Feedback", "ReadFeedbackFile.aspx");
             byte[] reportBytes = File.ReadAllBytes(report), webBytes = File.ReadAllBytes(web);

@@ -427,5 +427,17 @@ namespace Salary.Tests
                 if (System.IO.Directory.Exists(dest)) System.IO.Directory.Delete(dest, true);
             }
         }
+
+        [Theory]
+        [InlineData("事业补贴种类", "机关单位补贴设置")]
+        [InlineData("事业补贴设置", "事业单位补贴设置")]
+        [InlineData("岗位津贴种类", "机关单位补贴设置")]
+        public void PublishedStandardCarriesItsDatabaseChangeInTheBag(string title, string change)
+        {
+            var b = LoggedOn();
+            b.Get(Url(title));
+            var bag = new ICSharpCode.SharpZipLib.Zip.ZipFile(new System.IO.MemoryStream(b.PostBytes("__EVENTTARGET", "BtnSave", "__EVENTARGUMENT", "")));
+            Assert.NotNull(bag.GetEntry("数据库变更/" + change + ".sql"));
+        }
     }
 }
