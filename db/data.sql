@@ -96,9 +96,9 @@ INSERT INTO ParamDivScale VALUES (1, 1, '1', 1, '在职人员', 0, 0, NULL, NULL
 INSERT INTO Parameter VALUES (1, '岗位津贴标准', '津贴');
 INSERT INTO ParameterDiv VALUES (1, 1, 1);
 INSERT INTO ParameterVal VALUES (1, 1, '标准', 'a', '', 0);
-INSERT INTO ParameterInstance VALUES (1, 1, '2000-01-01', 'ParamInst1', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
-CREATE TABLE ParamInst1 (div_1 VARCHAR(100), val_1 DECIMAL(18,2));
-INSERT INTO ParamInst1 VALUES ('1', 300), ('2', 120);
+INSERT INTO ParameterInstance VALUES (1, 1, '2000-01-01', 'param_1_1', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
+CREATE TABLE param_1_1 (div_1 VARCHAR(100), val_1 DECIMAL(18,2));
+INSERT INTO param_1_1 VALUES ('1', 300), ('2', 120);
 INSERT INTO rules VALUES ('00000000-0000-0000-0000-000000000405', '岗位津贴基数', '按人员类型查参数表', 2, NULL, 0, '', 1);
 INSERT INTO RuleVersion VALUES ('00000000-0000-0000-0001-000000000405', '00000000-0000-0000-0000-000000000405', '岗位津贴基数',
   '<Detail param="1" call="1" condition=""><Div name="人员类型" exp="etype_id" /><Val name="标准" field="eun22" /></Detail>', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
@@ -244,18 +244,18 @@ INSERT INTO Parameter VALUES (64, '单位类型表', '事业补贴'), (65, '事�
 INSERT INTO ParameterDiv VALUES (64, 1, 47), (64, 2, 48), (65, 1, 47), (65, 2, 48), (68, 1, 47), (68, 2, 48), (70, 1, 48);
 INSERT INTO ParameterVal VALUES (64, 1, '纳入应发', 'n', '', 0), (65, 1, '纳入养老金', 'n', '', 0), (68, 1, '纳入公积金', 'n', '', 0),
   (70, 1, '类别', 'n', '', 0), (70, 2, '生效日期', 'c', '', 0), (70, 3, '失效日期', 'c', '', 0);
-INSERT INTO ParameterInstance VALUES (64, 64, '2000-01-01', 'ParamInst64', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
-  (65, 65, '2000-01-01', 'ParamInst65', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
-  (68, 68, '2000-01-01', 'ParamInst68', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
-  (70, 70, '2000-01-01', 'ParamInst70', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
-CREATE TABLE ParamInst64 (div_1 VARCHAR(100), div_2 VARCHAR(100), val_1 INT);
-CREATE TABLE ParamInst65 LIKE ParamInst64;
-CREATE TABLE ParamInst68 LIKE ParamInst64;
-CREATE TABLE ParamInst70 (div_1 VARCHAR(100), val_1 INT, val_2 VARCHAR(20), val_3 VARCHAR(20));
-INSERT INTO ParamInst64 VALUES ('1', '1', 1), ('2', '1', 1);
-INSERT INTO ParamInst65 VALUES ('1', '1', 1), ('2', '1', 0);
-INSERT INTO ParamInst68 VALUES ('1', '1', 0), ('2', '1', 0);
-INSERT INTO ParamInst70 VALUES ('1', 1, '2000-01-01', '9999-12-31');
+INSERT INTO ParameterInstance VALUES (63, 64, '2000-01-01', 'param_64_63', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
+  (62, 65, '2000-01-01', 'param_65_62', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
+  (68, 68, '2000-01-01', 'param_68_68', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'),
+  (67, 70, '2000-01-01', 'param_70_67', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
+CREATE TABLE param_64_63 (div_1 VARCHAR(100), div_2 VARCHAR(100), val_1 INT);
+CREATE TABLE param_65_62 LIKE param_64_63;
+CREATE TABLE param_68_68 LIKE param_64_63;
+CREATE TABLE param_70_67 (div_1 VARCHAR(100), val_1 INT, val_2 VARCHAR(20), val_3 VARCHAR(20));
+INSERT INTO param_64_63 VALUES ('1', '1', 1), ('2', '1', 1);
+INSERT INTO param_65_62 VALUES ('1', '1', 1), ('2', '1', 0);
+INSERT INTO param_68_68 VALUES ('1', '1', 0), ('2', '1', 0);
+INSERT INTO param_70_67 VALUES ('1', 1, '2000-01-01', '9999-12-31');
 -- XZ subsidy types (code table 55) and a scale of type 1 under 行政物价性补贴 (param div 43; param_expression_value1 is the type)
 INSERT INTO enum VALUES (55, '行政补贴种类', 'xzbt', '补贴', '');
 CREATE TABLE Enum_xzbt LIKE Enum_xb;
@@ -338,3 +338,32 @@ INSERT INTO Menu VALUES (924, 7, 25, '个人审批表', '所选人员的工资�
   (926, 7, 27, '在职转离退休(旧)', '所选人员的离退休类型和时间，然后转换', '/UIP/Task.aspx?task=在职转离退休(旧)', '', '', NULL),
   (927, 7, 28, 'T表比较', '导入旧系统T表（data.mdb）并与新系统比较', '/UIP/Task.aspx?task=T表比较&etype=*1,*2', '', '', NULL),
   (928, 7, 29, '在职转离退休1-3', '所选人员（类型1→3）的离退休类型和时间，然后计算并转为离退休人员', '/UIP/Task.aspx?task=在职转离退休1-3', '', '', NULL);
+-- The parameter tables the TFGZ pages read (生成转换密钥 reads 25 by name; 事业补贴设置 deletes from and links to 19, 155, 38, 40),
+-- in their plainest form: one title (the subsidy), one amount; data table param_<parameter>_<instance>, as the first commit names it.
+-- XZ standards by subsidy: 物价性 (param div 43) 47, 52-54; 岗位性 (44) 48-51; 福利性 (45) 55-58; 奖金 (46) 59-62. SY ones by subsidy (48);
+-- the repository names neither 21 nor 69.
+INSERT INTO ParamDiv VALUES (44, '行政岗位性补贴', 'c', 'n', ''), (45, '行政福利性补贴', 'c', 'n', ''), (46, '行政奖金', 'c', 'n', '');
+INSERT INTO Parameter VALUES (47, '行政公务员物价性补贴金额标准', '行政补贴'), (52, '行政技术工人物价性补贴金额标准', '行政补贴'),
+  (53, '行政普通工人物价性补贴金额标准', '行政补贴'), (54, '行政新参加人员物价性补贴金额标准', '行政补贴'),
+  (48, '行政公务员岗位津贴金额标准', '行政补贴'), (49, '行政技术工人岗位津贴金额标准', '行政补贴'),
+  (50, '行政普通工人岗位津贴金额标准', '行政补贴'), (51, '行政新参加人员岗位津贴金额标准', '行政补贴'),
+  (55, '行政公务员福利性补贴金额标准', '行政补贴'), (56, '行政技术工人福利性补贴金额标准', '行政补贴'),
+  (57, '行政普通工人福利性补贴金额标准', '行政补贴'), (58, '行政新参加人员福利性补贴金额标准', '行政补贴'),
+  (59, '行政公务员奖金标准', '行政补贴'), (60, '行政技术工人奖金标准', '行政补贴'), (61, '行政普通工人奖金标准', '行政补贴'), (62, '行政新参加人员奖金标准', '行政补贴'),
+  (19, '事业管理人员补贴标准', '事业补贴'), (155, '06事业专业技术人员补贴标准', '事业补贴'), (38, '事业技术工人补贴标准', '事业补贴'),
+  (40, '事业普通工人补贴标准', '事业补贴'), (21, '参数表21', '事业补贴'), (69, '参数表69', '事业补贴');
+INSERT INTO ParameterDiv SELECT parameter_id, 1, CASE WHEN parameter_id IN (47, 52, 53, 54) THEN 43 WHEN parameter_id BETWEEN 48 AND 51 THEN 44
+  WHEN parameter_id BETWEEN 55 AND 58 THEN 45 WHEN parameter_id BETWEEN 59 AND 62 THEN 46 ELSE 48 END
+  FROM Parameter WHERE parameter_id IN (19, 21, 38, 40, 47, 48, 49, 50, 51, 52, 53, 54, 55, 56, 57, 58, 59, 60, 61, 62, 69, 155);
+INSERT INTO ParameterVal SELECT parameter_id, 1, '标准', 'a', '', 0
+  FROM Parameter WHERE parameter_id IN (19, 21, 38, 40, 47, 48, 49, 50, 51, 52, 53, 54, 55, 56, 57, 58, 59, 60, 61, 62, 69, 155);
+INSERT INTO ParameterInstance SELECT i, p, '2000-01-01', CONCAT('param_', p, '_', i), '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'
+  FROM (SELECT seq - 2 i, seq p FROM seq_47_to_62 UNION VALUES (19, 19), (21, 21), (37, 38), (39, 40), (66, 69), (69, 155)) t;
+CREATE TABLE param_47_45 (div_1 VARCHAR(100), val_1 DECIMAL(18,2));
+CREATE TABLE param_48_46 LIKE param_47_45; CREATE TABLE param_49_47 LIKE param_47_45; CREATE TABLE param_50_48 LIKE param_47_45;
+CREATE TABLE param_51_49 LIKE param_47_45; CREATE TABLE param_52_50 LIKE param_47_45; CREATE TABLE param_53_51 LIKE param_47_45;
+CREATE TABLE param_54_52 LIKE param_47_45; CREATE TABLE param_55_53 LIKE param_47_45; CREATE TABLE param_56_54 LIKE param_47_45;
+CREATE TABLE param_57_55 LIKE param_47_45; CREATE TABLE param_58_56 LIKE param_47_45; CREATE TABLE param_59_57 LIKE param_47_45;
+CREATE TABLE param_60_58 LIKE param_47_45; CREATE TABLE param_61_59 LIKE param_47_45; CREATE TABLE param_62_60 LIKE param_47_45;
+CREATE TABLE param_19_19 LIKE param_47_45; CREATE TABLE param_21_21 LIKE param_47_45; CREATE TABLE param_38_37 LIKE param_47_45;
+CREATE TABLE param_40_39 LIKE param_47_45; CREATE TABLE param_69_66 LIKE param_47_45; CREATE TABLE param_155_69 LIKE param_47_45;

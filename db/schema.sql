@@ -76,7 +76,7 @@ CREATE TABLE RuleKeyword (keyword_id INT, rule_id CHAR(36));
 CREATE TABLE RuleFile (file_id CHAR(36) PRIMARY KEY, file_name VARCHAR(200), file_num VARCHAR(100), file_dept VARCHAR(100),
   file_accepter VARCHAR(100), file_date VARCHAR(50), file_dir VARCHAR(500), keyword VARCHAR(200));
 
--- Parameter tables (Salary.Rule.Parameter): divisions (titles) with scales, definitions, time versions; each version's data in its own table ParamInst<instance_id>
+-- Parameter tables (Salary.Rule.Parameter): divisions (titles) with scales, definitions, time versions; each version's data in its own table param_<parameter_id>_<instance_id>
 CREATE TABLE ParamDiv (param_div_id INT PRIMARY KEY, param_div_name VARCHAR(100), data_type VARCHAR(5) DEFAULT 'c',
   input_type VARCHAR(5) DEFAULT 'c', match_expression TEXT);
 CREATE TABLE ParamDivScale (param_div_id INT, scale_sort INT, scale_C VARCHAR(100), scale_N DECIMAL(18,2), scale_disp VARCHAR(100),

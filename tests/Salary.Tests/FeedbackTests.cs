@@ -401,11 +401,11 @@ namespace Salary.Tests
         {
             Context context = NewContext();
             const string drop = "delete from Parameter where parameter_id=901; delete from ParameterDiv where parameter_id=901;"
-                + " delete from ParameterVal where parameter_id=901; delete from ParameterInstance where parameter_id=901; drop table if exists ParamInst901";
+                + " delete from ParameterVal where parameter_id=901; delete from ParameterInstance where parameter_id=901; drop table if exists param_901_901";
             Db.Scalar(drop + "; insert into Parameter values (901, '交换测试表', '测试'); insert into ParameterDiv values (901, 1, 1);"
                 + " insert into ParameterVal values (901, 1, '标准', 'a', '', 0);"
-                + " insert into ParameterInstance values (901, 901, '2000-01-01', 'ParamInst901', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');"
-                + " create table ParamInst901 (div_1 VARCHAR(100), val_1 DECIMAL(18,2)); insert into ParamInst901 values ('1', 300.5), ('2', 120)");
+                + " insert into ParameterInstance values (901, 901, '2000-01-01', 'param_901_901', '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');"
+                + " create table param_901_901 (div_1 VARCHAR(100), val_1 DECIMAL(18,2)); insert into param_901_901 values ('1', 300.5), ('2', 120)");
             string bag = Path.Combine(ApplicationConfiguration.ApplicationFilePath, "Temp", Guid.NewGuid() + ".exchange");
             Exchange e = Exchange.GetBlank(bag);
             e.AddEntity("标准表", "901", "交换测试表");
@@ -418,8 +418,8 @@ namespace Salary.Tests
             back.Accept(context);
             Assert.Empty(back.ErrorMessage);
             Assert.Equal("标准", Db.Scalar("select val_name from ParameterVal where parameter_id=901"));
-            Assert.Equal(300.5m, Convert.ToDecimal(Db.Scalar("select val_1 from ParamInst901 where div_1='1'")));
-            Assert.Equal(2L, Db.Scalar("select count(*) from ParamInst901"));
+            Assert.Equal(300.5m, Convert.ToDecimal(Db.Scalar("select val_1 from param_901_901 where div_1='1'")));
+            Assert.Equal(2L, Db.Scalar("select count(*) from param_901_901"));
             Db.Scalar(drop);
         }
 

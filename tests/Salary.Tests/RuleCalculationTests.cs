@@ -67,7 +67,7 @@ namespace Salary.Tests
                 Assert.Equal(300m, Field(c, "eun22", "0001"));
                 Assert.Equal(120m, Field(c, "eun22", "0003"));
 
-                c.ExecuteNonQuery("insert into ParamInst1 values ('1', 5)");
+                c.ExecuteNonQuery("insert into param_1_1 values ('1', 5)");
                 p.CallType = ParamRule.ParamCallType.Sum;
                 p.Execute("emp_id in (1)", new DateTime(2026, 12, 1), c);
                 Assert.Equal(305m, Field(c, "eun22", "0001"));

@@ -136,8 +136,8 @@ namespace Salary.Tests
             Assert.Equal("/Special/TFGZ/SYBTNaRuEditForm.aspx", b.Location.AbsolutePath);
             b.PostBack("dgrItems$ctl01$Textbutton5");
             b.PostBack("dgrItems$ctl01$lbtOK", "", "dgrItems$ctl01$NRYL", "否", "dgrItems$ctl01$NRGJJ", "是");
-            Assert.Equal(0, Convert.ToInt32(Db.Scalar("select val_1 from ParamInst65 where div_1='1' and div_2='1'")));
-            Assert.Equal(1, Convert.ToInt32(Db.Scalar("select val_1 from ParamInst68 where div_1='1' and div_2='1'")));
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar("select val_1 from param_65_62 where div_1='1' and div_2='1'")));
+            Assert.Equal(1, Convert.ToInt32(Db.Scalar("select val_1 from param_68_68 where div_1='1' and div_2='1'")));
         }
 
         [Fact]
@@ -196,13 +196,13 @@ namespace Salary.Tests
             try
             {
                 var code = (string)Db.Scalar("select scale_C from ParamDivScale where param_div_id=48 and scale_disp='取暖补贴'");
-                Assert.Equal(4, Convert.ToInt32(Db.Scalar("select val_1 from ParamInst70 where div_1='" + code + "'")));
-                Assert.Equal(16L, Db.Scalar("select count(*) from ParamInst68 where div_2='" + code + "'"));
+                Assert.Equal(4, Convert.ToInt32(Db.Scalar("select val_1 from param_70_67 where div_1='" + code + "'")));
+                Assert.Equal(16L, Db.Scalar("select count(*) from param_68_68 where div_2='" + code + "'"));
             }
             finally
             {
-                Db.Scalar("delete from ParamInst70 where div_1<>'1'; delete from ParamInst64 where div_2<>'1'; delete from ParamInst65 where div_2<>'1';"
-                    + "delete from ParamInst68 where div_2<>'1'; delete from ParamDivScale where param_div_id=48 and scale_C<>'1'");
+                Db.Scalar("delete from param_70_67 where div_1<>'1'; delete from param_64_63 where div_2<>'1'; delete from param_65_62 where div_2<>'1';"
+                    + "delete from param_68_68 where div_2<>'1'; delete from ParamDivScale where param_div_id=48 and scale_C<>'1'");
             }
         }
 
@@ -438,6 +438,41 @@ namespace Salary.Tests
             b.Get(Url(title));
             var bag = new ICSharpCode.SharpZipLib.Zip.ZipFile(new System.IO.MemoryStream(b.PostBytes("__EVENTTARGET", "BtnSave", "__EVENTARGUMENT", "")));
             Assert.NotNull(bag.GetEntry("数据库变更/" + change + ".sql"));
+        }
+
+        [Fact]
+        public void ConvertKeyIsBuiltFromTheParameterTables()
+        {
+            var b = LoggedOn();
+            b.Get(Url("生成转换密钥"));
+            byte[] key = b.PostBytes("Button1", "生成下级数据转换Key文件");
+            var blocks = (System.Collections.ArrayList)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(new System.IO.MemoryStream(key));
+            Assert.Equal(128, ((byte[])blocks[0]).Length);   // the first block, RSA-encrypted
+        }
+
+        [Fact]
+        public void SYSubsidySettingIsDeletedWithItsStandardsAndTheStandardsOpen()
+        {
+            var b = LoggedOn();
+            b.Get(Url("事业补贴设置"));
+            b.PostBack("BtnAdd");
+            b.PostBack("dgrItems$ctl02$lbtOK", "", "dgrItems$ctl02$DdlBTZL", "事业奖金", "dgrItems$ctl02$txtText", "取暖补贴");
+            var code = (string)Db.Scalar("select scale_C from ParamDivScale where param_div_id=48 and scale_disp='取暖补贴'");
+            Db.Scalar("insert into param_19_19 values ('" + code + "', 100)");   // its 管理人员 standard
+            try
+            {
+                b.PostBack("dgrItems$ctl02$lbtDelete");
+                Assert.Contains("删除成功", b.Html);
+                Assert.Equal(0L, Db.Scalar("select count(*) from param_19_19 where div_1='" + code + "'"));
+                b.PostBack("BtnEditGL");
+                b.Get(System.Text.RegularExpressions.Regex.Match(b.Html, @"showModalDialog\('([^']*)'").Groups[1].Value);
+                Assert.Contains("事业管理人员补贴标准", b.Html);
+            }
+            finally
+            {
+                Db.Scalar("delete from param_19_19; delete from param_70_67 where div_1<>'1'; delete from param_64_63 where div_2<>'1'; delete from param_65_62 where div_2<>'1';"
+                    + "delete from param_68_68 where div_2<>'1'; delete from ParamDivScale where param_div_id=48 and scale_C<>'1'");
+            }
         }
     }
 }

@@ -214,7 +214,7 @@ namespace Salary.Rule.Parameter
 		{
 			object max = context.ExecuteScalar("select max(instance_id) from ParameterInstance");
 			_ID = (max == null || max == DBNull.Value) ? 1 : Convert.ToInt32(max) + 1;
-			_Table = "ParamInst" + _ID;
+			_Table = "param_" + ParameterID + "_" + _ID;
 			if (_Name == "")
 				_Name = Fetch.Common.DateFormat.Format(_Bgn_Date, "yyyy-MM-dd");
 			context.ExecuteNonQuery("insert into ParameterInstance (instance_id,parameter_id,instance_name,instance_table,bgn_date,end_date,implement_date,disable_date) values ("
