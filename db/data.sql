@@ -367,3 +367,6 @@ CREATE TABLE param_57_55 LIKE param_47_45; CREATE TABLE param_58_56 LIKE param_4
 CREATE TABLE param_60_58 LIKE param_47_45; CREATE TABLE param_61_59 LIKE param_47_45; CREATE TABLE param_62_60 LIKE param_47_45;
 CREATE TABLE param_19_19 LIKE param_47_45; CREATE TABLE param_21_21 LIKE param_47_45; CREATE TABLE param_38_37 LIKE param_47_45;
 CREATE TABLE param_40_39 LIKE param_47_45; CREATE TABLE param_69_66 LIKE param_47_45; CREATE TABLE param_155_69 LIKE param_47_45;
+-- The department field NewSYBTDeptEditForm reads and sets by its title (0 = not set)
+INSERT INTO FldConfig (fld_name, fld_stitle, fld_inuse, fld_table, fld_type, etype, bgn_date, end_date, implement_date, disable_date)
+  VALUES ('dun06', '事业补贴种类', 'y', 'du', 'n', 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');

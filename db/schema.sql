@@ -42,7 +42,7 @@ CREATE TABLE DepartmentFix (dept_id INT, dept_name VARCHAR(100), dept_super INT,
   dfc00 VARCHAR(50), dfa01 VARCHAR(50), dfn04 INT DEFAULT 0, dfn07 DECIMAL(18,2),
   bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME, PRIMARY KEY (dept_id, bgn_date));
 CREATE TABLE DepartmentUnFix (dept_id INT, dud02 DATETIME, dud03 DATETIME, dun01 DECIMAL(18,2), dun02 DECIMAL(18,2),
-  dun03 DECIMAL(18,2), dun04 INT DEFAULT 0, dun06 DECIMAL(18,2), TimeStamp DATETIME,
+  dun03 DECIMAL(18,2), dun04 INT DEFAULT 0, dun06 INT DEFAULT 0, TimeStamp DATETIME,
   bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME, PRIMARY KEY (dept_id, bgn_date));
 CREATE TABLE Section (sec_id INT, sec_name VARCHAR(100), dept_id INT, sec_super INT, sec_password VARCHAR(50),
   sfn01 DECIMAL(18,2), bgn_date DATETIME, end_date DATETIME, implement_date DATETIME, disable_date DATETIME,

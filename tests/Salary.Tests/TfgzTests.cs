@@ -474,5 +474,23 @@ namespace Salary.Tests
                     + "delete from param_68_68 where div_2<>'1'; delete from ParamDivScale where param_div_id=48 and scale_C<>'1'");
             }
         }
+
+        [Fact]
+        public void UnitIsMovedIntoAnSYSubsidyType()
+        {
+            var b = LoggedOn();
+            b.Get(Url("事业补贴种类"));
+            b.PostBack("dgrItems$ctl01$lbtDept");
+            Assert.Equal("/Special/TFGZ/NewSYBTDeptEditForm.aspx", b.Location.AbsolutePath);
+            try
+            {
+                b.Post("lbNosetDepts", "2:人事处", "Button1", "移入");
+                Assert.Equal(1, Convert.ToInt32(Db.Scalar("select max(dun06) from DepartmentUnFix where dept_id=2")));
+            }
+            finally
+            {
+                Db.Scalar("update DepartmentUnFix set dun06=0 where dept_id=2");
+            }
+        }
     }
 }
