@@ -370,3 +370,6 @@ CREATE TABLE param_40_39 LIKE param_47_45; CREATE TABLE param_69_66 LIKE param_4
 -- The department field NewSYBTDeptEditForm reads and sets by its title (0 = not set)
 INSERT INTO FldConfig (fld_name, fld_stitle, fld_inuse, fld_table, fld_type, etype, bgn_date, end_date, implement_date, disable_date)
   VALUES ('dun06', '事业补贴种类', 'y', 'du', 'n', 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');
+-- The code table XZLTFilesEditForm (行政离退代码) edits: 61
+INSERT INTO enum VALUES (61, '行政离退代码', 'xzlt', '离退休', '');
+CREATE TABLE Enum_xzlt LIKE Enum_xb;

@@ -492,5 +492,24 @@ namespace Salary.Tests
                 Db.Scalar("update DepartmentUnFix set dun06=0 where dept_id=2");
             }
         }
+
+        [Fact]
+        public void XZRetirementCodeIsSavedInItsCodeTable()
+        {
+            var b = LoggedOn();
+            b.Get(Url("行政离退代码"));
+            b.PostBack("lbtAdd");
+            b.PostBack("dgrItems$ctl01$lbtOK", "", "dgrItems$ctl01$txtCode", "1", "dgrItems$ctl01$txtText", "离休");
+            try
+            {
+                b.PostBack("BtnSave");
+                Assert.Contains("离休", b.Get(Url("行政离退代码")));
+                Assert.Equal("离休", Db.Scalar("select Text from Enum_xzlt where Code='1'"));
+            }
+            finally
+            {
+                Db.Scalar("delete from Enum_xzlt");
+            }
+        }
     }
 }
