@@ -347,6 +347,9 @@ namespace Salary.Tests
                 Assert.Contains("王五 工资变动 2026-10-20 调资", b.Html);
                 Assert.DoesNotContain("离退休审批表", b.Html);
                 Assert.Contains("reporttype=lthistory", b.Html);
+                b.PostBack("Button1", System.Net.WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Match(b.Html, "__doPostBack\\(&#39;Button1&#39;,&#39;(.*?)&#39;\\)").Groups[1].Value));   // the retiree's form
+                Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+                Assert.Equal("/Query/ExeReport.aspx", b.Location.AbsolutePath);
             }
             finally
             {

@@ -106,8 +106,8 @@ namespace Salary.DataAccess
 				SecID = int.Parse(nvc["secid"]);
 			if (PowerTools.IsInteger(nvc["empid"]))
 				EmpID = int.Parse(nvc["empid"]);
-			if (nvc["empids"] != null)
-				EmpIDs = ToIDs(nvc["empids"]);
+			if (nvc["empids"] != null || EmpID != 0)
+				EmpIDs = ToIDs(nvc["empids"] ?? EmpID.ToString());
 			if (nvc["etype"] != null)
 				EC = new EtypeSelection(nvc["etype"]).AllEtypes;
 			if (nvc["empname"] != null)
