@@ -373,3 +373,9 @@ INSERT INTO FldConfig (fld_name, fld_stitle, fld_inuse, fld_table, fld_type, ety
 -- The code table XZLTFilesEditForm (行政离退代码) edits: 61
 INSERT INTO enum VALUES (61, '行政离退代码', 'xzlt', '离退休', '');
 CREATE TABLE Enum_xzlt LIKE Enum_xb;
+-- The department fields SplitDFC00 (拆分单位编码) reads and writes: 单位代码 (dfc00) and 统计上级1…统计上级6
+ALTER TABLE DepartmentFix ADD (dfc01 VARCHAR(50), dfc02 VARCHAR(50), dfc03 VARCHAR(50), dfc04 VARCHAR(50), dfc05 VARCHAR(50), dfc06 VARCHAR(50));
+ALTER TABLE DepartmentFixHis ADD (dfc01 VARCHAR(50), dfc02 VARCHAR(50), dfc03 VARCHAR(50), dfc04 VARCHAR(50), dfc05 VARCHAR(50), dfc06 VARCHAR(50));
+INSERT INTO FldConfig (fld_name, fld_stitle, fld_inuse, fld_table, fld_type, etype, bgn_date, end_date, implement_date, disable_date)
+  SELECT IF(seq = 0, 'dfc00', CONCAT('dfc0', seq)), IF(seq = 0, '单位代码', CONCAT('统计上级', seq)), 'y', 'df', 'c', 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31'
+  FROM seq_0_to_6;

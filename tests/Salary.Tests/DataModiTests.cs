@@ -271,7 +271,7 @@ namespace Salary.Tests
         [Fact]
         public void DepartmentIsRemovedFromTheTreesContextMenu()
         {
-            Scalar("insert into DepartmentFix values (9301,'撤销处',0,'','930','',0,0,'2000-01-01','9999-12-31','2000-01-01','9999-12-31')");
+            Scalar("insert into DepartmentFix values (9301,'撤销处',0,'','930','',0,0,'2000-01-01','9999-12-31','2000-01-01','9999-12-31',NULL,NULL,NULL,NULL,NULL,NULL)");
             Scalar("insert into DepartmentUnFix (dept_id,bgn_date,end_date,implement_date,disable_date) values (9301,'2026-12-01','2026-12-31','2026-12-01','9999-12-31')");
             try
             {

@@ -298,6 +298,23 @@ namespace Salary.Tests
             }
             finally { Db.Scalar("update EmployeeFix set efc05='110101195003031234' where emp_id=3; delete u from EmployeeUnFix u join EmployeeFix f on f.emp_id=u.emp_id and f.emp_name='王五' and f.emp_id<>3; delete from EmployeeFix where emp_name='王五' and emp_id<>3"); }
         }
+
+        [Fact]
+        public void UnitCodeOfTheReadFileIsSplitIntoItsStatisticalSuperiors()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            Db.Scalar("update DepartmentFix set dfc00='11-02-001' where dept_id=1");
+            try
+            {
+                byte[] disk = BuildDisk(b);
+                b.Get((string)Db.Scalar("select url from Menu where title='拆分单位编码'"));
+                b.PostFile(U(b, "InputFile"), "disk.zip", disk, "__EVENTTARGET", PostTarget(b, "TextButton1"));
+                Assert.Equal("/", b.Location.AbsolutePath);
+                Assert.Equal("11,02,001", Db.Scalar("select concat_ws(',', dfc01, dfc02, dfc03) from DepartmentFix where dept_id=1 and end_date='9999-12-31'"));
+            }
+            finally { Db.Scalar("update DepartmentFix set dfc00='001' where dept_id=1; update DepartmentFix set dfc01=NULL, dfc02=NULL, dfc03=NULL"); }
+        }
     }
 
     /// <summary>The rules the feedback and exchange jobs rest on.</summary>

@@ -29,7 +29,7 @@ namespace Salary.Tests
         }
 
         /// <summary>unit 9 with employee 90, whose August 2026 lies in the history tables</summary>
-        const string August = "insert into DepartmentFixHis values (9,'历史处',0,'','009','',0,0,'2000-01-01','2026-11-30','2000-01-01','9999-12-31');"
+        const string August = "insert into DepartmentFixHis values (9,'历史处',0,'','009','',0,0,'2000-01-01','2026-11-30','2000-01-01','9999-12-31',NULL,NULL,NULL,NULL,NULL,NULL);"
             + "insert into DepartmentUnFixHis values (9,NULL,NULL,0,0,0,0,0,NULL,'2026-08-01','2026-08-31','2026-08-01','9999-12-31');"
             + "insert into EmployeeFixHis values (90,'赵六',9,0,1,'','','C001','','','',NULL,'',NULL,'2000-01-01','2026-11-30','2000-01-01','9999-12-31');"
             + "insert into EmployeeUnFixHis values (90,'',1234.5,0,'2026-08-01','2026-08-31','2026-08-01','9999-12-31')";

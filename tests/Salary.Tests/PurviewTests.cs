@@ -273,7 +273,9 @@ namespace Salary.Tests
             var dd = b.Fields().Keys.Where(k => k.StartsWith("DgFieldPurview$")).ToArray();
             b.PostBack(Target(b, "P"), "", dd[0], "2", dd[1], "1");
             Assert.Equal(1, Count("select count(*) from FieldPurview where scope_id=1 and etype_id=2 and read_purview=2 and write_purview=1"));
-            b.PostBack("DgFieldPurview$ctl00$Textbutton1");
+            b.PostBack(Regex.Match(b.Html, @"__doPostBack\(&#39;([^&]+TextButton12)&#39;").Groups[1].Value);   // the first row is the standard
+            dd = b.Fields().Keys.Where(k => k.StartsWith("DgFieldPurview$")).ToArray();
+            b.PostBack("DgFieldPurview$ctl00$Textbutton1", "", dd[0], "2");
             Assert.Equal(0, Count("select count(*) from FieldPurview where scope_id=1 and read_purview<>2"));
             Assert.True(Count("select count(*) from FieldPurview where scope_id=1 and field_name='efc05'") >= 2);
             RestoreFieldPurviews();

@@ -87,7 +87,7 @@ namespace Salary.Tests
         public void FeedbackDateOfTodayIsCancelled()
         {
             // unit 91 (its own rows) was fed back on the working date 2026-12-01
-            Db.Scalar("insert into DepartmentFix values (91,'撤销处',0,'','091','',0,0,'2000-01-01','9999-12-31','2000-01-01','9999-12-31');"
+            Db.Scalar("insert into DepartmentFix values (91,'撤销处',0,'','091','',0,0,'2000-01-01','9999-12-31','2000-01-01','9999-12-31',NULL,NULL,NULL,NULL,NULL,NULL);"
                 + "insert into DepartmentUnFix values (91,'2026-11-01','2026-12-01',0,0,0,0,0,NULL,'2026-12-01','2026-12-31','2026-12-01','9999-12-31')");
             try
             {

@@ -171,10 +171,10 @@ namespace Salary.UIP
 			return url;
 		}
 
-		/// <summary>报告本页的结果，转到导航图中它所指的下一页。</summary>
+		/// <summary>报告本页的结果，转到导航图中它所指的下一页；本次请求已报告过时（UIP 的转向结束了页面）不再报告。</summary>
 		public virtual void Report(string navigateValue)
 		{
-			if (Controller == null) return;
+			if (Controller == null || Response.RedirectLocation != null) return;
 			Response.Redirect(NextUrl(navigateValue), false);
 			Context.ApplicationInstance.CompleteRequest();
 		}
