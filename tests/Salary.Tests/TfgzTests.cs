@@ -514,5 +514,19 @@ namespace Salary.Tests
                 Db.Scalar("delete from Enum_xzlt");
             }
         }
+
+        [Fact]
+        public void OlderRetirementUsedAgainTakesTheNewTypeAndDate()
+        {
+            var b = LoggedOn();
+            foreach (var choice in new[] { new[] { "离休", "20260501", "2026-05-01" }, new[] { "退休", "20260701", "2026-07-01" } })
+            {
+                b.Get(Url("在职转离退休(旧)"));
+                Pick(b, 1);
+                b.Post("DropDownList1", choice[0], "LtxDate", choice[1], "Button1", "确定");
+                Assert.Equal(DateTime.Parse(choice[2]), DateTime.Parse(b.Fields()["Textbox6"]));
+            }
+            Assert.Equal("90", b.Fields()["Textbox11"]);   // 计发比例 of 退休 after 36 years
+        }
     }
 }

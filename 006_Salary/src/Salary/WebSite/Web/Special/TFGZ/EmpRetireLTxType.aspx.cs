@@ -33,6 +33,7 @@ namespace Salary.Web.Special.TFGZ
 					new WebContext(this.Page)
 					).ToString("yyyyMMdd");
 				TxType.Text="0";
+				Session["ltxtype"]=null;
 
 				Page.RegisterStartupScript("StartUp",
 					"<script language=\"javascript\">function change(value){if(value==\"1\"){div1.style.visibility = \"visible\";}else{div1.style.visibility = \"hidden\";}}</script>" );
