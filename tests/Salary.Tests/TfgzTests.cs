@@ -528,5 +528,15 @@ namespace Salary.Tests
             }
             Assert.Equal("90", b.Fields()["Textbox11"]);   // 计发比例 of 退休 after 36 years
         }
+
+        [Fact]
+        public void RetirementAsLiXiuGetsNoPensionRatioOfItsOwn()
+        {
+            var b = LoggedOn();
+            b.Get(Url("在职转离退休"));
+            b.Post("DropDownList1", "离休", "LtxDate", "20260601", "Button1", "确定");
+            Assert.Equal("/Special/TFGZ/NewEmpRetire2to4.aspx", b.Location.AbsolutePath);
+            Assert.Equal("0", b.Fields()["Textbox_jfbl"]);   // the first version gives 计发比例 for 退休 and 退职 only
+        }
     }
 }

@@ -51,14 +51,14 @@ namespace Special.Tfgz
 			Items["计发比例"] = JfBl(type, (int)Items["连续工龄"]);
 		}
 
-		/// <summary>按连续工龄定的计发比例（退休、退职；离休全额）</summary>
+		/// <summary>按连续工龄定的计发比例（退休、退职；其他类别第一版没有给出，为 0）</summary>
 		public static int JfBl(string type, int years)
 		{
 			if (type == "退职")
 				return years >= 20 ? 70 : years >= 10 ? 60 : 50;
 			if (type == "退休")
 				return years >= 35 ? 90 : years >= 30 ? 85 : years >= 20 ? 80 : years >= 10 ? 70 : 0;
-			return 100;
+			return 0;
 		}
 
 		public object GetItem(string name)
