@@ -187,7 +187,7 @@ namespace Salary.Tests
         }
 
         [Fact]
-        public void SYSubsidySettingIsAddedWithItsParameterRows()
+        public void SYSubsidySettingIsAddedAndDeletedWithItsParameterRows()
         {
             var b = LoggedOn();
             b.Get(Url("事业补贴设置"));
@@ -198,10 +198,17 @@ namespace Salary.Tests
                 var code = (string)Db.Scalar("select scale_C from ParamDivScale where param_div_id=48 and scale_disp='取暖补贴'");
                 Assert.Equal(4, Convert.ToInt32(Db.Scalar("select val_1 from param_70_67 where div_1='" + code + "'")));
                 Assert.Equal(16L, Db.Scalar("select count(*) from param_68_68 where div_2='" + code + "'"));
+                Db.Scalar("insert into param_19_19 values ('" + code + "', 100)");   // its 管理人员 standard
+                b.PostBack("dgrItems$ctl02$lbtDelete");
+                Assert.Contains("删除成功", b.Html);
+                Assert.Equal(0L, Db.Scalar("select count(*) from param_19_19 where div_1='" + code + "'"));
+                b.PostBack("BtnEditGL");   // 管理人员 opens its standard
+                b.Get(System.Text.RegularExpressions.Regex.Match(b.Html, @"showModalDialog\('([^']*)'").Groups[1].Value);
+                Assert.Contains("事业管理人员补贴标准", b.Html);
             }
             finally
             {
-                Db.Scalar("delete from param_70_67 where div_1<>'1'; delete from param_64_63 where div_2<>'1'; delete from param_65_62 where div_2<>'1';"
+                Db.Scalar("delete from param_19_19; delete from param_70_67 where div_1<>'1'; delete from param_64_63 where div_2<>'1'; delete from param_65_62 where div_2<>'1';"
                     + "delete from param_68_68 where div_2<>'1'; delete from ParamDivScale where param_div_id=48 and scale_C<>'1'");
             }
         }
@@ -451,31 +458,6 @@ namespace Salary.Tests
             byte[] key = b.PostBytes("Button1", "生成下级数据转换Key文件");
             var blocks = (System.Collections.ArrayList)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(new System.IO.MemoryStream(key));
             Assert.Equal(128, ((byte[])blocks[0]).Length);   // the first block, RSA-encrypted
-        }
-
-        [Fact]
-        public void SYSubsidySettingIsDeletedWithItsStandardsAndTheStandardsOpen()
-        {
-            var b = LoggedOn();
-            b.Get(Url("事业补贴设置"));
-            b.PostBack("BtnAdd");
-            b.PostBack("dgrItems$ctl02$lbtOK", "", "dgrItems$ctl02$DdlBTZL", "事业奖金", "dgrItems$ctl02$txtText", "取暖补贴");
-            var code = (string)Db.Scalar("select scale_C from ParamDivScale where param_div_id=48 and scale_disp='取暖补贴'");
-            Db.Scalar("insert into param_19_19 values ('" + code + "', 100)");   // its 管理人员 standard
-            try
-            {
-                b.PostBack("dgrItems$ctl02$lbtDelete");
-                Assert.Contains("删除成功", b.Html);
-                Assert.Equal(0L, Db.Scalar("select count(*) from param_19_19 where div_1='" + code + "'"));
-                b.PostBack("BtnEditGL");
-                b.Get(System.Text.RegularExpressions.Regex.Match(b.Html, @"showModalDialog\('([^']*)'").Groups[1].Value);
-                Assert.Contains("事业管理人员补贴标准", b.Html);
-            }
-            finally
-            {
-                Db.Scalar("delete from param_19_19; delete from param_70_67 where div_1<>'1'; delete from param_64_63 where div_2<>'1'; delete from param_65_62 where div_2<>'1';"
-                    + "delete from param_68_68 where div_2<>'1'; delete from ParamDivScale where param_div_id=48 and scale_C<>'1'");
-            }
         }
 
         [Fact]
