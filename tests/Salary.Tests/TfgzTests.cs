@@ -439,15 +439,26 @@ namespace Salary.Tests
         }
 
         [Theory]
-        [InlineData("事业补贴种类", "机关单位补贴设置")]
-        [InlineData("事业补贴设置", "事业单位补贴设置")]
-        [InlineData("岗位津贴种类", "机关单位补贴设置")]
-        public void PublishedStandardCarriesItsDatabaseChangeInTheBag(string title, string change)
+        [InlineData("事业补贴种类", "机关单位补贴设置", "DepartmentFix", "dfn04")]
+        [InlineData("事业补贴设置", "事业单位补贴设置", "DepartmentUnFix", "dun06")]
+        [InlineData("岗位津贴种类", "机关单位补贴设置", "DepartmentFix", "dfn04")]
+        public void PublishedStandardCarriesItsDatabaseChangeInTheBag(string title, string change, string table, string type)
         {
             var b = LoggedOn();
             b.Get(Url(title));
-            var bag = new ICSharpCode.SharpZipLib.Zip.ZipFile(new System.IO.MemoryStream(b.PostBytes("__EVENTTARGET", "BtnSave", "__EVENTARGUMENT", "")));
-            Assert.NotNull(bag.GetEntry("数据库变更/" + change + ".sql"));
+            Db.Scalar("update " + table + " set " + type + "=1 where dept_id=2");   // 人事处 has a subsidy type
+            try
+            {
+                var bag = new ICSharpCode.SharpZipLib.Zip.ZipFile(new System.IO.MemoryStream(b.PostBytes("__EVENTTARGET", "BtnSave", "__EVENTARGUMENT", "")));
+                string sql = new System.IO.StreamReader(bag.GetInputStream(bag.GetEntry("数据库变更/" + change + ".sql"))).ReadToEnd();
+                Db.Scalar("update " + table + " set " + type + "=0 where dept_id=2");
+                Db.Scalar(Array.Find(sql.Split(';'), line => line.Contains("dfc00='002'")));   // the lower level runs 人事处's line
+                Assert.Equal(1, Convert.ToInt32(Db.Scalar("select " + type + " from " + table + " where dept_id=2")));
+            }
+            finally
+            {
+                Db.Scalar("update " + table + " set " + type + "=0 where dept_id=2");
+            }
         }
 
         [Fact]

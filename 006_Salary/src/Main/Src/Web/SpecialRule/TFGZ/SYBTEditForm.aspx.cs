@@ -526,7 +526,7 @@ namespace Salary.Web.Special.TFGZ
       System.Collections.ArrayList array = new System.Collections.ArrayList();
       Salary.Common.Context.WebContext context= new WebContext(Page);
       // 当前日期
-      System.DateTime _dateTime=Salary.Common.Time.TimeController.CurrentDate(context);
+      string _dateTime=DateFormat.Format(Salary.Common.Time.TimeController.CurrentDate(context),"yyyy-MM-dd");
       Salary.Common.Time.TimeScope scope=new TimeScope(context);
       string sql="SELECT DepartmentUnfix.dun06, DepartmentFix.dfc00 FROM DepartmentUnfix LEFT OUTER JOIN DepartmentFix ON DepartmentUnfix.dept_id = DepartmentFix.dept_id WHERE (DepartmentUnfix.bgn_date = '{0}') and "
           +scope.TableTimeString("DepartmentFix",context)
