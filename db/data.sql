@@ -367,6 +367,23 @@ CREATE TABLE param_57_55 LIKE param_47_45; CREATE TABLE param_58_56 LIKE param_4
 CREATE TABLE param_60_58 LIKE param_47_45; CREATE TABLE param_61_59 LIKE param_47_45; CREATE TABLE param_62_60 LIKE param_47_45;
 CREATE TABLE param_19_19 LIKE param_47_45; CREATE TABLE param_21_21 LIKE param_47_45; CREATE TABLE param_38_37 LIKE param_47_45;
 CREATE TABLE param_40_39 LIKE param_47_45; CREATE TABLE param_69_66 LIKE param_47_45; CREATE TABLE param_155_69 LIKE param_47_45;
+-- The standards NewSYBTXXEditForm (补贴设置) links to from each scale row, by the row's class (param div 1001 物价性, 1002 岗位性, 1003 福利性,
+-- 1004 奖金, 1005 其他; its rows are the page's scales) and staff (管理人员, 专业技术人员, 技术工人, 普通工人): 10013-10032, plainest form as above.
+INSERT INTO ParamDiv VALUES (1001, '事业物价性补贴', 'c', 'n', ''), (1002, '事业岗位性补贴', 'c', 'n', ''), (1003, '事业福利性补贴', 'c', 'n', ''),
+  (1004, '事业奖金', 'c', 'n', ''), (1005, '事业其他补贴', 'c', 'n', '');
+INSERT INTO Parameter VALUES (10013, '事业管理人员岗位性补贴标准', '事业补贴'), (10014, '事业专业技术人员岗位性补贴标准', '事业补贴'), (10015, '事业技术工人岗位性补贴标准', '事业补贴'), (10016, '事业普通工人岗位性补贴标准', '事业补贴'),
+  (10017, '事业管理人员福利性补贴标准', '事业补贴'), (10018, '事业专业技术人员福利性补贴标准', '事业补贴'), (10019, '事业技术工人福利性补贴标准', '事业补贴'), (10020, '事业普通工人福利性补贴标准', '事业补贴'),
+  (10021, '事业管理人员物价性补贴标准', '事业补贴'), (10022, '事业专业技术人员物价性补贴标准', '事业补贴'), (10023, '事业技术工人物价性补贴标准', '事业补贴'), (10024, '事业普通工人物价性补贴标准', '事业补贴'),
+  (10025, '事业管理人员奖金标准', '事业补贴'), (10026, '事业专业技术人员奖金标准', '事业补贴'), (10027, '事业技术工人奖金标准', '事业补贴'), (10028, '事业普通工人奖金标准', '事业补贴'),
+  (10029, '事业管理人员其他补贴标准', '事业补贴'), (10030, '事业专业技术人员其他补贴标准', '事业补贴'), (10031, '事业技术工人其他补贴标准', '事业补贴'), (10032, '事业普通工人其他补贴标准', '事业补贴');
+INSERT INTO ParameterDiv SELECT seq, 1, ELT((seq - 10013) DIV 4 + 1, 1002, 1003, 1001, 1004, 1005) FROM seq_10013_to_10032;
+INSERT INTO ParameterVal SELECT seq, 1, '标准', 'a', '', 0 FROM seq_10013_to_10032;
+INSERT INTO ParameterInstance SELECT seq, seq, '2000-01-01', CONCAT('param_', seq, '_', seq), '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31' FROM seq_10013_to_10032;
+CREATE TABLE param_10013_10013 LIKE param_47_45; CREATE TABLE param_10014_10014 LIKE param_47_45; CREATE TABLE param_10015_10015 LIKE param_47_45; CREATE TABLE param_10016_10016 LIKE param_47_45;
+CREATE TABLE param_10017_10017 LIKE param_47_45; CREATE TABLE param_10018_10018 LIKE param_47_45; CREATE TABLE param_10019_10019 LIKE param_47_45; CREATE TABLE param_10020_10020 LIKE param_47_45;
+CREATE TABLE param_10021_10021 LIKE param_47_45; CREATE TABLE param_10022_10022 LIKE param_47_45; CREATE TABLE param_10023_10023 LIKE param_47_45; CREATE TABLE param_10024_10024 LIKE param_47_45;
+CREATE TABLE param_10025_10025 LIKE param_47_45; CREATE TABLE param_10026_10026 LIKE param_47_45; CREATE TABLE param_10027_10027 LIKE param_47_45; CREATE TABLE param_10028_10028 LIKE param_47_45;
+CREATE TABLE param_10029_10029 LIKE param_47_45; CREATE TABLE param_10030_10030 LIKE param_47_45; CREATE TABLE param_10031_10031 LIKE param_47_45; CREATE TABLE param_10032_10032 LIKE param_47_45;
 -- The department field NewSYBTDeptEditForm reads and sets by its title (0 = not set)
 INSERT INTO FldConfig (fld_name, fld_stitle, fld_inuse, fld_table, fld_type, etype, bgn_date, end_date, implement_date, disable_date)
   VALUES ('dun06', '事业补贴种类', 'y', 'du', 'n', 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');

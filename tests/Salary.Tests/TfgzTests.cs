@@ -154,7 +154,7 @@ namespace Salary.Tests
         }
 
         [Fact]
-        public void SYSubsidyScaleIsAddedUnderItsType()
+        public void SYSubsidyScaleIsAddedUnderItsTypeAndItsStandardsOpen()
         {
             var b = LoggedOn();
             b.Get(Url("事业补贴种类"));
@@ -163,6 +163,15 @@ namespace Salary.Tests
             b.PostBack("BtnNew");
             b.PostBack("DgScale$ctl01$lbtOK", "", "DgScale$ctl01$TxtDisp", "住房补贴", "DgScale$ctl01$DdlistType", "事业福利性补贴");
             Assert.Equal(1, Convert.ToInt32(Db.Scalar("select param_expression_value1 from ParamDivScale where param_div_id=1003 and scale_disp='住房补贴'")));
+            string page = b.Location.PathAndQuery;
+            foreach (var (link, name) in new[] { ("lbtGL", "事业管理人员福利性补贴标准"), ("lbtZJ", "事业专业技术人员福利性补贴标准"), ("lbtJG", "事业技术工人福利性补贴标准"), ("lbtPG", "事业普通工人福利性补贴标准") })
+            {
+                b.Get(page);   // the opener, under the dialog each link opens
+                b.PostBack("DgScale$ctl01$" + link);
+                b.Get(System.Text.RegularExpressions.Regex.Match(b.Html, @"showModalDialog\('([^']*)'").Groups[1].Value);
+                Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+                Assert.Contains(name, b.Html);
+            }
         }
 
         [Fact]
