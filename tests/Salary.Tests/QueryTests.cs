@@ -381,11 +381,15 @@ namespace Salary.Tests
         public void ExcelReportFromTheMenuRunsInTheBackground()
         {
             var b = LoggedOn();
-            b.Get("/Query/ExeReport.aspx?ReportName=人员名单");
+            b.Get((string)Db.Scalar("select url from Menu where title='人员名单报表'"));
             b.PostBack("Button1");
             FinishTask(b);
             Assert.DoesNotContain("<html", b.Html);
-            AssertSheetsStartAtBof(b.GetBytes("/reportfiles/人员名单_xls.ashx"));
+            byte[] xls = b.GetBytes("/reportfiles/人员名单_xls.ashx");
+            AssertSheetsStartAtBof(xls);
+            var sheet = new HSSFWorkbook(new MemoryStream(xls)).GetSheet("人员名单");
+            Assert.Equal("人员类型", sheet.GetRow(1).GetCell(2).StringCellValue);   // the head over the query's 人员类型
+            Assert.Equal("离退休人员", sheet.GetRow(4).GetCell(2).StringCellValue);
         }
 
         /// <summary>Each BoundSheet record of the workbook stream gives the offset of its sheet's BOF record, as a strict reader (Excel, xlrd) demands.</summary>
