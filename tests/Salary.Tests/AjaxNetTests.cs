@@ -75,6 +75,34 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void VersionSetAndSavedAndTheCommandLineRunsTheSavedQuery()
+        {
+            var b = LogOn();
+            var time = Time(b);
+            // 版本 shows VersionDiv with the version fields, 设置时间 runs SetVersion(), 生成命令 GetCommandLine()
+            Assert.Matches("(?s)<div id=\"VersionDiv\"[^>]*>(?:(?!</div>).)*id=\"ImageButton1\"(?:(?!</div>).)*id=\"DropDownList2\"(?:(?!</div>).)*id=\"TxtEndDate\"", b.Html);
+            Assert.Contains("function SetVersion(){", b.Html);
+            var command = Regex.Match(b.Html, @"function GetCommandLine\(\)\{.*?'([^']*)'\+queryId").Groups[1].Value;
+
+            var qi = Los(Call(b, "GetQuery", "queryId", "", "time", time));
+            qi = Los(Call(b, "SetQueryItem", "qi", qi, "action", "add", "index", "0", "text", "姓名", "exp", "emp_name", "len", "-1", "format", "null"));
+            // SetVersion() and Save's Named() pass the version fields: 指定, 202601 - 202612
+            string Version(string q) => Los(Call(b, "SetQueryInfo", "qi", q, "cbProtect", "false", "DropDownList2", "3", "TxtBgnDate", "202601", "TxtEndDate", "202612",
+                "DDLExtList", "", "selExtTableDirector", "all", "txtN", ""));
+            qi = Version(qi);
+            qi = Los(Call(b, "SetQueryName", "qi", qi, "name", "版本查询" + Guid.NewGuid().ToString("N").Substring(0, 6)));
+            var id = Regex.Match(Call(b, "SaveQuery", "qi", Version(qi)), "\"([0-9a-f-]{36})\"").Groups[1].Value;
+            var row = Db.Rows("select time_mode,bgn_date,end_date from query where query_id='" + id + "'").Rows[0];
+            Assert.Equal(3, Convert.ToInt32(row[0]));
+            Assert.Equal(new DateTime(2026, 1, 1), row[1]);
+            Assert.Equal(new DateTime(2026, 12, 1), row[2]);
+
+            b.Get(command + id);
+            Assert.EndsWith("/Query/DefaultFormat.aspx", b.Location.AbsolutePath);
+            Assert.Contains("张三", b.Html);
+        }
+
+        [Fact]
         public void FieldSelectAndExpressionEditorGetTheirFieldsAndTranslationFromTheDemoMethods()
         {
             var b = LogOn();
