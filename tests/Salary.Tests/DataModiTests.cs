@@ -197,7 +197,7 @@ namespace Salary.Tests
         }
 
         [Fact]
-        public void DepartmentIsAddedThroughItsBaseInfoForm()
+        public void DepartmentIsAddedThroughItsBaseInfoFormAndTakesNoPersonBeforeItHasASection()
         {
             var b = LogOn();
             b.Get("/UIP/Task.aspx?task=单位管理&DeptBaseInfo=6f1c2a50-0000-4000-8000-000000000002&DeptForms=6f1c2a50-0000-4000-8000-000000000002");
@@ -205,11 +205,24 @@ namespace Salary.Tests
             b.Post("__EVENTTARGET", "BtnAdd");
             string key = SendXml("<Data><r a0=\"审计处\" a1=\"003\"/></Data>");
             b.Post("__EVENTTARGET", "SingleFormCoverModule1$BtnOk", "TxtXml", key);
-            Assert.Equal("003", Scalar("select dfc00 from DepartmentFix where dept_name='审计处'"));
-            Assert.Equal(0, Convert.ToInt32(Scalar("select dept_super from DepartmentFix where dept_name='审计处'")));
-            Assert.Contains("审计处", b.Html);
-            Scalar("delete from DepartmentUnFix where dept_id=(select dept_id from DepartmentFix where dept_name='审计处')");
-            Scalar("delete from DepartmentFix where dept_name='审计处'");
+            try
+            {
+                Assert.Equal("003", Scalar("select dfc00 from DepartmentFix where dept_name='审计处'"));
+                Assert.Equal(0, Convert.ToInt32(Scalar("select dept_super from DepartmentFix where dept_name='审计处'")));
+                Assert.Contains("审计处", b.Html);
+                // 新增人员 into it: the person would be on no page (they are joined to their section)
+                b.Get((string)Scalar("select url from Menu where title='新增人员'"));
+                ChooseUnit(b, Convert.ToInt32(Scalar("select dept_id from DepartmentFix where dept_name='审计处'")));
+                b.Post("__EVENTTARGET", "SingleFormModule1$BtnOk", "TxtXml", SendXml("<Data><r a0=\"孙七\" a1=\"A005\" a2=\"\"/></Data>"));
+                Assert.Contains("单位没有科室：请先在单位管理中为它增加科室", b.Html);
+                Assert.Equal(0L, Scalar("select count(*) from EmployeeFix where emp_name='孙七'"));
+            }
+            finally
+            {
+                foreach (System.Data.DataRow r in Db.Rows("select emp_id from EmployeeFix where emp_name='孙七'").Rows) RemoveEmployee(Convert.ToInt32(r[0]));
+                Scalar("delete from DepartmentUnFix where dept_id=(select dept_id from DepartmentFix where dept_name='审计处')");
+                Scalar("delete from DepartmentFix where dept_name='审计处'");
+            }
         }
 
         [Fact]
@@ -344,10 +357,23 @@ namespace Salary.Tests
         }
 
         [Fact]
-        public void ImportCreatesNewEmployeesInTheirUnits()
+        public void ImportCreatesNewEmployeesInTheirUnitsAndRefusesOnesWithoutAUnit()
         {
             var b = LogOn();
-            b.Get("/DataModi/ImportCreateForm.aspx");
+            b.Get((string)Scalar("select url from Menu where title='导入新人员'"));
+            // a sheet of 姓名 and 人员编号 only: the menu page has no unit either
+            b.Post("__EVENTTARGET", "First", "TxtXml", SendXml("<Matrix><Row a0=\"1\" a1=\"姓名\" a2=\"编号\"/><Row a0=\"2\" a1=\"冯一\" a2=\"E100\"/></Matrix>"));
+            b.Post("__EVENTTARGET", "BtnRun", "ImportName", "新人员导入", "Items", "col1,emp_name,姓名,0;col2,efc02,人员编号,0;");
+            var poll = site.NewBrowser();
+            for (int i = 0; i < 60 && (i == 0 || poll.Html.Contains("<State>Running</State>")); i++)
+            {
+                System.Threading.Thread.Sleep(300);
+                poll.Get("/Common/GetBackgroupTaskState.aspx?taskid=" + Regex.Match(b.Html, @"btaskId=([0-9a-f-]{36})").Groups[1].Value);
+            }
+            Assert.Contains("<State>Error</State>", poll.Html);
+            b.Post("__EVENTTARGET", "ModalDialog2", "ModalDialog2_ReturnValue", "Error");   // what the task monitor returns
+            Assert.Contains("新人员导入：第1行 没有单位", b.Html);
+            Assert.Equal(0L, Scalar("select count(*) from EmployeeFix where emp_name='冯一'"));
             b.Post("__EVENTTARGET", "First", "TxtXml", SendXml("<Matrix><Row a0=\"1\" a1=\"姓名\" a2=\"编号\" a3=\"单位\"/><Row a0=\"2\" a1=\"冯二\" a2=\"E101\" a3=\"2\"/></Matrix>"));
             Assert.Contains("modiAid(&#39;dept_id&#39;,&#39;单位ID&#39;)", b.Html);
             b.Post("__EVENTTARGET", "BtnSave", "ImportName", "新人员导入", "Items", "col1,emp_name,姓名,0;col2,efc02,人员编号,0;col3,dept_id,单位ID,0;");

@@ -34,6 +34,21 @@ namespace Salary.DataAccess
 			return t.Rows.Count == 0 ? 0 : Convert.ToInt32(t.Rows[0][FLD_ID]);
 		}
 
+		/// <summary>新人员不能写入的原因，能写入时为 null：没有单位或科室的人员不出现在任何页面（人员按科室连接）</summary>
+		public static string PlaceError(object deptId, object secId)
+		{
+			if (None(deptId))
+				return "没有单位";
+			if (None(secId))
+				return "单位没有科室：请先在单位管理中为它增加科室";
+			return null;
+		}
+
+		private static bool None(object id)
+		{
+			return id == null || id is DBNull || id.ToString() == "" || Convert.ToInt32(id) == 0;
+		}
+
 		/// <summary>科室名称，没有时为空串</summary>
 		public string GetNameByID(int id)
 		{

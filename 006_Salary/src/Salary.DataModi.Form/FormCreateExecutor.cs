@@ -10,7 +10,7 @@ namespace Salary.DataModi.Form
 	/// <summary>
 	/// 通过界面新建对象：PrepareData 给出一个空行，AcceptData 插入；
 	/// 上级单位、单位、科室、人员类型取自运行时信息和界面的人员类型（界面有这些项目时以录入为准）；
-	/// 运行时信息没有科室时，人员归入单位的科室
+	/// 运行时信息没有科室时，人员归入单位的科室；没有单位或单位没有科室时不写入
 	/// </summary>
 	public class FormCreateExecutor : FormExecutorBase
 	{
@@ -54,6 +54,11 @@ namespace Salary.DataModi.Form
 					}
 				}
 			}
+		}
+
+		protected override string NewObjectError(DataObject obj)
+		{
+			return obj.ID == 0 && Category == DataTableCategoryEnum.Employee ? SecDS.PlaceError(obj[DataField.DeptID], obj[DataField.SecID]) : null;
 		}
 	}
 }

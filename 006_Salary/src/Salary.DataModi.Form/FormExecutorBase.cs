@@ -153,6 +153,13 @@ namespace Salary.DataModi.Form
 							continue;
 						obj[item.ItemField] = row[item.ColumnName];
 					}
+					string error = NewObjectError(obj);
+					if (error != null)
+					{
+						upd.CancelUpdate();
+						AddError(error);
+						return false;
+					}
 					obj.EndUpdate();
 					row[KeyColumn] = obj.ID;
 				}
@@ -169,6 +176,12 @@ namespace Salary.DataModi.Form
 		/// <summary>新建对象时要另外写入的值</summary>
 		protected virtual void SetNewObjectKeys(DataObject obj, DataRow row)
 		{
+		}
+
+		/// <summary>新建对象不能写入的原因（各项目已写入），能写入时为 null</summary>
+		protected virtual string NewObjectError(DataObject obj)
+		{
+			return null;
 		}
 
 		#region ICommandCaller

@@ -8,7 +8,8 @@ namespace Salary.DataModi.Import
 {
 	/// <summary>
 	/// 导入新对象：矩阵的每一行新建一个对象（人员、部门或单位）并写入各列；
-	/// 单位取自导入的单位列（没有时取运行时信息，再没有时取 dept_id 列），科室为单位的科室（有 sec_id 列时取它），人员类型为导入适用的第一个具体人员类型
+	/// 单位取自导入的单位列（没有时取运行时信息，再没有时取 dept_id 列），科室为单位的科室（有 sec_id 列时取它），人员类型为导入适用的第一个具体人员类型；
+	/// 没有单位或单位没有科室的行是错行
 	/// </summary>
 	public class ImportCreateExecutor : ImportNormalExecutor
 	{
@@ -50,6 +51,9 @@ namespace Salary.DataModi.Import
 				return;
 			obj[DataField.DeptID] = DeptID(r);
 			obj[DataField.SecID] = SecDS.UnitSection(DeptID(r), obj.Context);
+			string error = SecDS.PlaceError(obj[DataField.DeptID], obj[DataField.SecID]);
+			if (error != null)
+				throw new ApplicationException(error);
 			foreach (Salary.Common.Etype.EtypeData etype in import.ES.AllEtypes)
 			{
 				if (etype.ID > 0)
