@@ -108,7 +108,7 @@ namespace Salary.Tests
             var b = LogOn();
             var time = Time(b);
             Assert.Contains("Salary.Web.AjaxNet.DemoMethods.GetCommonFields=function", b.Html);
-            Assert.Matches("(?s)<select[^>]*DdlEnums.*?<option value=\"etype\">人员类型</option>", b.Html);   // the editor's code tables
+            Assert.Single(Regex.Matches(Regex.Match(b.Html, "(?s)<select[^>]*DdlEnums.*?</select>").Value, "<option value=\"etype\">人员类型</option>"));   // the editor's code tables, each once
             var qi = Los(Call(b, "GetQuery", "queryId", "", "time", time));
             var ext = Los(Call(b, "GetExtField", "qi", qi));
             string Demo(string method, params string[] args)

@@ -486,7 +486,7 @@ namespace Salary.Tests
         }
 
         [Fact]
-        public void EtypeDialogOpensOnTheRulesOwnTypeOnly()
+        public void EtypeDialogOpensOnTheRulesOwnTypeAndItsTreeOpensToAddAnother()
         {
             var b = LoggedOn();
             b.Get("/Rule/Formula/FormulaRuleForm.aspx?ruleid=00000000-0000-0000-0000-000000000402");   // 岗位津贴: 在职人员 only (+1)
@@ -494,6 +494,18 @@ namespace Salary.Tests
             string frame = Regex.Match(OpenDialog(b), @"document\.all\.EtypeSelectPage\.src='([^']+)'").Groups[1].Value;
             b.Get("/Common/Etype/" + frame);   // the cover's frame, beside it
             Assert.Equal("+1", Hidden(b.Html, "return_etype_string"));   // what the cover's 确定 hands back unchanged
+            // [+] on 0.全部人员 opens it, [-] shuts it (each posts Expand with the node, as the tree's toggle does)
+            for (int i = 0; i < 3; i++)
+            {
+                string toggle = Regex.Match(b.Html, @"TvEtype_Select1'\)\.value='0';document\.getElementById\('TvEtype_Command'\)\.value='Expand';[^>]*>\[([+-])\]").Groups[1].Value;
+                Assert.Equal(i % 2 == 0 ? "+" : "-", toggle);
+                Assert.Equal(i % 2 == 1, b.Html.Contains("2.离退休人员"));
+                b.Post("TvEtype_Command", "Expand", "TvEtype_Select1", "0");
+            }
+            // the icon before 2.离退休人员 adds it
+            var icon = Regex.Match(b.Html, @"onclick=""Form1\.TvEtype_Select1\.value=&#39;2&#39;; TvEtype_Command\.value=&#39;(\w+)&#39;;[^>]*>(?:<[^>]+>)+\w</font></span>2\.离退休人员");
+            b.Post("TvEtype_Command", icon.Groups[1].Value, "TvEtype_Select1", "2");
+            Assert.Equal("+1,*2", Hidden(b.Html, "return_etype_string"));
         }
 
         [Fact]

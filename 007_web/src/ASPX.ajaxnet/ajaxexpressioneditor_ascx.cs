@@ -15,6 +15,11 @@ namespace ASPX.ajaxnet
 			get { return WebApp.Web.Compilation.Runtime.RuntimeUtils.GetFullVirtualPath("AjaxNet"); }
 		}
 
+		protected override bool SupportAutoEvents
+		{
+			get { return false; }
+		}
+
 		protected override void FrameworkInitialize()
 		{
 			base.FrameworkInitialize();

@@ -10,6 +10,11 @@ namespace ASPX.rule.complex
 	/// </summary>
 	public class searchparametetable_ascx : Salary.Web.Rule.Complex.SearchParameteTable
 	{
+		protected override bool SupportAutoEvents
+		{
+			get { return false; }
+		}
+
 		protected override void FrameworkInitialize()
 		{
 			base.FrameworkInitialize();

@@ -20,6 +20,11 @@ namespace ASPX.common.field
 			return rb;
 		}
 
+		protected override bool SupportAutoEvents
+		{
+			get { return false; }
+		}
+
 		protected override void FrameworkInitialize()
 		{
 			base.FrameworkInitialize();

@@ -13,6 +13,11 @@ namespace ASPX.common.errormessage
     /// </summary>
     public class deleteerrors_ascx : DeleteErrors
     {
+		protected override bool SupportAutoEvents
+		{
+			get { return false; }
+		}
+
 		#region Web 窗体设计器生成的代码
 		override protected void FrameworkInitialize()
 		{

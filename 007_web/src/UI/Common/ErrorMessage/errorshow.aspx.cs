@@ -16,6 +16,11 @@ namespace ASPX.common.errormessage
 	{
 		protected HtmlForm Form1;
 
+		protected override bool SupportAutoEvents
+		{
+			get { return false; }
+		}
+
 		#region Web 窗体设计器生成的代码
 		override protected void FrameworkInitialize()
 		{

@@ -18,6 +18,11 @@ namespace ASPX.common.etype
 	{
 		protected HtmlForm Form1;
 
+		protected override bool SupportAutoEvents
+		{
+			get { return false; }
+		}
+
 		#region Web 窗体设计器生成的代码
 		override protected void FrameworkInitialize()
 		{
