@@ -65,6 +65,8 @@ namespace Salary.Tests
         public void ItemOpenToEveryoneStaysOpenWhenSavedUnchanged()
         {
             var b = MenuManager();
+            b.Post("TreeView1_Command", "Edit", "TreeView1_Select1", Id("菜单管理").ToString());   // an item of purview 1 (系统管理) opened first
+            b.Post("TreeView1_Command", "CancelEdit");   // 取消
             b.Post("TreeView1_Command", "Edit", "TreeView1_Select1", Id("修改密码").ToString());
             b.Post("TreeView1_Command", "Save");
             Assert.Equal(DBNull.Value, Db.Scalar("select purview_id from Menu where title='修改密码'"));

@@ -109,7 +109,7 @@ namespace Salary.Web.Menu
 				TxtUrl.Text = "";
 				TxtClientScript.Text = "";
 				DdlTarget.SelectedValue = ""; 
-				DdlPurview.SelectedValue = null;
+				DdlPurview.ClearSelection();
 				return;
 			}
 			TxtTitle.Text = node.Title;
@@ -117,10 +117,10 @@ namespace Salary.Web.Menu
 			TxtUrl.Text = node.Url;
 			TxtClientScript.Text = node.ClientScript; 
 			DdlTarget.SelectedValue = node.Target; 
-			DdlPurview.SelectedValue = null;
+			DdlPurview.ClearSelection();
 			if (node.Branch == null) {
 
-				DdlPurview.SelectedValue = null;
+				DdlPurview.ClearSelection();
 				System.Collections.BitArray pur = node.Purview;
 				bool AllCheck = true;
 				for(int i=0;i<pur.Length;i++)
