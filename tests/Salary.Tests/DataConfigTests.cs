@@ -62,6 +62,8 @@ namespace Salary.Tests
             b.Post(tree + "_Command", "Stop", tree + "_Select1", id.ToString());
             Assert.Equal("y", Db.Scalar("select stoped from etypes where etype_id=" + id));
             b.Post(tree + "_Command", "RenameOk", tree + "_Select1", id.ToString(), "TxtEtypeName", "停用后改名");   // a stopped type keeps its name
+            b.Post(tree + "_Command", "Add", tree + "_Select1", id.ToString());   // 增加子类型 on a stopped type adds nothing
+            Assert.Contains(id + ".临时聘用", b.Get("/DataConfig/EtypeManagerForm.aspx"));   // and leaves the type in the tree
             b.Post(tree + "_Command", "Stop", tree + "_Select1", id.ToString());
             Assert.Equal("n", Db.Scalar("select stoped from etypes where etype_id=" + id));
             Assert.Equal("临时聘用", Db.Scalar("select etype_name from etypes where etype_id=" + id));

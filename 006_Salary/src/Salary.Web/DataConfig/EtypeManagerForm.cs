@@ -46,7 +46,7 @@ namespace Salary.Web.DataConfig
 			Command();
 			TvEtype.DataBind();
 
-			if(TvEtype.Command.ToLower()=="add")
+			if(TvEtype.Command.ToLower()=="add" && EtypeHelper.GetEtypeData(SelectedNode).ID==-999)
 			{
 				SelectedNode.Container.RemoveNode(SelectedNode,true);
 			}
