@@ -496,6 +496,7 @@ namespace Salary.Tests
                 Assert.Contains("/DataModi/SimpleEmpBatchModiForm.aspx", b.Html);
                 b.Get("/DataModi/SimpleEmpBatchModiForm.aspx?formid=" + FormId + "&empids=9224,9225&action=批量修改");
                 Assert.Contains("身份证号", b.Html);
+                QueryPageTests.ChecksBeforePosting(b.Html);
                 b.Post("__EVENTTARGET", "TextButton1", "Input0", "", "Input1", "", "Input2", "110101198001010000");
                 for (int i = 0; i < 50 && Convert.ToInt32(Scalar("select count(*) from EmployeeFix where efc05='110101198001010000'")) < 2; i++)
                     System.Threading.Thread.Sleep(200);

@@ -132,6 +132,7 @@ namespace Salary.Tests
             {
                 var b = LogOn();
                 b.Get("/DataModi/SimpleExtInfoBatchModiForm.aspx?property=学历&empids=9207&SupplementMode=no");
+                QueryPageTests.ChecksBeforePosting(b.Html);
                 b.Post("__EVENTTARGET", "TextButton1", "Input0", "大学");
                 Assert.Equal("大学", Scalar("select group_concat(xl) from ext_学历 where emp_id=9207 and disable_date='9999-12-31'"));
             }

@@ -346,6 +346,28 @@ namespace Salary.Tests
             }
         }
 
+        /// <summary>The pages that register validateCurrentElement() (扩展信息查询, 表单批量修改, 扩展信息批量修改) get, with the runtime-info
+        /// module, PowerIsDate (a date the server reads, as yyyy-MM-dd, else '') and the check that their TextButton1 runs before it
+        /// posts: a message is shown and nothing is posted.</summary>
+        internal static void ChecksBeforePosting(string html)
+        {
+            Assert.Contains("function PowerIsDate(s)", html);
+            Assert.Contains("closest(\"#TextButton1\")?validateCurrentElement():\"\";if(m){alert(m);e.preventDefault();}", html);
+        }
+
+        [Fact]
+        public void ExtensionInfoQueryChecksADateBeforeItPosts()
+        {
+            var b = LoggedOn();
+            b.Get(Target(b.Html, @"(/Query/SimpleExtInfoQuery.aspx\?[^&]*)&#39;"));
+            b.PostBack("DDLExts", "", "DDLExts", "06工资审批表数据信息");
+            // 2026-13-45 in 执行日期: PowerIsDate gives '', the message is shown and the query is not posted
+            Assert.Contains("var vDate=PowerIsDate(Form1.all.Input6.value); if(vDate==\"\")return '执行日期必须是日期型值';", b.Html);
+            ChecksBeforePosting(b.Html);
+            b.PostBack("TextButton1", "", "Operator6", "=", "Input6", "2026-12-01");   // 20261201 typed, posted as PowerIsDate writes it back
+            Assert.Contains("window.open('DefaultFormat.aspx?", b.Html);
+        }
+
         [Fact]
         public void ReportListBuildsTheExcelReportAndDownloadsIt()
         {
