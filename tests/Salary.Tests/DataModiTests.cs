@@ -259,6 +259,47 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void AMistypedDateIsRefusedInTheGridAndInTheOnePersonFormAndAGoodOneIsSaved()
+        {
+            AddEmployee(9005, "冯五", "C005");
+            Scalar("update EmployeeFix set efd01='1990-07-01' where emp_id=9005");
+            const string form = "6f1c2a50-0000-4000-8000-0000000000d1";   // 姓名 and the date 参加工作时间
+            Scalar("insert into FormDefine values ('" + form + "','6f1c2a50-0000-4000-8000-0000000000d2','参加工作时间','姓名、参加工作时间','<Items>"
+                + "<Item field=\"emp_name\" title=\"姓名\" format=\"\" expression=\"\" readonly=\"n\" iskey=\"n\" invisible=\"n\" length=\"0\" />"
+                + "<Item field=\"efd01\" title=\"参加工作时间\" format=\"\" expression=\"\" readonly=\"n\" iskey=\"n\" invisible=\"n\" length=\"0\" /></Items>',"
+                + "'2000-01-01','9999-12-31','2000-01-01','9999-12-31')");
+            Scalar("insert into FormEtype values ('" + form + "',0,'*')");
+            Func<object> efd01 = () => Scalar("select efd01 from EmployeeFix where emp_id=9005");
+            try
+            {
+                var b = LogOn();
+                b.Get("/UIP/Task.aspx?task=多人数据修改&formid=" + form);
+                ChooseUnit(b, 1);
+                int row = Regex.Matches(Regex.Match(b.Html, @"<XML id=""Data"">.*?</XML>", RegexOptions.Singleline).Value, @"<Row a0=""([^""]*)""").Cast<Match>().TakeWhile(m => m.Groups[1].Value != "冯五").Count();
+                b.Post("__EVENTTARGET", "BtnSave", "MultiFormModule1$TxtXml", SendXml(Edited(b.Html, row, 1, "2026-13-45")));
+                Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+                Assert.Contains("参加工作时间更改失败\\n无法识别的日期：2026-13-45", b.Html);
+                Assert.Equal(new DateTime(1990, 7, 1), efd01());
+
+                b.Get("/UIP/Task.aspx?task=单人数据修改&form=" + form);
+                ChooseUnit(b, 1);
+                b.PostBack(Regex.Match(b.Html, @"__doPostBack\((?:'|&#39;)([^'&]*EmpListModule1\$DLName\$[^'&]*)(?:'|&#39;)[^>]*>冯五<").Groups[1].Value);
+                b.Post("__EVENTTARGET", "SingleFormModule1$BtnOk", "TxtXml", SendXml("<Data><r a0=\"冯五\" a1=\"2026-13-45\"/></Data>"));
+                Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+                Assert.Contains("参加工作时间更改失败\\n无法识别的日期：2026-13-45", b.Html);
+                Assert.Equal(new DateTime(1990, 7, 1), efd01());
+                b.Post("__EVENTTARGET", "SingleFormModule1$BtnOk", "TxtXml", SendXml("<Data><r a0=\"冯五\" a1=\"20010901\"/></Data>"));
+                Assert.Equal(new DateTime(2001, 9, 1), efd01());
+            }
+            finally
+            {
+                RemoveEmployee(9005);
+                Scalar("delete from FormDefine where form_id='" + form + "'");
+                Scalar("delete from FormEtype where form_id='" + form + "'");
+            }
+        }
+
+        [Fact]
         public void EmployeeIsCreatedThroughAFormInTheChosenUnit()
         {
             var b = LogOn();

@@ -609,6 +609,8 @@ namespace Salary.Web.DataModi
 					return false;
 				}
 
+				try
+				{
 				// 克隆
 				DataSet ds=new DataSet();
 				ds.Tables.Add(_Row.Table.Clone());
@@ -636,8 +638,6 @@ namespace Salary.Web.DataModi
 
                 ds.Tables[0].Rows.Add(newRow);
 
-				try
-				{
                     if (executor.AcceptData(ds,eif.DocumentElement))
                     {
                         _Row.ItemArray = newRow.ItemArray;

@@ -432,7 +432,7 @@ namespace Salary.Common.Field
             {
                 if (v == "" || v == null)
                     return null;
-                if (format != null && format != string.Empty)
+                if (format != null && format != string.Empty && Fetch.Common.DateFormat.Format(v, format) != Fetch.Common.DateFormat.ErrorDate())
                 {
                     return Fetch.Common.DateFormat.Format(v, format);
                 }
