@@ -384,6 +384,14 @@ CREATE TABLE param_10017_10017 LIKE param_47_45; CREATE TABLE param_10018_10018 
 CREATE TABLE param_10021_10021 LIKE param_47_45; CREATE TABLE param_10022_10022 LIKE param_47_45; CREATE TABLE param_10023_10023 LIKE param_47_45; CREATE TABLE param_10024_10024 LIKE param_47_45;
 CREATE TABLE param_10025_10025 LIKE param_47_45; CREATE TABLE param_10026_10026 LIKE param_47_45; CREATE TABLE param_10027_10027 LIKE param_47_45; CREATE TABLE param_10028_10028 LIKE param_47_45;
 CREATE TABLE param_10029_10029 LIKE param_47_45; CREATE TABLE param_10030_10030 LIKE param_47_45; CREATE TABLE param_10031_10031 LIKE param_47_45; CREATE TABLE param_10032_10032 LIKE param_47_45;
+-- The standards XZBTXXEditForm (岗位津贴种类 → 补贴设置) links to from a 行政其他补贴 row (param div 88): 140-143, plainest form as above.
+INSERT INTO ParamDiv VALUES (88, '行政其他补贴', 'c', 'n', '');
+INSERT INTO Parameter VALUES (140, '行政公务员其他补贴金额标准', '行政补贴'), (141, '行政技术工人其他补贴金额标准', '行政补贴'),
+  (142, '行政普通工人其他补贴金额标准', '行政补贴'), (143, '行政新参加人员其他补贴金额标准', '行政补贴');
+INSERT INTO ParameterDiv SELECT seq, 1, 88 FROM seq_140_to_143;
+INSERT INTO ParameterVal SELECT seq, 1, '标准', 'a', '', 0 FROM seq_140_to_143;
+INSERT INTO ParameterInstance SELECT seq, seq, '2000-01-01', CONCAT('param_', seq, '_', seq), '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31' FROM seq_140_to_143;
+CREATE TABLE param_140_140 LIKE param_47_45; CREATE TABLE param_141_141 LIKE param_47_45; CREATE TABLE param_142_142 LIKE param_47_45; CREATE TABLE param_143_143 LIKE param_47_45;
 -- The department field NewSYBTDeptEditForm reads and sets by its title (0 = not set)
 INSERT INTO FldConfig (fld_name, fld_stitle, fld_inuse, fld_table, fld_type, etype, bgn_date, end_date, implement_date, disable_date)
   VALUES ('dun06', '事业补贴种类', 'y', 'du', 'n', 0, '2000-01-01', '9999-12-31', '2000-01-01', '9999-12-31');

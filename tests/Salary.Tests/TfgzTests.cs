@@ -72,15 +72,30 @@ namespace Salary.Tests
         }
 
         [Fact]
-        public void XZSubsidyScaleIsAddedFromItsType()
+        public void XZSubsidyScaleIsAddedFromItsTypeAndItsStandardsOpen()
         {
             var b = LoggedOn();
             b.Get(Url("岗位津贴种类"));
             b.PostBack("dgrItems$ctl01$Textbutton3");
             Assert.Equal("/Special/TFGZ/XZBTXXEditForm.aspx", b.Location.AbsolutePath);
             b.PostBack("BtnNew");
-            b.PostBack("DgScale$ctl02$lbtOK", "", "DgScale$ctl02$TxtDisp", "通讯补贴", "DgScale$ctl02$DdlistType", "行政物价性补贴");
-            Assert.Equal(1, Convert.ToInt32(Db.Scalar("select param_expression_value1 from ParamDivScale where param_div_id=43 and scale_disp='通讯补贴'")));
+            b.PostBack("DgScale$ctl02$lbtOK", "", "DgScale$ctl02$TxtDisp", "通讯补贴", "DgScale$ctl02$DdlistType", "行政其他补贴");
+            Assert.Equal(1, Convert.ToInt32(Db.Scalar("select param_expression_value1 from ParamDivScale where param_div_id=88 and scale_disp='通讯补贴'")));
+            StandardsOpen(b, "DgScale$ctl02$", ("lbtGWY", "行政公务员其他补贴金额标准"), ("lbtJG", "行政技术工人其他补贴金额标准"), ("lbtPG", "行政普通工人其他补贴金额标准"), ("lbtXCJ", "行政新参加人员其他补贴金额标准"));
+        }
+
+        /// <summary>Each standard link of a scale row opens its standard in the dialog the page writes.</summary>
+        static void StandardsOpen(Browser b, string row, params (string link, string name)[] links)
+        {
+            string page = b.Location.PathAndQuery;
+            foreach (var (link, name) in links)
+            {
+                b.Get(page);   // the opener, under the dialog each link opens
+                b.PostBack(row + link);
+                b.Get(System.Text.RegularExpressions.Regex.Match(b.Html, @"showModalDialog\('([^']*)'").Groups[1].Value);
+                Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+                Assert.Contains(name, b.Html);
+            }
         }
 
         [Fact]
@@ -163,15 +178,7 @@ namespace Salary.Tests
             b.PostBack("BtnNew");
             b.PostBack("DgScale$ctl01$lbtOK", "", "DgScale$ctl01$TxtDisp", "住房补贴", "DgScale$ctl01$DdlistType", "事业福利性补贴");
             Assert.Equal(1, Convert.ToInt32(Db.Scalar("select param_expression_value1 from ParamDivScale where param_div_id=1003 and scale_disp='住房补贴'")));
-            string page = b.Location.PathAndQuery;
-            foreach (var (link, name) in new[] { ("lbtGL", "事业管理人员福利性补贴标准"), ("lbtZJ", "事业专业技术人员福利性补贴标准"), ("lbtJG", "事业技术工人福利性补贴标准"), ("lbtPG", "事业普通工人福利性补贴标准") })
-            {
-                b.Get(page);   // the opener, under the dialog each link opens
-                b.PostBack("DgScale$ctl01$" + link);
-                b.Get(System.Text.RegularExpressions.Regex.Match(b.Html, @"showModalDialog\('([^']*)'").Groups[1].Value);
-                Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
-                Assert.Contains(name, b.Html);
-            }
+            StandardsOpen(b, "DgScale$ctl01$", ("lbtGL", "事业管理人员福利性补贴标准"), ("lbtZJ", "事业专业技术人员福利性补贴标准"), ("lbtJG", "事业技术工人福利性补贴标准"), ("lbtPG", "事业普通工人福利性补贴标准"));
         }
 
         [Fact]
