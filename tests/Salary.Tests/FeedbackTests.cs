@@ -64,6 +64,14 @@ namespace Salary.Tests
             a.PostBack(U(a, "BtnAccept"));
             Assert.Contains("接收成功", a.Html);
             Assert.Equal("9.9", Db.Scalar("select parameter_value from ApplicationParameter where parameter_name='版本'"));
+            // the answer's script logs off at the address it builds on ApplicationRootPath, which a script on the page defines
+            var root = Regex.Match(a.Html, @"var ApplicationRootPath=""([^""]*)"";");
+            Assert.True(root.Success, "the page defines ApplicationRootPath");
+            a.Get(root.Groups[1].Value + "/"
+                + Regex.Match(a.Html, @"接收成功！请重新登录系统。'\);window\.open\(ApplicationRootPath\+'/([^']*)','_self'\)").Groups[1].Value);
+            a.Get("/default.aspx");
+            Assert.Contains("logon.aspx", a.Location.AbsolutePath);
+            Assert.True(a.LogOn("admin", "admin"));
             Assert.Contains("交换来的菜单", a.Get("/default.aspx"));   // the menu is loaded again after the accept (ResetCache)
             Db.Scalar("delete from Menu where menu_id=9902");
         }

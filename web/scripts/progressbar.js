@@ -11,7 +11,7 @@
 	}
 	function poll() {
 		var x = new XMLHttpRequest();
-		x.open("GET", (window.__RootPath || "") + "/Common/GetBackgroupTaskState.aspx?taskid=" + backgroundTaskId + "&_=" + new Date().getTime(), true);
+		x.open("GET", (window.ApplicationRootPath || "") + "/Common/GetBackgroupTaskState.aspx?taskid=" + backgroundTaskId + "&_=" + new Date().getTime(), true);
 		x.onreadystatechange = function () {
 			if (x.readyState != 4) return;
 			var d = x.responseXML, state = text(d, "State"), div = document.querySelector("[id$=MainDiv]");

@@ -32,11 +32,11 @@ namespace Fetch.Common
 				"<link rel=\"stylesheet\" type=\"text/css\" href=\"" + Url(page, url) + "\" />\n");
 		}
 
-		/// <summary>客户端变量 __RootPath 为应用根路径，脚本以它拼接地址。</summary>
+		/// <summary>客户端变量 ApplicationRootPath 为应用根路径（ConfigExchangeForm 等页面的脚本读它），脚本以它拼接地址。</summary>
 		public static void RegistRootPath(Page page)
 		{
 			page.ClientScript.RegisterClientScriptBlock(typeof(WebPowerTools), "RootPath",
-				"<script type=\"text/javascript\">var __RootPath=\"" + Root(page) + "\";</script>\n");
+				"<script type=\"text/javascript\">var ApplicationRootPath=\"" + Root(page) + "\";</script>\n");
 		}
 
 		public static void SetWindowTitle(Page page, string title)

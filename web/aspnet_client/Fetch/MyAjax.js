@@ -28,7 +28,7 @@ MyAjax.prototype.Command = function (cmd, param, wait) {
 	var self = this;
 	var url = this.url + encodeURIComponent(cmd) + "&Param=" + encodeURIComponent(param == null ? "" : param) +
 		"&MyAjaxKey=" + encodeURIComponent(this.myAjaxKey) + "&_=" + new Date().getTime();
-	if (window.__RootPath && url.charAt(0) == "/" && url.indexOf(window.__RootPath + "/") != 0) url = window.__RootPath + url;
+	if (window.ApplicationRootPath && url.charAt(0) == "/" && url.indexOf(window.ApplicationRootPath + "/") != 0) url = window.ApplicationRootPath + url;
 	if (wait) DispWait(wait);
 	var x = new XMLHttpRequest();
 	x.open("GET", url, true);
@@ -87,4 +87,4 @@ MyAjax.OpenDialog = function (url, param, ajaxName, returnCommand, wait) {
 		if (rv !== undefined && rv !== null && ajax) ajax.Command(returnCommand, rv, wait);
 	});
 };
-document.write('<script type="text/javascript" src="' + (window.__RootPath || "") + '/aspnet_client/Fetch/Dialog.js"></' + 'script>');
+document.write('<script type="text/javascript" src="' + (window.ApplicationRootPath || "") + '/aspnet_client/Fetch/Dialog.js"></' + 'script>');
