@@ -342,10 +342,12 @@ namespace Fetch.WebControls
 				WebControl item = new WebControl(HtmlTextWriterTag.Span);
 				item.ID = "i" + (counter++);
 				string click = ClientOnClick;
+				// 页面的 Drawer 画在节点里的控件（如勾选框）的点击是那个控件自己的，不再是节点的点击
+				string own = "var c=event.target.closest('input,select,textarea,button,a');if(c&&this.contains(c))return;";
 				if (click != null && click != "")
-					item.Attributes["onclick"] = set + "with(Fetch_TreeView_Scope('" + cid + "')){" + click + "}";
+					item.Attributes["onclick"] = own + set + "with(Fetch_TreeView_Scope('" + cid + "')){" + click + "}";
 				else
-					item.Attributes["onclick"] = set + "document.getElementById('" + cid + "_Command').value='Select';Fetch_TreeView_Submit('" + cid + "');";
+					item.Attributes["onclick"] = own + set + "document.getElementById('" + cid + "_Command').value='Select';Fetch_TreeView_Submit('" + cid + "');";
 				if (menu != null && menu != "")
 					item.Attributes["oncontextmenu"] = set + "return Fetch_WebMenu_Show('" + menu + "',event);";
 				item.Style["cursor"] = "pointer";

@@ -44,12 +44,16 @@ namespace Salary.Tests
                 b.Post(tree + "_Command", "Expand", tree + "_Select1", Key(b, pick[0]));
                 page = b.Html;
                 at = b.Location;
-                b.Get(Regex.Match(page, @"__myAjax\.url=""([^""]*)""").Groups[1].Value + "select&Param="   // the box's click, through MyAjax
-                    + Regex.Match(page, @"Command\(&#39;select&#39;,&#39;(\d+)&#39;[^>]*/>" + pick[1] + "<").Groups[1].Value
+                string box = Regex.Match(page, @"Command\(&#39;select&#39;,&#39;(\d+)&#39;[^>]*/>" + pick[1] + "<").Groups[1].Value;
+                b.Get(Regex.Match(page, @"__myAjax\.url=""([^""]*)""").Groups[1].Value + "select&Param=" + box   // the box's click, through MyAjax
                     + "&MyAjaxKey=" + Regex.Match(page, @"myAjaxKey='([^']+)'").Groups[1].Value);
                 Assert.Contains("success", b.Html);
                 b.Html = page;
                 b.Location = at;
+                // the click goes on to the tree node the box is drawn in, which posts Select unless it leaves a box's click to the box
+                string node = System.Net.WebUtility.HtmlDecode(Regex.Match(page, @"onclick=""([^""]*)""[^>]*><input[^>]*Command\(&#39;select&#39;,&#39;" + box + "&#39;").Groups[1].Value);
+                if (!node.StartsWith("var c=event.target.closest('input,") || !node.Contains("if(c&&this.contains(c))return;"))
+                    b.Post(tree + "_Command", "Select", tree + "_Select1", Key(b, pick[1]));
             }
             string version = (string)Db.Scalar("select parameter_value from ApplicationParameter where parameter_name='版本'");
             byte[] bag = b.PostBytes("__EVENTTARGET", U(b, "BtnSave"), U(b, "TxtVersion"), "9.9", U(b, "TxtNeedVersion"), version);
@@ -60,7 +64,7 @@ namespace Salary.Tests
             Assert.True(a.LogOn("admin", "admin"));
             a.Get("/Feedback/ConfigExchangeForm.aspx?Mode=Accept");
             a.PostFile(U(a, "InputFile"), "bag.exchange", bag, U(a, "Button1"), "读取");
-            Assert.Contains("工资上报", a.Html);
+            Assert.Matches("(?s)/>上报格式<.*/>菜单<", a.Html);   // the bag holds both ticked groups: 工资上报 of 上报格式 and the menu entry
             a.PostBack(U(a, "BtnAccept"));
             Assert.Contains("接收成功", a.Html);
             Assert.Equal("9.9", Db.Scalar("select parameter_value from ApplicationParameter where parameter_name='版本'"));
