@@ -368,6 +368,30 @@ namespace Salary.Tests
             Assert.Contains("window.open('DefaultFormat.aspx?", b.Html);
         }
 
+        /// <summary>The runtime-info module's person boxes, 全选 and dialogs send their commands to the module's own MyAjax object.</summary>
+        [Fact]
+        public void ExtensionInfoQueryTicksAPersonThroughTheModulesObject()
+        {
+            var b = LoggedOn();
+            string page = b.Get(Target(b.Html, @"(/Query/SimpleExtInfoQuery.aspx\?[^&]*)&#39;"));
+            // a command sent by the MyAjax object an answer names: the page must make that object
+            Func<string, string, string, string> send = (ajax, command, param) => System.Net.WebUtility.HtmlDecode(b.Get(
+                Target(page, "var " + ajax + @"=new MyAjax\(""\w+""\);\s*" + ajax + @"\.url=""([^""]+)""") + command + "&Param=" + Uri.EscapeDataString(param)
+                + "&MyAjaxKey=" + Target(page, ajax + @"\.myAjaxKey='([^']+)'")));
+            const string module = "__RuntimeInfoModule_myAjax";   // the module's start-up script makes it and sends Init, its buttons send through it
+            string list = send(module, "Init", "");
+            string all = Target(list, @"id=""CheckAll"" type=""checkbox"" onclick=""(\w+)\.Command\(&#39;CheckAll&#39;");
+            Assert.Contains("success", send(all, "CheckAll", "false"));
+            var row = Regex.Match(list, @"cell\.innerText='张三';.*?onclick='(\w+)\.Command\(\\""CheckOne\\"",\\""(\d+)\|");
+            Assert.Contains("已选1人", send(row.Groups[1].Value, "CheckOne", row.Groups[2].Value + "|true"));   // 张三's box ticked
+            // the dialogs (the condition editor cancelled, the unit tree giving 人事处) hand their value to the object id as the command arg
+            foreach (var dialog in new[] { new[] { "Condition", "Cancel", "success" }, new[] { "MultiDepartment", "2", "人事处" } })
+            {
+                var open = Regex.Match(send(module, dialog[0], ""), @"<a t=""dialog"" id=""(\w+)"" arg=""(\w+)");
+                Assert.Contains(dialog[2], send(open.Groups[1].Value, open.Groups[2].Value, dialog[1]));
+            }
+        }
+
         [Fact]
         public void ReportListBuildsTheExcelReportAndDownloadsIt()
         {

@@ -53,7 +53,6 @@ namespace Fetch.Common
 		private string _message = "";
 		private string _detail = "";
 		private ArrayList _actions = new ArrayList();
-		private string _clientControlID = "__myAjax";
 
 		public MyAjajHelper(IMyAjaxCaller caller, string tempDir)
 		{
@@ -90,11 +89,11 @@ namespace Fetch.Common
 			set { _state[key] = value; }
 		}
 
-		/// <summary>客户端 MyAjax 对象的变量名。</summary>
+		/// <summary>客户端 MyAjax 对象的变量名；存在会话状态里，Behind 页面以同一名称回答。</summary>
 		public string ClientControlID
 		{
-			get { return _clientControlID; }
-			set { _clientControlID = value; }
+			get { object o = _state["ClientControlID"]; return o == null ? "__myAjax" : (string)o; }
+			set { _state["ClientControlID"] = value; }
 		}
 
 		public string TempDir
