@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -391,11 +393,38 @@ namespace Salary.Tests
             b.Get("/Special/TFGZ/ActionAfterUpdateExeForm.aspx?empid=1&Action=退休");   // an operation that writes a log
             b.Get("/Common/ExeInfoBrowser.aspx");
             b.Post("BtnSearch", "搜索");
-            var row = Regex.Match(b.Html, @"__doPostBack\((?:'|&#39;)(dgRoles[^'&]*TextButton1)").Groups[1].Value;
-            b.PostBack(row);
-            Assert.Equal("/Common/ExeinfoDisplay.aspx", b.Location.AbsolutePath);
-            Assert.Contains("<li>数据修改记录,系统管理员,", b.Html);
-            Assert.Matches("<li>数据修改记录,系统管理员,[^<]*<ul><li>", b.Html);   // the operation's own lines under it
+            // the list gives the time to the minute: the operation is among the first rows, with the other tests' logs of that minute
+            var rows = Regex.Matches(b.Html, @"__doPostBack\((?:'|&#39;)(dgRoles[^'&]*TextButton1)").Cast<Match>().Select(m => m.Groups[1].Value).Take(10).ToList();
+            Assert.Contains(rows, row =>
+            {
+                b.Get("/Common/ExeInfoBrowser.aspx");
+                b.Post("BtnSearch", "搜索");
+                b.PostBack(row);
+                Assert.Equal("/Common/ExeinfoDisplay.aspx", b.Location.AbsolutePath);
+                return Regex.IsMatch(b.Html, "<li>数据修改记录,系统管理员,[^<]*<ul><li>");   // the operation's own lines under it
+            });
+        }
+
+        [Fact]
+        public void ExecutionLogListsTheAfternoonBeforeTheMorning()
+        {
+            string day = System.IO.Path.Combine(site.Root, "SalaryApplicationFiles/ExecuteInformation/2026-11-02");
+            System.IO.Directory.CreateDirectory(day);
+            string morning = System.IO.Path.Combine(day, Guid.NewGuid().ToString()), afternoon = System.IO.Path.Combine(day, Guid.NewGuid().ToString());
+            System.IO.File.WriteAllText(morning, "<?xml version=\"1.0\" encoding=\"utf-8\"?><ExecuteInfo Message=\"上午\" Executor=\"上午的人\" ExecutorID=\"admin\" ExecuteDate=\"2026-11-02 11:00:00Z\" />");
+            System.IO.File.WriteAllText(afternoon, "<?xml version=\"1.0\" encoding=\"utf-8\"?><ExecuteInfo Message=\"下午\" Executor=\"下午的人\" ExecutorID=\"admin\" ExecuteDate=\"2026-11-02 13:00:00Z\" />");
+            try
+            {
+                var b = LoggedOn();
+                b.Get("/Common/ExeInfoBrowser.aspx");
+                b.Post("BtnSearch", "搜索");
+                Assert.True(b.Html.IndexOf("下午的人") >= 0 && b.Html.IndexOf("下午的人") < b.Html.IndexOf("上午的人"), "newest first");
+            }
+            finally
+            {
+                System.IO.File.Delete(morning);
+                System.IO.File.Delete(afternoon);
+            }
         }
 
         [Fact]

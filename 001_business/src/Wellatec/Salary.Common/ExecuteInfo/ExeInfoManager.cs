@@ -341,7 +341,7 @@ namespace Salary.Common.ExecuteInfo
 					string InfoName = file.Replace(temp + "/","");
 					InfoName = InfoName.Replace(Fetch.Common.DateFormat.Format(modiDate,"yyyy-MM-dd") + "/","");
 					ed.InfoName = InfoName;
-					sortlist.Add(Fetch.Common.DateFormat.Format(modiDate,"yyyy-MM-dd hh:mm") + InfoName,ed);
+					sortlist.Add(Fetch.Common.DateFormat.Format(modiDate,"yyyy-MM-dd HH:mm") + InfoName,ed);
 				}
 
 			}
