@@ -189,10 +189,13 @@ namespace Salary.Tests
             Db.Scalar($"create table copy_RuleVersion as select * from RuleVersion where rule_id='{CustomerCode}'");
             try
             {
+                b.PostBack("BtnEtype");   // the etype dialog returns 在职人员 and 离退休人员
+                b.PostBack("ModalDialog1", "", "ModalDialog1_ReturnValue", "+1,+2");
                 b.Post("__EVENTTARGET", "BtnSave", "TxtClass", "SYZZCodeRule", "TimeModule1$LblBgnDate", "20261201", "TimeModule1$LblImplementDate", "20261201");
                 Assert.Equal("SYZZCodeRule", Regex.Match((string)Db.Scalar($"select detail from RuleVersion where rule_id='{CustomerCode}' and bgn_date='2026-12-01' and disable_date='9999-12-31'"), "class=\"([^\"]*)\"").Groups[1].Value);
+                Assert.Equal("+1,+2", Db.Scalar($"select group_concat(style, etype_id order by etype_id) from RuleEtype where rule_id='{CustomerCode}'"));
             }
-            finally { Db.Scalar($"delete from RuleVersion where rule_id='{CustomerCode}'; insert into RuleVersion select * from copy_RuleVersion; drop table copy_RuleVersion"); }
+            finally { Db.Scalar($"delete from RuleEtype where rule_id='{CustomerCode}'; delete from RuleEtypeDetail where rule_id='{CustomerCode}'; delete from RuleVersion where rule_id='{CustomerCode}'; insert into RuleVersion select * from copy_RuleVersion; drop table copy_RuleVersion"); }
         }
 
         [Fact]
@@ -233,6 +236,16 @@ namespace Salary.Tests
             b.Get("/Rule/ExtProperty/ExtPropertyRuleForm.aspx");
             Assert.Contains("新增计算方法", b.Html);
             Assert.Contains("学历", b.Html);   // the extension tables to read from
+        }
+
+        [Fact]
+        public void ComplexRuleTablePickerListsEachTableOnceWhenOpenedAgain()
+        {
+            var b = LoggedOn();
+            b.Get("/Rule/Complex/ComplexRuleForm.aspx");
+            b.PostBack("BtnAddTable");
+            b.PostBack("BtnAddTable");
+            Assert.Single(Regex.Matches(Regex.Match(b.Html, "(?s)<select[^>]*SearchParameteTable1\\$lbTables.*?</select>").Value, "<option[^>]*value=\"1\">"));
         }
 
         [Fact]

@@ -440,7 +440,7 @@ namespace Salary.Web.Rule.Code
             WebContext context = new WebContext(this);
 
             
-            EtypeSelection etypeSelection = new EtypeSelection(_Code.Rule, context);
+            EtypeSelection etypeSelection = new EtypeSelection(_Code.Rule, ModalDialog1.ReturnValue);
              ViewState["Code"] = _Code;
 
             DFM = new DataFieldManager(_Code.Rule.ES, new TimeScope(_Code), context);

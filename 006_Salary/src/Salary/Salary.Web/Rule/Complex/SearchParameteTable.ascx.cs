@@ -78,6 +78,7 @@ namespace Salary.Web.Rule.Complex
 			this.TxtAlias.Text="";
 			this.TxtName.Text="";
 			Parameter[] paraTab = ParameterDataAccess.List(context);
+			lbTables.Items.Clear();
 			for(int i=0;i<paraTab.Length;i++)
 			{
 				lbTables.Items.Add(new System.Web.UI.WebControls.ListItem(paraTab[i].Name,paraTab[i].ID.ToString()));
