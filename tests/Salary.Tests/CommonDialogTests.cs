@@ -419,6 +419,7 @@ namespace Salary.Tests
                 b.Get("/Common/ExeInfoBrowser.aspx");
                 b.Post("BtnSearch", "搜索");
                 Assert.True(b.Html.IndexOf("下午的人") >= 0 && b.Html.IndexOf("下午的人") < b.Html.IndexOf("上午的人"), "newest first");
+                Assert.Contains(">2026-11-2 13:00<", b.Html);   // labelled on the 24-hour clock
             }
             finally
             {

@@ -160,7 +160,7 @@ namespace Salary.Common.ExecuteInfo
 					eid.ModiDate = date;
 					eid.InfoName = exeInfoname;
 					//最后装载如SortedList，
-					list.Add(Fetch.Common.DateFormat.Format(date,"yyyy-MM-dd hh:mm")+exeInfoname,eid);
+					list.Add(Fetch.Common.DateFormat.Format(date,"yyyy-MM-dd HH:mm")+exeInfoname,eid);
 				}
 			}
 			EIData[] eidata = new EIData[list.Count];

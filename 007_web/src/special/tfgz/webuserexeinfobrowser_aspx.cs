@@ -326,7 +326,7 @@ namespace ASPX.special.tfgz {
             Fetch.WebControls.TextButton target;
             target = ((Fetch.WebControls.TextButton)(sender));
             Container = ((System.Web.UI.WebControls.DataGridItem)(((System.Web.UI.Control)(target)).BindingContainer));
-            ((System.Web.UI.WebControls.LinkButton)(target)).Text = System.Convert.ToString(Fetch.Common.DateFormat.Format(((System.DateTime)(System.Web.UI.DataBinder.Eval(Container, "DataItem.ModiDate"))), "yyyy-M-d hh:mm"));
+            ((System.Web.UI.WebControls.LinkButton)(target)).Text = System.Convert.ToString(Fetch.Common.DateFormat.Format(((System.DateTime)(System.Web.UI.DataBinder.Eval(Container, "DataItem.ModiDate"))), "yyyy-M-d HH:mm"));
         }
         
         private void @__BuildControl__control13(System.Web.UI.Control @__ctrl) {

@@ -231,7 +231,7 @@ namespace ASPX.common
 			Fetch.WebControls.TextButton button = (Fetch.WebControls.TextButton)sender;
 			DataGridItem item = (DataGridItem)button.BindingContainer;
 			DateTime modiDate = (DateTime)DataBinder.Eval(item, "DataItem.ModiDate");
-			button.Text = Convert.ToString(DateFormat.Format(modiDate, "yyyy-M-d hh:mm"));
+			button.Text = Convert.ToString(DateFormat.Format(modiDate, "yyyy-M-d HH:mm"));
 		}
 		#endregion
 	}
