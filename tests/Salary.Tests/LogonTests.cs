@@ -36,9 +36,14 @@ namespace Salary.Tests
         {
             var b = site.NewBrowser();
             Assert.True(b.LogOn("admin", "admin"));
+            string page = b.Get("/Common/ExeInfoBrowser.aspx"); var at = b.Location;
             b.Get("/secure/logoff.aspx");
             b.Get("/Menu/MenuManagerForm.aspx");
             Assert.Contains("logon.aspx", b.Location.AbsolutePath);
+            b.Html = page; b.Location = at;
+            b.Post("BtnSearch", "搜索");   // a page left open: the master page sends its post with no session to the start page
+            Assert.Equal("/default.htm", b.Location.AbsolutePath);
+            Assert.Contains("/secure/logon.aspx", b.Html);
         }
 
         [Fact]

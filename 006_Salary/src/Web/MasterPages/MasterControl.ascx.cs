@@ -85,7 +85,7 @@ namespace Salary.Web.MasterPages
 			string url ;   
 			if(obj==null) {
 				System.Web.Security.FormsAuthentication.SignOut();
-				url = Page.Request.ApplicationPath.TrimEnd('/') +"/Default.htm?ReturnUrl=" + Request.Path;
+				url = Page.Request.ApplicationPath.TrimEnd('/') +"/default.htm?ReturnUrl=" + Request.Path;
 				Page.Response.Redirect(url,true); 
 				return;
 			}

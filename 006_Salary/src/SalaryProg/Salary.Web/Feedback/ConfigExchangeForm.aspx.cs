@@ -461,7 +461,7 @@ namespace Salary.Web.Feedback
 				}
 				else
 				{
-					this.Page.RegisterStartupScript("zzzzRestartApplication","<script>alert('正常接收，有部分接收工作将在系统重启时继续执行。请重新登录系统。');window.open(ApplicationRootPath+'/Default.htm','_self');</script>");
+					this.Page.RegisterStartupScript("zzzzRestartApplication","<script>alert('正常接收，有部分接收工作将在系统重启时继续执行。请重新登录系统。');window.open(ApplicationRootPath+'/default.htm','_self');</script>");
 				}
 			}
 			else
