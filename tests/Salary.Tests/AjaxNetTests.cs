@@ -81,7 +81,8 @@ namespace Salary.Tests
             var time = Time(b);
             // 版本 shows VersionDiv with the version fields, 设置时间 runs SetVersion(), 生成命令 GetCommandLine()
             Assert.Matches("(?s)<div id=\"VersionDiv\"[^>]*>(?:(?!</div>).)*id=\"ImageButton1\"(?:(?!</div>).)*id=\"DropDownList2\"(?:(?!</div>).)*id=\"TxtEndDate\"", b.Html);
-            Assert.Contains("function SetVersion(){", b.Html);
+            Assert.Contains("\n return SetVersion()!=null;}\nfunction SetVersion(){return Q(", b.Html);   // Save stops where the version is refused
+            Assert.Contains("$('TxtBgnDate').value=M(i[2]);$('TxtEndDate').value=M(i[3]);", b.Html);   // Show() fills the months GetQueryInfo gives
             var command = Regex.Match(b.Html, @"function GetCommandLine\(\)\{.*?'([^']*)'\+queryId").Groups[1].Value;
 
             var qi = Los(Call(b, "GetQuery", "queryId", "", "time", time));
@@ -96,6 +97,7 @@ namespace Salary.Tests
             Assert.Equal(3, Convert.ToInt32(row[0]));
             Assert.Equal(new DateTime(2026, 1, 1), row[1]);
             Assert.Equal(new DateTime(2026, 12, 1), row[2]);
+            Assert.Contains(",3,new Date(2026,0,1,0,0,0),new Date(2026,11,1,0,0,0),", Call(b, "GetQueryInfo", "qi", Los(Call(b, "GetQuery", "queryId", id, "time", time))));
 
             b.Get(command + id);
             Assert.EndsWith("/Query/DefaultFormat.aspx", b.Location.AbsolutePath);
