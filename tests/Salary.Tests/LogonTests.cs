@@ -24,6 +24,18 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void PagesAndScriptsNameTheirUtf8Charset()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            foreach (var path in new[] { "/secure/logon.aspx", "/AjaxNet/default.aspx", "/aspnet_client/Fetch/Dialog.js" })
+            {
+                b.Get(path);
+                Assert.Equal("utf-8", b.ContentType?.CharSet);
+            }
+        }
+
+        [Fact]
         public void WrongPasswordIsRefused()
         {
             var b = site.NewBrowser();

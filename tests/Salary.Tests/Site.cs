@@ -38,7 +38,7 @@ namespace Salary.Tests
             File.WriteAllText(Path.Combine(run, "nginx.conf"), $@"daemon off; master_process off; pid {run}/nginx.pid; error_log {run}/error.log;
 events {{}}
 http {{ access_log off; client_body_temp_path {run};
-  server {{ listen 127.0.0.1:{port}; root {root}/web;
+  server {{ listen 127.0.0.1:{port}; charset utf-8; root {root}/web;
     location / {{ include /etc/nginx/fastcgi_params; fastcgi_param SCRIPT_FILENAME $document_root$fastcgi_script_name;
       fastcgi_param PATH_INFO """"; fastcgi_pass 127.0.0.1:{fcgi}; fastcgi_read_timeout 300; }} }} }}");
             Start("fastcgi-mono-server4", $"/applications=/:{root}/web /socket=tcp:127.0.0.1:{fcgi}", root + "/web");
@@ -92,7 +92,7 @@ http {{ access_log off; client_body_temp_path {run};
         public string Html = "";
         public Uri Location;
         public HttpStatusCode Status;
-        /// <summary>The content type (with its charset) of the last download taken with <see cref="PostBytes"/>.</summary>
+        /// <summary>The content type (with its charset) of the last page or download.</summary>
         public System.Net.Http.Headers.MediaTypeHeaderValue ContentType;
 
         public Browser(string site)
@@ -181,6 +181,7 @@ http {{ access_log off; client_body_temp_path {run};
             var r = http.SendAsync(m).Result;
             Location = r.RequestMessage.RequestUri;
             Status = r.StatusCode;
+            ContentType = r.Content.Headers.ContentType;
             Html = r.Content.ReadAsStringAsync().Result;
             return Html;
         }
