@@ -357,7 +357,9 @@ namespace Salary.Common.Field
 					_FixFields.Add (SecName) ;
 					_FixFields.Add (SecPassword) ;
 					_FixFields.Add (SuperSection) ;
-					_FixFields.Add (SuperSection) ;
+					_FixFields.Add (EtypeID) ;
+					_FixFields.Add (EtypeName) ;
+					_FixFields.Add (SalaryDate) ;
 				}
 				return _FixFields; 
 			}
@@ -745,7 +747,7 @@ namespace Salary.Common.Field
 
 		public override int GetHashCode ()
 		{
-			return base.GetHashCode ();
+			return (FieldName == null) ? 0 : FieldName.GetHashCode ();
 		}
 		#endregion
 	}
