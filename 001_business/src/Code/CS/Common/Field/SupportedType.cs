@@ -254,7 +254,7 @@ namespace Salary.Common.Field
 
 		public bool Compatible(string typeName)
 		{
-			switch (_Type.FullName)
+			switch (FullName)
 			{
 				case "System.String":
 					if (typeName == "System.Char")
@@ -411,7 +411,7 @@ namespace Salary.Common.Field
 				if(Fetch.Common.PowerTools.IsDecimal(v))
 					return decimal.Parse(v);
 				else
-					return 0;
+					return 0m;
 			}
 
 			return null;
@@ -446,7 +446,7 @@ namespace Salary.Common.Field
 				if(Fetch.Common.PowerTools.IsDecimal(v))
 					return decimal.Parse(v);
 				else
-					return 0;
+					return 0m;
 			}
 
 			return null;
