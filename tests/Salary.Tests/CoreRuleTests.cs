@@ -72,6 +72,15 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void TimeScope_of_the_previous_month_and_a_month_cut_short()
+        {
+            var vp = D(2026, 12, 1);
+            Assert.Equal("20261101-20261130", Scopes(new[] { new TimeScope(D(2026, 12, 10), (int)TimeScope.TimeRelationEnum.ultiMonth, vp) }));
+            var month = new TimeScope(D(2026, 12, 1), D(2026, 12, 31), vp);
+            Assert.Equal("20261201-20261215", Scopes(new[] { month.And(new TimeScope(D(2026, 12, 1), D(2026, 12, 15), vp)) }));
+        }
+
+        [Fact]
         public void DataField_name_decides_its_table_and_type()
         {
             var f = new DataField("efc02", "");

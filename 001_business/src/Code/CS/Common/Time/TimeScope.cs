@@ -43,8 +43,7 @@ namespace Salary.Common.Time
 			}
 			set
 			{
-                if (!IsSingleMonth)
-				    _ToDate=value;
+				_ToDate=value;
 			}
 		}
 
@@ -124,8 +123,8 @@ namespace Salary.Common.Time
             switch (timeRelation)
             {
                 case (int)TimeRelationEnum.ultiMonth:
-                    FromDate = new DateTime(odate.Year - 1, 1, 1);
-                    ToDate = new DateTime(odate.Year - 1, 12, 31);
+                    FromDate = PowerTools.FirstDayOfMonth(PowerTools.DateAdd("m", -1, odate));
+                    ToDate = PowerTools.LastDayOfMonth(FromDate);
                     break;
                 case (int)TimeRelationEnum.SameMonth:
                     this.FromDate = odate;
