@@ -179,7 +179,7 @@ namespace Salary.Tests
         public void ErrorsOfOneSenderAreDeletedByDateRange()
         {
             Db.Scalar("insert into ErrorMessage (login_name,login_real_name,error_message,error_date,error_title) values " +
-                "('errtest','测试员','a','2020-01-05','一月错误'), ('errtest','测试员','b','2020-03-01','三月错误'), ('errother','他人','c','2020-01-06','他人错误')");
+                "('errtest','测试员','a','2020-01-05','一月错误'), ('errtest','测试员','b','2020-03-01','三月错误'), ('errtest','测试员','d','2020-01-31 23:59:59','月末错误'), ('errother','他人','c','2020-01-06','他人错误')");
             try
             {
                 var b = LogOn();

@@ -49,6 +49,7 @@ namespace Salary.Common.ErrorMessage
 			{
 				em = GetError(context.Reader);
 			}
+			context.Reader.Close();
 
 			return em;
 
@@ -118,15 +119,15 @@ namespace Salary.Common.ErrorMessage
 			string sql;
 			if(loginName.Equals("全部"))
 			{
-				sql=string.Format("delete from ErrorMessage where error_date>={0} and error_date<={1}",
+				sql=string.Format("delete from ErrorMessage where error_date>={0} and error_date<{1}",
 														context.db.DBString(beginDate),
-														context.db.DBString(endDate.Add(DateTime.Now.TimeOfDay)));
+														context.db.DBString(endDate.Date.AddDays(1)));
 			}
 			else
 			{
-				sql=string.Format("delete from ErrorMessage where error_date>={0} and error_date<={1} and login_name={2}",
+				sql=string.Format("delete from ErrorMessage where error_date>={0} and error_date<{1} and login_name={2}",
 													context.db.DBString(beginDate),
-													context.db.DBString(endDate.Add(DateTime.Now.TimeOfDay)),
+													context.db.DBString(endDate.Date.AddDays(1)),
 													context.db.DBString(loginName)
 													);
 			}
@@ -147,9 +148,9 @@ namespace Salary.Common.ErrorMessage
 		{
 			ArrayList al=new ArrayList();
 			context.ExecuteReader(
-					string.Format("select error_id,login_name,login_real_name,error_message,error_date,error_title from ErrorMessage where login_name={2} and error_date>={0} and error_date <={1} order by error_date",
+					string.Format("select error_id,login_name,login_real_name,error_message,error_date,error_title from ErrorMessage where login_name={2} and error_date>={0} and error_date <{1} order by error_date",
 													context.db.DBString(beginDate),
-													context.db.DBString(endDate.Add(DateTime.Now.TimeOfDay)),
+													context.db.DBString(endDate.Date.AddDays(1)),
 													context.db.DBString(loginname)
 													));
 
@@ -168,9 +169,9 @@ namespace Salary.Common.ErrorMessage
 		{
 			ArrayList al=new ArrayList();
 			context.ExecuteReader(
-					string.Format("select error_id,login_name,login_real_name,error_message,error_date ,error_title from ErrorMessage where error_date>={0} and error_date <={1} order by error_date",
+					string.Format("select error_id,login_name,login_real_name,error_message,error_date ,error_title from ErrorMessage where error_date>={0} and error_date <{1} order by error_date",
 													context.db.DBString(beginDate),
-													context.db.DBString(endDate.Add(DateTime.Now.TimeOfDay))
+													context.db.DBString(endDate.Date.AddDays(1))
 													));
 
 			while(context.Reader.Read())
