@@ -404,6 +404,7 @@ namespace Salary.Common.Etype
 			{
 				EtypeSelection d=new EtypeSelection(es);
 				_AllEtypes.Add(d.AllEtypes);
+				foreach(EtypeSelectItem esi in d) AddEtype(esi);
 			}
 		}
 
@@ -497,7 +498,7 @@ namespace Salary.Common.Etype
 					EtypeSelectItem esi=new EtypeSelectItem();
 					esi.Style=es[i].Substring(0,1);
 					esi.Etype = EtypeHelper.GetEtypeData(int.Parse(es[i].Substring(1)));
-					AddEtype(esi);
+					if(esi.Etype!=null) AddEtype(esi);
 				}
 			}
 
