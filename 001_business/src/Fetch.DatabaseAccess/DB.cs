@@ -111,7 +111,7 @@ namespace Fetch.DatabaseAccess
 			if (value == null || value is DBNull)
 				return "null";
 			if (value is string)
-				return "'" + ((string)value).Replace("\\", "\\\\").Replace("'", "''") + "'";
+				return "'" + (string.Compare(_DataSource, "oleDb", true) == 0 ? (string)value : ((string)value).Replace("\\", "\\\\")).Replace("'", "''") + "'";
 			if (value is DateTime)
 				return "'" + ((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
 			if (value is Guid)
