@@ -126,6 +126,13 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void Expression_is_shown_with_its_multi_word_keywords()
+        {
+            var translater = new Salary.Common.Expression.Translater(new SystemContext(null));
+            Assert.Equal("人员编号 不为空 并且 人员编号 为空", translater.Translate("efc02 is not null and efc02 is null"));
+        }
+
+        [Fact]
         public void RuntimeInfo_selects_the_objects_of_its_range()
         {
             var context = new SystemContext(null);

@@ -136,15 +136,38 @@ namespace Salary.Common.Expression
 			return info;
 		}
 
+		private static int MultiWordLength(string[] words, int start)
+		{
+			int best = 1;
+			for (int k = 0; k < FixKeywords.Count; k++)
+			{
+				string[] parts = FixKeywords[k].Value.Split(' ');
+				if (parts.Length > best && start + parts.Length <= words.Length
+					&& string.Compare(string.Join(" ", words, start, parts.Length), FixKeywords[k].Value, true) == 0)
+					best = parts.Length;
+			}
+			return best;
+		}
+
 		/// <summary>把表达式翻译成文字</summary>
 		public string Translate(string exp)
 		{
 			if (exp == null)
 				return "";
 			string[] words = exp.Split(' ');
+			ArrayList texts = new ArrayList();
 			for (int i = 0; i < words.Length; i++)
-				words[i] = Word(words[i]);
-			string result = string.Join(" ", words).Replace("&nbsp;", " ").Replace("&space;", " ").Replace("&apos;", "'").Replace("&date;", "");
+			{
+				int n = MultiWordLength(words, i);
+				if (n > 1)
+				{
+					texts.Add(Find(FixKeywords, string.Join(" ", words, i, n)));
+					i += n - 1;
+				}
+				else
+					texts.Add(Word(words[i]));
+			}
+			string result = string.Join(" ", (string[])texts.ToArray(typeof(string))).Replace("&nbsp;", " ").Replace("&space;", " ").Replace("&apos;", "'").Replace("&date;", "");
 			int index;
 			while ((index = result.IndexOf("&enumbegin;")) >= 0)
 			{
