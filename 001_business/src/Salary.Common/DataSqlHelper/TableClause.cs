@@ -338,13 +338,13 @@ namespace Salary.Common.DataSqlHelper
    SelectPrefix();
    for (int i=0;i<_FieldPrefix.Count;i++)
    {
-    Regex rg=new Regex(_FieldPrefix[i].Value);
+    Regex rg=new Regex(@"(?<!\w)"+Regex.Escape(_FieldPrefix[i].Value)+@"(?!\w)");
     MatchCollection mats=rg.Matches(sql);
     for(int j=mats.Count-1;j>=0;j--)
     {
-     if (mats[j].Index>0)
+     if (mats[j].Index>=0)
      {
-      if (sql[mats[j].Index-1]!='.')
+      if (mats[j].Index==0||sql[mats[j].Index-1]!='.')
        sql=sql.Insert(mats[j].Index,_FieldPrefix[i].Text+".");
      }
     }
