@@ -59,6 +59,24 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void DeletingOneOfTwoRecordsSavedTogetherKeepsTheOther()
+        {
+            var c = new Salary.Common.Context.SystemContext(null, true);
+            c.BeginTrans();
+            try
+            {
+                c.ExecuteNonQuery("insert into ext_学历 values (1,'2000-01-01','9999-12-31','大专'), (1,'2000-01-01','9999-12-31','本科')");
+                var prop = new Salary.DataAccess.ExtProperties(1, c).GetProperty("学历", c);
+                prop.Select("1=1");
+                prop.Last();
+                prop.Delete(-1);
+                prop.SaveDirect(c);
+                Assert.Equal(1, Convert.ToInt32(c.ExecuteScalar("select count(*) from ext_学历 where emp_id=1 and disable_date='9999-12-31'")));
+            }
+            finally { c.Rollback(); c.Close(); }
+        }
+
+        [Fact]
         public void BatchModificationShellListsTheFieldsAndSwitchesPanels()
         {
             var b = LogOn();

@@ -265,6 +265,17 @@ namespace Salary.DataAccess
 			SaveDirect(context);
 		}
 
+		private string MatchOriginal(DataRow r, Context context)
+		{
+			string cond = "";
+			for (int i = 0; i < et.Fields.Count; i++)
+			{
+				object v = r[et.Fields[i].Name, DataRowVersion.Original];
+				cond += " and " + et.Fields[i].Name + (v is DBNull ? " is null" : "=" + context.db.DBString(v));
+			}
+			return cond;
+		}
+
 		private DataRow NewRow()
 		{
 			DataRow r = rows.NewRow();
@@ -280,7 +291,7 @@ namespace Salary.DataAccess
 			DateTime today = TimeController.CurrentDate(context).Date;
 			foreach (DataRow r in rows.Select(null, null, DataViewRowState.Deleted))
 				Update.Execute(context, "update " + Table + " set disable_date=" + context.db.DBString(today.AddDays(-1)) + " where emp_id=" + props.EmpID
-					+ " and implement_date=" + context.db.DBString(r["implement_date", DataRowVersion.Original]));
+					+ " and implement_date=" + context.db.DBString(r["implement_date", DataRowVersion.Original]) + MatchOriginal(r, context));
 			foreach (DataRow r in rows.Select(null, null, DataViewRowState.Added))
 			{
 				string names = "emp_id,implement_date,disable_date", values = props.EmpID + "," + context.db.DBString(today) + "," + context.db.DBString(TimeController.MaxDate());
