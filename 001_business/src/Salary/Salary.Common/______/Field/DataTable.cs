@@ -287,9 +287,9 @@ namespace Salary.Common.Field
 			switch(c)
 			{
 				case DataTableCategoryEnum.Employee:
-					return _EmployeeFix;
+					return EmployeeFix;
 				case DataTableCategoryEnum.Department:
-					return _DepartmentFix;
+					return DepartmentFix;
 				case DataTableCategoryEnum.Section:
 					return Section;
 			}
@@ -301,9 +301,9 @@ namespace Salary.Common.Field
 			switch(c)
 			{
 				case DataTableCategoryEnum.Employee:
-					return _EmployeeUnFix;
+					return EmployeeUnFix;
 				case DataTableCategoryEnum.Department:
-					return _DepartmentUnFix;
+					return DepartmentUnFix;
 			}
 			return null;
 		}
@@ -430,7 +430,7 @@ namespace Salary.Common.Field
 			{
 				return DataTableEnum.Section;
 			}
-            if (tableName == "Emptypes")
+            if (tableName == "Emptypes" || tableName == "Etypes")
             {
                 return DataTableEnum.Etype;
             }
