@@ -99,6 +99,15 @@ namespace Salary.Tests
                 Assert.Equal("MonthEnd", ((Salary.Rule.Code.CodeRule)versions[0]).ClassName);
                 Assert.Equal(new DateTime(2026, 11, 30), versions[1].Disable_Date); // the old content after it, disabled from the new implementation
                 Assert.Equal("NewSYZZCodeRule", ((Salary.Rule.Code.CodeRule)RuleVersion.SearchAt(typeof(Salary.Rule.Code.CodeRule), rule, new DateTime(2026, 12, 1), c)).ClassName);
+
+                var year = (Salary.Rule.Code.CodeRule)code.CloneAsNew(c);
+                year.Bgn_Date = new DateTime(2027, 1, 1);
+                year.End_Date = new DateTime(2027, 12, 31);
+                year.ClassName = "MonthEnd";
+                TimeController.Save(year, c);
+
+                Assert.Equal("MonthEnd", ((Salary.Rule.Code.CodeRule)RuleVersion.SearchAt(typeof(Salary.Rule.Code.CodeRule), rule, new DateTime(2027, 6, 1), c)).ClassName);
+                Assert.Equal("NewSYZZCodeRule", ((Salary.Rule.Code.CodeRule)RuleVersion.SearchAt(typeof(Salary.Rule.Code.CodeRule), rule, new DateTime(2028, 1, 1), c))?.ClassName);
             });
         }
     }

@@ -153,17 +153,25 @@ namespace Salary.Common.Time
 							newtm.SaveAsNew(context);
 						}
 					}
+					else if(end_date>obj.End_Date)
+					{
+						newtm.Bgn_Date = PowerTools.DateAdd("d",1,obj.End_Date);
+						newtm.End_Date = end_date;
+						newtm.SaveAsNew(context);
+					}
 				}
 				//到此obj的起始时间大于原有的起始时间
 				else if(end_date<=obj.End_Date)
 				{
 					//删除
 					if(tms[i].Implement_Date>=obj.Implement_Date)
-						Delete(tms[i],context);
+					{
+						if(!Delete(tms[i],context))return false;
+					}
 					else//obj订立在后,废止在前
 					{
 						tms[i].Disable_Date = PowerTools.DateAdd("d",-1,obj.Implement_Date);
-						tms[i].SaveAsOld(context);
+						if(!tms[i].SaveAsOld(context))return false;
 					}
 				}
 				//到此obj的起始时间大于原有的起始时间
@@ -171,7 +179,7 @@ namespace Salary.Common.Time
 				else 
 				{   //废止
 					tms[i].Bgn_Date = PowerTools.DateAdd("d",1,obj.End_Date);
-					tms[i].SaveAsOld(context);
+					if(!tms[i].SaveAsOld(context))return false;
 					ITime newtm = tms[i].CloneAsNew(context);
 					if(newtm.Implement_Date<obj.Implement_Date )
 					{
