@@ -83,7 +83,7 @@ namespace Salary.Common.Expression
 		{
 			get
 			{
-				if(System.Text.RegularExpressions.Regex.IsMatch(this.Exp," sum | avg | max | min | count | sum\\(| avg\\(| max\\(| min\\(| count\\("))
+				if(System.Text.RegularExpressions.Regex.IsMatch(" " + this.Exp," sum | avg | max | min | count | sum\\(| avg\\(| max\\(| min\\(| count\\("))
 					return true;
 				else
 					return false;
