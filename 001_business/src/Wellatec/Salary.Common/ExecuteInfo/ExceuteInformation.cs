@@ -84,7 +84,7 @@ namespace Salary.Common.ExecuteInfo
 
 		private static string CombineInfoPath(string folder, string infoName)
 		{
-			string baseDir = Path.GetFullPath(folder).TrimEnd('\\', '/') + "/";
+			string baseDir = Path.GetFullPath(folder).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
 			string combined = folder + "/" + infoName;
 			string full = Path.GetFullPath(combined);
 			if (!full.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase))
