@@ -89,7 +89,7 @@ namespace Salary.Common.ExecuteInfo
 		
         public DateTime GetDateTime(string key, string format)
         {
-            return DateFormat.Format(key, format);
+            return DateFormat.Format(this[key], format);
         }
 
         /// <summary>
