@@ -338,7 +338,7 @@ namespace Salary.Common.ExecuteInfo
 					EIData ed = new EIData();
 					ed.Executor = Executor;
 					ed.ModiDate = modiDate;
-					string InfoName = file.Replace(temp + "/","");
+					string InfoName = file.Replace("\\","/").Replace(temp.Replace("\\","/") + "/","");
 					InfoName = InfoName.Replace(Fetch.Common.DateFormat.Format(modiDate,"yyyy-MM-dd") + "/","");
 					ed.InfoName = InfoName;
 					sortlist.Add(Fetch.Common.DateFormat.Format(modiDate,"yyyy-MM-dd HH:mm") + InfoName,ed);
