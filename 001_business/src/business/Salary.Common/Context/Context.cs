@@ -126,6 +126,7 @@ namespace Salary.Common.Context
 			}
 			catch
 			{
+				throw;
 			}
 		}
 
