@@ -85,7 +85,7 @@ namespace Salary.Common.Context
 			Att2.Value = contentType;
 			elem.SetAttributeNode(Att2);
 			XmlAttribute Att3 =doc.CreateAttribute("date");	
-			Att3.Value = DateFormat.Format(date,"yyyy-MM-dd hh:mm:ss");
+			Att3.Value = DateFormat.Format(date,"yyyy-MM-dd HH:mm:ss");
 			elem.SetAttributeNode(Att3);
 			XmlAttribute Att4 = doc.CreateAttribute("key");
 			Att4.Value = Guid.NewGuid().ToString();
@@ -132,9 +132,9 @@ namespace Salary.Common.Context
 			for(int i = doc.DocumentElement.ChildNodes.Count - 1;i>=0;i--)
 			{
 				string[] li = new string[5];
-				li[0] = doc.DocumentElement.ChildNodes[i].Attributes["title"].InnerText;
+				li[0] = doc.DocumentElement.ChildNodes[i].Attributes["title"] == null ? "" : doc.DocumentElement.ChildNodes[i].Attributes["title"].InnerText;
 				li[1] = doc.DocumentElement.ChildNodes[i].Attributes["date"].InnerText;
-				li[2] = ((XmlCDataSection)doc.DocumentElement.ChildNodes[i].FirstChild).Data;
+				li[2] = doc.DocumentElement.ChildNodes[i].FirstChild == null ? "" : ((XmlCDataSection)doc.DocumentElement.ChildNodes[i].FirstChild).Data;
 				li[3] = doc.DocumentElement.ChildNodes[i].Attributes["key"].InnerText;
 				li[4] = doc.DocumentElement.ChildNodes[i].Attributes["contentType"].InnerText;
 				array.Add(li);
@@ -147,13 +147,13 @@ namespace Salary.Common.Context
 			ArrayList array = new ArrayList();
 			for(int i = doc.DocumentElement.ChildNodes.Count - 1;i>=0;i--)
 			{
-				DateTime date = DateFormat.Format(doc.DocumentElement.ChildNodes[i].Attributes["date"].InnerText,"yyyy-MM-dd hh:mm:ss");
+				DateTime date = DateFormat.Format(doc.DocumentElement.ChildNodes[i].Attributes["date"].InnerText,"yyyy-MM-dd HH:mm:ss");
 				if(date > Begin)
 				{
 					string[] li = new string[4];
-					li[0] = doc.DocumentElement.ChildNodes[i].Attributes["title"].InnerText;
+					li[0] = doc.DocumentElement.ChildNodes[i].Attributes["title"] == null ? "" : doc.DocumentElement.ChildNodes[i].Attributes["title"].InnerText;
 					li[1] = doc.DocumentElement.ChildNodes[i].Attributes["date"].InnerText;
-					li[2] = ((XmlCDataSection)doc.DocumentElement.ChildNodes[i].FirstChild).Data;
+					li[2] = doc.DocumentElement.ChildNodes[i].FirstChild == null ? "" : ((XmlCDataSection)doc.DocumentElement.ChildNodes[i].FirstChild).Data;
 					li[3] = doc.DocumentElement.ChildNodes[i].Attributes["key"].InnerText;
 					array.Add(li);
 				}
