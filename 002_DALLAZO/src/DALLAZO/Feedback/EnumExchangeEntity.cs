@@ -41,6 +41,10 @@ namespace Salary.Feedback
 			if( proxy == null || proxy is DBNull || proxy.Equals(""))
 			{
 				string sourceName = "Enum_" + (string)tableName;
+				if(!IsValidTableName(sourceName))
+				{
+					throw new ArgumentException("Invalid enum table name: " + sourceName);
+				}
 				DataSet ds = new DataSet();
 				Context c = context.Clone();
 				IDbCommand cmd = c.GetCommand();
@@ -99,6 +103,22 @@ namespace Salary.Feedback
 		}
 
 
+
+		private static bool IsValidTableName(string name)
+		{
+			if(name == null || name.Length == 0)
+			{
+				return false;
+			}
+			foreach(char ch in name)
+			{
+				if(!char.IsLetterOrDigit(ch) && ch != '_')
+				{
+					return false;
+				}
+			}
+			return true;
+		}
 
 		/// <summary>
 		/// 将ds内容写到path指向的xml文件里
