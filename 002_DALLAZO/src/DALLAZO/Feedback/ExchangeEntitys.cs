@@ -39,7 +39,7 @@ namespace Salary.Feedback
 				string str;
 				while((str = sr.ReadLine())!=null)
 				{
-					sql += str;
+					sql += (sql == "" ? "" : " ") + str;
 					if(str.Trim().EndsWith(";"))
 					{
 						sql = new Expression(sql).ToSql(context);
