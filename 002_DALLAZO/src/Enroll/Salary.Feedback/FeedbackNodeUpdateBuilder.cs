@@ -135,6 +135,7 @@ namespace Salary.Feedback
                         {
                             resultrow[result.Columns[i].ColumnName] = row[result.Columns[i].ColumnName];
                         }
+                        result.Rows.Add(resultrow);
                     }
                 }
             }
