@@ -327,17 +327,22 @@ namespace Salary.Feedback
 						IDataReader reader = cmd.ExecuteReader();
 						if(reader.Read())
 						{
+							string empName = Convert.ToString(reader[0]).Trim();
+							string phone = Convert.ToString(reader[1]).Trim();
+							string email = Convert.ToString(reader[2]).Trim();
+							string cellphone = Convert.ToString(reader[3]).Trim();
+
 							dt.Columns.Add("联系电话",typeof(string));
-							items.Add(reader.GetString(1).Trim());
+							items.Add(phone);
 							dt.Columns.Add("电子邮件",typeof(string));
-							items.Add(reader.GetString(2).Trim());
+							items.Add(email);
 							dt.Columns.Add("手机",typeof(string));
-							items.Add(reader.GetString(3).Trim());
+							items.Add(cellphone);
 
 							dt.Columns.Add("上报人",typeof(string));
 							items.Add(empId);
 							dt.Columns.Add("上报人姓名",typeof(string));
-							items.Add(reader.GetString(0).Trim());
+							items.Add(empName);
 						}
 						reader.Close();
 					}
