@@ -417,6 +417,11 @@ namespace Salary.Feedback
 				DTOEntity d = (DTOEntity)Entites[i];
 				if (string.Compare(d.ConfigName,dto.ConfigName,true)==0 && string.Compare(d.KeyValue,dto.KeyValue,true)==0)
 				{
+					foreach(ExchangeConfig.ExchangeEntityRow row in this.config.ExchangeEntity.Select(""))
+					{
+						if (string.Compare(row.Name,d.ConfigName,true)==0 && string.Compare(row.KeyValue,d.KeyValue,true)==0)
+							row.Delete();
+					}
 					Entites.RemoveAt(i);
 					return;
 				}
