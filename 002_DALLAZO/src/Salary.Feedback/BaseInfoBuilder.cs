@@ -332,7 +332,6 @@ namespace Salary.Feedback
 		                                                                                                                                hasoldrow = msempnewinfo.Select("emp_name='"+empname.Replace("'", "''")+"' and dept_id="+newrow["dept_id"]+" and efc02='"+Convert.ToString(newrow["efc02"]).Replace("'", "''")+"' and efc05='"+Convert.ToString(newrow["efc05"]).Replace("'", "''")+"'");
 		                                                                                                                                //考虑前导字符，影响系统操作，只去冲突
 		                                                                                                                                if (hasoldrow.Length > 0)//会导致表的主键冲突
-		                                                                                                                                        if (stat == "增加" || stat == "全信息")
 		                                                                                                                                                for (int i = 0; i < hasoldrow.Length; i++)
 		                                                                                                                                                {
                                                                                                                                                         DataRow hasoldname = hasoldrow[i];
