@@ -915,7 +915,14 @@ namespace Salary.Feedback
 								property.Delete(property.getSortIndex(emps[j]));
 							}
 						}
-						property.SaveDirect(context);
+						if(!this.CheckMode)
+						{
+							property.SaveDirect(context);
+						}
+						else
+						{
+							property.AppendExeInfo();
+						}
 					}
 
 				}
