@@ -167,8 +167,8 @@ namespace Salary.Feedback
 		{
 			if (SysInfo != null)
 			{
-				this.fbdata.Tables.Remove(SysInfo.TableName);
 				DropAccessTable(SysInfo.TableName);
+				this.fbdata.Tables.Remove(SysInfo.TableName);
 			}
 			if (sysinfo.Columns["格式文件"] == null)
 			{
@@ -187,8 +187,8 @@ namespace Salary.Feedback
 		{
 			if (DeptInfo != null)
 			{
-				this.fbdata.Tables.Remove(DeptInfo);
 				DropAccessTable(DeptInfo.TableName);
+				this.fbdata.Tables.Remove(DeptInfo);
 			}
 
 			CreateAccessTable(deptinfo);
@@ -199,8 +199,8 @@ namespace Salary.Feedback
 		{
 			if (SecInfo != null)
 			{
-				this.fbdata.Tables.Remove(SecInfo);
 				DropAccessTable(SecInfo.TableName);
+				this.fbdata.Tables.Remove(SecInfo);
 			}
 
 			CreateAccessTable(secinfo);
@@ -211,8 +211,8 @@ namespace Salary.Feedback
 		{
 			if (EmpInfo != null)
 			{
-				this.fbdata.Tables.Remove(EmpInfo);
 				DropAccessTable(EmpInfo.TableName);
+				this.fbdata.Tables.Remove(EmpInfo);
 			}
 
 			CreateAccessTable(empinfo);
@@ -223,8 +223,8 @@ namespace Salary.Feedback
 		{
 			if (DeptList != null)
 			{
-				this.fbdata.Tables.Remove(DeptList);
 				DropAccessTable(DeptList.TableName);
+				this.fbdata.Tables.Remove(DeptList);
 			}
 
 			CreateAccessTable(deptlist);
@@ -295,12 +295,12 @@ namespace Salary.Feedback
 								AccessCmd.CommandText = "update " + tableName + " set state = " + -1;
 							rc = AccessCmd.ExecuteNonQuery();
 							ht_nodeCount[tableName] = rc;
-							break;
+							if (node != "") break;
 						}
 						catch
 						{
 							ht_nodeCount[tableName] = 0;
-							break;
+							if (node != "") break;
 						}
 					}
 				}
