@@ -139,6 +139,9 @@ namespace Fetch.Report {
         
         private bool NewPage() {
             if ((CopyedRows.Count == 0)) {
+                this.currentPage = 1;
+                this.htPageDatas = new Hashtable(10);
+                this.currentPageSize = 0;
                 this.needPageHead = true;
                 return false;
             }
@@ -481,13 +484,12 @@ namespace Fetch.Report {
                 this.GetAreaItemLocation(master, 0, 0, out location, out row, out col);
                 DataRow[] mapRows = location.GetMapRows();
                 if ((mapRows.Length == 0)) {
-                    mapRows = area.GetAreaMapRows();
+                    mapRows = master.GetAreaMapRows();
                 }
                 int newRow;
-                if (((area.FillMode == "item") 
-                            && this.CopyRows(context, area, row, location.SrcRowFrom, location.SrcRowTo, out newRow))) {
+                if (((master.FillMode == "item") 
+                            && this.CopyRows(context, master, row, location.SrcRowFrom, location.SrcRowTo, out newRow))) {
                     row = newRow;
-                    dataIndex = -1;
                 }
                 this.DrawAreaItem(master, masterData, row, col, location, dataIndex, 0);
                 this.AddTailRow(area, (row + master.LineHeight));
@@ -820,8 +822,8 @@ namespace Fetch.Report {
                 if ((this.reportFilter != "")) {
                     bool allFieldsPresent = true;
                     for (int i = 0; (i < this.reportFilterFields.Length); i = (i + 1)) {
-                        if ((table.Columns.Contains(this.reportFilterFields[i])
-                                    == false)) {
+                        if (((table == null) || (table.Columns.Contains(this.reportFilterFields[i])
+                                    == false))) {
                             allFieldsPresent = false;
                             break;
                         }
@@ -971,7 +973,7 @@ namespace Fetch.Report {
             }
             string relation = binding.RelateWith.Replace("Maste(", "").TrimEnd(")".ToCharArray());
             if ((relation.Length == 0)) {
-                return null;
+                return new string[0];
             }
             string firstRelation = relation.Split(",".ToCharArray())[0].ToString();
             return firstRelation.Split("|".ToCharArray());
