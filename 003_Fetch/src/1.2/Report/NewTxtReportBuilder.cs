@@ -111,8 +111,14 @@ namespace Fetch.Report
 				}
 				else
 				{
-					DrawArea(context, GetAreaByName(currentTxtFile,area.MasterArea), null, 0);
-					DrawArea(context, area, null, 0);
+					NewTxtReportFrame.AreaRow masterArea = GetAreaByName(currentTxtFile,area.MasterArea);
+					if (!masterArea.IsDataSourceNull())
+					{
+						foreach (System.Data.DataRow masterRow in GetAreaData(masterArea, null))
+						{
+							DrawArea(context, area, masterRow, 0);
+						}
+					}
 				}
 			}
 
@@ -318,9 +324,10 @@ namespace Fetch.Report
 			DataTable wholedata = ReportData.Tables[area.DataSource];
 			if (!area.IsMasterAreaNull() && area.MasterArea != "")
 			{				
-				NewTxtReportFrame.AreaRow masterArea = GetAreaByName(currentTxtFile, area.MasterArea);
+				NewTxtReportFrame.TxtFileRow ownerFile = (currentXMLFile != null && Array.IndexOf(currentXMLFile.GetAreaRows(), area) >= 0) ? currentXMLFile : currentTxtFile;
+				NewTxtReportFrame.AreaRow masterArea = GetAreaByName(ownerFile, area.MasterArea);
 				string[] masterKeys = GetAreaFilter(masterArea);
-				filter = GetFilterString(parentRow,masterKeys);
+				filter = masterKeys == null ? "" : GetFilterString(parentRow,masterKeys);
 			}
 			if (!ReportData.Tables.Contains(area.DataSource))
 			{
