@@ -39,6 +39,8 @@ namespace Fetch.Report
 			{
 				this.Build(sheet);
 			}
+			this.reportfile.write();
+			this.reportfile.close();
 		}
 		private void Build(ReportFrame.SheetRow sheet)
 		{
@@ -170,7 +172,7 @@ namespace Fetch.Report
 			else
 			{
 				int_rownum=DataCount/area.col_per_line*area.size_row;
-				if(int_rownum<DataCount)
+				if(DataCount%area.col_per_line>0)
 				{
 					int_rownum=int_rownum+area.size_row;
 				}
@@ -245,7 +247,7 @@ namespace Fetch.Report
 					rowindex=rowindex+area.size_row;
 				}
 			}
-			if(splitpage && DataCount>0)
+			if(splitpage && col_gpr>0)
 			{
 				rowindex=rowindex+area.size_row;
 			}
@@ -310,6 +312,7 @@ namespace Fetch.Report
 						break;
 					}
 				}
+				if(last_datarow!=null)
 				foreach(ReportFrame.MapRow mp in area_mode_change[0].GetMapRows())
 				{
 					jxl.write.WritableCell cl=srcsheet.getWritableCell(mp.col_offset-1,mp.row_offset-1);
@@ -517,7 +520,7 @@ namespace Fetch.Report
 									foreach(jxl.Cell cell in srcsheet.getRow(i-1))
 									{
 										jxl.write.WritableCell cld=(jxl.write.WritableCell)cell;
-										jxl.write.WritableCell ncell=cld.copyToWithMerge(dessheet,cell.Column,area_top-1);
+										jxl.write.WritableCell ncell=cld.copyToWithMerge(dessheet,cell.Column,area_top-1+i-(area_master.first_row+pagebreak_pos));
 										dessheet.addCell(ncell);
 									}
 								}
@@ -602,7 +605,7 @@ namespace Fetch.Report
 									foreach(jxl.Cell cell in srcsheet.getRow(i-1))
 									{
 										jxl.write.WritableCell cld=(jxl.write.WritableCell)cell;
-										jxl.write.WritableCell ncell=cld.copyToWithMerge(dessheet,cell.Column,area_top-1);
+										jxl.write.WritableCell ncell=cld.copyToWithMerge(dessheet,cell.Column,area_top-1+i-(area_master.first_row+pagebreak_pos));
 										dessheet.addCell(ncell);
 									}
 								}
@@ -645,7 +648,7 @@ namespace Fetch.Report
 								foreach(jxl.Cell cell in srcsheet.getRow(i-1))
 								{
 									jxl.write.WritableCell cld=(jxl.write.WritableCell)cell;
-									jxl.write.WritableCell ncell=cld.copyToWithMerge(dessheet,cell.Column,area_top-1);
+									jxl.write.WritableCell ncell=cld.copyToWithMerge(dessheet,cell.Column,area_top-1+i-(area_master.first_row+pagebreak_pos));
 									dessheet.addCell(ncell);
 								}
 							}
@@ -711,7 +714,7 @@ namespace Fetch.Report
 						#endregion header
 					}
 				}
-				string filter=this.Master.Columns[0].ColumnName+"="+dr[0];
+				string filter=this.Master.Columns[0].ColumnName+"='"+dr[0].ToString().Replace("'","''")+"'";
 
 				ArrayList arraylistMulteDataRow=new ArrayList();
 				for(int i=0;i<this.reportframe.Area.Rows.Count;i++)
@@ -746,7 +749,7 @@ namespace Fetch.Report
 			{
 				if(arraylistpagebreak.Count>0)
 				{
-					for(int i=((int)arraylistpagebreak[arraylistpagebreak.Count-1])+1;i<=dessheet.Rows;i++)
+					for(int i=dessheet.Rows;i>=((int)arraylistpagebreak[arraylistpagebreak.Count-1])+1;i--)
 					{
 						dessheet.removeRow(i-1);
 					}
@@ -760,7 +763,7 @@ namespace Fetch.Report
 					foreach(jxl.Cell cell in srcsheet.getRow(i-1))
 					{
 						jxl.write.WritableCell cld=(jxl.write.WritableCell)cell;
-						jxl.write.WritableCell ncell=cld.copyToWithMerge(dessheet,cell.Column,area_top-1);
+						jxl.write.WritableCell ncell=cld.copyToWithMerge(dessheet,cell.Column,area_top-1+i-(area_master.first_row+pagebreak_pos));
 						dessheet.addCell(ncell);
 					}
 				}
@@ -773,8 +776,6 @@ namespace Fetch.Report
 			}
 
 			this.reportfile.removeSheet(this.reportfile.getSheetID("brinelor-tmpsheet"));
-			this.reportfile.write();
-			this.reportfile.close();
 		}
 
 		#region datasource
@@ -861,7 +862,7 @@ namespace Fetch.Report
 		{
 			foreach(ReportFrame.DatabindingRow db in this.reportframe.Databinding)
 			{
-				if(area.result_id==db.Outdata_id)
+				if(area.result_id==db.Result_id)
 				{
 					return this.reportdata.Tables[db.Outdata_id];
 				}
