@@ -176,6 +176,22 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void TextBuilderWritesAHeadValueWiderThanItsColumn()
+        {
+            var frame = new Fetch.Report.TextFrame();
+            frame.ReadXml(Path.Combine(Root, "SalaryApplicationFiles/TextOutputConfig/rymd.xml"));
+            frame.GroupCol[0].length = 2;
+            var data = new DataSet();
+            var t = data.Tables.Add("人员名单");
+            t.Columns.Add("emp_id"); t.Columns.Add("emp_name"); t.Columns.Add("dept_name");
+            t.Rows.Add("1", "张三", "财务处");
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dir);
+            string file = new Fetch.Report.TextBuilder(data, frame).Build(dir);
+            Assert.StartsWith("人员名单|1\r\n", File.ReadAllText(dir + file, Encoding.GetEncoding(936)));
+        }
+
+        [Fact]
         public void ExcelReportIsDrawnFromItsFrameAndTemplate()
         {
             var context = new SystemContext(new Salary.Login.Logon("admin"));

@@ -33,7 +33,7 @@ namespace Fetch.Report
 				if (0 < colrows[j].length)
 				{
 					if ("yes" == textset.CHNchar2len.ToLower())
-						tempstr = tempstr.PadRight(colrows[j].length + tempstr.Length - PowerTools.RealLen(tempstr, 2), ' ');
+						tempstr = tempstr.PadRight(Math.Max(0, colrows[j].length + tempstr.Length - PowerTools.RealLen(tempstr, 2)), ' ');
 					else
 						tempstr = tempstr.PadRight(colrows[j].length, ' ');
 				}
