@@ -26,7 +26,12 @@ namespace Fetch.Report
                         if (me != null)
                         {
                             applicationFilePath = (string)me;
-                            return applicationFilePath;
+                            string theConfigUserPath = applicationFilePath + @"\Documents_and_Settings\All_users\ReportConfig";
+                            if ( !System.IO.Directory.Exists(theConfigUserPath) )
+                            {
+                                System.IO.Directory.CreateDirectory(theConfigUserPath);
+                            }
+                            return theConfigUserPath;
                         }
                     }
 
@@ -199,7 +204,7 @@ namespace Fetch.Report
 
             Salary.Query.DataAccess.XmlQueryDataAccess.GetQuery(q, node, context);
             // 修正是年度数据查询时，本月数据问题也需要查询
-            if (q.QueryInstances[0].ExtTable == "" && Info.AddtionalCondition.Exp.IndexOf("ext") > 0)
+            if (q.QueryInstances[0].ExtTable == "" && Info.AddtionalCondition.Exp.IndexOf("ext") >= 0)
             {
                 Info.AddtionalCondition.Exp = "";
             }
@@ -270,7 +275,7 @@ namespace Fetch.Report
 
             Salary.Query.DataAccess.XmlQueryDataAccess.GetQuery(q, node, context);
             // 修正是年度数据查询时，本月数据问题也需要查询
-            if (q.QueryInstances[0].ExtTable == "" && Info.AddtionalCondition.Exp.IndexOf("ext") > 0)
+            if (q.QueryInstances[0].ExtTable == "" && Info.AddtionalCondition.Exp.IndexOf("ext") >= 0)
             {
                 Info.AddtionalCondition.Exp = "";
             }
@@ -611,7 +616,10 @@ namespace Fetch.Report
                     System.Data.DataTable qrdt = NewReportProviderManager.QueryResultTanslate(qr, outsidedatadefine.DataName, Info, context);
                     if ( qrdt.Rows.Count > 0 )
                     {
-                        BaseData.Tables.Add(qrdt);
+                        if ( BaseData.Tables.Contains(qrdt.TableName) )
+                            BaseData.Tables[qrdt.TableName].Merge(qrdt);
+                        else
+                            BaseData.Tables.Add(qrdt);
                     }
                 }
             }
@@ -649,7 +657,10 @@ namespace Fetch.Report
                     System.Data.DataTable qrdt = NewReportProviderManager.QueryResultTanslate(qr, outsidedatedefine.DataName, Info, context);
                     if ( qrdt.Rows.Count > 0 )
                     {
-                        BaseData.Tables.Add(qrdt);
+                        if ( BaseData.Tables.Contains(qrdt.TableName) )
+                            BaseData.Tables[qrdt.TableName].Merge(qrdt);
+                        else
+                            BaseData.Tables.Add(qrdt);
                     }
                 }
             }
