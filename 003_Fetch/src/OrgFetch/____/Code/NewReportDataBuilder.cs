@@ -360,6 +360,7 @@ namespace Fetch.Report
             {
                 // COL
                 // 合并第k个窗口
+                if (!OutData.Tables.Contains(tables[k])) continue;
                 DataTable CurDataTable = OutData.Tables[tables[k]];
 
                 //加新字段结构信息
@@ -495,7 +496,7 @@ namespace Fetch.Report
                         checkkeys[i] = row[Keys[i]];
                     }
 
-                    bool finded = true;
+                    bool finded = false;
                     DataRow myResultRow = null;
                     //根据经典主键查找表格
                     foreach (DataRow curdatarow in CurDataTable.Rows)
@@ -610,7 +611,7 @@ namespace Fetch.Report
                         checkkeys[i] = row[Keys[i]];
                     }
 
-                    bool finded = true;
+                    bool finded = false;
                     DataRow myResultRow = null;
                     //根据经典主键查找表格
                     foreach (DataRow curdatarow in CurDataTable.Rows)
@@ -689,7 +690,7 @@ namespace Fetch.Report
             }
 
             int newColindex = 0;
-            for (int j = 0; j < pes.Length + Keys.Length; j++)
+            for (int j = 0; j < pes.Length + (NullFilt ? 0 : Keys.Length); j++)
             {
                 bool eq = false;
                 for (int i = 0; i < keyindex.Length; i++)
@@ -740,7 +741,7 @@ namespace Fetch.Report
 
                 for (int i = 0; i < Keys.Length; i++)
                 {
-                    if (!Object.Equals(Chang[Keys[i]], lastKeys[i]) && !NullFilt)
+                    if (!NullFilt && !Object.Equals(Chang[Keys[i]], lastKeys[i]))
                     {
                         IsCurDataRow = false;
                     }
@@ -806,7 +807,7 @@ namespace Fetch.Report
                 }
                 else
                 {
-                    for (int i = 0; i < Keys.Length; i++)
+                    for (int i = 0; i < Keys.Length && !NullFilt; i++)
                     {
                         lastKeys[i] = Chang[Keys[i]];
                     }
@@ -894,7 +895,7 @@ namespace Fetch.Report
             }
 
             int newColindex = 0;
-            for (int j = 0; j < pes.Length + Keys.Length; j++)
+            for (int j = 0; j < pes.Length + (NullFilt ? 0 : Keys.Length); j++)
             {
                 bool eq = false;
                 for (int i = 0; i < keyindex.Length; i++)
@@ -943,7 +944,7 @@ namespace Fetch.Report
 
                 for (int i = 0; i < Keys.Length; i++)
                 {
-                    if (!Object.Equals(Chang[Keys[i]], lastKeys[i]) && !NullFilt)
+                    if (!NullFilt && !Object.Equals(Chang[Keys[i]], lastKeys[i]))
                     {
                         IsCurDataRow = false;
                     }
@@ -1005,7 +1006,7 @@ namespace Fetch.Report
                 }
                 else
                 {
-                    for (int i = 0; i < Keys.Length; i++)
+                    for (int i = 0; i < Keys.Length && !NullFilt; i++)
                     {
                         lastKeys[i] = Chang[Keys[i]];
                     }
@@ -1132,7 +1133,7 @@ namespace Fetch.Report
                     }
                     else if (mydata.Columns[Keys[i]].DataType == typeof(DateTime))
                     {
-                        keydata[i] = "'" + DateFormat.Format((DateTime)mykeydata, "yyyy-MM-dd") + "'";
+                        keydata[i] = "'" + (mykeydata is DateTime ? DateFormat.Format((DateTime)mykeydata, "yyyy-MM-dd") : null_date.ToString("yyyy-MM-dd")) + "'";
                     }
                     else if (mydata.Columns[Keys[i]].DataType == typeof(String))
                     {
@@ -1240,7 +1241,7 @@ namespace Fetch.Report
                     int At = int.Parse(Exps[2]);
                     for (int i = 0; i < source.Rows.Count; i++)
                     {
-                        if ((i - At) / Mod * Mod == i)
+                        if ((i - At) / Mod * Mod == i - At)
                         {
                             result.Rows.Add(source.Rows[i].ItemArray);
                         }
@@ -1293,10 +1294,10 @@ namespace Fetch.Report
             keyword = "";
             foreach (string s in keywords)
             {
-                if (expression.LastIndexOf(s) > max)
+                if (expression.LastIndexOf(s + "(") > max)
                 {
                     keyword = s;
-                    max = expression.LastIndexOf(s);
+                    max = expression.LastIndexOf(s + "(");
                 }
             }
             return max;
@@ -1376,7 +1377,7 @@ namespace Fetch.Report
 
                         mydt.Rows[i].ItemArray.CopyTo(ar1, 0);
 
-                        if (modif)
+                        if (modif && i + 1 < mydt.Rows.Count)
                         {
                             mydt.Rows[i + 1].ItemArray.CopyTo(ar1, mydt.Columns.Count);
                         }
