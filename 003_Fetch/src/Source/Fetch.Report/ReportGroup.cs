@@ -306,7 +306,7 @@ namespace Fetch.Report
 
 		public void Remove(ReportGroup rg)
 		{
-			if (this.Find(rg) == 0)
+			if (List.Contains(rg))
 				List.Remove(rg);
 		}
 
