@@ -160,6 +160,7 @@ namespace Salary.CodeRule
 				context.ExecuteNonQuery(String.Format(delete, empids[i]));
 				context.ExecuteNonQuery(String.Format(insert, empids[i],context.db.DBString((DateTime)dbValue)));
 				context.ExecuteNonQuery(String.Format(update,empids[i]));
+				context.ExecuteNonQuery(String.Format("update employeefix set sec_id={0} where emp_id={1}", sec_id, empids[i]));
 
                 for (int j = 0; j < exts.Length; j++)
                 {
