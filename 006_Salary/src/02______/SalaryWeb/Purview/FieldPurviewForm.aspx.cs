@@ -68,6 +68,8 @@ namespace Salary.Web.Purview
 			{
 				string scope_Id = Request.QueryString["scope_id"];
 				WebSystemContext context = new WebSystemContext(this,true);
+				try
+				{
 				if (PowerTools.IsInteger(scope_Id))
 				{
 					_Scope = ScopeDataAccess.SearchByID(int.Parse(scope_Id),context);
@@ -122,6 +124,11 @@ namespace Salary.Web.Purview
 					_Purviews[i + 1] = purviews[i];
 				}
 				ViewState["Purviews"] = _Purviews;
+				}
+				finally
+				{
+					context.Close();
+				}
 				if ( Request["FieldName"] != "")
 				{
 					DdlFieldName.SelectedValue = Request["FieldName"];
@@ -195,7 +202,15 @@ namespace Salary.Web.Purview
 					fp.WriteID = 0;
 					fp.Read = null;
 					fp.Write = null;
-					FieldPurviewDataAccess.Update(fp, new WebSystemContext(this,true));
+					WebSystemContext delContext = new WebSystemContext(this,true);
+					try
+					{
+						FieldPurviewDataAccess.Update(fp, delContext);
+					}
+					finally
+					{
+						delContext.Close();
+					}
 					BindFieldPurview();
 					break;
 				case "SetAllRead":
