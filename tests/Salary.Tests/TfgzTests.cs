@@ -182,6 +182,23 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void SYSubsidyScaleMovedToAnotherTypeIsSavedUnderIt()
+        {
+            Db.Scalar("insert into ParamDivScale (param_div_id,scale_sort,scale_C,scale_N,scale_disp,param_expression_value1) values (1002, 90, '90', 0, '夜班补贴', 1)");
+            try
+            {
+                var b = LoggedOn();
+                b.Get(Url("事业补贴种类"));
+                b.PostBack("dgrItems$ctl01$lbtDetail");
+                string row = System.Text.RegularExpressions.Regex.Match(b.Html, @"(?s)夜班补贴.*?DgScale\$(ctl\d+)\$lbtEdit").Groups[1].Value;
+                b.PostBack("DgScale$" + row + "$lbtEdit");
+                b.PostBack("DgScale$" + row + "$lbtOK", "", "DgScale$" + row + "$TxtDisp", "夜班补贴", "DgScale$" + row + "$DdlistType", "事业奖金");
+                Assert.Equal(1004, Convert.ToInt32(Db.Scalar("select param_div_id from ParamDivScale where scale_disp='夜班补贴'")));
+            }
+            finally { Db.Scalar("delete from ParamDivScale where scale_disp='夜班补贴'"); }
+        }
+
+        [Fact]
         public void PayRiseApprovalsAreCountedByUnitAndMonth()
         {
             Db.Scalar("insert into Ext_06工资审批表数据信息 (emp_id,implement_date,disable_date,bblx,n03,zxrq) values (1,'2026-12-01','9999-12-31','工资变动',1,'2026-12-01')");

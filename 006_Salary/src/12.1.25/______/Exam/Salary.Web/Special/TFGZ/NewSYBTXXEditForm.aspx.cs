@@ -464,7 +464,8 @@ namespace Salary.Web.Special.TFGZ
 			string scale_disp = rowInfo["scale_disp"].ToString().Replace("'", "''");
 					
 			string strSQL = "UPDATE ParamDivScale SET param_div_id = {0}, scale_disp = '{1}' WHERE (param_div_id = {2}) AND (scale_sort = {3})";
-			strSQL = string.Format(strSQL,param_div_id,scale_disp,param_div_id,scale_sort);
+			strSQL = string.Format(strSQL,this.param_div_id,scale_disp,param_div_id,scale_sort);
+			rowInfo["param_div_id"] = this.param_div_id;
 		
 			WebContext db = new WebContext(Page);	
 			int state = db.ExecuteNonQuery(strSQL);					 
