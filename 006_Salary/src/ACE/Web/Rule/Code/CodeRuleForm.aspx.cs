@@ -207,6 +207,7 @@ namespace Salary.Web.Rule.Code
                 {
                     DFM = new DataFieldManager(_Code.Rule.ES, new TimeScope(_Code), context);
                 }
+                context.Close();
 
 
 
