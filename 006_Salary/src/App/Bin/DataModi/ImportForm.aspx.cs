@@ -495,7 +495,7 @@ namespace Salary.Web.DataModi
 				this.SetExecuteInfo(excuteInfo);
 				Fetch.Common.BackgroundTaskContainer.ClearTask(taskId);
 				Dialog.ShowMessage("导入成功！");
-				ModalDialog1.Visible=false;
+				ModalDialog2.Visible=false;
 				Report("Success");
 			}
 			else
@@ -511,7 +511,7 @@ namespace Salary.Web.DataModi
 					Dialog.ShowMessage("导入失败！");
 				}
 				Report("Error");
-				ModalDialog1.Visible=false;
+				ModalDialog2.Visible=false;
 			}
 		}
 		#endregion
@@ -616,7 +616,11 @@ namespace Salary.Web.DataModi
 							}
 							i1++;
 						}
-						table.Rows[k + 1].Cells[i].InnerText = (string)arrayList[k];
+						while(table.Rows[k + 1].Cells.Count <= j) 
+						{
+							table.Rows[k + 1].Cells.Add(new System.Web.UI.HtmlControls.HtmlTableCell());
+						}
+						table.Rows[k + 1].Cells[j].InnerText = (string)arrayList[k];
 					}
 				}
 				j++;
