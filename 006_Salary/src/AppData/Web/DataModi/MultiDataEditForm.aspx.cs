@@ -121,7 +121,7 @@ namespace Salary.Web.DataModi
 					{
 						for(int i=0;i<ids.Length;i++)
 						{
-							Salary.Common.Etype.EtypeData etype=new Salary.Common.Etype.EtypeData(ids[0][0]);
+							Salary.Common.Etype.EtypeData etype=new Salary.Common.Etype.EtypeData(ids[i][0]);
 							etypes.Add(etype);
 						}
 					}
