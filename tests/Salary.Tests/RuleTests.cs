@@ -260,6 +260,20 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void ParameterTitleSavedAsACopyIsNamedAsTheCopy()
+        {
+            var b = LoggedOn();
+            b.Get("/Rule/Param/ParamDiv.aspx?div_id=47");
+            try
+            {
+                b.PostBack("BtnSaveAs");
+                Assert.Equal(1L, Convert.ToInt64(Db.Scalar("select count(*) from ParamDiv where param_div_name='复件类型'")));
+                Assert.Equal(1L, Convert.ToInt64(Db.Scalar("select count(*) from ParamDiv where param_div_name='类型'")));
+            }
+            finally { Db.Scalar("delete from ParamDivScale where param_div_id in (select param_div_id from ParamDiv where param_div_id<>47 and param_div_name in ('类型','复件类型')); delete from ParamDiv where param_div_id<>47 and param_div_name in ('类型','复件类型')"); }
+        }
+
+        [Fact]
         public void ParameterDataEditedInItsGridIsSavedAsANewVersion()
         {
             var b = LoggedOn();

@@ -166,6 +166,9 @@ namespace Salary.Web.Rule.Param
 							delay--;
 					}
 					div.DeleteScale(delay);
+					DgScale.EditItemIndex = -1;
+					this.ViewState["ScaleIndex"] = -1;
+					this.ViewState["ScaleEditMode"] = "";
 					DgScale.DataSource = div.scales;
 					DgScale.DataBind();
 					this.Div = div;
@@ -289,7 +292,8 @@ namespace Salary.Web.Rule.Param
 							delay--;
 					}
 					DgScale.EditItemIndex = -1;
-					div.TranspositionScale(delay,delay-1);
+					if(delay > 0)
+						div.TranspositionScale(delay,delay-1);
 					DgScale.DataSource = div.scales;
 					DgScale.DataBind();
 					this.ViewState["ScaleIndex"] = -1;
@@ -312,7 +316,8 @@ namespace Salary.Web.Rule.Param
 							delay--;
 					}
 					DgScale.EditItemIndex = -1;
-					div.TranspositionScale(delay,delay+1);
+					if(delay < div.scales.Count - 1)
+						div.TranspositionScale(delay,delay+1);
 					DgScale.DataSource = div.scales;
 					DgScale.DataBind();
 					this.ViewState["ScaleIndex"] = -1;
@@ -376,6 +381,7 @@ namespace Salary.Web.Rule.Param
 			Salary.Rule.Parameter.ParamDiv div = Div;
 			div.ID = 0;
 			TbDivName.Text = "复件" + div.Name;
+			div.Name = TbDivName.Text;
 			this.BtnSave_Click(null,null);
 		}
 
@@ -388,7 +394,7 @@ namespace Salary.Web.Rule.Param
 				Salary.Rule.Parameter.ParamDiv div = this.Div;
 				div.DeleteDiv(context);
 				context.Commit();
-				Response.Redirect(Request.ApplicationPath.TrimEnd('/')+"/Rule/Param/ParamDiv.aspx",true);
+				Response.Redirect(Request.ApplicationPath.TrimEnd('/')+"/Rule/Param/ParamDiv.aspx",false);
 			}
 			catch(Exception ex)
 			{
