@@ -251,11 +251,8 @@ namespace Salary.Web.DataModi
             {
 
                 string[] cnds = conditions;
-                if (!Page.IsPostBack || this.DdlCondition.Items.Count == 0)
-                {
-                    this.DdlCondition.DataSource = cnds;
-                    this.DdlCondition.DataBind();
-                }
+                this.DdlCondition.DataSource = cnds;
+                this.DdlCondition.DataBind();
                 if (cnds.Length == 0)
                 {
                     this.PnlFormula.Visible = false;
@@ -288,11 +285,13 @@ namespace Salary.Web.DataModi
                     {
                         condition = this.Obj.Parameters[DdlConditionSelectedIndex - this.Obj.Formulas.Length].condition;
                         this.PnlParameter.Visible = true;
+                        this.PnlFormula.Visible = false;
                     }
                     else
                     {
                         condition = this.Obj.Formulas[DdlConditionSelectedIndex].condition;
                         this.PnlFormula.Visible = true;
+                        this.PnlParameter.Visible = false;
                     }
                     this.BtnItemCondition.Text = new Expression(condition).ToDisp(translater);
                     this.BtnItemCondition.ToolTip = new Expression(condition).ToSql(new WebContext(Page));
@@ -442,11 +441,11 @@ namespace Salary.Web.DataModi
                     }
                     else
                     {
-                        DgCommon.EditItemIndex = e.Item.ItemIndex;
-                        Bind();
-                        string col_name = ((DropDownList)DgCommon.Items[e.Item.ItemIndex].FindControl("DdlCommonItemTitle")).SelectedValue;
+                        string col_name = ((DropDownList)DgCommon.Items[DgCommon.EditItemIndex].FindControl("DdlCommonItemTitle")).SelectedValue;
                         this.Obj.CommonItems[this.DgCommon.EditItemIndex].col_name = col_name;
                         KeepObj();
+                        DgCommon.EditItemIndex = e.Item.ItemIndex;
+                        Bind();
                     }
                 }
                 DgCommon.EditItemIndex = itemIndex;
@@ -746,10 +745,10 @@ namespace Salary.Web.DataModi
                     }
                     else
                     {
-                        DgFormula.EditItemIndex = e.Item.ItemIndex;
-                        string col_name = ((DropDownList)DgFormula.Items[e.Item.ItemIndex].FindControl("DdlFormulaItemTitle")).SelectedValue;
-                        this.DataBind();
+                        string col_name = ((DropDownList)DgFormula.Items[DgFormula.EditItemIndex].FindControl("DdlFormulaItemTitle")).SelectedValue;
                         rows[DgFormula.EditItemIndex].col_name = col_name;
+                        DgFormula.EditItemIndex = e.Item.ItemIndex;
+                        this.DataBind();
                         KeepObj();
                     }
                 }
@@ -765,8 +764,8 @@ namespace Salary.Web.DataModi
                 rows = this.Obj.Formulas[cndIdx].GetFormulaItemRows();
 
                 DgFormula.EditItemIndex = e.Item.ItemIndex;
-                this.DataBind();
                 string col_name = ((DropDownList)DgFormula.Items[e.Item.ItemIndex].FindControl("DdlFormulaItemTitle")).SelectedValue;
+                this.DataBind();
                 rows[e.Item.ItemIndex].col_name = col_name;
                 KeepObj();
                 DgFormula.EditItemIndex = -1;
@@ -787,8 +786,8 @@ namespace Salary.Web.DataModi
                 rows = this.Obj.Formulas[cndIdx].GetFormulaItemRows();
 
                 DgFormula.EditItemIndex = e.Item.ItemIndex;
-                this.DataBind();
                 string col_name = ((DropDownList)DgFormula.Items[e.Item.ItemIndex].FindControl("DdlFormulaItemTitle")).SelectedValue;
+                this.DataBind();
                 rows[e.Item.ItemIndex].col_name = col_name;
                 KeepObj();
                 DgFormula.EditItemIndex = -1;
@@ -849,11 +848,11 @@ namespace Salary.Web.DataModi
             int idx = DdlCondition.SelectedIndex;
             if (Obj.Formulas.Length > idx)
             {
-                Obj.Formulas[idx].decsription = TxtConditionDesc.Text;
+                Obj.Formulas[idx].decsription = Request.Form[TxtConditionDesc.UniqueID];
             }
             else
             {
-                Obj.Parameters[idx - Obj.Formulas.Length].decsription = TxtConditionDesc.Text;
+                Obj.Parameters[idx - Obj.Formulas.Length].decsription = Request.Form[TxtConditionDesc.UniqueID];
             }
             KeepObj();
         }
@@ -957,9 +956,10 @@ namespace Salary.Web.DataModi
 
         private void BtnSave_Click(object sender, System.EventArgs e)
         {
+            string oldItemName = Obj.item_name;
             if (this.TxtName.Text.Trim() != "")
             {
-                Obj.item_name = this.TxtName.Text.Trim();
+                Obj.item_name = Path.GetFileName(this.TxtName.Text.Trim());
             }
             Obj.item_name = Obj.item_name.Trim();
             if (Obj.item_name == "")
@@ -969,7 +969,7 @@ namespace Salary.Web.DataModi
             WebContext context = new WebContext(this.Page);
             if (this.Obj.EPBM.batch_name != this.TxtName.Text)
             {
-                string keyName = "扩展属性批量修改\\" + this.DdlExtInfo.SelectedItem.Text + "\\" + this.Obj.item_name + ".xml";
+                string keyName = "扩展属性批量修改\\" + this.DdlExtInfo.SelectedItem.Text + "\\" + oldItemName + ".xml";
                 string fileName;
                 if (this.CheckBox1.Checked)
                 {
@@ -999,7 +999,7 @@ namespace Salary.Web.DataModi
 
         private void TxtDesc_TextChanged(object sender, System.EventArgs e)
         {
-            Obj.EPBM.description = TxtDesc.Text;
+            Obj.EPBM.description = Request.Form[TxtDesc.UniqueID];
             KeepObj();
         }
 
@@ -1007,7 +1007,15 @@ namespace Salary.Web.DataModi
         {
             //删除文件
             string keyName = "扩展属性批量修改\\" + this.DdlExtInfo.SelectedItem.Text + "\\" + this.Obj.item_name + ".xml";
-            string fileName = ApplicationConfiguration.GetResourceFileName(keyName);
+            string fileName;
+            if (this.CheckBox1.Checked)
+            {
+                fileName = ApplicationConfiguration.GetResourceFileName(keyName);
+            }
+            else
+            {
+                fileName = ApplicationConfiguration.GetResourceFileName(new WebContext(this.Page).Logon.LoginName, keyName);
+            }
             if (File.Exists(fileName))
             {
                 File.Delete(fileName);
