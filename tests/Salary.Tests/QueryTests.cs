@@ -649,6 +649,17 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void DataCompareWithAMistypedDateShowsTheErrorAndComparesNothing()
+        {
+            var b = LoggedOn();
+            b.Get("/Query/DataCompareShow.aspx?dataCompareID=00000000-0000-0000-0000-000000000521&BeginTime=2026-11-01&EndTime=2026-13-01");
+            Assert.Contains("输入日期的格式错误", b.Html);
+            Assert.EndsWith("/Query/DataCompareShow.aspx", b.Location.AbsolutePath);
+            Assert.DoesNotContain("数据比较没有差异", b.Html);
+            Assert.DoesNotContain("数据比较的参数配置有错", b.Html);
+        }
+
+        [Fact]
         public void DownloadTextOfAMonthWithNoUploadsSendsAnEmptyList()
         {
             string month = Path.Combine(QueryRuleTests.Root, "SalaryApplicationFiles", "UploadFiles", "下级送盘", "2026-12");

@@ -171,6 +171,7 @@ namespace Salary.Web.Query
             catch (ArgumentException ae)
             {
                 Dialog.ShowError("输入日期的格式错误", ae);
+                return;
             }
             this.Execute_Common();
         }
