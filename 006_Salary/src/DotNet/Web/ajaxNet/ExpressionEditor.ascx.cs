@@ -56,11 +56,14 @@ namespace Salary.Web.AjaxNet
 			Salary.Common.Context.WebContext Context = new Salary.Common.Context.WebContext(this.Page,true);
 			Salary.Common.Enum.Enum[]  enums  = Salary.Common.Enum.EnumDataAccess.Enums(Context);
 			Context.Close();
-			this.DdlEnums.Items.Add(new ListItem("","")); 
-			this.DdlEnums.Items.Add(new ListItem("人员类型","etype")); 
-			for (int i=0;i<enums.Length;i++)
+			if (!this.IsPostBack)
 			{
-				this.DdlEnums.Items.Add(new ListItem(enums[i].Name,enums[i].ID.ToString())); 
+				this.DdlEnums.Items.Add(new ListItem("","")); 
+				this.DdlEnums.Items.Add(new ListItem("人员类型","etype")); 
+				for (int i=0;i<enums.Length;i++)
+				{
+					this.DdlEnums.Items.Add(new ListItem(enums[i].Name,enums[i].ID.ToString())); 
+				}
 			}					
 			RptFixKeyword.DataSource = Salary.Common.Expression.Translater.FixKeywords;
 			RptFixKeyword.DataBind();
