@@ -724,7 +724,7 @@ namespace Salary.Web.AjaxNet
 				if (i != editIndex)
 				{
 					ret.AppendFormat (itemTemplate
-							,qi.Items[i].Title
+							,HttpUtility.HtmlEncode(qi.Items[i].Title)
 							,qi.Items[i].Expression.Exp
 							,qi.Items[i].Length
 							,qi.Items[i].Format
@@ -942,7 +942,7 @@ namespace Salary.Web.AjaxNet
 			}
 			else
 			{
-				if (qi.Query.ModiProtected && qi.Query.Manager != logon.LoginName)
+				if (qi.Query.ModiProtected && qi.Query.Manager == logon.LoginName)
 				{
 					qi.Query.Manager = "";
 				}
@@ -1030,7 +1030,7 @@ namespace Salary.Web.AjaxNet
 			info.EmpNameLike  = ename;
 
 			
-			if (deptid.IndexOf(",") > -1)
+			if (deptid != null && deptid.IndexOf(",") > -1)
 			{
 				DeptSelection ds = new DeptSelection(deptid,Context); 
 				info.DeptIDs = ds.AllDepts;
