@@ -42,7 +42,7 @@ namespace Fetch.Common
 		public static void SetWindowTitle(Page page, string title)
 		{
 			page.ClientScript.RegisterStartupScript(typeof(WebPowerTools), "Title",
-				"<script type=\"text/javascript\">document.title=\"" + (title == null ? "" : title.Replace("\\", "\\\\").Replace("\"", "\\\"")) + "\";</script>\n");
+				"<script type=\"text/javascript\">document.title=\"" + (title == null ? "" : title.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n").Replace("\u2028", "\\u2028").Replace("\u2029", "\\u2029").Replace("<", "\\u003c")) + "\";</script>\n");
 		}
 	}
 }
