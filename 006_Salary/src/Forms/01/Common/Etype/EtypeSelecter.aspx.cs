@@ -97,7 +97,7 @@ namespace Salary.Web.Common.Etype
 					Addallitem.Style = "*";
 
 					_ES.AddEtype(Addallitem);
-					ViewState[ID+"ES"] = _ES.ToString() ;
+					ViewState[ClientID+"ES"] = _ES.ToString() ;
 					break;
                     #endregion
 				case "addself":
@@ -107,7 +107,7 @@ namespace Salary.Web.Common.Etype
 					Addselfitem.Style	= "+";
 			
 					_ES.AddEtype(Addselfitem);
-					ViewState[ID+"ES"] = _ES.ToString() ;
+					ViewState[ClientID+"ES"] = _ES.ToString() ;
 					break;
                     #endregion
 				case "rmself" :
@@ -117,7 +117,7 @@ namespace Salary.Web.Common.Etype
 					Rmselfitem.Style	= "-";
 			
 					_ES.AddEtype(Rmselfitem);
-					ViewState[ID+"ES"] = _ES.ToString() ;
+					ViewState[ClientID+"ES"] = _ES.ToString() ;
 					break;
                     #endregion
 				case "rmall" :
@@ -127,7 +127,7 @@ namespace Salary.Web.Common.Etype
 					Rmallitem.Style	= "/";
 			
 					_ES.AddEtype(Rmallitem);
-					ViewState[ID+"ES"] = _ES.ToString() ;
+					ViewState[ClientID+"ES"] = _ES.ToString() ;
 					break;
                     #endregion
 				case "clear":
@@ -137,7 +137,7 @@ namespace Salary.Web.Common.Etype
 					Clearitem.Style = "/";
 
 					_ES.RemoveEtype(Clearitem);
-					ViewState[ID+"ES"] = _ES.ToString() ;
+					ViewState[ClientID+"ES"] = _ES.ToString() ;
 
 					break;
                     #endregion
@@ -148,7 +148,7 @@ namespace Salary.Web.Common.Etype
 					Clearallitem.Style	= "/";
 
 					_ES.RemoveSons(Clearallitem);
-					ViewState[ID+"ES"] = _ES.ToString() ;
+					ViewState[ClientID+"ES"] = _ES.ToString() ;
 
 					break;
                     #endregion
