@@ -337,7 +337,7 @@ namespace Salary.Web.Special.TFGZ
             manager.SetItem("薪级工资", Decimal.Parse(this.Textbox_xjgz.Text));
             manager.SetItem("增加一级薪级工资", Decimal.Parse(this.TextBox1.Text));
             manager.SetItem("教护龄津贴", Decimal.Parse(this.Textbox_jfljt.Text));
-            manager.SetItem("计发比例", int.Parse(this.Textbox_jfbl.Text));
+            manager.SetItem("计发比例", int.Parse(this.Textbox_jfbl.Text) > 100 ? 100 : int.Parse(this.Textbox_jfbl.Text));
             manager.SetItem("工改保留部分", Decimal.Parse(this.TextBox3.Text));
             manager.SetItem("活工资保留额", Decimal.Parse(this.TextBox2.Text));
             
