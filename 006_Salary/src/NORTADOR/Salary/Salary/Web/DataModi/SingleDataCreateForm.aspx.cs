@@ -107,7 +107,7 @@ namespace Salary.Web.DataModi
 				{
 					for(int i =0; i < ids.Length; i++)
 					{
-						etypeData = new Salary.Common.Etype.EtypeData((int)ids[0][0]);
+						etypeData = new Salary.Common.Etype.EtypeData((int)ids[i][0]);
 						ec.Add(etypeData);
 					}
 				}
@@ -264,6 +264,11 @@ namespace Salary.Web.DataModi
 
 		protected override void OnPreRender(EventArgs e)
 		{
+			if(this.ds1 == null || this.ds == null)
+			{
+				base.OnPreRender (e);
+				return;
+			}
 			if(this.WebTab1.ActiveTab == 0)
 			{
 				this.SingleFormModule1.Init(form, ds1.Tables[0].Rows[0]);
