@@ -285,7 +285,7 @@ namespace Salary.Web.DataModi
 			DataRow[] drs = ds.Tables[0].Select(Salary.Common.Field.DataField.EmpID.FieldName +"=" + empid);
 			string empName = (string)drs[0][Salary.Common.Field.DataField.EmpName.FieldName];
 			string deptName = (string)drs[0][Salary.Common.Field.DataField.DeptName.FieldName];
-			string secName = (string)drs[0][Salary.Common.Field.DataField.SecName.FieldName];
+			string secName = drs[0][Salary.Common.Field.DataField.SecName.FieldName] as string;
 			string etypeName = (string)drs[0][Salary.Common.Field.DataField.EtypeName.FieldName];
 			this.LblEmpInfo.Text = empName + "(";
 			this.LblEmpInfo.Text += etypeName+",";
@@ -320,7 +320,7 @@ namespace Salary.Web.DataModi
 			{
 				for(int i =0; i < ids.Length; i++)
 				{
-					Salary.Common.Etype.EtypeData etypeData = new Salary.Common.Etype.EtypeData((int)ids[0][0]);
+					Salary.Common.Etype.EtypeData etypeData = new Salary.Common.Etype.EtypeData((int)ids[i][0]);
 					ec.Add(etypeData);
 				}
 			}
