@@ -504,6 +504,7 @@ namespace Salary.Web.Purview
 					{
 						Dialog.ShowError("修改项目权限时出错", err);
 					}
+					context2.Close();
 
 					//对象改变，要重绑
 					FieldPurviews = FieldPurviews;
@@ -540,7 +541,7 @@ namespace Salary.Web.Purview
 					if(fpIndex.Length <= DgFieldPurview.EditItemIndex)
 						return;
 
-					fp = FieldPurviews[fpIndex[(int)0]];
+					fp = FieldPurviews[fpIndex[myIndex]];
 					fp.ReadID = 0;
 					fp.WriteID = 0;
 					fp.Read = null;
