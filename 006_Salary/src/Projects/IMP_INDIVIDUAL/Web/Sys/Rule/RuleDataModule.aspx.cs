@@ -175,6 +175,10 @@ namespace Salary.Web.Rule
 				{
 					this.Rule.RunYear = int.Parse(TxtYear.Text);
 				}
+				else if (TxtYear.Text.Trim().Length == 0)
+				{
+					this.Rule.RunYear = 0;
+				}
 				try
 				{
 					this.Rule.SetRunMonth(TxtMonth.Text);
