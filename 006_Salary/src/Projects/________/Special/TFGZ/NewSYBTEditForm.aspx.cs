@@ -157,9 +157,11 @@ namespace Salary.Web.Special.TFGZ
                     sText = ((TextBox)dgrItems.Items[e.Item.ItemIndex].FindControl("txtText")).Text;
 
                     string opSql = "SELECT * FROM ParamDivScale WHERE (param_expression_value1 = {0}) AND (param_div_id = 1001 OR param_div_id = 1002 OR param_div_id = 1003 OR param_div_id = 1004 OR param_div_id = 1005)";
-                    opSql = string.Format(opSql, int.Parse(sCode));
+                    int nCode;
+                    bool isNumeric = int.TryParse(sCode, out nCode);
+                    opSql = string.Format(opSql, nCode);
 
-                    object obj = context.ExecuteScalar(opSql);
+                    object obj = isNumeric ? context.ExecuteScalar(opSql) : null;
                     if (obj != null)
                     {
                         Dialog.ShowMessage("不能删除该类型。该类型下面还有补贴，请先进入补贴设置，进行删除！");
@@ -169,9 +171,9 @@ namespace Salary.Web.Special.TFGZ
                     }
 
                     opSql = "SELECT dfn07 FROM DepartmentFix WHERE (dfn07 = {0})";
-                    opSql = string.Format(opSql, int.Parse(sCode));
+                    opSql = string.Format(opSql, nCode);
 
-                    obj = context.ExecuteScalar(opSql);
+                    obj = isNumeric ? context.ExecuteScalar(opSql) : null;
                     if (obj != null)
                     {
                         Dialog.ShowMessage("不能删除该类型。还有单位享受该补贴类型，请先进入单位补贴设置，进行移除！");
@@ -319,6 +321,8 @@ namespace Salary.Web.Special.TFGZ
                     arrayList.Add(sqlUpdate);
                 }
             }
+            context.Reader.Close();
+            context.Close();
 
             string fileName = "机关单位补贴设置.sql";
             string path = Salary.SystemFramework.ApplicationConfiguration.GetResourceFileName("数据库变更") + "\\" + fileName;
