@@ -255,7 +255,7 @@ namespace Salary.Web.Query {
             for (int i = 0; i < queryConditions.Count; ++i)
             {
                 QueryConditionItem item = (QueryConditionItem)queryConditions[i];
-                helper.PutScript("insertConditionItem('" + item.fieldDisp + "','" + item.opDisp + "','" + item.opValueDisp + "'," + i + ");");
+                helper.PutScript("insertConditionItem('" + JsText(item.fieldDisp) + "','" + JsText(item.opDisp) + "','" + JsText(item.opValueDisp) + "'," + i + ");");
             }
         }
 		#region Web Form Designer generated code
@@ -333,6 +333,13 @@ namespace Salary.Web.Query {
                 if (((QueryContentItem)ob).field == fld)
                     return (QueryContentItem)ob;
             return null;
+        }
+
+        private static string JsText(string s)
+        {
+            if (s == null)
+                return "";
+            return s.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\r", "\\r").Replace("\n", "\\n");
         }
 
         private void GetConditionFieldInuputValue(string fld)
@@ -595,7 +602,7 @@ namespace Salary.Web.Query {
 				if(s[1]=="")
 					dt2=PowerTools.LastDayOfMonth(dt1);
 				else
-					dt2=DateFormat.Format(s[1],"yyyyMM");
+					dt2=PowerTools.LastDayOfMonth(DateFormat.Format(s[1],"yyyyMM"));
 				runtimeInfo.Time.FromDate=dt1;
 				runtimeInfo.Time.ToDate=dt2;
 			}
