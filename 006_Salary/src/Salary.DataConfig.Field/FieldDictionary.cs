@@ -51,9 +51,9 @@ namespace Salary.DataConfig.Field
 			{
 				fc.Add(new Field(etype, fix[i].FieldName));
 			}
-			int etypeId = table.EtypeRelated ? etype.ID : 0;
+			string etypeCond = table.EtypeRelated ? "=" + etype.ID : " in (0," + etype.ID + ")";
 			context.ExecuteReader("select * from fldconfig where fld_table=" + context.db.DBString(table.Prefix)
-				+ " and etype=" + etypeId + TimeClause(time, context) + " order by fld_name,implement_date desc");
+				+ " and etype" + etypeCond + TimeClause(time, context) + " order by fld_name,implement_date desc");
 			try
 			{
 				string last = null;
