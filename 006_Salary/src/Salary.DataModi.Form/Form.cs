@@ -129,10 +129,10 @@ namespace Salary.DataModi.Form
 			for (int i = 0; i < _Items.Count; i++)
 			{
 				Salary.DataConfig.Field.Field f = Salary.DataConfig.Field.FieldDictionary.GetField(_Items[i].ItemField, etype, time, context);
-				if (f.FieldDesc == "" || f.FieldDesc == f.FieldName)
-					f.FieldDesc = _Items[i].ItemTitle;
 				if (_Items[i].ItemTitle == "")
-					_Items[i].ItemTitle = f.FieldDesc;
+					_Items[i].ItemTitle = f.FieldDesc != "" ? f.FieldDesc : f.FieldName;
+				else if (f.FieldDesc == "" || f.FieldDesc == f.FieldName)
+					f.FieldDesc = _Items[i].ItemTitle;
 				_Items[i].ItemField = f;
 			}
 		}
