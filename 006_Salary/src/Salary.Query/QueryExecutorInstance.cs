@@ -183,9 +183,9 @@ namespace Salary.Query
 
 			string sql="select "+(Distinct?"distinct ":"")+cols.Replace("{","{{").Replace("}","}}")+" from {0}"+wb.EndString().Replace("{","{{").Replace("}","}}");
 			if(ext) sql+=(wb.ToString()==""?" where ":" and ")+"{1}";
-			if(group!="") sql+=" group by "+group;
-			if(having!="") sql+=" having "+having;
-			if(_Instance.Order!=null && _Instance.Order!="") sql+=" order by "+_Instance.Order;
+			if(group!="") sql+=" group by "+group.Replace("{","{{").Replace("}","}}");
+			if(having!="") sql+=" having "+having.Replace("{","{{").Replace("}","}}");
+			if(_Instance.Order!=null && _Instance.Order!="") sql+=" order by "+_Instance.Order.Replace("{","{{").Replace("}","}}");
 			sql=tClause.AttechFieldPrefix(sql);
 
 			string from=tClause.FromTableString(time,context);
