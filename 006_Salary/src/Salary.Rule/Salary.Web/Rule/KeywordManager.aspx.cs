@@ -86,6 +86,8 @@ namespace Salary.Web.Rule
             string word;
             string messages;
             WebContext context = new WebContext(this);
+            try
+            {
             switch(((LinkButton)e.CommandSource).CommandName)
             {
                 case "Rule":
@@ -165,7 +167,7 @@ namespace Salary.Web.Rule
                         return;
                     }
                     Keywords = KeywordDataAccess.LoadFromDb(context);
-                    while(DgKeywords.CurrentPageIndex * DgKeywords.PageSize > Keywords.Count)
+                    while(DgKeywords.CurrentPageIndex > 0 && DgKeywords.CurrentPageIndex * DgKeywords.PageSize >= Keywords.Count)
                         DgKeywords.CurrentPageIndex -= 1;
                     DgKeywords.DataSource = Keywords;
                     DgKeywords.DataBind();
@@ -177,10 +179,16 @@ namespace Salary.Web.Rule
                     DgKeywords.DataBind();
                     break;        
             }
+            }
+            finally
+            {
+                context.Close();
+            }
         }
 
         private void RegistError(string key,string msg)
         {
+            msg = (msg == null ? "" : msg).Replace("\\","\\\\").Replace("\"","\\\"").Replace("'","\\'").Replace("\r","\\r").Replace("\n","\\n").Replace("<","\\x3c").Replace(">","\\x3e");
             Page.RegisterStartupScript(key,string.Format("<script language=javascript>alert(\"{0}\")</script>",msg));
         }
 
@@ -224,7 +232,8 @@ namespace Salary.Web.Rule
         {
             Salary.Rule.Keyword kw = new Salary.Rule.Keyword();
             this.Keywords.Add(kw);
-            DgKeywords.EditItemIndex = this.Keywords.Count - 1;
+            DgKeywords.CurrentPageIndex = (this.Keywords.Count - 1) / DgKeywords.PageSize;
+            DgKeywords.EditItemIndex = (this.Keywords.Count - 1) % DgKeywords.PageSize;
             DgKeywords.DataSource = Keywords;
             DgKeywords.DataBind();
 			RegistKey13Function();
