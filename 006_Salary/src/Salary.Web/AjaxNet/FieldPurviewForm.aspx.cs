@@ -172,8 +172,8 @@ namespace Salary.Web.AjaxNet
 
 				//---------把查询到的数据放到ViewState中---------
 				FieldPurviews = FieldPurviews;
-				context.Close();
 			}
+			context.Close();
 			//注册Ajax
 			Ajax.Utility.RegisterTypeForAjax(typeof(FieldPurviewForm));
 		}
@@ -216,6 +216,7 @@ namespace Salary.Web.AjaxNet
 				FieldPurviews = (FieldPurview[])al.ToArray(typeof(FieldPurview));
 				fdps = (FieldPurview[])al.ToArray(typeof(FieldPurview));
 			}
+			context.Close();
 			return fdps;
 		}
 		#endregion
@@ -397,7 +398,7 @@ namespace Salary.Web.AjaxNet
 				n = etypeid;
 			else if(fieldname!=null)
 				n = fieldname;
-			if(scope_id == null && etypeid == null && fieldname == null)
+			if(scope_id == null && etypeid == null && fieldname == null && this.DdlEtype.SelectedIndex <= 0)
 			{
 				FieldPurview[] fps = null;
 				this.DgFieldPurview.DataSource = fps;
@@ -471,7 +472,7 @@ namespace Salary.Web.AjaxNet
 			FieldPurview[] fps = this.Getfps(scope_id,etypeid,fieldname);
 			foreach(FieldPurview f in fps)
 			{
-				if(f.ScopeID == int.Parse(scope_id) && f.Etype.ID == int.Parse(etypeid) && f.FieldName == fieldname)//查询或修改经过此处
+				if(scope_id != null && etypeid != null && f.ScopeID == int.Parse(scope_id) && f.Etype.ID == int.Parse(etypeid) && f.FieldName == fieldname)//查询或修改经过此处
 				{
 					if(chose == "Write")
 						f.WriteID = int.Parse(purId);
@@ -492,9 +493,10 @@ namespace Salary.Web.AjaxNet
 					{
 						context.Close();
 					}
-					break;
+					return false;
 				}
 			}
+			context.Close();
 			return false;
 		}
 		//获取权限
@@ -634,16 +636,18 @@ namespace Salary.Web.AjaxNet
 			FieldPurview[] fps = this.Getfps(scope_id,etypeid,fieldname);
 			foreach(FieldPurview f in fps)
 			{
-				if(f.ScopeID == int.Parse(scope_id) && f.Etype.ID == int.Parse(etypeid) && f.FieldName == fieldname)//查询或修改经过此处
+				if(scope_id != null && etypeid != null && f.ScopeID == int.Parse(scope_id) && f.Etype.ID == int.Parse(etypeid) && f.FieldName == fieldname)//查询或修改经过此处
 				{
 					f.WriteID = 0;
 					f.ReadID = 0;
 					f.Write = null;
 					f.Read = null;
 					FieldPurviewDataAccess.Update(f,context);
+					context.Close();
 					return true;
 				}
 			}
+			context.Close();
 			return false;
 		}
 		#endregion
