@@ -543,6 +543,7 @@ namespace Salary.Web.DataModi {
 			catch(Exception error)
 			{ 
 				this.Dialog.ShowError("",error);
+				try{context.Rollback();context.Close();}catch{}
 			} 
 		}
 
