@@ -159,10 +159,7 @@ namespace Salary.Web.DataModi
 						this.BaseInfo ();
 						break;
 					case "addsection":
-						if (TreeView1.SelectNode1 == null)
-							this.AddSection (0);
-						else
-							this.AddSection ((int)TreeView1.SelectNode1.KEY ());
+						this.AddSection ((int) this.ViewState ["ParentSecId"]);
 						break;
 					default:
 						break;
@@ -256,6 +253,16 @@ namespace Salary.Web.DataModi
 					return;
 			}
 
+			string cmd = TreeView1.Command;
+			if (cmd.ToLower ().StartsWith ("exeform:"))
+			{
+				this.ViewState ["FormEntry"] = cmd.Substring (8);
+				FormEntry exeForm = new FormEntry (cmd.Substring (8));
+				if (exeForm.IsValid () && this.ShowFormById (exeForm.formId, exeForm.driver))
+					this.SingleFormCoverModule1.Show ();
+				return;
+			}
+
 			FormEntry form = new FormEntry ((string) this.ViewState ["FormEntry"]);
 			if (form.IsValid ())
 				this.ShowFormById (form.formId, form.driver);
@@ -332,10 +339,7 @@ namespace Salary.Web.DataModi
 
 			RuntimeInfo runtime = new RuntimeInfo (context);
 			runtime.DeptID = deptId;
-			if (TreeView1.SelectNode1 == null)
-				runtime.SecID = 0;
-			else
-				runtime.SecID = (int) TreeView1.SelectNode1.KEY ();
+			runtime.SecID = parentSecId;
 
 			FormCreateExecutor exec = new FormCreateExecutor (form, runtime, time, context);
 			if (!exec.Runable)
