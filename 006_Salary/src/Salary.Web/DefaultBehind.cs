@@ -313,7 +313,10 @@ namespace Salary.Web
 					panel.Provider.Key = "预定义任务";;
 					Salary.Query.Query query1 = Salary.Query.DataAccess.QueryDataAccess.SearchById(new System.Guid("00000000-3487-4b2a-9e5b-6fb20963f47c"),wc);
 					if (query1 == null)
+					{
+						panel = null;
 						break;
+					}
 					panel.Provider.Init(query1,wc,Page);
 					break;
 				case "预定义任务2":
@@ -326,7 +329,10 @@ namespace Salary.Web
 					panel.Provider.Key = "预定义任务2";;
 					Salary.Query.Query query2 = Salary.Query.DataAccess.QueryDataAccess.SearchById(new System.Guid("00000000-3487-4b2a-9e5b-6fb20963f47d"),wc);
 					if (query2 == null)
+					{
+						panel = null;
 						break;
+					}
 					panel.Provider.Init(query2,wc,Page);
 					break;
 				case "个人信箱":
@@ -370,7 +376,7 @@ namespace Salary.Web
 					panel.Key = p.Key;
 					panel.Title = p.Title;
 					panel.Roles = p.Roles;
-					panel.Provider = provider;
+					panel.Provider = (IPanelContentProvider)Activator.CreateInstance(provider.GetType());
 					panel.Provider.Key = p.Key;;
 					panel.Provider.Init(p.Param,wc,Page);
 					break;
