@@ -161,7 +161,7 @@ namespace Salary.Web.Feedback
 			{
 				return;
 			}
-			int k=FileName.LastIndexOf('\\');
+			int k=FileName.LastIndexOfAny(new char[] {'\\', '/'});
 			//上传原始文件
 			FileName=FileName.Substring(k+1,FileName.Length-k-1);
 			string PTempDir = SystemFramework.ApplicationConfiguration.ApplicationFilePath + "\\Temp\\" + Guid.NewGuid().ToString();
