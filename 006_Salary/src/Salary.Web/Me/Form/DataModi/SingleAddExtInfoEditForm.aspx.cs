@@ -70,7 +70,7 @@ namespace Salary.Web.DataModi
 
 		protected override void OnPreRender(EventArgs e)
 		{
-			if(DgList.Visible)
+			if(DgList.Visible && updated!=null)
 			{
 				for(int i=0; i <updated.Count;i++)
 				{
