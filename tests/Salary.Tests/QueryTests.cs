@@ -362,6 +362,25 @@ namespace Salary.Tests
             }
         }
 
+        [Fact]
+        public void ExtensionInfoQueryRunDirectlyTakesItsDefaultCondition()
+        {
+            Db.Scalar("insert into ext_学历 values (1,'2000-01-01','9999-12-31','本科'),(2,'2000-01-01','9999-12-31','硕士')");
+            try
+            {
+                var b = LoggedOn();
+                b.Get("/Query/SimpleExtInfoQuery.aspx?property=学历&default_xl=本科&DirectExecute=yes");
+                Assert.Equal("/Query/DefaultFormat.aspx", b.Location.AbsolutePath);
+                Assert.Contains("张三", b.Html);
+                Assert.DoesNotContain("李四", b.Html);
+            }
+            finally
+            {
+                Db.Scalar("delete from ext_学历 where emp_id=1 and xl='本科' limit 1");
+                Db.Scalar("delete from ext_学历 where emp_id=2 and xl='硕士' limit 1");
+            }
+        }
+
         /// <summary>The pages that register validateCurrentElement() (扩展信息查询, 表单批量修改, 扩展信息批量修改) get, with the runtime-info
         /// module, PowerIsDate (a date the server reads, as yyyy-MM-dd, else '') and the check that their TextButton1 runs before it
         /// posts: a message is shown and nothing is posted.</summary>

@@ -366,6 +366,10 @@ namespace Salary.Web.Query
 			for(int i=0;i<table.Fields.Count;i++)
 			{
 				string strVal=this.Request.Form["Input" + i.ToString()];
+				if(strVal==null)
+				{
+					strVal=vals[i];
+				}
 				//格式化时间类型的值
 				if(((UnSchemedField)table.Fields[i]).DataType==SupportedType.DateTime && strVal!="" )
 				{
@@ -378,7 +382,7 @@ namespace Salary.Web.Query
 				}
 				vals[i]=strVal;
 
-				ops[i]=this.Request.Form["Operator" + i.ToString()];
+				ops[i]=this.Request.Form["Operator" + i.ToString()] ?? ops[i];
 				if(ops[i]!="" && strVal!="" && IsSafeCondition((UnSchemedField)table.Fields[i],ops[i],strVal))
 				{
 					Expression exp=new Expression();
@@ -510,7 +514,7 @@ namespace Salary.Web.Query
 			}
 			else
 			{
-				this.Page.RegisterStartupScript("OnSuccess","<script>window.open('" + location + "');</script>");
+				this.Page.RegisterStartupScript("OnSuccess","<script>window.open('" + location.Replace("'","%27") + "');</script>");
 			}
 		}
 
