@@ -156,7 +156,7 @@ namespace Salary.Web.Query
 					
 					if(tempFileName.EndsWith(".xls"))
 					{
-						string localpath=Request.Url.ToString().Substring(0,Request.Url.ToString().IndexOf(Request.ApplicationPath));
+						string localpath=Request.Url.GetLeftPart(UriPartial.Authority);
 						string path=localpath+Request.ApplicationPath.TrimEnd('/')+"/reportfiles/"+reportname+"_xls.ashx";
 					
 						string filename=SystemFramework.ApplicationConfiguration.GetResourceFileName("基本配置\\报表不使用控件.txt");
