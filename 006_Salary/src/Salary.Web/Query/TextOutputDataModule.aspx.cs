@@ -239,6 +239,7 @@ namespace Salary.Web.Query
 			else
 			{
 				context.Close();
+				ViewState["TextOutput_Id"]=null;
 				this.Hide();
 				OnOK(e);
 			}
