@@ -348,10 +348,12 @@ namespace Salary.Web.Rule.Param
 			if (exchange.ErrorMessage.Length > 0)
 			{
 				Dialog.ShowMessage("发生如下错误\r\n" + string.Join("\r\n", exchange.ErrorMessage));
+				context.Close();
 				return;
 			}
 			Session["FileInfo"] = new System.IO.FileInfo(outPath);
 			Response.Redirect(Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx?FileName=" + PR.Rule.RuleName + DateFormat.Format(TimeController.CurrentDate(context), "yyyy-MM-dd") + ".exchange&DeleteFile=yes", false);
+			context.Close();
 		}
 
 		private void TimeModule1_SelectedIndexChanged(object sender, EventArgs e)
