@@ -41,7 +41,7 @@ namespace Salary.Web.Rule
         protected override void OnPreRender(EventArgs e)
         {
             string scroll = Request.Form["GridScroll"];
-            if (scroll=="" || scroll==null)
+            if (scroll=="" || scroll==null || !PowerTools.IsInteger(scroll))
             {
                 scroll="0";
             }
