@@ -76,7 +76,8 @@ namespace Salary.Web.Rule
 			}
 			else
 			{
-				btaskId = new Guid(btid);
+				if(btid != null && btid != "")
+					btaskId = new Guid(btid);
 				BackgroundTaskContainer.TaskState state=BackgroundTaskContainer.GetTaskState(btaskId);
 				if(state==BackgroundTaskContainer.TaskState.Completed)
 				{
