@@ -169,7 +169,8 @@ namespace Salary.Web.Special.TFGZ
 			string message = "已把单位: "+dept_name+" 的事业基数类型设置为: 类型"+changesybakeradio+"。";
 			if(int.Parse(ddlBTType.SelectedValue)!=0)
 			{
-				seteddeptlist.Add(dept);
+				if(!seteddeptlist.Contains(dept))
+					seteddeptlist.Add(dept);
 				this.lbseteddepts.DataSource = seteddeptlist;
 				this.lbseteddepts.DataBind();
 				nosetdeptlist.Remove(dept);
@@ -207,7 +208,8 @@ namespace Salary.Web.Special.TFGZ
 			seteddeptlist.Remove(dept);
 			this.lbseteddepts.DataSource = seteddeptlist;
 			this.lbseteddepts.DataBind();
-			nosetdeptlist.Add(dept);
+			if(!nosetdeptlist.Contains(dept))
+				nosetdeptlist.Add(dept);
 			this.lbnotsetlist.DataSource = nosetdeptlist;
 			this.lbnotsetlist.DataBind();
 
