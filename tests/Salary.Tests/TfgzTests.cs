@@ -294,7 +294,7 @@ namespace Salary.Tests
         [Fact]
         public void PickedPersonsAreNumberedAfterTheHighestNumberOfTheirUnit()
         {
-            Db.Scalar("update EmployeeFix set efc02='00007' where emp_id=2");
+            Db.Scalar("update EmployeeFix set efc02=case emp_id when 1 then NULL else '00007' end where emp_id in (1,2)");
             try
             {
                 var b = LoggedOn();

@@ -91,7 +91,7 @@ namespace Salary.Web.Special.TFGZ
 				update.BeginUpdate();
 				for(int i=0;i<rti.EmpIDs.Length;i++)
 				{
-					if (regStrings[i] != null)
+					if (regStrings[i] == null)
 					{
 						max++;
 						emp = new Employee(rti.EmpIDs[i]);
