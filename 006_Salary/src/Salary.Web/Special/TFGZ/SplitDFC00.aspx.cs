@@ -43,6 +43,7 @@ namespace Salary.Web.Special.TFGZ
 				foreach(DataRow row in feedback.DeptInfo.Rows)
 				{
 					obj_dept_id = context.ExecuteScalar("Select dept_id from DepartmentFix where dfc00='"+row["dfc00"].ToString().Replace("'","''")+"'");
+					if(obj_dept_id == null || obj_dept_id == DBNull.Value) continue;
 					dept_id = obj_dept_id.ToString();
 					dept = new Department(int.Parse(dept_id.ToString()));
 					update = new Update(context,new EtypeSelection("*0").AllEtypes);
@@ -111,6 +112,7 @@ namespace Salary.Web.Special.TFGZ
 			catch(Exception)
 			{
 				Report("Error");
+				throw;
 			}
 			
 		}
