@@ -58,7 +58,7 @@ namespace Salary.Web.Special.TFGZ
             }
             if (!Page.IsPostBack)
             {
-                Lbl1.Text = "正在生成" + reportname + "：";
+                Lbl1.Text = "正在生成" + HttpUtility.HtmlEncode(reportname) + "：";
 
                 Context context = new WebContext(Page);
 
@@ -74,7 +74,7 @@ namespace Salary.Web.Special.TFGZ
                 {
                     if (filter == "querydefine")
                     {
-                        string queryxmlpath = ApplicationConfiguration.GetResourceFileName("ReportConfig\\" + reportname + ".xml");
+                        string queryxmlpath = ApplicationConfiguration.GetResourceFileName("ReportConfig\\" + Path.GetFileName(reportname) + ".xml");
                         XmlTextReader reader = new XmlTextReader(queryxmlpath);
                         while (reader.Read())
                         {
@@ -294,7 +294,7 @@ namespace Salary.Web.Special.TFGZ
                     }
                     else
                     {
-                        string text = Request.Url.ToString().Substring(0, Request.Url.ToString().IndexOf(Request.ApplicationPath));
+                        string text = Request.Url.GetLeftPart(UriPartial.Authority);
                         text = text + Request.ApplicationPath.TrimEnd('/') + "/reportfiles/" + reportname + "_xls.ashx";
 
                         this.Page.RegisterStartupScript("kkk", "<Script>filename='" + text + "';ppp();</Script>");
@@ -407,7 +407,7 @@ namespace Salary.Web.Special.TFGZ
             {
                 if (filter == "querydefine")
                 {
-                    string queryxmlpath = ApplicationConfiguration.GetResourceFileName("ReportConfig\\" + reportname + ".xml");
+                    string queryxmlpath = ApplicationConfiguration.GetResourceFileName("ReportConfig\\" + Path.GetFileName(reportname) + ".xml");
                     XmlTextReader reader = new XmlTextReader(queryxmlpath);
                     while (reader.Read())
                     {
