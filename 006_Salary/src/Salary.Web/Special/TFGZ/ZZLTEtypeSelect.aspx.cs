@@ -47,7 +47,7 @@ namespace Salary.Web.Special.TFGZ
             this.SaveState();
             if (!this.Page.IsPostBack)
             {
-                Label1.Text = base.Request.QueryString["Message"];
+                Label1.Text = HttpUtility.HtmlEncode(base.Request.QueryString["Message"]);
             }
         }
         #region Web 窗体设计器生成的代码
