@@ -335,7 +335,7 @@ namespace Salary.Web.WorkFlow
 			//检查是否完成,或者到下一步
 			WizardNode.NodeItemRow[]ni_r=this.AllNode.Node[cni.NodeIndex].GetNodeItemRows();
 			
-			for(int i=0;i<=ni_r.GetUpperBound(0)-1;i++)
+			for(int i=0;i<=ni_r.GetUpperBound(0);i++)
 			{
 				if(ni_r[i].NextStepType.ToLower()=="node" || ni_r[i].NextStepType.ToLower()=="command")
 				{
