@@ -300,9 +300,12 @@ namespace Salary.Web.Rule.Param
 
 		protected override void OnPreRender(EventArgs e)
 		{
-			matrix=AddDispCol(matrix);
-			BuildTable();
-			DataIsland.Text=matrix.GetXmldoc().InnerXml;
+			if(matrix!=null)
+			{
+				matrix=AddDispCol(matrix);
+				BuildTable();
+				DataIsland.Text=matrix.GetXmldoc().InnerXml;
+			}
 			base.OnPreRender (e);
 		}
 		
@@ -487,6 +490,8 @@ namespace Salary.Web.Rule.Param
 			Matrix titlematrix=pg._Parameter.TitleMatrix();
 
 			int keyColCount=pg.Divs.Count-1;
+			if(keyColCount==0)
+				keyColCount=1;
 
 			int v=0;
 
