@@ -48,6 +48,11 @@ namespace Salary.Web.Common
 		private void btnSend_Click(object sender, System.EventArgs e)
 		{
 			XmlDocument XmlFromCache = GetXmlFromCache();
+			if (XmlFromCache == null || XmlFromCache.LastChild == null)
+			{
+				Report("Error");
+				return;
+			}
 			int iCount = XmlFromCache.LastChild.ChildNodes.Count;
 
 			WebContext context=new WebContext(this.Page);
@@ -70,7 +75,7 @@ namespace Salary.Web.Common
 				for(int i=0;i<iCount;i++)
 				{	
 					XmlNode node=XmlFromCache.LastChild.ChildNodes[i];
-					string filename=node.ChildNodes[0].InnerText;
+					string filename=Path.GetFileName(node.ChildNodes[0].InnerText);
 					string datastream = node.ChildNodes[1].InnerText;
 					byte[] data = Convert.FromBase64String(datastream);
 					using (FileStream fs = new FileStream(path+filename, FileMode.Create)) 
