@@ -28,6 +28,7 @@ namespace Salary.Web.Common
 		{
 			if (!this.Page.IsPostBack)
 			{
+				btnSend_Click(sender, e);
 			}
 		}
 
