@@ -175,6 +175,9 @@ namespace Salary.Web.DataModi
 				
 					this.SetEmpInfo();
 
+					if(ds==null)
+						return;
+
 					DgList.DataSource=ds.Tables[0];
 					DgList.DataBind();
 
