@@ -125,7 +125,7 @@ namespace Salary.Web.Common.Runtime
 		{
 			Literal l	= new Literal();
 			l.Text		= (string)((DbTreeNode)(Fetch.Common.DbTreeNode)node)[SecName.FieldName];
-			l.Text = l.Text.Trim();
+			l.Text = HttpUtility.HtmlEncode(l.Text.Trim());
 			Container.Controls.Add(l);
 		}
 
