@@ -596,11 +596,15 @@ namespace Salary.Web.Common.Runtime
 				#endregion
 				if (helper["RuntimeInfoInSimpleMode"] == null)
 				{
+					for (int k = 0; k < itemArray.Length; k++)
+					{
+						itemArray[k] = JsEscape(itemArray[k]);
+					}
 					sb.AppendFormat(tablerow,itemArray);
 				}
 				else
 				{
-					sb.AppendFormat(tablerow,qResult.DataMatrix.Rows[i]["efc02"],qResult.DataMatrix.Rows[i]["emp_name"]);
+					sb.AppendFormat(tablerow,JsEscape(qResult.DataMatrix.Rows[i]["efc02"]),JsEscape(qResult.DataMatrix.Rows[i]["emp_name"]));
 				}
 				
 				int empid = (int)qResult.DataMatrix.Rows[i]["emp_id"];
@@ -720,7 +724,16 @@ namespace Salary.Web.Common.Runtime
 		{
 			if (param!="")
 			{
-				helper["orderby"] = param;
+				WebContext _context = new WebContext(Page);
+				QueryItemList bilist = BaseInfoItemList.GetBaseItemList(DataTableCategoryEnum.EmployeeFix, _context);
+				for (int i = 0; i < bilist.Count; i++)
+				{
+					if (bilist[i].Title != "" && bilist[i].Expression.Exp == param)
+					{
+						helper["orderby"] = param;
+						break;
+					}
+				}
 			}
 			InfoChanged();
 		}
@@ -1190,6 +1203,13 @@ namespace Salary.Web.Common.Runtime
 				helper.ShowControl2("LblSelected");
 				helper.PutInnerText("LblSelected","已选" + inlist.Count.ToString() + "人");
 			}
+		}
+
+		private static string JsEscape(object value)
+		{
+			string s = Convert.ToString(value);
+			return s.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\"", "\\\"")
+				.Replace("\r", "\\r").Replace("\n", "\\n").Replace("<", "\\x3c").Replace(">", "\\x3e");
 		}
 
 		private bool firstDraw = false;
