@@ -97,6 +97,10 @@ namespace Salary.Web.Rule.Complex
 
 		private void BtnAddOk_Click(object sender, System.EventArgs e)
 		{
+			if(this.lbTables.SelectedItem == null)
+			{
+				return;
+			}
 			this._ID = int.Parse(this.lbTables.SelectedItem.Value);
 			this.TxtName.Text = this.lbTables.SelectedItem.Text;
 			OnOK(e);
