@@ -84,6 +84,25 @@ namespace Salary.Tests
             StandardsOpen(b, "DgScale$ctl02$", ("lbtGWY", "行政公务员其他补贴金额标准"), ("lbtJG", "行政技术工人其他补贴金额标准"), ("lbtPG", "行政普通工人其他补贴金额标准"), ("lbtXCJ", "行政新参加人员其他补贴金额标准"));
         }
 
+        [Fact]
+        public void XZSubsidyScaleMovedToAnotherTypeIsSavedThere()
+        {
+            var b = LoggedOn();
+            b.Get(Url("岗位津贴种类"));
+            b.PostBack("dgrItems$ctl01$Textbutton3");
+            Assert.Contains("交通补贴", b.Html);   // row 0, of 行政物价性补贴 (43)
+            try
+            {
+                b.PostBack("DgScale$ctl01$Textbutton8");
+                b.PostBack("DgScale$ctl01$lbtOK", "", "DgScale$ctl01$TxtDisp", "交通补贴", "DgScale$ctl01$DdlistType", "行政福利性补贴");
+                Assert.Equal(45, Convert.ToInt32(Db.Scalar("select param_div_id from ParamDivScale where scale_disp='交通补贴'")));
+            }
+            finally
+            {
+                Db.Scalar("update ParamDivScale set param_div_id=43 where scale_disp='交通补贴'");
+            }
+        }
+
         /// <summary>Each standard link of a scale row opens its standard in the dialog the page writes.</summary>
         static void StandardsOpen(Browser b, string row, params (string link, string name)[] links)
         {

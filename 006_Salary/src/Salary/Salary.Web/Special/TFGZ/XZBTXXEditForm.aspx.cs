@@ -511,7 +511,8 @@ namespace Salary.Web.Special.TFGZ
 
             string sqlString = "UPDATE ParamDivScale SET param_div_id = {0}, scale_disp = '{1}' " +
                                    "WHERE (param_div_id = {2}) AND (scale_sort = {3})";
-            sqlString = string.Format(sqlString, param_div_id, scale_disp.Replace("'", "''"), param_div_id, scale_sort);
+            sqlString = string.Format(sqlString, this.param_div_id, scale_disp.Replace("'", "''"), param_div_id, scale_sort);
+            dr["param_div_id"] = this.param_div_id;
 
             WebContext context = new WebContext(this);//新建一个查询
 
