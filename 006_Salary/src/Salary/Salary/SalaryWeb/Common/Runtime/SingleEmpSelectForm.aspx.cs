@@ -66,7 +66,7 @@ namespace Salary.Web.Common.Runtime
 				if(Info.DeptID!=0)
 				{
 				    DeptFixDS dept=DeptFixDS.GenerateDeptFixDS(wc);
-				    Page.Response.Write("<Script>returnValue = 'Dept:"+Info.DeptID+":"+dept.GetNameByID(Info.DeptID)+"';window.close();</Script>");
+				    Page.Response.Write("<Script>returnValue = 'Dept:"+Info.DeptID+":"+JsEncode(dept.GetNameByID(Info.DeptID))+"';window.close();</Script>");
 				}
 			}
 			else if(RadioButtonList1.SelectedValue == "3")
@@ -75,9 +75,23 @@ namespace Salary.Web.Common.Runtime
 				{
                     DeptFixDS dept = DeptFixDS.GenerateDeptFixDS(wc);
                     SecDS sec = SecDS.GenerateSecDS(Info.DeptID, wc);
-                    Page.Response.Write("<Script>returnValue = 'Sec:" + Info.DeptID + ":" + dept.GetNameByID(Info.DeptID) + ":" + Info.SecID + ":" + sec.GetNameByID(Info.SecID) + "';window.close();</Script>");
+                    Page.Response.Write("<Script>returnValue = 'Sec:" + Info.DeptID + ":" + JsEncode(dept.GetNameByID(Info.DeptID)) + ":" + Info.SecID + ":" + JsEncode(sec.GetNameByID(Info.SecID)) + "';window.close();</Script>");
 				}
 			}
+		}
+
+		private static string JsEncode(string s)
+		{
+			if (s == null) return "";
+			System.Text.StringBuilder sb = new System.Text.StringBuilder(s.Length);
+			foreach (char c in s)
+			{
+				if (c == '\\' || c == '\'' || c == '"' || c == '<' || c == '>' || c == '&' || c < ' ' || c == '\u2028' || c == '\u2029')
+					sb.Append("\\u" + ((int)c).ToString("x4"));
+				else
+					sb.Append(c);
+			}
+			return sb.ToString();
 		}
 	}
 }
