@@ -595,7 +595,7 @@ namespace Salary.Web.AjaxNet
 
 			StringBuilder ResultBuilder = new StringBuilder();
 			StringWriter myWriter = new StringWriter(ResultBuilder);
-			LosFormatter formatter = new LosFormatter();
+			LosFormatter formatter = new LosFormatter(true, "ExtField");
 
 			formatter.Serialize(myWriter, nv);
 			return  ResultBuilder.ToString();

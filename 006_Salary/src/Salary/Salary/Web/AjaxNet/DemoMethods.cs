@@ -25,7 +25,7 @@ namespace Salary.Web.AjaxNet
 		[AjaxMethod(HttpSessionStateRequirement.Read)]
 		public Fetch.Common.NameValueCollection GetCommonFields(string etypes, TimeScope time, bool fixFieldsInclude, string dataType, string table, string sortBy, string str_extField)
 		{
-			System.Web.UI.LosFormatter losFormatter=new System.Web.UI.LosFormatter();
+			System.Web.UI.LosFormatter losFormatter=new System.Web.UI.LosFormatter(true, "ExtField");
 			Fetch.Common.NameValueCollection extField=(Fetch.Common.NameValueCollection)losFormatter.Deserialize(str_extField);
 
 			Salary.Common.Etype.EtypeSelection e = new Salary.Common.Etype.EtypeSelection(etypes);
@@ -86,7 +86,7 @@ namespace Salary.Web.AjaxNet
 		[AjaxMethod(HttpSessionStateRequirement.Read)]
 		public string Translate(string exp, string etype, TimeScope time, string str_extField)
 		{
-			System.Web.UI.LosFormatter losFormatter=new System.Web.UI.LosFormatter();
+			System.Web.UI.LosFormatter losFormatter=new System.Web.UI.LosFormatter(true, "ExtField");
 			Fetch.Common.NameValueCollection extField=(Fetch.Common.NameValueCollection)losFormatter.Deserialize(str_extField);
 
 			Salary.Common.Context.LogonContext lc = new Salary.Common.Context.LogonContext((Salary.Common.Context.LogonBase)System.Web.HttpContext.Current.Session["Logon"]);
