@@ -307,7 +307,7 @@ namespace Salary.Web.Feedback
                         {
                             if (string.Compare(fn.FrameNode.FeedbackObjectRow.ObjectName, "section", true) == 0)
                             {
-                                FilterClause = "dept_id=" + key[0] + " and sec_id=" + key[1];
+                                FilterClause = "dept_id=" + int.Parse(dr["dept_id"].ToString()) + " and sec_id=" + int.Parse(dr["sec_id"].ToString());
                                 if (feedback.SecInfo.Select(FilterClause + " and (stat = '全信息' or stat = '增加')").Length > 0)
                                 {
                                     IsNeedGetOldValue = false;
@@ -315,7 +315,7 @@ namespace Salary.Web.Feedback
                             }
                             if (string.Compare(fn.FrameNode.FeedbackObjectRow.ObjectName, "department", true) == 0)
                             {
-                                FilterClause = "dept_id=" + key[0];
+                                FilterClause = "dept_id=" + int.Parse(dr["dept_id"].ToString());
                                 if (feedback.DeptInfo.Select(FilterClause + " and (stat = '全信息' or stat = '增加')").Length > 0)
                                 {
                                     IsNeedGetOldValue = false;
@@ -323,7 +323,7 @@ namespace Salary.Web.Feedback
                             }
                             if (string.Compare(fn.FrameNode.FeedbackObjectRow.ObjectName, "employee", true) == 0)
                             {
-                                FilterClause = "emp_id=" + key[0];
+                                FilterClause = "emp_id=" + int.Parse(dr["emp_id"].ToString());
                                 if (feedback.EmpInfo.Select(FilterClause + " and (stat = '全信息' or stat = '增加')").Length > 0)
                                 {
                                     IsNeedGetOldValue = false;
