@@ -80,6 +80,7 @@ namespace Salary.Web.Rule.Line
 			switch(e.CommandName)
 			{
 				case "Select":
+					this.ViewState.Remove("Inserting");
 					this.ViewState["Index"] = e.Item.ItemIndex;
 					RuleListModule1.SelectedRule = (RuleData)_Line[e.Item.ItemIndex];
 					RuleListModule1.Show();
@@ -397,6 +398,7 @@ namespace Salary.Web.Rule.Line
 				}
 				else
 				{
+					this.ViewState.Remove("Inserting");
 					RuleListModule1.Hide();
 				}
 			}
@@ -500,10 +502,12 @@ namespace Salary.Web.Rule.Line
 				//自动销毁
 				this.Session["FileInfo"]  = fileinfo ;
 				string Date = DateFormat.Format(TimeController.CurrentDate(context),"yyyy-MM-dd") + ".exchange" ;
+				context.Close();
 				Response.Redirect(Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx?FileName=" + _Line.Rule.RuleName + Date + "&DeleteFile=yes",false);
 			}
 			else
 			{
+				context.Close();
 				string[] message = exchange.ErrorMessage;
 				Dialog.ShowMessage("发生如下错误\r\n" + String.Join("\r\n",message));
 			}
