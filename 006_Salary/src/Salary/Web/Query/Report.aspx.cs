@@ -246,7 +246,26 @@ namespace Salary.Web.Query
 			while(adtPos>-1)
 			{
 				count = exp.IndexOf(" and",adtPos);
-				if(count==-1)
+				int close=exp.IndexOf(")",adtPos);
+				int open=exp.LastIndexOf("(",adtPos);
+				if(close>-1 && open>-1 && (count==-1 || close<count))
+				{
+					int prev=exp.LastIndexOf(" and",adtPos);
+					if(prev>open)
+					{
+						exp=exp.Remove(prev,close-prev);
+					}
+					else
+					{
+						int end=close+1;
+						if(exp.IndexOf(" and",end)==end)
+						{
+							end+=" and".Length;
+						}
+						exp=exp.Remove(open,end-open);
+					}
+				}
+				else if(count==-1)
 				{
 					count=exp.Length-1;
 					exp=exp.Remove(adtPos,count-adtPos+1);
