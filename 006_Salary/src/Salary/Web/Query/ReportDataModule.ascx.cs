@@ -277,7 +277,8 @@ namespace Salary.Web.Query
                 else
                 {
                     webCont.Close();
-                    Response.Write("<script>window.location=\"ReportForm.aspx\"</script>");
+                    this.ViewState["Report_Id"] = report.Id;
+                    Response.Write("<script>alert(\"保存失败\");</script>");
                 }
             }
         
@@ -295,7 +296,7 @@ namespace Salary.Web.Query
                 else
                 {
                     webCont.Close();
-                    Response.Write("<script>window.location=\"ReportForm.aspx\"</script>");
+                    Response.Write("<script>alert(\"保存失败\");</script>");
                 }
             }
             else
