@@ -318,6 +318,7 @@ namespace Salary.Web.Special.TFGZ
 			{
 				this["Exception"]=exception;
 				this.Report("Error");
+				return;
 			}
 
 			switch(this.fileType)
@@ -439,10 +440,11 @@ namespace Salary.Web.Special.TFGZ
 			#region 判断上报类型
 			cnn.Open();
 			comm.Connection=cnn;
+			System.Data.IDataReader reader=null;
 			try
 			{
 				comm.CommandText="Select * from SCTAG";
-				System.Data.IDataReader reader=comm.ExecuteReader();
+				reader=comm.ExecuteReader();
 				if(reader.Read())
 				{
 					#region 获取上报类型
@@ -460,7 +462,7 @@ namespace Salary.Web.Special.TFGZ
 					#region 显示审批类型
 					do
 					{
-						string code=reader.GetString(1).Trim();
+						string code=reader.IsDBNull(1)?"":reader.GetString(1).Trim();
 						if(code=="21"||code=="22"||code=="23")
 						{
 							if(FileDesc.IndexOf("事业离退休变动审批")<0)
@@ -516,6 +518,11 @@ namespace Salary.Web.Special.TFGZ
 			}
 			catch
 			{
+			}
+			finally
+			{
+				if(reader!=null)
+					reader.Close();
 			}
 			#endregion
 			#region 判断是否为正常的事业上报文件
