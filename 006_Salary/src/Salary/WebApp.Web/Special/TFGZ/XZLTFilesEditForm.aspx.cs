@@ -245,7 +245,7 @@ namespace Salary.Web.Special.TFGZ
 
 		private void EnumDataBind(Salary.Common.Enum.Enum _enum)
 		{
-			if(_enum != null && _enum.Count > 0)
+			if(_enum != null)
 			{
 				Salary.Common.Enum.EnumItem[] o = new Salary.Common.Enum.EnumItem[_enum.Count];
 				for(int i = 0 ; i != o.Length ; i ++)
