@@ -737,7 +737,7 @@ namespace Salary.Web.DataModi
 				this.Dialog.ShowError("执行界面数据修改:"+_Form.Name+"更改失败",err);
 				// 将没有写入成功的数据，改写到第一个显示的form中去。
 				
-				DataIsland.Text=returnXml.InnerText;
+				DataIsland.Text=returnXml.InnerXml;
 				this.OnUpdateError(null);
 			}
 		}
