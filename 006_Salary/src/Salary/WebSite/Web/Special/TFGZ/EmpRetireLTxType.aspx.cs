@@ -49,7 +49,7 @@ namespace Salary.Web.Special.TFGZ
 						DropDownList1.SelectedIndex=1;
 
 					LtxDate.Text=Session["ltxdate"] as string;
-					Page.RegisterStartupScript("change","<script language=\"javascript\">change("+DropDownList1.SelectedItem.Value+")</script>");
+					Page.RegisterStartupScript("change","<script language=\"javascript\">change(\""+DropDownList1.SelectedItem.Value+"\")</script>");
 				}
 			}
 		}
