@@ -148,12 +148,12 @@ namespace Salary.Web.Special.TFGZ
 				return;
 			}
 
-			for(int i=0;i<TTable.Length;i++)
-				itt.ClearTTable(TTable[i],context);
-
 			info=(RuntimeInfo)ViewState[LocalKey+"Info"];
 			ArrayList dwbms=(ArrayList)ViewState[LocalKey+"dw"];
 			if(dwbms==null)return ;
+
+			for(int i=0;i<TTable.Length;i++)
+				itt.ClearTTable(TTable[i],context);
 
 			ArrayList al=new ArrayList();
 			for(int i=0;i<dwbms.Count;i+=2)
@@ -207,6 +207,11 @@ namespace Salary.Web.Special.TFGZ
 		private void btnCompare_Click(object sender, System.EventArgs e)
 		{
 			info=(RuntimeInfo)ViewState[LocalKey+"Info"];
+			if(info==null)
+			{
+				Dialog.ShowMessage("指定范围内没有符合条件的数据。");
+				return;
+			}
 
 			Salary.Query.QueryResultCollection reports=new Salary.Query.QueryResultCollection();
 			reports.Name="新旧系统T表比较";
