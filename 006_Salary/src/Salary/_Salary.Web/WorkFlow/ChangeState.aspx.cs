@@ -64,7 +64,7 @@ namespace Salary.Web.WorkFlow
                     this.DDLFlows.SelectedIndex = 0;
                 }
 
-				if (flows.Length == 1) 
+				if (flows!=null&&flows.Length == 1) 
 				{
 					return;
 				}
@@ -161,9 +161,12 @@ namespace Salary.Web.WorkFlow
             }
 			LblCurrent.Text=str;
 
-            this.ListSteps();
+            if (CurrFlow != null)
+            {
+                this.ListSteps();
 
-            this.ListOperators();
+                this.ListOperators();
+            }
 
             base.OnPreRender (e);
 		}
