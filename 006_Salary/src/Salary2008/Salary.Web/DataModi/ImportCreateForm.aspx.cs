@@ -381,6 +381,10 @@ namespace Salary.Web.DataModi
 		{
 			WebContext context = new WebContext(this.Page);
 			_Import = ImportDataAccess.SearchByID(new Guid(DropDownList1.SelectedValue), context);
+			if (_Import == null)
+			{
+				_Import = new Import();
+			}
 			EtypeSelection es = new EtypeSelection(_Import, context);
 			this[TaskNodeString()+"ImportEs"] = es.ToString ();
 			this["import"] = _Import;
@@ -496,7 +500,7 @@ namespace Salary.Web.DataModi
 				this.SetExecuteInfo(ei);
 				BackgroundTaskContainer.ClearTask(id);
 				Dialog.ShowMessage("导入成功！");
-				this.ModalDialog1.Visible = false;
+				this.ModalDialog2.Visible = false;
 
 				this.Report("Success");
 				return;
@@ -512,7 +516,7 @@ namespace Salary.Web.DataModi
 				Dialog.ShowMessage("导入失败！");
 			}
 			this.Report("Error");
-			this.ModalDialog1.Visible = false;
+			this.ModalDialog2.Visible = false;
 		}
 
 		private void BtnExcelFormat_Click(object sender, System.EventArgs e)
