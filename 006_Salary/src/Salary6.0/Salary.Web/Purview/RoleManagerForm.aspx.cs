@@ -326,6 +326,7 @@ namespace Salary.Web.Purview
 				context.Rollback();
 				context.Close();
 				Dialog.ShowError("更新角色时出错",ex);
+				return;
 			}
 			this.Page.Response.Redirect("RoleListForm.aspx");
 		}
@@ -349,7 +350,10 @@ namespace Salary.Web.Purview
 		private void BtnDelete_Click(object sender, EventArgs e)
 		{
 			WebSystemContext context=new WebSystemContext(this,false);
+			context.BeginTrans();
 			RoleDataAccess.Delete(_Role,context);
+			context.Commit();
+			context.Close();
 			this.Page.Response.Redirect("RoleListForm.aspx");
 	
 		}
