@@ -76,7 +76,7 @@ namespace Salary.Web.Query
 
 				string dir;//目标文件夹
 				dir = ApplicationConfiguration.ApplicationFilePath + "\\Temp";				
-				if(condition!="")
+				if(condition!=null && condition!="")
 				{
 					if(info.AddtionalCondition.Exp!="")
 						info.AddtionalCondition.Exp=condition+" and "+info.AddtionalCondition.Exp;
