@@ -274,7 +274,7 @@ namespace Salary.Web.Query
 				outt.Style.Add("font-size","x-small");
 				if(head)
 					outt.Rows.Add(dr);//Head
-				if(_RowsPerPage==0)
+				if(_RowsPerPage<=0)
 					_RowsPerPage =rows.Count;//不分页
 				for(int i=0;i<_RowsPerPage;i++)
 				{
