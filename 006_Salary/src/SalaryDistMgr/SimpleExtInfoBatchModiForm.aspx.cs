@@ -207,6 +207,11 @@ namespace Salary.Web.DataModi
 							}
 						}
 					}
+					ListItem selItem=dl.Items.FindByValue(s);
+					if(selItem!=null)
+					{
+						selItem.Selected=true;
+					}
 					c.Controls.Add(dl);
 				}
 				else 
@@ -568,7 +573,10 @@ namespace Salary.Web.DataModi
 				}
 				else
 				{
+					context.Rollback();
 					ExeMsg=modi.ErrorMessage;
+					Fetch.Common.BackgroundTaskContainer.TaskException(this.BackgroundTaskID,new Exception(ExeMsg!=null?String.Join("\r\n",ExeMsg):""));
+					return;
 				}
 				
 
