@@ -82,7 +82,7 @@ namespace Salary.Web.Rule.Param
 					{
 						pg  = ParameterInstanceDataAccess.SearchFirstByParameter(p,context);
 					}
-					if (pg == null)
+					if (pg == null && p != null)
 					{
 						this.pg = new ParameterInstance();
 						this.pg._Parameter = p;
@@ -247,6 +247,7 @@ namespace Salary.Web.Rule.Param
 				builder.Cols[i].AllowEdit = true;
 				if (idx == pg.Vals.Count) idx = 0;
 			}
+			context.Close();
 			builder.DrawTable();
 
 			//在页面上保存标题矩阵行数和列数用于客户端定位
@@ -314,6 +315,10 @@ namespace Salary.Web.Rule.Param
 					{
 						context.Rollback();
 						throw ex;
+					}
+					finally
+					{
+						context.Close();
 					}
 					this.btnDefine.ClientScript= "document.location.href='ParamDefine.aspx?param_id=" + pg.ParameterID.ToString()+ "';return";                    
 
@@ -505,6 +510,7 @@ namespace Salary.Web.Rule.Param
 			Matrix title = pg._Parameter.TitleMatrix();
 
 			int iKeyCount = pg.Divs.Count - 1;
+			if( iKeyCount == 0 ) iKeyCount = 1;
 			int idx=0;
 			for(int i = iKeyCount; i < title.ColCount; i++)
 			{
