@@ -134,6 +134,24 @@ namespace Salary.Tests
             Assert.True(zip.Length > 4 && zip[0] == 'P' && zip[1] == 'K', "the built feedback is downloaded as a zip");
         }
 
+        [Fact]
+        public void FrameWhoseNameEndsInLettersOfItsExtensionIsListedWhole()
+        {
+            string dir = Path.Combine(Root(), "SalaryApplicationFiles/Resource/FeedbackConfig"), frame = Path.Combine(dir, "Annual.xml");
+            File.Copy(Path.Combine(dir, "工资上报.xml"), frame);
+            try
+            {
+                var b = site.NewBrowser();
+                Assert.True(b.LogOn("admin", "admin"));
+                b.Get(Task("生成上报", "FeedbackType=" + Uri.EscapeDataString("生成上报") + "&etype=*0"));
+                Assert.Contains(">Annual</option>", b.Html);
+            }
+            finally
+            {
+                File.Delete(frame);
+            }
+        }
+
         /// <summary>Menu 接收上报: the disk is read, its people are matched to this site's and its units compared; then 完成编制审核 leads on
         /// to the approval page, whose buttons check, receive and write the return disk. Gives its behind page's address.</summary>
         static string ReadAndMatch(Browser b, byte[] disk)

@@ -50,7 +50,7 @@ namespace Salary.Web.Feedback
 				FileInfo[] Fs=dr.GetFiles("*.xml");
 				for(int i=0;i<Fs.Length;i++)
 				{
-					FeedbackFrameList.Items.Add(Fs[i].Name.TrimEnd(".xml".ToCharArray()));
+					FeedbackFrameList.Items.Add(Path.GetFileNameWithoutExtension(Fs[i].Name));
 				}
 				for(int i=0;i<Fs.Length;i++)
 				{
