@@ -333,7 +333,7 @@ namespace Salary.Web.Feedback
 												   true,
 												   sl.Count.ToString(),
 												   true};
-						sl.Add(configName+":"+exchange.ExchangeEntites[i].Display,o);
+						sl.Add(configName+":"+exchange.ExchangeEntites[i].Display+":"+i.ToString(),o);
 					}
 					for(int i=0;i<sl.Count;i++)
 					{
