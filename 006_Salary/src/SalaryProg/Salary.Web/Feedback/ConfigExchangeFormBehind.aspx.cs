@@ -66,7 +66,10 @@ namespace Salary.Web.Feedback
 								}
 								else
 								{
-									al1.Add(int.Parse((string)(object)tn.Branch[i].valObject));
+									if(!al1.Contains(int.Parse((string)(object)tn.Branch[i].valObject)))
+									{
+										al1.Add(int.Parse((string)(object)tn.Branch[i].valObject));
+									}
 								}
 							}
 							helper.PutScript("__doPostBack('','');");
