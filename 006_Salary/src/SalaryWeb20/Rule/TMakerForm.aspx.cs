@@ -208,8 +208,10 @@ namespace Salary.Web.Rule
 		private void Button2_Click(object sender, System.EventArgs e)
 		{
 			string srcFilename = (string)this.ViewState["OutT"];
-			System.IO.File.Copy(srcFilename,Salary.SystemFramework.ApplicationConfiguration.ApplicationFilePath+"\\Temp\\T.mdb",true);
-			this.Session.Add("FileInfo",new System.IO.FileInfo(Salary.SystemFramework.ApplicationConfiguration.ApplicationFilePath+"\\Temp\\T.mdb"));
+			string destFilename = Salary.SystemFramework.ApplicationConfiguration.ApplicationFilePath+"\\Temp\\"+System.Guid.NewGuid().ToString()+"\\T.mdb";
+			System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(destFilename));
+			System.IO.File.Copy(srcFilename,destFilename,true);
+			this.Session.Add("FileInfo",new System.IO.FileInfo(destFilename));
 			this.Response.Redirect(this.Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx?FileName=T.mdb",true);
 		}
 	}
