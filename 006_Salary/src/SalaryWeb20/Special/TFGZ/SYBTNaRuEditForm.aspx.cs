@@ -38,18 +38,22 @@ namespace Salary.Web.Special.TFGZ
                 DisplayParam.Columns.Add(DC);
                 DC = new DataColumn("BTLX",typeof(string));
                 DisplayParam.Columns.Add(DC);
+                DC = new DataColumn("DIV1", typeof(string));
+                DisplayParam.Columns.Add(DC);
 
                 string table1 = GetLatestParamTable(64);
                 string table2 = GetLatestParamTable(65);
                 string table3 = GetLatestParamTable(68); 
-                string strSQL = "SELECT {0}.val_1 AS NRYF, {1}.val_1 AS NRYL,{2}.val_1 AS NRGJJ FROM {0},{1},{2} WHERE ({0}.div_2 = '{3}' AND {1}.div_2 = '{3}' AND {2}.div_2 = '{3}' AND {0}.div_1={1}.div_1 AND {0}.div_1 = {2}.div_1)";
+                string strSQL = "SELECT {0}.val_1 AS NRYF, {1}.val_1 AS NRYL,{2}.val_1 AS NRGJJ, {0}.div_1 AS DIV1 FROM {0},{1},{2} WHERE ({0}.div_2 = '{3}' AND {1}.div_2 = '{3}' AND {2}.div_2 = '{3}' AND {0}.div_1={1}.div_1 AND {0}.div_1 = {2}.div_1) ORDER BY {0}.div_1";
                 strSQL = string.Format(strSQL, table1, table2, table3, QuoteSql(scale_C));
                 answerContext.ExecuteReader(strSQL);
                 int k = 1;
                 while (answerContext.Reader.Read())
                 {
-                    object[] objects = { 0,0,0, str用户名 + k.ToString() };
+                    object[] objects = { 0,0,0, str用户名 + k.ToString(), 0 };
                     answerContext.Reader.GetValues(objects);
+                    objects[3] = str用户名 + k.ToString();
+                    objects[4] = answerContext.Reader.GetValue(3);
                     for (int i = 0; i < 3; i++)
                     {
                         if (int.Parse(objects[i].ToString()) == 1)
@@ -145,7 +149,7 @@ namespace Salary.Web.Special.TFGZ
                     string str1 = "UPDATE {0} SET val_1 = {1} WHERE (div_1 = {2}) AND (div_2 = '{3}')";
                     string str2 = "UPDATE {0} SET val_1 = {1} WHERE (div_1 = {2}) AND (div_2 = '{3}')";
                     string str3 = "UPDATE {0} SET val_1 = {1} WHERE (div_1 = {2}) AND (div_2 = '{3}')";
-                    int i=e.Item.ItemIndex+1;
+                    int i=int.Parse(this.ParamDS.Tables["Param"].Rows[e.Item.ItemIndex]["DIV1"].ToString());
                     str1 = string.Format(str1, table1, NRYF, i, QuoteSql(scale_C));
                     str2 = string.Format(str2, table2, NRYL, i, QuoteSql(scale_C));
                     str3 = string.Format(str3, table3, NRGJJ, i, QuoteSql(scale_C));
