@@ -74,8 +74,10 @@ namespace Salary.Web.Common.Etype
 
 				TvEtype.DataBind();			
 			}
-			catch
-			{}
+			catch(Exception ex)
+			{
+				RegistError("SaveError", ex.Message.Replace("\\","\\\\").Replace("\"","\\\"").Replace("\r"," ").Replace("\n"," ").Replace("</","<\\/"));
+			}
 		}
 
 		private void Command()
