@@ -80,7 +80,7 @@ namespace Salary.Web.DataConfig
 			DdlUnique.Items.Add(new ListItem(UNCHANGE, UNCHANGE));
 			DdlUnique.Items.Add(new ListItem("唯一", "1"));
 			DdlUnique.Items.Add(new ListItem("不唯一", "2"));
-			DdlUnique.Items.Add(new ListItem("不唯一", "3"));
+			DdlUnique.Items.Add(new ListItem("多组", "3"));
 			
 			DdlNullable.Items.Clear();
 			DdlNullable.Items.Add(new ListItem(UNCHANGE, UNCHANGE));
