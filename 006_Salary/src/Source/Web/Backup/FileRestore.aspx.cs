@@ -89,9 +89,12 @@ namespace Salary.Web.BackupRestore
                 {
                     this.btaskId = Guid.Empty;
                     BackgroundTaskMonitor1.btaskId = Guid.Empty;
-                    ApplicationConfiguration.Restart();
-                    this.Page.RegisterStartupScript("CloseAlert", "<script>alert('按确定后会退出工资管理系统，请重新启动。');</script>");
-                    this.Page.RegisterStartupScript("UIPNavigateFromClient", "<script>window.opener =null;window.close();</script>");
+                    if (true.Equals(ViewState["checkForClose"]))
+                    {
+                        ApplicationConfiguration.Restart();
+                        this.Page.RegisterStartupScript("CloseAlert", "<script>alert('按确定后会退出工资管理系统，请重新启动。');</script>");
+                        this.Page.RegisterStartupScript("UIPNavigateFromClient", "<script>window.opener =null;window.close();</script>");
+                    }
                 }
                 if (state == Fetch.Common.BackgroundTaskContainer.TaskState.Error)
                 {
