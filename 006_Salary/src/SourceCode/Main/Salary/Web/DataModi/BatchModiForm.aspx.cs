@@ -180,6 +180,10 @@ namespace Salary.Web.DataModi
 					rif.EmpNameLike=TxtEmpName.Text.Trim();
 
 				}
+				else
+				{
+					rif.EmpNameLike="";
+				}
 
 				this.Bind("Etype");
 				this.Bind("Dept");
@@ -420,6 +424,7 @@ namespace Salary.Web.DataModi
 					break;
 			}
 			this.ViewState["batch"]=batch;
+			this.ViewState.Remove("tempBatchItem");
 			this.ViewState.Remove("operate");
 			this.ViewState.Remove("Index");
 		}
@@ -630,6 +635,17 @@ namespace Salary.Web.DataModi
 
 		}
 
+		private static BatchItem CopyBatchItem(BatchItem item)
+		{
+			using(System.IO.MemoryStream ms=new System.IO.MemoryStream())
+			{
+				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf=new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+				bf.Serialize(ms,item);
+				ms.Position=0;
+				return (BatchItem)bf.Deserialize(ms);
+			}
+		}
+
 		private void BtnBatchList_Click(object sender, EventArgs e)
 		{
 			Response.Redirect("BatchModiListForm.aspx",false);
@@ -657,7 +673,7 @@ namespace Salary.Web.DataModi
 			}
 			if(this.ViewState["operate"].ToString()=="update")
 			{
-				ViewState["tempBatchItem"]=batch.ModiItems[index];
+				ViewState["tempBatchItem"]=CopyBatchItem(batch.ModiItems[index]);
 			}
 			batch.ModiItems[index].ItemField.FieldName=FieldSelect.Selected;
 			batch.ModiItems[index].ItemField.FieldDesc=FieldSelect.SelectedDesc;
