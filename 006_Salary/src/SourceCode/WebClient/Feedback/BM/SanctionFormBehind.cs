@@ -702,7 +702,7 @@ namespace Salary.Web.Feedback
 			if (ds.Tables["Emp"].Select("emp_id_match="+new_emp_id).Length>0)
 			{
 				//先删除为新数的
-				if ((string)feedback.EmpInfo.Select("emp_id="+ds.Tables["Emp"].Rows[0]["emp_id"])[0][8]=="删除")
+				if ((string)feedback.EmpInfo.Select("emp_id="+ds.Tables["Emp"].Select("emp_id_match="+new_emp_id)[0]["emp_id"])[0][8]=="删除")
 				{
 					ds.Tables["Emp"].Select("emp_id_match="+new_emp_id)[0].Delete();
 
