@@ -188,6 +188,18 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void LastProjectCodeIsDeletedFromTheList()
+        {
+            var b = LoggedOn();
+            b.Get(Url("参与项目代码"));
+            b.PostBack("lbtAdd");
+            b.PostBack("dgrItems$ctl01$lbtOK", "", "dgrItems$ctl01$txtCode", "1", "dgrItems$ctl01$txtText", "科研项目");
+            Assert.Contains("科研项目", b.Html);
+            b.PostBack("dgrItems$ctl01$lbtDelete");
+            Assert.DoesNotContain("科研项目", b.Html);
+        }
+
+        [Fact]
         public void SYSubsidyScaleIsAddedUnderItsTypeAndItsStandardsOpen()
         {
             var b = LoggedOn();
