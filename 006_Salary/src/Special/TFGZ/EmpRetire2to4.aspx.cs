@@ -158,6 +158,11 @@ namespace Salary.Web.Special.TFGZ
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
+			if(this.manager == null)
+			{
+				base.Report("Error");
+				return;
+			}
 			//重新计算
 			this.manager.SetItem("人员编号",TextBox1.Text);
 			this.manager.SetItem("姓名",Textbox2.Text);
