@@ -130,7 +130,7 @@ namespace Salary.Web.Common
 				string url = Request.ApplicationPath.TrimEnd('/') + "/Common/FileDownload.aspx?key=" + fileGuid;
 			    if(fileName!="")
 			    {
-				    url = url + "&FileName=" + fileName;
+				    url = url + "&FileName=" + HttpUtility.UrlEncode(fileName).Replace("'", "%27");
 			    }
 
 			    string script = @"<script>if(document.all('ifr_myajax_x')==null){window.document.body.insertAdjacentHTML('afterBegin', ""<iframe id='ifr_myajax_x' src='about:blank' style='display:none'></iframe>"")}document.all('ifr_myajax_x').src='"+url+@"'</script>";
