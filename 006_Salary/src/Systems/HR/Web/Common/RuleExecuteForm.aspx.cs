@@ -78,6 +78,11 @@ namespace Salary.Web.Common
 			}
 			else
 			{
+				if (!PowerTools.IsGuidString(eventArgument))
+				{
+					BackgroundTaskMonitor1.Visible = false;
+					return;
+				}
 				btaskId = new Guid(eventArgument);
 				
 				BackgroundTaskContainer.TaskState state = BackgroundTaskContainer.GetTaskState(btaskId);
