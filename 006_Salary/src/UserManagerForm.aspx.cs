@@ -432,30 +432,38 @@ namespace Salary.Web.Purview
 					}
 
 					string NewType = ((DropDownList)e.Item.FindControl("DropDownListDataType")).SelectedValue;
-					if((string)ViewState["EditMode"] == "Edit")
-						_Logon.ExtProps.Remove(ViewState["OldName"]);
 
 					SupportedType nt = new SupportedType(NewType);
 					object obj;
+					object ExtValue;
 					try
 					{
 						if(nt == SupportedType.DateTime)
 						{
 							string tmp = DateFormat.Format(DateFormat.Format(NewValue,"yyyyMMdd"),"yyyyMMdd");
 							obj = tmp;
-							_Logon.ExtProps.Add(NewName, nt.FromString((string)obj));
+							ExtValue = nt.FromString((string)obj);
 						}
 						else
 						{
 							obj = nt.FromString(NewValue);
-							_Logon.ExtProps.Add(NewName, obj);
+							ExtValue = obj;
 						}
 					}
 					catch
 					{
+						Dialog.ShowMessage("输入的值与数据类型不符！");
+						return;
+					}
+					bool IsEdit = (string)ViewState["EditMode"] == "Edit";
+					if(_Logon.ExtProps.ContainsKey(NewName) && !(IsEdit && NewName == (string)ViewState["OldName"]))
+					{
 						Dialog.ShowMessage("扩展属性名重复！");
 						return;
 					}
+					if(IsEdit)
+						_Logon.ExtProps.Remove(ViewState["OldName"]);
+					_Logon.ExtProps.Add(NewName, ExtValue);
 					
 					myDataTable.Rows[currentrow]["ExtPorpName"] = NewName;
 					myDataTable.Rows[currentrow]["DataType"] = NewType;

@@ -112,6 +112,29 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void UserEditorKeepsAPropertyRenamedToATakenName()
+        {
+            Db.Scalar("insert into Logon values ('propuser2', 'DefaultLogin', '属性用户', 'x', '~工号|c|A01~部门|c|B02~')");
+            try
+            {
+                var b = LogOn();
+                b.Get("/Purview/UserManagerForm.aspx?User_Name=propuser2");
+                b.PostBack("WebTab1", "1");
+                b.PostBack(Target(b, "编辑", "工号"));
+                b.PostBack(Target(b, "确定"), "", Field(b, "TxtExtProp"), "部门", Field(b, "TxtValue"), "A01");
+                Assert.Contains("扩展属性名重复", b.Html);
+                b.PostBack("BtnSave");
+                string props = (string)Db.Scalar("select ext_props from Logon where login_name='propuser2'");
+                Assert.Contains("工号|c|A01", props);
+                Assert.Contains("部门|c|B02", props);
+            }
+            finally
+            {
+                Db.Scalar("delete from Logon where login_name='propuser2'");
+            }
+        }
+
+        [Fact]
         public void RoleListDeletesARole()
         {
             Db.Scalar("insert into Role values (90, '临时角色', '')");
