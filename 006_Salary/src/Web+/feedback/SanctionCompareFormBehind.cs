@@ -1616,12 +1616,12 @@ namespace Salary.Web.Feedback
 
                 DataRow[] emps = this.feedback.EmpInfo.Select("dept_id=" + ids[0]);
                 string strEmp = "";
-                strEmp = emps[0]["emp_id"].ToString();
+                strEmp = emps.Length > 0 ? emps[0]["emp_id"].ToString() : "";
                 for (int tem = 1; tem < emps.Length; tem++)
                 {
                     strEmp += "," + emps[tem]["emp_id"].ToString();
                 }
-                string sqlEmp = "emp_id in (" + strEmp + ")";
+                string sqlEmp = strEmp != "" ? "emp_id in (" + strEmp + ")" : "1=0";
 
                 int dataCounthangzhen = this.feedback.GetNodeRowCount(node, sqlEmp, context);
                 int dataCountshiye = this.feedback.GetNodeRowCount(node1, sqlEmp, context);
@@ -1673,7 +1673,7 @@ namespace Salary.Web.Feedback
                 for (int j = 3; j < count; j++)
                 {
                     dataTable[rowIndex, j + 1] = fldConfig.Tables[0].Rows[j - 3]["xtbz"];
-                    dataTable[rowIndex + 1, j + 1] = fldConfig.Tables[0].Rows[j - 3]["sbbz"];
+                    dataTable[rowIndex + 1, j + 1] = fldConfig.Tables[0].Rows[j - 3]["sbbz"].ToString();
                 }
 
                 rowIndex++;
@@ -3254,7 +3254,7 @@ namespace Salary.Web.Feedback
         private void SetAsOld(int emp_id, int new_emp_id)
         {
             DataSet Match = this.matchdata;
-            if ((Match.Tables["Emp"].Select("emp_id_match=" + new_emp_id).Length > 0) && (((string)this.feedback.EmpInfo.Select("emp_id=" + Match.Tables["Emp"].Rows[0]["emp_id"])[0][8]) == "删除"))
+            if ((Match.Tables["Emp"].Select("emp_id_match=" + new_emp_id).Length > 0) && (((string)this.feedback.EmpInfo.Select("emp_id=" + Match.Tables["Emp"].Select("emp_id_match=" + new_emp_id)[0]["emp_id"])[0][8]) == "删除"))
             {
                 Match.Tables["Emp"].Select("emp_id_match=" + new_emp_id)[0].Delete();
             }
