@@ -36,14 +36,14 @@ namespace Salary.Web.Common.Dialog
                     cont4.Close();
                 }
 
-                RegisterStartupScript("pp1", "<Script>document.all.ErrorPage.src='WebDialogError.aspx?Title=" + errorMsg + "';</Script>");
+                RegisterStartupScript("pp1", "<Script>document.all.ErrorPage.src='WebDialogError.aspx?Title=" + HttpUtility.JavaScriptStringEncode(errorMsg) + "';</Script>");
 
                 this.Page.RegisterStartupScript("SetError", string.Format("<script>var Err=\"{0}\";document.Form1.item(\"ErrorMessage\").value=Err;</script>", "!!!错误信息已发送了管理员, 请按 关闭按钮 关闭窗体"));
                 this.Page.RegisterStartupScript("Dislabel", "<script>document.getElementById(\"btnSend\").disabled=true ;</script>");
             }
             else
             {
-                RegisterStartupScript("pp1", "<Script>document.all.ErrorPage.src='WebDialogError.aspx?" + Request.QueryString.ToString() + "';</Script>");
+                RegisterStartupScript("pp1", "<Script>document.all.ErrorPage.src='WebDialogError.aspx?" + HttpUtility.JavaScriptStringEncode(Request.QueryString.ToString()) + "';</Script>");
                 string scScript = string.Format("<script>window.dialogWidth='{0}px';dialogHeight='{1}px';</script>", 427, 277);
                 RegisterStartupScript("Resize", scScript);
             }
