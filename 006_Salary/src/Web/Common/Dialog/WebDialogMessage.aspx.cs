@@ -19,7 +19,7 @@ namespace Salary.Web.Common.Dialog
         {
             if (Request.QueryString["Title"] != null)
             {
-                Message.Text = Request.QueryString["Title"];
+                Message.Text = HttpUtility.HtmlEncode(Request.QueryString["Title"]);
             }
 
             string cacheid = Request.QueryString["CacheId"];
