@@ -33,7 +33,7 @@ namespace Salary.Web.Common.Dialog
             }
 
             string title = Request.QueryString["title"];
-            this.Page.RegisterStartupScript("setTitle", "<script>document.title='" + title + "'</script>");
+            this.Page.RegisterStartupScript("setTitle", "<script>document.title='" + HttpUtility.JavaScriptStringEncode(title) + "'</script>");
         }
 
         #region Web 窗体设计器生成的代码
