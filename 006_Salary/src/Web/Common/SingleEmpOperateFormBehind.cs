@@ -196,7 +196,7 @@ namespace Salary.Web.Common
 
                 string empname = (string)ds.Tables[0].Rows[0][Salary.Common.Field.DataField.EmpName.FieldName];
                 string deptname = (string)ds.Tables[0].Rows[0][Salary.Common.Field.DataField.DeptName.FieldName];
-                string secname = (string)ds.Tables[0].Rows[0][Salary.Common.Field.DataField.SecName.FieldName];
+                string secname = ds.Tables[0].Rows[0][Salary.Common.Field.DataField.SecName.FieldName] as string;
                 string etypename = (string)ds.Tables[0].Rows[0][Salary.Common.Field.DataField.EtypeName.FieldName];
                 EmpInfo = empname + "(";
                 EmpInfo += etypename + "," + deptname;
