@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
@@ -46,6 +47,7 @@ namespace Salary.Web.DataModi
 		protected Fetch.WebControls.TextButton BtnAdd;
 		protected System.Web.UI.WebControls.TextBox TxtDeptName;
 		private int dept_id;
+		private ArrayList openContexts = new ArrayList();
 
 		
 		#region 数据成员函数
@@ -245,6 +247,14 @@ namespace Salary.Web.DataModi
 			base.OnPreRender (e);
 		}
 
+		protected override void OnUnload(EventArgs e)
+		{
+			foreach ( WebContext c in openContexts )
+				c.Close();
+			openContexts.Clear();
+			base.OnUnload(e);
+		}
+
 		#region Command
 		private void Command()
 		{
@@ -308,8 +318,9 @@ namespace Salary.Web.DataModi
         {
             if (id == Guid.Empty) return false;
             WebContext context = new WebContext(this.Page);
+            openContexts.Add(context);
             TimeScope ts = new TimeScope(context);
-            Salary.DataModi.Form.Form[] formArray = FormDataAccess.SearchByID(id, new WebContext(this), ts);
+            Salary.DataModi.Form.Form[] formArray = FormDataAccess.SearchByID(id, context, ts);
 
             if (formArray.Length == 0) return false; // 如果试图显示的窗体为不存在
 
@@ -366,8 +377,9 @@ namespace Salary.Web.DataModi
 			if ( this.DeptBaseFormId == Guid.Empty ) return false;
 			
 			WebContext context = new WebContext(this.Page);
+			openContexts.Add(context);
 			TimeScope ts = new TimeScope(context);
-                Salary.DataModi.Form.Form[] saForm = FormDataAccess.SearchByID(DeptBaseFormId, new WebContext(this), ts);
+                Salary.DataModi.Form.Form[] saForm = FormDataAccess.SearchByID(DeptBaseFormId, context, ts);
 
 			if ( saForm.Length == 0 ) return false; // 如果试图显示的窗体不存在
 
@@ -435,6 +447,7 @@ namespace Salary.Web.DataModi
 		private void SingleFormCoverModule1_UpdateCancel(object sender, EventArgs e)
 		{
 			ViewState.Remove("FormEntry");
+			ViewState.Remove("NaveMode");
 			this.SingleFormCoverModule1.Hide();
 		}
         #endregion
