@@ -108,6 +108,7 @@ namespace Salary.Web.DataModi
 				if ( tempObj != null )
 					this.info = (Salary.DataAccess.RuntimeInfo)tempObj;
 			}
+			cnt.Close();
 		}
 
 		#region 删除按键
@@ -117,7 +118,7 @@ namespace Salary.Web.DataModi
 
 			WebContext context = new WebContext(this.Page);
 
-			if ( info != null )
+			if ( info != null && this.ds != null )
 			{
 				if ( ! PurviewManager.HasRawPurview("删除人员",context) )
 				{
