@@ -190,7 +190,8 @@ namespace Salary.Web.MasterPages
 			Salary.Common.InfragisticsCom.IListBarContenetProvider PageContinaer = (Salary.Common.InfragisticsCom.IListBarContenetProvider)this.Page;
 			Infragistics.WebUI.UltraWebListbar.Group[] gs = PageContinaer.ListbarGroups;
 			foreach (Infragistics.WebUI.UltraWebListbar.Group g in this.UltraWebListbar2.Groups) {
-				foreach (Infragistics.WebUI.UltraWebListbar.Item item in g.Items) {//遍历该组的所有项
+				for (int k = g.Items.Count - 1; k >= 0; k--) {//遍历该组的所有项
+					Infragistics.WebUI.UltraWebListbar.Item item = g.Items[k];
 					if (null == item.Tag || item.Tag is string && "Raw" != (string)item.Tag) {
 						bool CanDelete = true;
 						if (gs != null) {
