@@ -23,7 +23,7 @@ namespace Salary.Web.Memo
 		protected System.Web.UI.WebControls.Label lblAlarm;
 		protected System.Web.UI.WebControls.DataGrid DgViews;
 
-		protected static Salary.Rule.Memo[] Memo;
+		protected Salary.Rule.Memo[] Memo;
 
 		private string docPath;
 		protected System.Web.UI.WebControls.Label Label5;
@@ -179,6 +179,7 @@ namespace Salary.Web.Memo
 				#region Add
 				case "Add":
 					this.ViewState["EditState"]="Add";
+					Memo = getViews();
 					int oldLg = Memo.Length + 1;
 					
 					Salary.Rule.Memo[] newMemo = new Salary.Rule.Memo[oldLg];
