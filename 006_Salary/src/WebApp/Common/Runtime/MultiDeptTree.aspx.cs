@@ -92,9 +92,9 @@ namespace Salary.Web.Common.Runtime
 			Command();
 			TVDept.DataBind();
 			Ajax.Utility.RegisterTypeForAjax (typeof (MultiDeptTreeModule));
+			this.Dialog = new WebCommonDialog(this.Page);
 			InitialDoc();
 			this.RegisterScript();
-			this.Dialog = new WebCommonDialog(this.Page);
 		}
 		#region 命令
 		void Command()
@@ -189,12 +189,13 @@ namespace Salary.Web.Common.Runtime
 				try
 				{
 					usrDoc.Load(usrPath);
+					usrNodeC = usrDoc.DocumentElement.ChildNodes.Count;
 				}
 				catch(Exception ex)
 				{
+					usrDoc = null;
 					Dialog.ShowMessage(ex.Message);
 				}
-				usrNodeC = usrDoc.DocumentElement.ChildNodes.Count;
 			}
 			this.SysKeyword = new string[sysNodeC];
 			this.UserKeyword = new string[usrNodeC];
@@ -291,7 +292,7 @@ namespace Salary.Web.Common.Runtime
 		public void Draw(System.Web.UI.WebControls.WebControl Container, Fetch.Common.TreeNode node)
 		{
 			int dept_id = (int)((System.Data.DataRow)node.valObject)["dept_id"];
-			string dept_name = (string)((System.Data.DataRow)node.valObject)["dept_name"];
+			string dept_name = HttpUtility.HtmlEncode((string)((System.Data.DataRow)node.valObject)["dept_name"]);
 			int id = DS.ContainDept(dept_id) ;
 			System.Web.UI.HtmlControls.HtmlGenericControl font;
 			System.Web.UI.HtmlControls.HtmlGenericControl span;
