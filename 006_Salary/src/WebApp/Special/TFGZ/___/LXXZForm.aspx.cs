@@ -59,7 +59,7 @@ namespace Salary.Web.Special.TFGZ
 
             if (!this.Page.IsPostBack) 
             {
-                this.Label1.Text = Request.QueryString["Message"];
+                this.Label1.Text = HttpUtility.HtmlEncode(Request.QueryString["Message"]);
 
                 String reportmode = Request.QueryString["reportmode"];
                 RuntimeInfo info = this.GetRuntimeInfo();
