@@ -121,7 +121,8 @@ namespace Salary.Web.Special.TFGZ
         private void Button1_Click(object sender, System.EventArgs e) 
         {
             String attach = Request.Form["__EVENTARGUMENT"];
-            Response.Redirect(attach, true);
+            if (attach != null && attach.StartsWith("../../Query/ExeReport.aspx?", StringComparison.Ordinal))
+                Response.Redirect(attach, true);
         }
 
         protected override void OnInit(EventArgs e)
