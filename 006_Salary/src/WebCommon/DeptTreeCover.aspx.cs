@@ -25,7 +25,8 @@ namespace Salary.Web.Common.Etype
 		{
 			Random rand=new Random();
 			int rand_v=rand.Next();
-			this.Page.RegisterStartupScript("pp1","<Script>document.all.DeptTreePage.src='"+"DeptTreeModule.aspx?rand="+rand_v+"&"+Request.QueryString+"';</Script>");
+			string query=Request.QueryString.ToString().Replace("\\","%5C").Replace("'","%27").Replace("<","%3C").Replace(">","%3E").Replace("\r","%0D").Replace("\n","%0A");
+			this.Page.RegisterStartupScript("pp1","<Script>document.all.DeptTreePage.src='"+"DeptTreeModule.aspx?rand="+rand_v+"&"+query+"';</Script>");
 		}
 		#region Web 窗体设计器生成的代码
 		override protected void OnInit(EventArgs e)
