@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Data.SqlTypes;
 using System.Web;
 using System.Web.SessionState;
@@ -156,6 +157,9 @@ namespace Salary.Web.Common.Runtime
 			
 			string script =this.GridScroll.Value;		
 			if (script ==""||script ==null) script ="0";
+			double scrollTop;
+			if (!Double.TryParse(script, NumberStyles.Float, CultureInfo.InvariantCulture, out scrollTop)) script ="0";
+			else script = scrollTop.ToString(CultureInfo.InvariantCulture);
 			Page.RegisterStartupScript("GridScroll","<script language=javascript>GridDiv.scrollTop="+script+";</script>");
 		}
 
