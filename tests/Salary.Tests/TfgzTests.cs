@@ -137,6 +137,27 @@ namespace Salary.Tests
             }
         }
 
+        [Fact]
+        public void FeedbackDateCancelledLeavesTheOtherUnitsListed()
+        {
+            Db.Scalar("insert into DepartmentFix values (92,'撤销一处',0,'','092','',0,0,'2000-01-01','9999-12-31','2000-01-01','9999-12-31',NULL,NULL,NULL,NULL,NULL,NULL),"
+                + "(93,'撤销二处',0,'','093','',0,0,'2000-01-01','9999-12-31','2000-01-01','9999-12-31',NULL,NULL,NULL,NULL,NULL,NULL);"
+                + "insert into DepartmentUnFix values (92,'2026-11-01','2026-12-01',0,0,0,0,0,NULL,'2026-12-01','2026-12-31','2026-12-01','9999-12-31'),"
+                + "(93,'2026-11-01','2026-12-01',0,0,0,0,0,NULL,'2026-12-01','2026-12-31','2026-12-01','9999-12-31')");
+            try
+            {
+                var b = LoggedOn();
+                b.Get(Url("取消上报日期"));
+                b.PostBack(System.Text.RegularExpressions.Regex.Match(b.Html, @"撤销一处.*?(DataGrid2\$ctl\d+\$Textbutton2)", System.Text.RegularExpressions.RegexOptions.Singleline).Groups[1].Value);
+                Assert.DoesNotContain("撤销一处", b.Html);
+                Assert.Contains("撤销二处", b.Html);
+            }
+            finally
+            {
+                Db.Scalar("delete from DepartmentFix where dept_id in (92,93); delete from DepartmentUnFix where dept_id in (92,93)");
+            }
+        }
+
         [Theory]
         [InlineData("行政在职类别", "/Special/TFGZ/XZZZTypeSelect.aspx")]
         [InlineData("事业在职类别", "/Special/TFGZ/SYZZTypeSelect.aspx")]

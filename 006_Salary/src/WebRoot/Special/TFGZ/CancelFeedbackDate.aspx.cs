@@ -24,7 +24,20 @@ namespace Salary.Web.Special.TFGZ
                 string commandText = "update departmentunfix set dud03 = dud02 where dept_id = '" + deptid.Replace("'", "''") + "'" + "and bgn_date <= '" + now + "' and end_date > '" + now + "' and implement_date <= '" + now + "' and disable_date > '" + now + "'";
                 context.ExecuteNonQuery(commandText);
             }
+            this.BindGridSource();
             this.DataGrid2.DataBind();
+        }
+
+        private void BindGridSource()
+        {
+            SystemContext context = new SystemContext(null, true);
+            string now = DateFormat.Format(TimeController.CurrentDate(context), "yyyy-MM-dd");
+            string cmdText = "select dept_id as 单位ID,dept_name as 单位名称 from departmentfix where dept_id in " + "(select dept_id from departmentunfix where dud03 = '" + now + "' and bgn_date <= '" + now + "' and end_date > '" + now + "' and implement_date <='" + now + "' and disable_date > '" + now + "') and bgn_date <= '" + now + "' and end_date > '" + now + "' and implement_date <= '" + now + "' and disable_date > '" + now + "'";
+            this.ds = new DataSet();
+            IDbCommand command = context.GetCommand();
+            command.CommandText = cmdText;
+            context.db.Fill(command, this.ds);
+            this.DataGrid2.DataSource = this.ds;
         }
 
         private void InitializeComponent()
@@ -39,14 +52,7 @@ namespace Salary.Web.Special.TFGZ
             {
                 WebPowerTools.RegistCssFile(this.Page, "/css/button.css");
                 WebPowerTools.RegistCssFile(this.Page, "/css/table.css");
-                SystemContext context = new SystemContext(null, true);
-                string now = DateFormat.Format(TimeController.CurrentDate(context), "yyyy-MM-dd");
-                string cmdText = "select dept_id as 单位ID,dept_name as 单位名称 from departmentfix where dept_id in " + "(select dept_id from departmentunfix where dud03 = '" + now + "' and bgn_date <= '" + now + "' and end_date > '" + now + "' and implement_date <='" + now + "' and disable_date > '" + now + "') and bgn_date <= '" + now + "' and end_date > '" + now + "' and implement_date <= '" + now + "' and disable_date > '" + now + "'";
-                this.ds = new DataSet();
-                IDbCommand command = context.GetCommand();
-                command.CommandText = cmdText;
-                context.db.Fill(command, this.ds);
-                this.DataGrid2.DataSource = this.ds;
+                this.BindGridSource();
                 this.DataGrid2.DataBind();
             }
         }
