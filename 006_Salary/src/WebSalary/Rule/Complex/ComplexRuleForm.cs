@@ -749,6 +749,7 @@ namespace Salary.Web.Rule.Complex
             else if (this.ViewState["ComplexItem"] != null)
             {
                 this.ViewState.Remove("ComplexItem");
+                this.ViewState.Remove("AddComplexItem");
             }
             else if (this.ViewState["Edit"] != null && this.ViewState["Edit"].ToString() == "Where")
             {
