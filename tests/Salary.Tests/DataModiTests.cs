@@ -527,6 +527,28 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void ComplexEditOpensWithOnlyAFormOrOnlyAProperty()
+        {
+            AddEmployee(9227, "朱八", "F007");
+            try
+            {
+                var b = LogOn();
+                b.Get("/UIP/Task.aspx?task=综合数据修改&form=" + FormId);
+                ChooseUnit(b, 1);
+                b.PostBack(Regex.Match(b.Html, @"__doPostBack\((?:'|&#39;)([^'&]*EmpListModule1\$DLName\$[^'&]*)(?:'|&#39;)[^>]*>朱八<").Groups[1].Value);
+                b.Post("__EVENTTARGET", "SingleFormModule1$BtnOk", "TxtXml", SendXml("<Data><r a0=\"朱八\" a1=\"F707\" a2=\"\"/></Data>"));
+                Assert.Equal("F707", Scalar("select efc02 from EmployeeFix where emp_id=9227"));
+
+                b.Get("/UIP/Task.aspx?task=综合数据修改&property=学历");
+                ChooseUnit(b, 1);
+                b.PostBack(Regex.Match(b.Html, @"__doPostBack\((?:'|&#39;)([^'&]*EmpListModule1\$DLName\$[^'&]*)(?:'|&#39;)[^>]*>朱八<").Groups[1].Value);
+                Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+                Assert.Contains("朱八", b.Html);
+            }
+            finally { RemoveEmployee(9227); }
+        }
+
+        [Fact]
         public void FormBatchModificationChangesEveryChosenEmployeeAndSkipsEmptyItems()
         {
             AddEmployee(9224, "韩八", "F004");

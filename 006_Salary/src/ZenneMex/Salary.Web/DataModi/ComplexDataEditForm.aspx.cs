@@ -121,8 +121,12 @@ namespace Salary.Web.DataModi
 				if(prop!=null && prop!="")
 				{
 					propNames=prop.Split(',');
-					this[LocalKey+"propNames"]=propNames;
 				}
+				else
+				{
+					propNames=new string[0];
+				}
+				this[LocalKey+"propNames"]=propNames;
 
 				string form=GetArgument("form");
 				if(form!=null && form!="")
@@ -167,6 +171,7 @@ namespace Salary.Web.DataModi
 				else
 				{
 					forms=new Salary.DataModi.Form.Form[0];
+					this[LocalKey+"forms"]=forms;
 				}
 				
 				props = new ExtProperties(empid,wc);
@@ -181,7 +186,7 @@ namespace Salary.Web.DataModi
 
 				if(tabTitle=="" || tabTitle==null)
 				{
-					if(propNames!=null && propNames.Length>=0)
+					if(propNames!=null && propNames.Length>0)
 					{
 						tabTitle="Ext"+propNames[0];
 						this[LocalKey+"tabTitle"]=tabTitle;
