@@ -384,17 +384,18 @@ namespace Salary.Web.Query
 					DataCompareDefineDataAccess.Delete (DCD.ID,Context) ; 
 				}
 				Context.Commit();
-				Page.Response.Redirect("DataComparerDefineForm.aspx");
 			}
 			catch( Exception Ex )
 			{
 				Context.Rollback();
 				Dialog.ShowError("删除查询时出错",Ex) ; 
+				return ; 
 			}
 			finally
 			{
 				Context.Close();
 			}
+			Page.Response.Redirect("DataComparerDefineForm.aspx");
 		}
 
 		private void BtnNew_Click(object sender, EventArgs e)
@@ -422,17 +423,18 @@ namespace Salary.Web.Query
 				Context.BeginTrans();
 				DataCompareDefineDataAccess.Insert (DCD,Context) ; 
 				Context.Commit();
-				Page.Response.Redirect("DataComparerDefineForm.aspx?dataCompareID=" + DCD.ID.ToString());
 			}
 			catch (Exception Ex)
 			{
 				Context.Rollback();
 				Dialog.ShowError("另存出错",Ex) ; 
+				return ; 
 			}
 			finally
 			{
 				Context.Close();
 			}
+			Page.Response.Redirect("DataComparerDefineForm.aspx?dataCompareID=" + DCD.ID.ToString());
 		}
 
 		private void BtnDataCompareDefineList_Click(object sender, EventArgs e)
