@@ -236,11 +236,13 @@ namespace Salary.Web.DataModi
                 {
                     condition = Obj.Parameters[DdlConditionSelectedIndex- Obj.Formulas.Length].condition;
                     this.PnlParameter.Visible = true;
+                    this.PnlFormula.Visible = false;
                 }
                 else
                 {
                     condition = Obj.Formulas[DdlConditionSelectedIndex].condition;
                     this.PnlFormula.Visible = true;
+                    this.PnlParameter.Visible = false;
                 }
                 this.LblItemCondition.Text = new Expression(condition).ToDisp(translater);
                 this.LblItemCondition.ToolTip = new Expression(condition).ToSql(new WebContext(Page));
@@ -253,10 +255,10 @@ namespace Salary.Web.DataModi
                 {
                     int id = Obj.Parameters[DdlConditionSelectedIndex- Obj.Formulas.Length].param_id;
                     Parameter p = ParameterDataAccess.SearchByID(id,c);
-                    p.LoadDetail(c);
-                    this.LblParam.Text = p.Name;
                     if(p != null)
                     {
+                        p.LoadDetail(c);
+                        this.LblParam.Text = p.Name;
 
                         NameValueCollection divs = new NameValueCollection();
                         for(int j =0;j<p.Divs.Count;j++)
