@@ -257,7 +257,7 @@ namespace Salary.Web.DataModi
                     }
 
                     string name = "";
-                    if (fis < _Form.Items.Count)
+                    if (fis < _Form.Items.Count && !_Row.IsNull(DataField.DeptID.FieldName))
                     {
                         int deptid = (int)_Row[DataField.DeptID.FieldName];
                         object id = _Row[i];
@@ -509,7 +509,8 @@ namespace Salary.Web.DataModi
 				sb.Append("if(q[j]==\"2\"){");
 				sb.Append("var vv=oXML.lastChild.childNodes[row].attributes[parseInt(j)].nodeValue;");
 				sb.Append("p[j]=vv;q[j]=\"1\";}");
-				sb.Append("if(q[j]==\"1\")p[i]=p[i].replace(re,\" \"+p[j]+\" \");}");
+				sb.Append("if(q[j]==\"1\"){var v=String(p[j]);if(v!=\"\"&&isNaN(v))v=\"\\\"\"+v.replace(/\\\\/g,\"\\\\\\\\\").replace(/\"/g,\"\\\\\\\"\").replace(/\\r/g,\"\\\\r\").replace(/\\n/g,\"\\\\n\")+\"\\\"\";");
+				sb.Append("p[i]=p[i].replace(re,function(){return \" \"+v+\" \";});}}");
 				sb.Append("if(p[i].indexOf(\"fwqt\")<0){");
 				sb.Append("var newVal=\"\";try{eval(\"newVal=\"+p[i]);}catch(e){}");
 				sb.Append("oXML.lastChild.childNodes[row].attributes[i].nodeValue=newVal;");
