@@ -163,6 +163,7 @@ namespace Salary.Web.Common.Field
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
         }
