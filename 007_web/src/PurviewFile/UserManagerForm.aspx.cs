@@ -108,7 +108,7 @@ namespace Salary.Web.Purview
 				DGExtPorp.DataBind();
 
 				Panel1.Controls.Clear();
-				Purview.Commons.LoadSystemRoles(this.Panel1, this.Request.ApplicationPath, Enumerations.SysRoleRelateType.User, "Sr_RoleId", true, Logon.UserId);
+				Purview.Commons.LoadSystemRoles(this.Panel1, this.Request.ApplicationPath, Enumerations.SysRoleRelateType.User, "Sr_RoleId", true, Logon == null ? null : Logon.UserId);
 				this.WebTabItem1.Visible = true;
 			}
             TxtName.Enabled = true;
@@ -320,7 +320,8 @@ namespace Salary.Web.Purview
 				return;
 
 			m_clsGlobal = new GlobalBase();
-			Session["Logon"] = m_clsGlobal.ObjLogon.GetObject(Logon.UserId);
+			if (Equals(Logon.UserId, m_clsCurLogon.UserId))
+				Session["Logon"] = m_clsGlobal.ObjLogon.GetObject(Logon.UserId);
 
 			Salary.Web.Purview.Commons.InformationMessage("用户信息已被保存！");
 
