@@ -209,7 +209,7 @@ namespace ASPX.rule.param
 			dataIsland.EnableViewState = true;
 			DataIsland = dataIsland;
 			parser.AddParsedSubObject(DataIsland);
-			parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n\t\t\t\t\t\t\t</XML>\r\n\t\t\t\t\t\t\t<script language=\"vbscript\" src=\"../aspnet_client/Fetch/format.vbs\"></script>\r\n\t\t\t\t\t\t\t<script language=\"javascript\" src=\"../../aspnet_client/Fetch/TableBuild.js\"></script>\r\n\t\t\t\t\t\t</td>\r\n\t\t\t\t\t</tr>\r\n\t\t\t\t</TABLE>"));
+			parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n\t\t\t\t\t\t\t</XML>\r\n\t\t\t\t\t\t\t<script language=\"vbscript\" src=\"../../aspnet_client/Fetch/format.vbs\"></script>\r\n\t\t\t\t\t\t\t<script language=\"javascript\" src=\"../../aspnet_client/Fetch/TableBuild.js\"></script>\r\n\t\t\t\t\t\t</td>\r\n\t\t\t\t\t</tr>\r\n\t\t\t\t</TABLE>"));
 			return form;
 		}
 
