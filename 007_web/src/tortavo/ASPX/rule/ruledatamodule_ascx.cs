@@ -310,7 +310,7 @@ namespace ASPX.rule {
             System.Web.UI.WebControls.ListItem __ctrl;
             __ctrl = new System.Web.UI.WebControls.ListItem();
             this.__control14 = __ctrl;
-            __ctrl.Value = "2";
+            __ctrl.Value = "3";
             System.Web.UI.IParserAccessor __parser = ((System.Web.UI.IParserAccessor)(__ctrl));
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("随机"));
         }
