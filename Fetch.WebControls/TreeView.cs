@@ -335,7 +335,7 @@ namespace Fetch.WebControls
 				string set = "document.getElementById('" + cid + "_Select1').value='" + Js(key) + "';";
 				string glyph = hasSons ? (open ? "-" : "+") : "&nbsp;";
 				LiteralControl toggle = new LiteralControl(hasSons
-					? "<span style=\"cursor:pointer;font-family:monospace\" onclick=\"" + set + "document.getElementById('" + cid + "_Command').value='Expand';Fetch_TreeView_Submit('" + cid + "');\">[" + glyph + "]</span> "
+					? "<span style=\"cursor:pointer;font-family:monospace\" onclick=\"" + set.Replace("&", "&amp;").Replace("\"", "&quot;").Replace("<", "&lt;") + "document.getElementById('" + cid + "_Command').value='Expand';Fetch_TreeView_Submit('" + cid + "');\">[" + glyph + "]</span> "
 					: "<span style=\"font-family:monospace\">&nbsp;&nbsp;&nbsp;</span> ");
 				row.Controls.Add(toggle);
 
