@@ -196,7 +196,7 @@ namespace Salary.Common.Field
 		}
 		public override int GetHashCode() 
 		{
-			return base.GetHashCode ();
+			return (Name == null) ? 0 : Name.GetHashCode ();
 		}
 		#endregion
 		#region 建表
