@@ -176,7 +176,7 @@ namespace Salary.Tests
         }
 
         [Fact]
-        public void TextBuilderWritesAHeadValueWiderThanItsColumn()
+        public void TextBuilderWritesValuesWiderThanTheirColumns()
         {
             var frame = new Fetch.Report.TextFrame();
             frame.ReadXml(Path.Combine(Root, "SalaryApplicationFiles/TextOutputConfig/rymd.xml"));
@@ -184,11 +184,11 @@ namespace Salary.Tests
             var data = new DataSet();
             var t = data.Tables.Add("人员名单");
             t.Columns.Add("emp_id"); t.Columns.Add("emp_name"); t.Columns.Add("dept_name");
-            t.Rows.Add("1", "张三", "财务处");
+            t.Rows.Add("1", "阿卜杜热合曼买买提艾力", "财务处");
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(dir);
             string file = new Fetch.Report.TextBuilder(data, frame).Build(dir);
-            Assert.StartsWith("人员名单|1\r\n", File.ReadAllText(dir + file, Encoding.GetEncoding(936)));
+            Assert.Equal("人员名单|1\r\n1     |阿卜杜热合曼买买提艾力|财务处", File.ReadAllText(dir + file, Encoding.GetEncoding(936)).Substring(0, 30));
         }
 
         [Fact]

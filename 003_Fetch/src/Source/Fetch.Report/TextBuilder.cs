@@ -126,7 +126,7 @@ namespace Fetch.Report
 						if("yes" == textset.CHNchar2len.ToLower())
 						{
 							realen = PowerTools.RealLen(tempstr,2);
-							tempstr = tempstr.PadRight(colrows[j].length + tempstr.Length - realen,' ');
+							tempstr = tempstr.PadRight(Math.Max(0, colrows[j].length + tempstr.Length - realen),' ');
 						}
 						else
 						{
