@@ -127,6 +127,7 @@ namespace Salary.Web.Query
             catch (ArgumentException ae)
             {
                 Dialog.ShowError("输入日期的格式错误", ae);
+                return;
             }
             this.Execute_Common();
         }
@@ -210,6 +211,7 @@ namespace Salary.Web.Query
             catch (ArgumentException ae)
             {
                 Dialog.ShowError("输入日期的格式错误", ae);
+                return;
             }
             this.Execute_Common();
         }
@@ -280,6 +282,7 @@ namespace Salary.Web.Query
             catch (ArgumentException ae)
             {
                 Dialog.ShowError("输入日期的格式错误", ae);
+                return;
             }
             this.Execute_Common();
         }
