@@ -264,7 +264,7 @@ namespace Salary.Web.Special.TFGZ
             manager.SetItem("薪级工资", Decimal.Parse(this.Textbox_xjgz.Text));
             manager.SetItem("增加一级薪级工资", Decimal.Parse(this.TextBox1.Text));
             manager.SetItem("教护龄津贴", Decimal.Parse(this.Textbox_jfljt.Text));
-            manager.SetItem("计发比例", int.Parse(this.Textbox_jfbl.Text));
+            manager.SetItem("计发比例", int.Parse(this.Textbox_jfbl.Text) > 100 ? 100 : int.Parse(this.Textbox_jfbl.Text));
             manager.SetItem("基本离退休费", decimal.Parse(this.Textbox_jbltxf.Text));
             manager.SetItem("连续工龄", int.Parse(this.TextBox_lxgl.Text));
             manager.SetItem("省退休补助费比例", int.Parse(this.TextBox4.Text));
