@@ -148,7 +148,7 @@ namespace Salary.Web.Query
 					if(str.EndsWith(".xls"))
 					{
 						//不能远程调用
-						string rurl = Request.Url.ToString().Substring(0,Request.Url.ToString().IndexOf(Request.ApplicationPath)) +Request.ApplicationPath.TrimEnd('/') + "/reportfiles/" +this.reportname+"_xls.ashx";
+						string rurl = Request.Url.GetLeftPart(UriPartial.Authority) +Request.ApplicationPath.TrimEnd('/') + "/reportfiles/" +this.reportname+"_xls.ashx";
 						string fn=Salary.SystemFramework.ApplicationConfiguration.GetResourceFileName("基本配置\\报表不使用控件.txt");
 						if(!System.IO.File.Exists(fn))
 						{
