@@ -411,7 +411,7 @@ namespace Salary.Web.DataModi
 		public void Draw(System.Web.UI.WebControls.WebControl Container, Fetch.Common.TreeNode node)
 		{
 			Literal literal = new Literal ();
-			literal.Text = ((string)((Fetch.Common.DbTreeNode)node) [Salary.Common.Field.DataField.SecName.FieldName]).Trim ();
+			literal.Text = HttpUtility.HtmlEncode (((string)((Fetch.Common.DbTreeNode)node) [Salary.Common.Field.DataField.SecName.FieldName]).Trim ());
 			Container.Controls.Add (literal);
 		}
 
