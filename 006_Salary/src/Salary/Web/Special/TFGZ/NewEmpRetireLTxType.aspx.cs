@@ -144,7 +144,7 @@ namespace Salary.Web.Special.TFGZ
 						this.DropDownList1.SelectedIndex=1;
 					if((string)this["ltxtype"]=="退职")
 						this.DropDownList1.SelectedIndex=2;
-					this.Page.RegisterStartupScript("change","<script language=\"javascript\">change("+this.DropDownList1.SelectedItem.Value+")</script>");
+					this.Page.RegisterStartupScript("change","<script language=\"javascript\">change(\""+this.DropDownList1.SelectedItem.Value+"\")</script>");
 				}
 			}
 		}
