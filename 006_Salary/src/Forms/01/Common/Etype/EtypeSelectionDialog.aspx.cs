@@ -74,9 +74,9 @@ namespace Salary.Web.Common.Etype
 
 				TvEtype.DataBind();
 			}
-			catch
+			catch(Exception ex)
 			{
-				return;
+				RegistError("Error", HttpUtility.JavaScriptStringEncode(ex.Message));
 			}
 		}
 
