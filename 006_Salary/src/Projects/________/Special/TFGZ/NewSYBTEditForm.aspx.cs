@@ -224,7 +224,7 @@ namespace Salary.Web.Special.TFGZ
 
         private void EnumDataBind(Salary.Common.Enum.Enum _enum)
         {
-            if (_enum != null && _enum.Count > 0)
+            if (_enum != null)
             {
                 EnumItem[] items = new EnumItem[_enum.Count];
                 for (int i = 0; i < items.Length; i++)
