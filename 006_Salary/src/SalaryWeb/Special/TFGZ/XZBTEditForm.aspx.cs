@@ -224,8 +224,6 @@ namespace Salary.Web.Special.TFGZ
         {
             if (_enum != null)
             {
-                if (_enum.Count > 0)
-                {
                     EnumItem[] arrEnumItem = new EnumItem[_enum.Count];
                     for (int loop = 0; loop < arrEnumItem.Length; loop++)
                     {
@@ -233,7 +231,6 @@ namespace Salary.Web.Special.TFGZ
                     }
                     this.dgrItems.DataSource = arrEnumItem;
                     this.dgrItems.DataBind();
-                }
             }
         }
         /// <summary>
