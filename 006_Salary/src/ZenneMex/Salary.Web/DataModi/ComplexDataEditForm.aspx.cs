@@ -300,7 +300,7 @@ namespace Salary.Web.DataModi
 			DataRow[] drs=ds.Tables[0].Select(Salary.Common.Field.DataField.EmpID.FieldName+"="+empid);
 			string name =(string) drs[0][Salary.Common.Field.DataField.EmpName.FieldName];
 			string dept=(string) drs[0][Salary.Common.Field.DataField.DeptName.FieldName];
-			string sect=(string) drs[0][Salary.Common.Field.DataField.SecName.FieldName];
+			string sect=drs[0][Salary.Common.Field.DataField.SecName.FieldName] as string;
 			string etype=(string) drs[0][Salary.Common.Field.DataField.EtypeName.FieldName];
 
 			LblEmpInfo.Text=name+"(";
