@@ -105,7 +105,7 @@ namespace Salary.Web.DataModi
 			DataRow[] row=ds.Tables[0].Select(DataField.EmpID.FieldName+"="+empid);
 			string empname=(string)row[0][DataField.EmpName.FieldName];
 			string deptname=(string)row[0][DataField.DeptName.FieldName];
-			string secname=(string)row[0][DataField.SecName.FieldName];
+			string secname=row[0][DataField.SecName.FieldName] as string;
 			string empType=(string)row[0][DataField.EtypeName.FieldName];
 				
 			LblEmpInfo.Text=empname+"(";
