@@ -277,7 +277,7 @@ namespace Salary.Web.DataModi
 				
 			string EmpName=(string)RowArray[0][DataField.EmpName.FieldName];
 			string DeptName=(string)RowArray[0][DataField.DeptName.FieldName];
-			string SecName=(string)RowArray[0][DataField.SecName.FieldName];
+			string SecName=RowArray[0][DataField.SecName.FieldName] as string;
 			string EtypeName=(string)RowArray[0][DataField.EtypeName.FieldName];
 				
 			
