@@ -241,7 +241,7 @@ namespace Salary.Web.Common.Runtime
 		public void Draw(WebControl Container, Fetch.Common.TreeNode node)
 		{
 			Literal literal=new Literal();
-			literal.Text=((string)((DbTreeNode)node)[DataField.DeptName.FieldName]).Trim();
+			literal.Text=HttpUtility.HtmlEncode(((string)((DbTreeNode)node)[DataField.DeptName.FieldName]).Trim());
 			Container.Controls.Add(literal);
 		}
 		#endregion		
