@@ -642,8 +642,8 @@ namespace Salary.Web.DataModi
 					"\r\n\t\t\t\t\t\t\t\t\t\tp[j]=vv;"+
 					"\r\n\t\t\t\t\t\t\t\t\t\tq[j]=\"1\";"+
 					"\r\n\t\t\t\t\t\t\t\t\t}"+
-					"\r\n\t\t\t\t\t\t\t\t\tif(q[j]==\"1\")"+
-					"\r\n\t\t\t\t\t\t\t\t\t\tp[i]=p[i].replace(re,\" \"+p[j]+\" \");"+
+					"\r\n\t\t\t\t\t\t\t\t\tif(q[j]==\"1\"){var v=String(p[j]);if(v!=\"\"&&isNaN(v))v=\"\\\"\"+v.replace(/\\\\/g,\"\\\\\\\\\").replace(/\"/g,\"\\\\\\\"\").replace(/\\r/g,\"\\\\r\").replace(/\\n/g,\"\\\\n\")+\"\\\"\";"+
+					"\r\n\t\t\t\t\t\t\t\t\t\tp[i]=p[i].replace(re,function(){return \" \"+v+\" \";});}"+
 					"\r\n\t\t\t\t\t\t\t\t\t}"+
 					"\r\n\t\t\t\t\t\t\t\t\tif(p[i].indexOf(\"fwqt\")<0){"+
 					"\r\n\t\t\t\t\t\t\t\t\t\tvar newVal=\"\";"+
