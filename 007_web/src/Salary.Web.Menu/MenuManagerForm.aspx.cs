@@ -38,7 +38,6 @@ namespace Salary.Web.Menu {
 				TreeView1.ContextMenu=this.PopMenu;
 				PopMenu.MenuAutoClose=true;
 				PopMenu.MenuButton=1;
-				this.MenuItemModule1.Saved += new Fetch.Common.PanleDialogBase.SavedEventHandler(this.MenuItemModule1_Saved);
 			}
 		}
 
@@ -140,6 +139,7 @@ namespace Salary.Web.Menu {
 		private void InitializeComponent()
 		{
 			this.Load += new System.EventHandler(this.Page_Load);
+			this.MenuItemModule1.Saved += new Fetch.Common.PanleDialogBase.SavedEventHandler(this.MenuItemModule1_Saved);
 		}
 		#endregion
 
