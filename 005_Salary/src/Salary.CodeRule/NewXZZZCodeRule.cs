@@ -55,9 +55,9 @@ namespace Salary.CodeRule
 
                 }
             }
-            if (msg != "") throw new Salary.SystemFramework.ApplicationException(msg);
             if (flag) this._Update.Context.Close();
             this._Update.BeginUpdate();
+            if (msg != "") throw new Salary.SystemFramework.ApplicationException(msg);
             BackgroundTaskContainer.SetMessage(_Executor.BackgroundTaskID, "执行结束："+"新行政在职核定工资");
             return ids.Length;
         }

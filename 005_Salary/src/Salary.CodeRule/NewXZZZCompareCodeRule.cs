@@ -60,9 +60,9 @@ namespace Salary.CodeRule
                     BackgroundTaskContainer.SetMessage(_Executor.BackgroundTaskID, msg2);
                 }
             }
-            if (msg != "") throw new Salary.SystemFramework.ApplicationException(msg);
             if (flag) this._Update.Context.Close();
             this._Update.BeginUpdate();
+            if (msg != "") throw new Salary.SystemFramework.ApplicationException(msg);
             BackgroundTaskContainer.SetMessage(_Executor.BackgroundTaskID, "执行结束："+"新行政在职检查工资核定结果");
             return ids.Length;
         }

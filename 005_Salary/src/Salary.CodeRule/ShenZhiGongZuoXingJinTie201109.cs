@@ -69,13 +69,13 @@ namespace Salary.CodeRule
                          _Executor.BackgroundTaskID, error2);
                 }
             }
-            if (error != "")
-                throw new SystemFramework.ApplicationException(error);
 
             if (closed)
                 _Update.Context.Close();
 
             _Update.BeginUpdate();
+            if (error != "")
+                throw new SystemFramework.ApplicationException(error);
 
             Fetch.Common.BackgroundTaskContainer.SetMessage(
                         _Executor.BackgroundTaskID, "执行结束：核算工作性津贴核定结果");

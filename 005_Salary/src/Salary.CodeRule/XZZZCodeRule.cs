@@ -66,13 +66,13 @@ namespace Salary.CodeRule
 						_Executor.BackgroundTaskID, error2);
 				}
 			}
-			if (error != "")
-				throw new System.Exception(error);
 
 			if (closed)
 				_Update.Context.Close();
 			
 			_Update.BeginUpdate();
+			if (error != "")
+				throw new System.Exception(error);
 
 			Fetch.Common.BackgroundTaskContainer.SetMessage(
 				_Executor.BackgroundTaskID, "执行结束：行政在职核定工资");
