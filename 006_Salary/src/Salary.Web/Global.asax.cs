@@ -248,14 +248,14 @@ namespace Salary.Web
 			}
 			context.Close();
 
-			if(schedulerThread!=null)
-			{
-				schedulerThread.Abort();
-			}
 			FormsAuthentication.SignOut();
         }
         protected void Application_End(Object sender, EventArgs e)
         {
+			if(schedulerThread!=null)
+			{
+				schedulerThread.Abort();
+			}
         }
 			
 		#region Web 窗体设计器生成的代码
