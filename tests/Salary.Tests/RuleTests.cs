@@ -229,6 +229,20 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void NewFormulaShowsItsFieldNotSetAndTakesTheFieldChosenInThePicker()
+        {
+            var b = LoggedOn();
+            b.Get("/Rule/Formula/FormulaRuleForm.aspx");   // 新建公式计算方法
+            b.PostBack("RuleDataModule1$BtnOk", "", "RuleDataModule1$TxtName", "新公式");
+            Assert.Matches(@"id=""BtnField""[^>]*>未设置<", b.Html);
+            b.PostBack("BtnField");
+            string button = Regex.Match(b.Html, @"FieldSelect_SelectedField\.value=&#39;eun16&#39;[^""]*""\s+href=""javascript:__doPostBack\(&#39;([^&]+)&#39;").Groups[1].Value;
+            b.Post("__EVENTTARGET", button, "FieldSelect$SelectedField", "eun16", "FieldSelect$SelectedFieldDesc", "岗位津贴");
+            Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+            Assert.Matches(@"id=""BtnField""[^>]*>岗位津贴<", b.Html);
+        }
+
+        [Fact]
         public void ComplexAndExtPropertyEditorsStartANewRule()
         {
             var b = LoggedOn();

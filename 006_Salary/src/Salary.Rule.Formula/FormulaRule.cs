@@ -13,7 +13,7 @@ namespace Salary.Rule.Formula
 	[Serializable]
 	public class FormulaRule : RuleVersion
 	{
-		private DataField _Field = new DataField("", "");
+		private DataField _Field = null;
 		private Salary.Common.Expression.Expression _Condition = new Salary.Common.Expression.Expression();
 		private FormulaItemCollection _Items = new FormulaItemCollection();
 
@@ -47,7 +47,7 @@ namespace Salary.Rule.Formula
 
 		protected override void ReadDetail(XmlElement detail)
 		{
-			_Field = new DataField(detail.GetAttribute("field"), "");
+			_Field = detail.GetAttribute("field") == "" ? null : new DataField(detail.GetAttribute("field"), "");
 			_Condition = new Salary.Common.Expression.Expression(detail.GetAttribute("condition"));
 			_Items = new FormulaItemCollection();
 			foreach (XmlElement e in Children(detail, "Item"))

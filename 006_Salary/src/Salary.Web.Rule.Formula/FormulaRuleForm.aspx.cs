@@ -351,6 +351,8 @@ namespace Salary.Web.Rule.Formula
 		public void FieldSelectOK(object sender, System.EventArgs e)
 		{
 			this.BtnField.Text=this.FieldSelect.SelectedDesc;
+			if(this._Formula.Field==null)
+				this._Formula.Field=new DataField();
 			this._Formula.Field.FieldName=this.FieldSelect.Selected;
 			this._Formula.Field.FieldDesc=this.FieldSelect.SelectedDesc;
 
