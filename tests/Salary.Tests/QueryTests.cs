@@ -339,6 +339,25 @@ namespace Salary.Tests
             Assert.Contains("王五", b.Html);
         }
 
+        /// <summary>A value typed for a condition is compared as it stands, with its braces and backslash.</summary>
+        [Fact]
+        public void QuickQueryComparesATypedValueAsItStands()
+        {
+            var b = LoggedOn();
+            b.Get("/Query/QueryExpress.aspx");
+            string url = Target(b.Html, @"__myAjax.url=""([^""]*)""") + "{0}&Param={1}&MyAjaxKey=" + Target(b.Html, @"__myAjax.myAjaxKey='([^']*)'");
+            Func<string, string, string> command = (c, p) => b.Get(string.Format(url, c, Uri.EscapeDataString(p)));
+            command("Init", "");
+            command("AddContentItem", "emp_name|姓名|");
+            command("AddConditionItem", "dept_name|单位|=|等于|财务处|财务处");
+            Assert.Contains("insertConditionItem('姓名','不等于','{张三}',1)", command("AddConditionItem", "emp_name|姓名|<>|不等于|{张三}|{张三}"));
+            Assert.Contains("insertConditionItem('人员编号','不等于','A001\\\\',2)", command("AddConditionItem", "efc02|人员编号|<>|不等于|A001\\|A001\\"));
+            b.Get("/Query/" + WebUtility(Target(command("ExeQuery", "|"), @"<a t=""window"">([^<]*)<")));
+            Assert.Contains("共2条", b.Html);
+            Assert.Contains("张三", b.Html);
+            Assert.Contains("李四", b.Html);
+        }
+
         static string WebUtility(string s) { return System.Net.WebUtility.HtmlDecode(s); }
 
         [Fact]

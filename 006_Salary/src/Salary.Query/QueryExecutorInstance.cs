@@ -106,6 +106,13 @@ namespace Salary.Query
 		{
 			IDbCommand cmd=context.GetCommand();
 			cmd.CommandText=BuildSql(context);
+			foreach(DictionaryEntry p in _Instance.Parameters)
+			{
+				IDbDataParameter dp=cmd.CreateParameter();
+				dp.ParameterName=(string)p.Key;
+				dp.Value=p.Value;
+				cmd.Parameters.Add(dp);
+			}
 			DataSet ds=new DataSet();
 			if(from>=0 && count>0)
 				context.db.Fill(cmd,ds,from,count,"Result");

@@ -19,6 +19,8 @@ namespace Salary.Query
 		private string _QueryName="";
 		public QueryItemList Items=new QueryItemList();
 		public Expression Where=new Expression();
+		/// <summary>条件中引用的参数（名称如 @v0）及其值，执行时随命令传给数据库</summary>
+		public System.Collections.Hashtable Parameters=new System.Collections.Hashtable();
 		public Expression Having=new Expression();
 		public Expression Group=new Expression();
 		public string Order="";

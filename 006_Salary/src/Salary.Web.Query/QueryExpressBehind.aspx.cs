@@ -397,6 +397,10 @@ namespace Salary.Web.Query {
                 ddlConditionValue.Items.Add(li);
             }
             ddlConditionValue.Items.Add(new ListItem("空", fld + " {0} null"));
+            ArrayList offered = new ArrayList();
+            foreach (ListItem li in ddlConditionValue.Items)
+                offered.Add(li.Value);
+            helper["ConditionValues"] = offered;
 
 
             helper.PutControl(ddlConditionValue);
@@ -409,6 +413,12 @@ namespace Salary.Web.Query {
 			if(queryConditions==null)
 				queryConditions=(ArrayList)helper["Conditions"];
             string[] s = param.Split("|".ToCharArray());
+            // 字段、操作符和下拉选出的条件只接受本页给出的
+            ArrayList offered = (ArrayList)helper["ConditionValues"];
+            if (cuf.CUField.Select("Etype='" + (string)helper["Etype"] + "' and FieldName='" + s[0].Replace("'", "''") + "'").Length == 0
+                || Array.IndexOf(new string[] { "=", "<>", ">", "<", ">=", "<=" }, s[2]) < 0
+                || s[5] != s[4] && (offered == null || !offered.Contains(s[5])))
+                return;
 			QueryConditionItem item=new QueryConditionItem();
             item.field = s[0];
 			item.fieldDisp=s[1];
@@ -447,7 +457,11 @@ namespace Salary.Web.Query {
                         s[4] = "空";
                     }
                     else
-                        s[5] = s[0] + " " + s[2] + " &apos;" + s[4].Replace("'", "''") + "&apos;";
+                    {
+                        // 输入的文字作为参数值
+                        s[5] = s[0] + " " + s[2];
+                        item.value = s[4];
+                    }
                 }
                 if (field.DataType == SupportedType.DateTime)
                 {
@@ -499,6 +513,7 @@ namespace Salary.Web.Query {
             internal string opDisp;
             internal string opValueDisp;
             internal string condition;
+            internal string value;
         }
 
 		private void DelConditionItem() 
@@ -652,7 +667,9 @@ namespace Salary.Web.Query {
 			for(int i=0;i<queryConditions.Count;++i)
 			{
 				QueryConditionItem item=(QueryConditionItem)queryConditions[i];
-                whereBuilder.AddAnd(item.condition);
+                if (item.value != null)
+                    instance.Parameters["@v" + i] = item.value;
+                whereBuilder.AddAnd(item.value == null ? item.condition : item.condition + " @v" + i);
 			}
             instance.Where = new Expression(whereBuilder.ToString());
 			Salary.Query.QueryExecutorInstance qei=new Salary.Query.QueryExecutorInstance(instance,runtimeInfo,"",etypes);
