@@ -379,6 +379,49 @@ namespace Salary.Tests
         }
 
         [Fact]
+        public void PolicyFileChosenInAFolderIsStoredUnderItsOwnName()
+        {
+            var b = LoggedOn();
+            b.Get("/Rule/FileManagerForm.aspx");
+            b.PostBack("ImageTextButton2");   // 新增; the browser sends the file's name with the folder it was chosen in
+            b.PostFile("FileDataModule1$InputFile", "notices/rule8-notice.txt", System.Text.Encoding.UTF8.GetBytes("政策内容"), "__EVENTTARGET", "FileDataModule1$BtnOk",
+                "FileDataModule1$TxtFileName", "津贴通知", "FileDataModule1$TxtFileNum", "3号");
+            try
+            {
+                string download = Regex.Match(b.Html, @"津贴通知.*?(DgFiles\$ctl\d+\$TextButton1)", RegexOptions.Singleline).Groups[1].Value;
+                Assert.Equal("政策内容", System.Text.Encoding.UTF8.GetString(b.PostBytes("__EVENTTARGET", download, "__EVENTARGUMENT", "")));
+            }
+            finally
+            {
+                Db.Scalar("delete from RuleFile where file_name='津贴通知'");
+                System.IO.File.Delete(System.IO.Path.Combine(site.Root, "SalaryApplicationFiles/RuleFileStore/rule8-notice.txt"));
+            }
+        }
+
+        [Fact]
+        public void PolicyFileUploadedUnderAnotherPolicysFileNameLeavesThatFileAsItWas()
+        {
+            var b = LoggedOn();
+            b.Get("/Rule/FileManagerForm.aspx");
+            b.PostBack("ImageTextButton2");
+            b.PostFile("FileDataModule1$InputFile", "rule9-notice.txt", System.Text.Encoding.UTF8.GetBytes("第一份"), "__EVENTTARGET", "FileDataModule1$BtnOk",
+                "FileDataModule1$TxtFileName", "一号通知", "FileDataModule1$TxtFileNum", "1号");
+            try
+            {
+                b.PostBack("ImageTextButton2");
+                b.PostFile("FileDataModule1$InputFile", "rule9-notice.txt", System.Text.Encoding.UTF8.GetBytes("第二份"), "__EVENTTARGET", "FileDataModule1$BtnOk",
+                    "FileDataModule1$TxtFileName", "二号通知", "FileDataModule1$TxtFileNum", "2号");
+                string download = Regex.Match(b.Html, @"一号通知.*?(DgFiles\$ctl\d+\$TextButton1)", RegexOptions.Singleline).Groups[1].Value;
+                Assert.Equal("第一份", System.Text.Encoding.UTF8.GetString(b.PostBytes("__EVENTTARGET", download, "__EVENTARGUMENT", "")));
+            }
+            finally
+            {
+                Db.Scalar("delete from RuleFile where file_name in ('一号通知','二号通知')");
+                System.IO.File.Delete(System.IO.Path.Combine(site.Root, "SalaryApplicationFiles/RuleFileStore/rule9-notice.txt"));
+            }
+        }
+
+        [Fact]
         public void RuleDescriptionIsSavedAsAFile()
         {
             var b = LoggedOn();

@@ -141,12 +141,14 @@ namespace Salary.Web.Rule
             if(FileData.ID == System.Guid.Empty || filedir != "")
             {
                 int nextdash = filedir.LastIndexOf('\\');
-                filedir = filedir.Substring(nextdash + 1, filedir.Length - nextdash - 1);
+                filedir = Path.GetFileName(filedir.Substring(nextdash + 1, filedir.Length - nextdash - 1));
                 string targetdir = ApplicationConfiguration.ApplicationFilePath + @"\RuleFileStore\";
 				try
 				{
 					if(!Directory.Exists(targetdir))
 						Directory.CreateDirectory(targetdir);
+					if(System.IO.File.Exists(targetdir + filedir) && FileData.FileDir != targetdir + filedir)
+						throw new IOException("已有同名的政策文件：" + filedir);
 					InputFile.PostedFile.SaveAs(targetdir + filedir);
 					FileData.FileDir = targetdir + filedir;
 				}
