@@ -269,6 +269,36 @@ namespace Salary.Tests
             Assert.Contains("指定的格式文件不存在", b.Html);
         }
 
+        [Fact]
+        public void ADiskNamedInTheTaskIsReadFromTheNetworkUploadsOnly()
+        {
+            var b = site.NewBrowser();
+            Assert.True(b.LogOn("admin", "admin"));
+            byte[] disk = BuildDisk(b);
+            string folder = Guid.NewGuid().ToString("N");
+            string uploads = Path.Combine(Root(), "SalaryApplicationFiles", "UploadFiles", "网络上报盘", folder), temp = Path.Combine(Root(), "SalaryApplicationFiles", "Temp", folder);
+            Directory.CreateDirectory(uploads);
+            Directory.CreateDirectory(temp);
+            File.WriteAllBytes(Path.Combine(uploads, "disk.zip"), disk);
+            File.WriteAllBytes(Path.Combine(temp, "disk.zip"), disk);
+            try
+            {
+                // the address that opens 接收上报 on a disk received over the network: the disk's path, Base64
+                Func<string, string> task = path => Task("接收上报", "FeedbackType=" + Uri.EscapeDataString("审批")
+                    + "&file=" + Uri.EscapeDataString(Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(path))));
+                b.Get(task(Root() + "\\SalaryApplicationFiles\\UploadFiles\\网络上报盘\\" + folder + "\\disk.zip"));
+                Assert.Contains("SanctionCompareForm", b.Location.AbsolutePath);
+                b.Get(task(Root() + "\\SalaryApplicationFiles\\Temp\\" + folder + "\\disk.zip"));
+                Assert.Contains("ReadFeedbackFile", b.Location.AbsolutePath);   // a file elsewhere on the server is not read: the page asks for the disk
+                Assert.Contains("InputFile", b.Html);
+            }
+            finally
+            {
+                Directory.Delete(uploads, true);
+                Directory.Delete(temp, true);
+            }
+        }
+
         /// <summary>交他人处理: the approval goes to another user's mailbox as a link to its task, which that user takes up; the page then goes home.</summary>
         [Fact]
         public void ApprovalDeliveredToAnotherUserLinksItsTask()

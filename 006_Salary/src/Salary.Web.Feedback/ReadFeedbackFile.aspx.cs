@@ -36,7 +36,8 @@ namespace Salary.Web.Feedback
 					filename = Fetch.Common.PowerTools.Base64Decode(filename.Replace(" ","+"));
 					FileName=filename;
 					Context context = new WebContext(this.Page);
-					if(filename=="")
+					string store = Path.GetFullPath((SystemFramework.ApplicationConfiguration.ApplicationFilePath + "\\UploadFiles\\网络上报盘\\").Replace('\\', Path.DirectorySeparatorChar));
+					if(filename=="" || !Path.GetFullPath(filename.Replace('\\', Path.DirectorySeparatorChar)).StartsWith(store, StringComparison.OrdinalIgnoreCase))
 					{
 						return;
 					}
