@@ -39,7 +39,7 @@ namespace Salary.Web.Common.Dialog
             else
             {
                 o = Request.QueryString["Exception"];
-                System.Web.UI.LosFormatter f = new System.Web.UI.LosFormatter();
+                System.Web.UI.LosFormatter f = new System.Web.UI.LosFormatter(true, "Exception");
                 try
                 {
                     ex = f.Deserialize(o as string) as Exception;
