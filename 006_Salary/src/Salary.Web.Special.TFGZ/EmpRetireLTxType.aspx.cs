@@ -36,7 +36,7 @@ namespace Salary.Web.Special.TFGZ
 				Session["ltxtype"]=null;
 
 				Page.RegisterStartupScript("StartUp",
-					"<script language=\"javascript\">function change(value){if(value==\"1\"){div1.style.visibility = \"visible\";}else{div1.style.visibility = \"hidden\";}}</script>" );
+					"<script language=\"javascript\">function change(value){if(value==\"退休\"){div1.style.visibility = \"visible\";}else{div1.style.visibility = \"hidden\";}}</script>" );
 			}					 
 			else
 			{

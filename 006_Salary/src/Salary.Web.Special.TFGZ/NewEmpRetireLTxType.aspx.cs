@@ -131,7 +131,7 @@ namespace Salary.Web.Special.TFGZ
 				DateTime lastmonth=TimeController.CurrentDate(context).AddMonths(-1);
 				LtxDate.Text=lastmonth.ToString("yyyyMMdd");
 				TxType.Text="0";
-				this.Page.RegisterStartupScript("StartUp","<script language=\"javascript\">function change(value){if(value==\"1\"){div1.style.visibility = \"visible\";}else{div1.style.visibility = \"hidden\";}}</script>");
+				this.Page.RegisterStartupScript("StartUp","<script language=\"javascript\">function change(value){if(value==\"退休\"){div1.style.visibility = \"visible\";}else{div1.style.visibility = \"hidden\";}}</script>");
 				this["ltxtype"]=null;
 			}
 			else
