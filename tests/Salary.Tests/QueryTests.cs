@@ -323,15 +323,22 @@ namespace Salary.Tests
             Assert.Contains("缺少合法QueryID", b.Html);
         }
 
-        [Fact]
-        public void QuickQueryRunsTheChosenItemsAndConditions()
+        /// <summary>The quick query page opened with 姓名 as its first item; gives the page's ajax command.</summary>
+        Func<string, string, string> QuickQuery(Browser b)
         {
-            var b = LoggedOn();
             b.Get("/Query/QueryExpress.aspx");
             string url = Target(b.Html, @"__myAjax.url=""([^""]*)""") + "{0}&Param={1}&MyAjaxKey=" + Target(b.Html, @"__myAjax.myAjaxKey='([^']*)'");
             Func<string, string, string> command = (c, p) => b.Get(string.Format(url, c, Uri.EscapeDataString(p)));
             command("Init", "");
             command("AddContentItem", "emp_name|姓名|");
+            return command;
+        }
+
+        [Fact]
+        public void QuickQueryRunsTheChosenItemsAndConditions()
+        {
+            var b = LoggedOn();
+            var command = QuickQuery(b);
             command("AddContentItem", "dept_name|单位|");
             Assert.Contains("insertConditionItem('单位','等于','人事处',0)", command("AddConditionItem", "dept_name|单位|=|等于|人事处|人事处"));
             b.Get("/Query/" + WebUtility(Target(command("ExeQuery", "|"), @"<a t=""window"">([^<]*)<")));
@@ -344,11 +351,7 @@ namespace Salary.Tests
         public void QuickQueryComparesATypedValueAsItStands()
         {
             var b = LoggedOn();
-            b.Get("/Query/QueryExpress.aspx");
-            string url = Target(b.Html, @"__myAjax.url=""([^""]*)""") + "{0}&Param={1}&MyAjaxKey=" + Target(b.Html, @"__myAjax.myAjaxKey='([^']*)'");
-            Func<string, string, string> command = (c, p) => b.Get(string.Format(url, c, Uri.EscapeDataString(p)));
-            command("Init", "");
-            command("AddContentItem", "emp_name|姓名|");
+            var command = QuickQuery(b);
             command("AddConditionItem", "dept_name|单位|=|等于|财务处|财务处");
             Assert.Contains("insertConditionItem('姓名','不等于','{张三}',1)", command("AddConditionItem", "emp_name|姓名|<>|不等于|{张三}|{张三}"));
             Assert.Contains("insertConditionItem('人员编号','不等于','A001\\\\',2)", command("AddConditionItem", "efc02|人员编号|<>|不等于|A001\\|A001\\"));
