@@ -69,6 +69,9 @@ namespace Salary.Tests
             b.PostBack("btnset", "", "ddlBTType", "3");
             Assert.Contains("类型3", b.Html);
             Assert.Equal(3, Convert.ToInt32(Db.Scalar("select max(dun04) from DepartmentUnFix where dept_id=2")));
+            b.PostBack("BtnSearch", "", "ddltype", "deptid", "tbDeptNameOrID", "人事处");   // a name searched as an ID finds nothing
+            Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+            Assert.Contains("2:人事处", b.Html);
         }
 
         [Fact]

@@ -239,7 +239,9 @@ namespace Salary.Web.Special.TFGZ
 			}
 			else
 			{
-				Search(sender,e,int.Parse(tbDeptNameOrID.Text.ToString()));
+				int dept_id;
+				if(int.TryParse(tbDeptNameOrID.Text.ToString(),out dept_id))
+					Search(sender,e,dept_id);
 			}
 		}
 
