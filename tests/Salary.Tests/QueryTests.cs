@@ -531,6 +531,10 @@ namespace Salary.Tests
             try
             {
                 Assert.Equal("rymd.xml", Db.Scalar("select format_file from textoutput where name='工资接口' and local_define=1"));
+                b.PostBack("LbtSearch", "", "txtSearch", "工资");   // the search lists only the definitions it names
+                Assert.Contains("按工资查看", b.Html);
+                Assert.Contains("工资接口", b.Html);
+                Assert.DoesNotContain("人员名单文本", b.Html);
             }
             finally
             {

@@ -227,6 +227,11 @@ namespace Salary.Web.Query
 				LblCaption.Text=DdlReportType.SelectedItem.Text;
 
 			WebContext context=new WebContext(this);
+			System.Collections.ArrayList texts=new System.Collections.ArrayList();
+			foreach(Salary.Query.TextOutput text in TextOutputDataAccess.TextOutputList(context))
+				if(text.Name.IndexOf(txtSearch.Text)>=0 && (DdlReportType.SelectedValue!="已停用" || text.Stoped))
+					texts.Add(text);
+			this.ViewState["Texts"]=texts.ToArray(typeof(Salary.Query.TextOutput));
 			DgTextOutputs.DataSource=(Salary.Query.TextOutput[])this.ViewState["Texts"];
 			DgTextOutputs.DataBind();
 		}
