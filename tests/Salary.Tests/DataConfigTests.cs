@@ -134,8 +134,14 @@ namespace Salary.Tests
             b.Post("__EVENTTARGET", RowTarget(b, "满族", "lbtDelete"));
             b.Post("__EVENTTARGET", Target(b, "BtnSave"));
             Assert.Equal("回族,汉族", Db.Scalar("select group_concat(Text order by sort) from Enum_mz"));
-            Db.Scalar("drop table Enum_mz");
-            Db.Scalar("delete from enum where enum_table='mz'");
+
+            b.Get("/_Enum/EnumListForm.aspx");   // the table is renamed in the list: its items move to the new table
+            b.Post("__EVENTTARGET", RowTarget(b, "民族", "lbtEdit"));
+            b.Post("__EVENTTARGET", Target(b, "lbtOK"), Field(b, "txtEnum_Table"), "mz2");
+            Assert.Equal("回族,汉族", Db.Scalar("select group_concat(Text order by sort) from Enum_mz2"));
+            Assert.Equal(0, Count("select count(*) from information_schema.tables where table_schema=database() and table_name='Enum_mz'"));
+            Db.Scalar("drop table Enum_mz2");
+            Db.Scalar("delete from enum where enum_table in ('mz','mz2')");
         }
 
         [Fact]

@@ -209,6 +209,7 @@ namespace Salary.Common.Enum
      proxy+=tNameValues[i]._Text+":"+tNameValues[i]._Value;
     }
    }
+   htEnums.Remove(context.db.DbConnectString);
    Enum oldenum=GetEnumByID(_enum.ID,context);
    if (oldenum!=null)
    {
@@ -217,15 +218,15 @@ namespace Salary.Common.Enum
      try
      {
       context.ExecuteNonQuery("Drop table "+TableName(oldenum));
-      DataSqlHelper.TableBuilder builder = new DataSqlHelper.TableBuilder(TableName(_enum));
-      builder.AddColumn("Code", SupportedType.String, "50", true);
-      builder.AddColumn("Text", SupportedType.String, "50", true);
-      builder.AddColumn("Sort",SupportedType.Int,"9",true);
-      builder.BuildTable(context);
      }
      catch
      {
      }
+     DataSqlHelper.TableBuilder builder = new DataSqlHelper.TableBuilder(TableName(_enum));
+     builder.AddColumn("Code", SupportedType.String, "50", true);
+     builder.AddColumn("Text", SupportedType.String, "50", true);
+     builder.AddColumn("Sort",SupportedType.Int,"9",true);
+     builder.BuildTable(context);
     }
    }
    string sql=string.Format("update enum set enum_name={0},enum_table={1} ,enum_category={2},enum_proxy={4} where enum_id={3}",
