@@ -426,6 +426,7 @@ namespace Salary.Web.Special.TFGZ
                     reader.Close();
                     queryinstance = query.QueryInstances[0]; //查询实例
                     queryinstance.Items.Clear();
+                    queryinstance.Where = new Salary.Common.Expression.Expression((queryinstance.Where.Exp == "" ? "" : "(" + queryinstance.Where.Exp + ") and ") + "(" + filter1 + ")");
 
                 }
             }
