@@ -39,6 +39,7 @@ namespace Salary.Web.DataModi
 		private string LocalKey = "0d7f0c1e-82b8-463b-8f2c-862afb00867c";
 		protected Fetch.WebControls.WebTab Webtab2;
 		private System.Data.DataSet _DS;
+		private TimeScope workingDate;
 		protected SingleFormModule SingleFormModule1;
 		protected Salary.Web.Common.Runtime.EmpListModule EmpListModule1;
 		protected System.Web.UI.WebControls.Label LblEmpInfo;
@@ -60,7 +61,7 @@ namespace Salary.Web.DataModi
 				LocalKey = this.TaskNodeString();
 			}
 			Salary.Common.Context.WebContext context = new Salary.Common.Context.WebContext(this.Page);
-			System.DateTime taskDate;
+			System.DateTime taskDate, endTaskDate;
 			string d = this.GetArgument("workindDate");
 			if(d == "")
 			{
@@ -76,18 +77,19 @@ namespace Salary.Web.DataModi
 				d = this.GetArgument("workindDateTo");
 				if(d == "")
 				{
-					System.DateTime endTaskDate = Fetch.Common.PowerTools.LastDayOfMonth(taskDate);
+					endTaskDate = Fetch.Common.PowerTools.LastDayOfMonth(taskDate);
 				}
 				else
 				{
-					System.DateTime endTaskDate = DateFormat.Format(d, "yyyyMM");	
+					endTaskDate = DateFormat.Format(d, "yyyyMM");	
 				}
 			}
 			else
 			{
 				taskDate = DateFormat.Format(d, "yyyyMM");
-				System.DateTime endTaskDate = Fetch.Common.PowerTools.LastDayOfMonth(taskDate);
+				endTaskDate = Fetch.Common.PowerTools.LastDayOfMonth(taskDate);
 			}
+			workingDate = new TimeScope(taskDate, endTaskDate, context);
 
 			updated = base[LocalKey + "updated"] as ArrayList;
 			if(updated == null)
@@ -301,7 +303,7 @@ namespace Salary.Web.DataModi
 		private bool ShowForm()
 		{
 			Salary.Common.Context.WebContext context = new Salary.Common.Context.WebContext(this.Page);
-			Salary.Common.Time.TimeScope scope = new TimeScope(context);
+			Salary.Common.Time.TimeScope scope = workingDate;
 			FormDataAccess.LoadDetail(form, context);
 			Salary.Common.Etype.EtypeCollection ec = new Salary.Common.Etype.EtypeCollection();
 			Salary.DataAccess.RuntimeInfo info = base.GetRuntimeInfo();
