@@ -2,8 +2,8 @@
 
 -- One administrator (admin/admin) with every purview
 INSERT INTO LoginClass VALUES ('DefaultLogin', '系统用户'), ('FsWebLogin', '网络用户');
-INSERT INTO Logon VALUES ('admin', 'DefaultLogin', '系统管理员', 'admin', 'DefaultEtype|c|*0'), ('user1', 'DefaultLogin', '操作员一', '1234', ''),
-  ('1', 'FsWebLogin', '张三', '1234', 'EmpID|n|1~NetLogin|c|y');
+INSERT INTO Logon VALUES ('admin', 'DefaultLogin', '系统管理员', 'WUOuDSvYqy4nDWDgOYPSAQ==:fMhCriPfRwrXQZcb2r7wOc+G21I=', 'DefaultEtype|c|*0'), ('user1', 'DefaultLogin', '操作员一', 'cTmZe7SC4lDmzO8A0zAKNQ==:lNkdBXglgMO6OP+EL3vHY679cFk=', ''),
+  ('1', 'FsWebLogin', '张三', 'Ha5LfpoWgzNV3ILyvbtyjw==:QI1Mby1rHMb/ZNQ6+fJDcLwB8FM=', 'EmpID|n|1~NetLogin|c|y');
 INSERT INTO Role VALUES (1, '系统管理员', '拥有全部权限');
 INSERT INTO Purview VALUES (1, '系统管理', '系统级管理权限');
 INSERT INTO RolePurview SELECT 1, seq FROM seq_0_to_247;
@@ -138,7 +138,7 @@ INSERT INTO Purview VALUES (2, '数据录入', '录入和修改人员数据');
 INSERT INTO Role VALUES (2, '录入员', '录入数据');
 INSERT INTO RolePurview VALUES (2, 2);
 INSERT INTO LoginClassRole VALUES ('DefaultLogin', 2, 'n');
-INSERT INTO Logon VALUES ('clerk', 'DefaultLogin', '录入员甲', 'clerk', '');
+INSERT INTO Logon VALUES ('clerk', 'DefaultLogin', '录入员甲', 'JWvC//SOE99kUbvwjvCvnw==:QcZ7qfK2i06tOlGSLKHKOkho/YU=', '');
 INSERT INTO LogonRole VALUES ('clerk', 2);
 INSERT INTO Scope VALUES (1, '全部人员', '所有人员类型', '', '');
 INSERT INTO ScopeEtype VALUES (1, 0, '*');

@@ -4,7 +4,7 @@
 -- Logons (Salary.Login), roles and purviews (Salary.Purview)
 CREATE TABLE LoginClass (login_class VARCHAR(50) PRIMARY KEY, login_class_desc VARCHAR(100));
 CREATE TABLE Logon (login_name VARCHAR(50) PRIMARY KEY, login_class VARCHAR(50) NOT NULL, real_name VARCHAR(50),
-  password VARCHAR(50) NOT NULL DEFAULT '', ext_props TEXT);
+  password VARCHAR(100) NOT NULL DEFAULT '', ext_props TEXT);
 CREATE TABLE Role (role_id INT PRIMARY KEY, role_name VARCHAR(50), role_desc VARCHAR(200));
 CREATE TABLE Purview (purview_id INT PRIMARY KEY, purview_name VARCHAR(50), purview_desc VARCHAR(200));
 CREATE TABLE RolePurview (role_id INT, purview_id INT);

@@ -22,6 +22,7 @@ namespace Salary.Tests
             Assert.Contains("密码输入错误", b.Html);
             b.PostBack("BtnOk", "", "TxtPwd", "1234", "TxtNewPwd", "5678", "TxtConfirmPwd", "5678");
             Assert.Contains("密码更新成功", b.Html);
+            Assert.NotEqual("5678", Db.Scalar("select password from Logon where login_name='user1'"));   // stored hashed, not as typed
             Assert.True(site.NewBrowser().LogOn("user1", "5678"));
             Assert.False(site.NewBrowser().LogOn("user1", "1234"));
             b.PostBack("BtnOk", "", "TxtPwd", "5678", "TxtNewPwd", "1234", "TxtConfirmPwd", "1234");   // put the seeded password back

@@ -85,7 +85,9 @@ namespace Salary.Login
 
 		public bool ChangePassword(Logon logon,string password)
 		{
-			return Execute("update Logon set password=" + Quote(password) + " where login_name=" + Quote(logon.LoginName)
+			byte[] salt = new byte[16];
+			new System.Security.Cryptography.RNGCryptoServiceProvider().GetBytes(salt);
+			return Execute("update Logon set password=" + Quote(Hash(password,salt)) + " where login_name=" + Quote(logon.LoginName)
 				+ " and login_class=" + Quote(_Name)) == 1;
 		}
 
@@ -95,13 +97,20 @@ namespace Salary.Login
 			SystemContext context = new SystemContext(null,true);
 			try
 			{
-				return Convert.ToInt32(context.ExecuteScalar("select count(*) from Logon where login_name=" + context.db.DBString(loginName)
-					+ " and login_class=" + context.db.DBString(_Name) + " and password=" + context.db.DBString(password))) == 1;
+				string stored = Convert.ToString(context.ExecuteScalar("select password from Logon where login_name=" + context.db.DBString(loginName)
+					+ " and login_class=" + context.db.DBString(_Name)));
+				return stored.IndexOf(':') > 0 && Hash(password,Convert.FromBase64String(stored.Split(':')[0])) == stored;
 			}
 			finally
 			{
 				context.Close();
 			}
+		}
+
+		/// <summary>密码存为“盐:散列”（PBKDF2，Base64），不存原文</summary>
+		private static string Hash(string password,byte[] salt)
+		{
+			return Convert.ToBase64String(salt) + ":" + Convert.ToBase64String(new System.Security.Cryptography.Rfc2898DeriveBytes(password,salt,10000).GetBytes(20));
 		}
 
 		/// <summary>读出用户及其角色（自己的和登录类的基本角色）与权限</summary>
