@@ -362,8 +362,8 @@ namespace Salary.Tests
         {
             var b = LoggedOn();
             Assert.Contains("工资调整通知", b.Get("/Rule/FileManagerForm.aspx"));
-            b.PostBack("ImageTextButton2");   // 新增
-            b.PostFile("FileDataModule1$InputFile", "rule7-notice.txt", System.Text.Encoding.UTF8.GetBytes("政策内容"), "__EVENTTARGET", "FileDataModule1$BtnOk",
+            b.PostBack("ImageTextButton2");   // 新增; the browser sends the file's name with the folder it was chosen in
+            b.PostFile("FileDataModule1$InputFile", "notices/rule7-notice.txt", System.Text.Encoding.UTF8.GetBytes("政策内容"), "__EVENTTARGET", "FileDataModule1$BtnOk",
                 "FileDataModule1$TxtFileName", "补贴通知", "FileDataModule1$TxtFileNum", "2号", "FileDataModule1$TxtFileDept", "人事处", "FileDataModule1$TxtAcptDept", "财务处");
             try
             {
@@ -375,26 +375,6 @@ namespace Salary.Tests
             {
                 Db.Scalar("delete from RuleFile where file_name='补贴通知'");
                 System.IO.File.Delete(System.IO.Path.Combine(site.Root, "SalaryApplicationFiles/RuleFileStore/rule7-notice.txt"));
-            }
-        }
-
-        [Fact]
-        public void PolicyFileChosenInAFolderIsStoredUnderItsOwnName()
-        {
-            var b = LoggedOn();
-            b.Get("/Rule/FileManagerForm.aspx");
-            b.PostBack("ImageTextButton2");   // 新增; the browser sends the file's name with the folder it was chosen in
-            b.PostFile("FileDataModule1$InputFile", "notices/rule8-notice.txt", System.Text.Encoding.UTF8.GetBytes("政策内容"), "__EVENTTARGET", "FileDataModule1$BtnOk",
-                "FileDataModule1$TxtFileName", "津贴通知", "FileDataModule1$TxtFileNum", "3号");
-            try
-            {
-                string download = Regex.Match(b.Html, @"津贴通知.*?(DgFiles\$ctl\d+\$TextButton1)", RegexOptions.Singleline).Groups[1].Value;
-                Assert.Equal("政策内容", System.Text.Encoding.UTF8.GetString(b.PostBytes("__EVENTTARGET", download, "__EVENTARGUMENT", "")));
-            }
-            finally
-            {
-                Db.Scalar("delete from RuleFile where file_name='津贴通知'");
-                System.IO.File.Delete(System.IO.Path.Combine(site.Root, "SalaryApplicationFiles/RuleFileStore/rule8-notice.txt"));
             }
         }
 
